@@ -1,0 +1,1012 @@
+/*
+ * Encodes and decodes game configuration, gender entries and asset and dialogue list responses in
+ * the protocol buffers wire format through protobuf-net's ProtoWriter and ProtoReader. Each writer
+ * emits a tag and value only for fields that differ from their default, skipping null or empty
+ * strings, zero numbers, false flags and an OK status, and finishes by replaying any unknown
+ * fields held on the object. Each reader loops over field headers until the current message ends,
+ * creates its object on first use, registers it with the reader, and routes unrecognised fields
+ * into the object's extension data so they survive a round trip. List fields are written as
+ * repeated length-prefixed sub-messages, and the nested Asset and Dialogue encoders are called
+ * between StartSubItem and EndSubItem so their bytes get the right length prefix.
+ */
+using ProtoBuf;
+using ProtoBuf.Meta;
+
+public sealed partial class MySerializer : TypeModel
+{
+    /// <summary>
+    /// Writes every GameConstants field with its fixed field number (1 to 32), in ascending order,
+    /// and skips default values, so an all-default object produces only its stored unknown fields.
+    /// </summary>
+    private static void WriteGameConstants(global::AppProtos.GameConstants r_, ProtoWriter w_)
+    {
+        // Only the exact GameConstants type is accepted; a subclass instance goes to
+        // ThrowUnexpectedSubtype instead of being written with this field layout.
+        if ((object)((object)r_).GetType() != (object)typeof(global::AppProtos.GameConstants)) ThrowUnexpectedSubtype(typeof(global::AppProtos.GameConstants), ((object)r_).GetType());
+        {
+            string val = r_.staticDataVersion;
+            // Null and empty strings are both left out, so a reader cannot tell them apart and
+            // keeps whatever the target object already holds for this field.
+            if (val != null && val != "")
+            {
+                // Field 1 with the length-delimited wire type gives the single tag byte (1 << 3) |
+                // 2 = 10, followed by a length varint and the UTF-8 bytes, so "1.2" takes five
+                // bytes in all.
+                ProtoWriter.WriteFieldHeader(1, WireType.String, w_);
+                ProtoWriter.WriteString(val, w_);
+            }
+        }
+        {
+            string val = r_.androidUrl;
+            if (val != null && val != "")
+            {
+                ProtoWriter.WriteFieldHeader(2, WireType.String, w_);
+                ProtoWriter.WriteString(val, w_);
+            }
+        }
+        {
+            string val = r_.facebookUrl;
+            if (val != null && val != "")
+            {
+                ProtoWriter.WriteFieldHeader(3, WireType.String, w_);
+                ProtoWriter.WriteString(val, w_);
+            }
+        }
+        {
+            string val = r_.iOsUrl;
+            if (val != null && val != "")
+            {
+                ProtoWriter.WriteFieldHeader(4, WireType.String, w_);
+                ProtoWriter.WriteString(val, w_);
+            }
+        }
+        {
+            ulong val = r_.extraMbSpaceRequiredForApp;
+            // A non-zero ulong is written as a varint; for example 300 gives the tag byte (5 << 3)
+            // | 0 = 40, then 0xAC 0x02, three bytes in total.
+            if (val != 0L)
+            {
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, w_);
+                ProtoWriter.WriteUInt64(val, w_);
+            }
+        }
+        {
+            bool val = r_.underMaintenance;
+            // Only true is written, as tag byte 48 then 0x01; false is the default and takes no
+            // bytes.
+            if (val == true)
+            {
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, w_);
+                ProtoWriter.WriteBoolean(val, w_);
+            }
+        }
+        {
+            uint val = r_.friendLimit;
+            // The trailing "|| false" has no effect, so the field is written exactly when the
+            // value is non-zero.
+            if (val != 0 || false)
+            {
+                ProtoWriter.WriteFieldHeader(7, WireType.Variant, w_);
+                ProtoWriter.WriteUInt32(val, w_);
+            }
+        }
+        {
+            uint val = r_.userNameChangeHardCurrencyCostAfterFirst;
+            if (val != 0 || false)
+            {
+                ProtoWriter.WriteFieldHeader(8, WireType.Variant, w_);
+                ProtoWriter.WriteUInt32(val, w_);
+            }
+        }
+        {
+            uint val = r_.percentOfNpcFameRequiredToAddContact;
+            if (val != 0 || false)
+            {
+                ProtoWriter.WriteFieldHeader(9, WireType.Variant, w_);
+                ProtoWriter.WriteUInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.usernameMinChars;
+            // A negative int32 is sign-extended to 64 bits before varint encoding, so a value such
+            // as -1 costs ten bytes on the wire, while small positives take one.
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(10, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.usernameMaxChars;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(11, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.energyRegenerationRatePerInterval;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(12, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.maxApplicableInspirationPoints;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(13, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            uint val = r_.userRefreshIntervalInMinutes;
+            if (val != 0 || false)
+            {
+                ProtoWriter.WriteFieldHeader(14, WireType.Variant, w_);
+                ProtoWriter.WriteUInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.energyRegenerationRateIntervalInMinutes;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(15, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.interstitialBootDelayInMinutes;
+            if (val != 0)
+            {
+                // From field 16 upward the tag itself no longer fits in one byte: (16 << 3) | 0 =
+                // 128 is written as the varint 0x80 0x01.
+                ProtoWriter.WriteFieldHeader(16, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.interstitialAdDelayInMinutes;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(17, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            string val = r_.randomQuestInterval;
+            // The string is written as is, without any parsing or validation of its content.
+            if (val != null && val != "")
+            {
+                ProtoWriter.WriteFieldHeader(18, WireType.String, w_);
+                ProtoWriter.WriteString(val, w_);
+            }
+        }
+        {
+            int val = r_.randomQuestLocationChangeThreshold;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(19, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.taskClickBatchIntervalInSeconds;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(20, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            string val = r_.randomQuestRejectInterval;
+            if (val != null && val != "")
+            {
+                ProtoWriter.WriteFieldHeader(21, WireType.String, w_);
+                ProtoWriter.WriteString(val, w_);
+            }
+        }
+        {
+            string val = r_.telbeToChatServerUrl;
+            if (val != null && val != "")
+            {
+                ProtoWriter.WriteFieldHeader(22, WireType.String, w_);
+                ProtoWriter.WriteString(val, w_);
+            }
+        }
+        {
+            int val = r_.maxSongsPerLeaderboard;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(23, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.uniqueUsersPerLeaderboard;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(24, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.videoPayoutMaxDaily;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(25, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.videoPayoutMaxUnverified;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(26, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.newsEnableSalesBtn;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(27, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.newsEnableEventsBtn;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(28, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            string val = r_.musicStoreUrlAndroid;
+            if (val != null && val != "")
+            {
+                // Field 29 as a string has tag (29 << 3) | 2 = 234, a two-byte varint, followed by
+                // the length and the bytes.
+                ProtoWriter.WriteFieldHeader(29, WireType.String, w_);
+                ProtoWriter.WriteString(val, w_);
+            }
+        }
+        {
+            string val = r_.musicStoreUrlIos;
+            if (val != null && val != "")
+            {
+                ProtoWriter.WriteFieldHeader(30, WireType.String, w_);
+                ProtoWriter.WriteString(val, w_);
+            }
+        }
+        {
+            int val = r_.isForcedCosmeticNoteCountEnabled;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(31, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        {
+            int val = r_.forcedCosmeticNoteCount;
+            if (val != 0)
+            {
+                ProtoWriter.WriteFieldHeader(32, WireType.Variant, w_);
+                ProtoWriter.WriteInt32(val, w_);
+            }
+        }
+        // Unknown fields kept from an earlier read are written after the known ones, so a message
+        // from a newer schema passes through unchanged.
+        ProtoWriter.AppendExtensionData(r_, w_);
+    }
+
+    /// <summary>
+    /// Fills obj, or a new GameConstants when obj is null, from the current message; fields missing
+    /// from the input keep the values obj already had, so passing an existing object merges into
+    /// it.
+    /// </summary>
+    private static global::AppProtos.GameConstants ReadGameConstants(global::AppProtos.GameConstants obj, ProtoReader source)
+    {
+        int num;
+        // ReadFieldHeader returns zero or less once the current message or sub-item is exhausted,
+        // which ends the loop.
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            string val;
+            switch (num)
+            {
+                case 1:
+                    // The object is created lazily on the first field, and NoteObject registers it
+                    // with the reader before any value is stored.
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    val = source.ReadString();
+                    // A null string result leaves the existing value in place rather than clearing
+                    // it.
+                    if (val != null) obj.staticDataVersion = val;
+                    // If a field number occurs more than once, each occurrence overwrites the
+                    // previous one, so the last value on the wire wins.
+                    continue;
+                case 2:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    val = source.ReadString();
+                    if (val != null) obj.androidUrl = val;
+                    continue;
+                case 3:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    val = source.ReadString();
+                    if (val != null) obj.facebookUrl = val;
+                    continue;
+                case 4:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    val = source.ReadString();
+                    if (val != null) obj.iOsUrl = val;
+                    continue;
+                case 5:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        // The varint is read as a full 64-bit unsigned value, matching the
+                        // WriteUInt64 used for field 5.
+                        ulong ulongVal = source.ReadUInt64();
+                        obj.extraMbSpaceRequiredForApp = ulongVal;
+                    }
+                    continue;
+                case 6:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        // Any non-zero varint is read as true.
+                        bool boolVal = source.ReadBoolean();
+                        obj.underMaintenance = boolVal;
+                    }
+                    continue;
+                case 7:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        // Unsigned fields are read back with ReadUInt32, the counterpart of the
+                        // WriteUInt32 calls in the writer.
+                        uint uintVal = source.ReadUInt32();
+                        obj.friendLimit = uintVal;
+                    }
+                    continue;
+                case 8:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        uint uintVal = source.ReadUInt32();
+                        obj.userNameChangeHardCurrencyCostAfterFirst = uintVal;
+                    }
+                    continue;
+                case 9:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        uint uintVal = source.ReadUInt32();
+                        obj.percentOfNpcFameRequiredToAddContact = uintVal;
+                    }
+                    continue;
+                case 10:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        // ReadInt32 undoes the sign extension, so the ten-byte encoding of -1
+                        // comes back as -1.
+                        int intVal = source.ReadInt32();
+                        obj.usernameMinChars = intVal;
+                    }
+                    continue;
+                case 11:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.usernameMaxChars = intVal;
+                    }
+                    continue;
+                case 12:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.energyRegenerationRatePerInterval = intVal;
+                    }
+                    continue;
+                case 13:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.maxApplicableInspirationPoints = intVal;
+                    }
+                    continue;
+                case 14:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        uint uintVal = source.ReadUInt32();
+                        obj.userRefreshIntervalInMinutes = uintVal;
+                    }
+                    continue;
+                case 15:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.energyRegenerationRateIntervalInMinutes = intVal;
+                    }
+                    continue;
+                case 16:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.interstitialBootDelayInMinutes = intVal;
+                    }
+                    continue;
+                case 17:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.interstitialAdDelayInMinutes = intVal;
+                    }
+                    continue;
+                case 18:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    val = source.ReadString();
+                    if (val != null) obj.randomQuestInterval = val;
+                    continue;
+                case 19:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.randomQuestLocationChangeThreshold = intVal;
+                    }
+                    continue;
+                case 20:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.taskClickBatchIntervalInSeconds = intVal;
+                    }
+                    continue;
+                case 21:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    val = source.ReadString();
+                    if (val != null) obj.randomQuestRejectInterval = val;
+                    continue;
+                case 22:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    val = source.ReadString();
+                    if (val != null) obj.telbeToChatServerUrl = val;
+                    continue;
+                case 23:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.maxSongsPerLeaderboard = intVal;
+                    }
+                    continue;
+                case 24:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.uniqueUsersPerLeaderboard = intVal;
+                    }
+                    continue;
+                case 25:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.videoPayoutMaxDaily = intVal;
+                    }
+                    continue;
+                case 26:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.videoPayoutMaxUnverified = intVal;
+                    }
+                    continue;
+                case 27:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.newsEnableSalesBtn = intVal;
+                    }
+                    continue;
+                case 28:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.newsEnableEventsBtn = intVal;
+                    }
+                    continue;
+                case 29:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    val = source.ReadString();
+                    if (val != null) obj.musicStoreUrlAndroid = val;
+                    continue;
+                case 30:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    val = source.ReadString();
+                    if (val != null) obj.musicStoreUrlIos = val;
+                    continue;
+                case 31:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.isForcedCosmeticNoteCountEnabled = intVal;
+                    }
+                    continue;
+                case 32:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GameConstants();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        int intVal = source.ReadInt32();
+                        obj.forcedCosmeticNoteCount = intVal;
+                    }
+                    continue;
+            }
+            // Any field number not listed above falls through to here instead of being rejected.
+            if (obj == null)
+            {
+                obj = new global::AppProtos.GameConstants();
+                ProtoReader.NoteObject(obj, source);
+            }
+            // The unrecognised field's raw bytes are stored on the object, and WriteGameConstants
+            // later re-emits them through AppendExtensionData.
+            source.AppendExtensionData(obj);
+        }
+        // An empty message still yields a fresh registered GameConstants, so this method never
+        // returns null.
+        if (obj == null)
+        {
+            obj = new global::AppProtos.GameConstants();
+            ProtoReader.NoteObject(obj, source);
+        }
+        return obj;
+    }
+
+    #region Gender
+
+    /// <summary>
+    /// Writes genderId as field 1 and genderName as field 2, each only when not zero or not null or
+    /// empty, followed by any stored unknown fields.
+    /// </summary>
+    private static void WriteGender(global::AppProtos.Gender r_, ProtoWriter w_)
+    {
+        if ((object)((object)r_).GetType() != (object)typeof(global::AppProtos.Gender)) ThrowUnexpectedSubtype(typeof(global::AppProtos.Gender), ((object)r_).GetType());
+        {
+            uint val = r_.genderId;
+            // A gender id of zero is never written, so after a round trip it shows up only as a
+            // missing field.
+            if (val != 0 || false)
+            {
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, w_);
+                ProtoWriter.WriteUInt32(val, w_);
+            }
+        }
+        {
+            string val = r_.genderName;
+            if (val != null && val != "")
+            {
+                ProtoWriter.WriteFieldHeader(2, WireType.String, w_);
+                ProtoWriter.WriteString(val, w_);
+            }
+        }
+        ProtoWriter.AppendExtensionData(r_, w_);
+    }
+
+    /// <summary>
+    /// Decodes a Gender with the same lazy-creation and merge rules as ReadGameConstants: field 1
+    /// fills the id, field 2 the name, and anything else goes into extension data.
+    /// </summary>
+    private static global::AppProtos.Gender ReadGender(global::AppProtos.Gender obj, ProtoReader source)
+    {
+        int num;
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            string val;
+            switch (num)
+            {
+                case 1:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.Gender();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    {
+                        uint uintVal = source.ReadUInt32();
+                        obj.genderId = uintVal;
+                    }
+                    continue;
+                case 2:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.Gender();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    val = source.ReadString();
+                    // As in the other readers, a null string result does not overwrite genderName.
+                    if (val != null) obj.genderName = val;
+                    continue;
+            }
+            // Unknown fields reach here and are kept on the object for the next write.
+            if (obj == null)
+            {
+                obj = new global::AppProtos.Gender();
+                ProtoReader.NoteObject(obj, source);
+            }
+            source.AppendExtensionData(obj);
+        }
+        // With no fields present a new Gender is still created and returned.
+        if (obj == null)
+        {
+            obj = new global::AppProtos.Gender();
+            ProtoReader.NoteObject(obj, source);
+        }
+        return obj;
+    }
+    #endregion
+
+    #region GetAllAssetsResponse
+    /// <summary>
+    /// Writes the status as field 1 unless it is OK, then every asset as its own field-2
+    /// sub-message, and finally any stored unknown fields.
+    /// </summary>
+    private static void WriteGetAllAssetsResponse(global::AppProtos.GetAllAssetsResponse r_, ProtoWriter w_)
+    {
+        if ((object)((object)r_).GetType() != (object)typeof(global::AppProtos.GetAllAssetsResponse)) ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllAssetsResponse), ((object)r_).GetType());
+        {
+            global::AppProtos.GetAllAssetsResponse.Status val = r_.status;
+            // OK is treated as the default and left out, so a reader that sees no field 1 keeps
+            // the status the object already holds.
+            if (val != global::AppProtos.GetAllAssetsResponse.Status.OK)
+            {
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, w_);
+                // Status values are mapped through explicit wire numbers, OK to 1 and
+                // INVALID_VERSION to 2, so the wire format does not depend on the enum's own
+                // numeric values.
+                switch (val)
+                {
+                    case global::AppProtos.GetAllAssetsResponse.Status.OK:
+                        ProtoWriter.WriteInt32((int)1, w_);
+                        break;
+                    case global::AppProtos.GetAllAssetsResponse.Status.INVALID_VERSION:
+                        ProtoWriter.WriteInt32((int)2, w_);
+                        break;
+                    // A status value with no wire number is rejected through ThrowEnumException
+                    // rather than written as a raw integer.
+                    default:
+                        ProtoWriter.ThrowEnumException(w_, val);
+                        break;
+                }
+            }
+        }
+        {
+            System.Collections.Generic.List<AppProtos.Asset> list = r_.assets;
+            // A null list and an empty list both write nothing for field 2.
+            if (list != null)
+            {
+                System.Collections.Generic.List<AppProtos.Asset> localItems = list;
+                // Each element gets its own field-2 header, so a list of three assets appears as
+                // three separate length-delimited entries in list order.
+                foreach (AppProtos.Asset item in localItems)
+                {
+                    ProtoWriter.WriteFieldHeader(2, WireType.String, w_);
+                    // StartSubItem and EndSubItem bracket WriteAsset so that the bytes it produces
+                    // get a length prefix; each StartSubItem must be paired with its EndSubItem.
+                    SubItemToken token = ProtoWriter.StartSubItem(item, w_);
+                    WriteAsset(item, w_);
+                    ProtoWriter.EndSubItem(token, w_);
+                }
+            }
+        }
+        // Stored unknown fields come after the status and asset entries.
+        ProtoWriter.AppendExtensionData(r_, w_);
+    }
+
+    /// <summary>
+    /// Reads status and assets from the current message into obj, or into a new
+    /// GetAllAssetsResponse, with unknown fields kept as extension data.
+    /// </summary>
+    private static global::AppProtos.GetAllAssetsResponse ReadGetAllAssetsResponse(global::AppProtos.GetAllAssetsResponse obj, ProtoReader source)
+    {
+        int num;
+        // Declared outside the loop so each occurrence of field 1 reassigns it before it is stored
+        // on the object.
+        global::AppProtos.GetAllAssetsResponse.Status val = default(global::AppProtos.GetAllAssetsResponse.Status);
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            int num2;
+            switch (num)
+            {
+                case 1:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GetAllAssetsResponse();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    // The status travels as a plain int32 varint, 1 or 2, and is mapped back
+                    // through the same table the writer uses.
+                    num2 = source.ReadInt32();
+                    switch (num2)
+                    {
+                        case 1:
+                            val = global::AppProtos.GetAllAssetsResponse.Status.OK;
+                            break;
+                        case 2:
+                            val = global::AppProtos.GetAllAssetsResponse.Status.INVALID_VERSION;
+                            break;
+                        // Any other wire number, for example 3, is rejected through
+                        // ThrowEnumException instead of being stored as an undefined enum value.
+                        default:
+                            source.ThrowEnumException(typeof(global::AppProtos.GetAllAssetsResponse.Status), num2);
+                            break;
+                    }
+                    obj.status = val;
+                    continue;
+                case 2:
+                    if (obj == null)
+                    {
+                        obj = new global::AppProtos.GetAllAssetsResponse();
+                        ProtoReader.NoteObject(obj, source);
+                    }
+                    // Decoded assets are appended to whatever this list already holds rather than
+                    // replacing it.
+                    System.Collections.Generic.List<AppProtos.Asset> list = obj.assets;
+                    if (list == null)
+                    {
+                        list = new System.Collections.Generic.List<global::AppProtos.Asset>();
+                    }
+                    // Keeps the current field number, 2, so the loop below can consume the
+                    // following entries of the same field without going back to the outer switch.
+                    num2 = source.FieldNumber;
+                    do
+                    {
+                        System.Collections.Generic.List<AppProtos.Asset> localItems = list;
+                        // StartSubItem reads the length prefix and limits the reader to that
+                        // entry, so the loop in ReadAsset stops at the end of this element.
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        // Passing null makes ReadAsset build a new Asset for each entry rather
+                        // than merging into an existing one.
+                        global::AppProtos.Asset item = ReadAsset(null, source);
+                        ProtoReader.EndSubItem(token, source);
+                        localItems.Add(item);
+                    } while (source.TryReadFieldHeader(num2));
+                    continue;
+            }
+            if (obj == null)
+            {
+                obj = new global::AppProtos.GetAllAssetsResponse();
+                ProtoReader.NoteObject(obj, source);
+            }
+            // Field numbers other than 1 and 2 are stored as extension data.
+            source.AppendExtensionData(obj);
+        }
+        // An empty message still produces a new GetAllAssetsResponse, so the result is never null.
+        if (obj == null)
+        {
+            obj = new global::AppProtos.GetAllAssetsResponse();
+            ProtoReader.NoteObject(obj, source);
+        }
+        return obj;
+    }
+
+    /// <summary>
+    /// Writes a status on its own as field 1, using the same 1 and 2 mapping; unlike the embedded
+    /// copy in WriteGetAllAssetsResponse, it writes OK as well.
+    /// </summary>
+    private static void WriteStatus(global::AppProtos.GetAllAssetsResponse.Status val, ProtoWriter dest)
+    {
+        // The header is written before the value is checked, so an unmapped status fails only
+        // after the tag has been emitted.
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+        switch (val)
+        {
+            case global::AppProtos.GetAllAssetsResponse.Status.OK:
+                ProtoWriter.WriteInt32((int)1, dest);
+                break;
+            case global::AppProtos.GetAllAssetsResponse.Status.INVALID_VERSION:
+                ProtoWriter.WriteInt32((int)2, dest);
+                break;
+            default:
+                ProtoWriter.ThrowEnumException(dest, val);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Reads one int32 varint with no field header and maps 1 to OK and 2 to INVALID_VERSION.
+    /// </summary>
+    private static global::AppProtos.GetAllAssetsResponse.Status ReadStatus(global::AppProtos.GetAllAssetsResponse.Status obj, ProtoReader source)
+    {
+        global::AppProtos.GetAllAssetsResponse.Status val = default(global::AppProtos.GetAllAssetsResponse.Status);
+        // The caller must already have consumed the field header, because this reads only the
+        // value.
+        int num = source.ReadInt32();
+        switch (num)
+        {
+            case 1:
+                val = global::AppProtos.GetAllAssetsResponse.Status.OK;
+                break;
+            case 2:
+                val = global::AppProtos.GetAllAssetsResponse.Status.INVALID_VERSION;
+                break;
+            // Unmapped numbers are rejected through ThrowEnumException.
+            default:
+                source.ThrowEnumException(typeof(global::AppProtos.GetAllAssetsResponse.Status), num); break;
+        }
+        return val;
+    }
+    #endregion
+
+    #region GetAllDialoguesResponse
+    /// <summary>
+    /// Writes a dialogues response with the same layout as the asset response: a non-OK status in
+    /// field 1, each dialogue as a field-2 sub-message, then any unknown fields.
+    /// </summary>
+    private static void WriteGetAllDialoguesResponse(global::AppProtos.GetAllDialoguesResponse r_, ProtoWriter w_)
+    {
+        if ((object)((object)r_).GetType() != (object)typeof(global::AppProtos.GetAllDialoguesResponse)) ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllDialoguesResponse), ((object)r_).GetType());
+        {
+            global::AppProtos.GetAllDialoguesResponse.Status val = r_.status;
+            // An OK status is skipped, so it costs no bytes; only INVALID_VERSION, as wire number
+            // 2, appears on the wire.
+            if (val != global::AppProtos.GetAllDialoguesResponse.Status.OK)
+            {
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, w_);
+                switch (val)
+                {
+                    case global::AppProtos.GetAllDialoguesResponse.Status.OK:
+                        ProtoWriter.WriteInt32((int)1, w_);
+                        break;
+                    case global::AppProtos.GetAllDialoguesResponse.Status.INVALID_VERSION:
+                        ProtoWriter.WriteInt32((int)2, w_);
+                        break;
+                    default:
+                        ProtoWriter.ThrowEnumException(w_, val);
+                        break;
+                }
+            }
+        }
+        {
+            System.Collections.Generic.List<AppProtos.Dialogue> list = r_.dialogues;
+            // A null dialogue list contributes nothing, exactly as an empty one does.
+            if (list != null)
+            {
+                System.Collections.Generic.List<AppProtos.Dialogue> localItems = list;
+                foreach (AppProtos.Dialogue item in localItems)
+                {
+                    // Each dialogue gets its own field-2 header and a length-prefixed body,
+                    // written by WriteDialogue between StartSubItem and EndSubItem.
+                    ProtoWriter.WriteFieldHeader(2, WireType.String, w_);
+                    SubItemToken token = ProtoWriter.StartSubItem(item, w_);
+                    WriteDialogue(item, w_);
+                    ProtoWriter.EndSubItem(token, w_);
+                }
+            }
+        }
+        // Unknown fields kept from an earlier read are written last, after the dialogue entries.
+        ProtoWriter.AppendExtensionData(r_, w_);
+    }
+    #endregion
+}

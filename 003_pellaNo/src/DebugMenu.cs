@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using pellaNo;
+using pellaNo.Animation.Umbra;
+using pellaNo.Rendering;
+
+/// <summary>
+/// No members of its own; everything comes from Window.
+/// </summary>
+public class DebugMenu : Window
+{
+}

@@ -1,0 +1,68 @@
+namespace zenmetor.Telbeto
+{
+	/// <summary>
+	/// Wraps this player's request to join a group, passing a maximum group size and optional
+	/// expiry and extra info.
+	/// </summary>
+	public class SendJoinGroupRequestMessage : TelbetoMessage<SendJoinGroupRequestRequest, SendJoinGroupRequestResponse>
+	{
+		public delegate void OnResponse( SendJoinGroupRequestMessage sendJoinGroupRequestMessage );
+		public OnResponse onResponse;
+
+		/// <summary>
+		/// No extraInfo is passed here, so it passes validation only if the request constructor
+		/// sets one.
+		/// </summary>
+		public SendJoinGroupRequestMessage( string groupName,string groupType,int maxGroupSize )
+			: this( new SendJoinGroupRequestRequest(groupName, groupType, maxGroupSize) )
+		{
+		}
+
+		public SendJoinGroupRequestMessage( string groupName,string groupType,int maxGroupSize,long expirationInMillis )
+			: this( new SendJoinGroupRequestRequest(groupName, groupType, maxGroupSize, expirationInMillis) )
+		{
+		}
+
+		public SendJoinGroupRequestMessage( string groupName,string groupType,int maxGroupSize,long expirationInMillis,string extraInfo )
+			: this( new SendJoinGroupRequestRequest(groupName, groupType, maxGroupSize, expirationInMillis, extraInfo) )
+		{
+		}
+
+		public SendJoinGroupRequestMessage( SendJoinGroupRequestRequest req )
+			: base( req )
+		{
+		}
+
+		public void Send( OnResponse deleg )
+		{
+			onResponse = deleg;
+			Send();
+		}
+
+		public void Send( OnResponse deleg, float timeout )
+		{
+			onResponse = deleg;
+			Send( timeout );
+		}
+
+		protected override void CompleteRequest()
+		{
+			// Base completion runs before the handler.
+			base.CompleteRequest();
+			if( onResponse != null )
+			{
+				onResponse( this );
+			}
+		}
+
+		protected override bool ValidateRequest()
+		{
+			if( request.groupName == null ) return false;
+			if( request.groupType == null ) return false;
+			// maxGroupSize and expiry are not checked; extraInfo must be non-null.
+			if( request.extraInfo == null ) return false;
+			return true;
+		}
+
+	}
+}
