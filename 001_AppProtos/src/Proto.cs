@@ -261,12 +261,11 @@ namespace AppProtos {
     public UpdateProjectResponse() {}
     
     /// <summary>
-    /// An absent status field reads as UnableToCompleteOperation. Because the DefaultValue matches,
-    /// protobuf-net leaves the field off the wire when it holds this value. Only Success (2) is
-    /// actually sent.
+    /// An absent status field reads as Success. Because the DefaultValue matches, protobuf-net
+    /// leaves the field off the wire when it holds this value. Only Failure (2) is actually sent.
     /// </summary>
-    private Status _status = Status.UnableToCompleteOperation;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), global::System.ComponentModel.DefaultValue(Status.UnableToCompleteOperation)]
+    private Status _status = Status.Success;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), global::System.ComponentModel.DefaultValue(Status.Success)]
     public Status status {
       get { return _status; }
       set { _status = value; }
@@ -292,11 +291,11 @@ namespace AppProtos {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Status")]
     public enum Status {
       
-      [global::ProtoBuf.ProtoEnum(Value=1, Name=@"UnableToCompleteOperation")]
-      UnableToCompleteOperation = 1,
+      [global::ProtoBuf.ProtoEnum(Name=@"Success", Value=1)]
+      Success = 1,
       
-      [global::ProtoBuf.ProtoEnum(Value=2, Name=@"Success")]
-      Success = 2
+      [global::ProtoBuf.ProtoEnum(Name=@"Failure", Value=2)]
+      Failure = 2
     }
   }
 }
@@ -348,11 +347,11 @@ namespace AppProtos {
     public UpdateProjectRoleResponse() {}
     
     /// <summary>
-    /// Same rule as the project reply: a missing status reads back as UnableToCompleteOperation,
-    /// and only Success is written.
+    /// Same rule as the project reply: a missing status reads back as Success, and only Failure is
+    /// written.
     /// </summary>
-    private Status _status = Status.UnableToCompleteOperation;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), global::System.ComponentModel.DefaultValue(Status.UnableToCompleteOperation)]
+    private Status _status = Status.Success;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), global::System.ComponentModel.DefaultValue(Status.Success)]
     public Status status {
       get { return _status; }
       set { _status = value; }
@@ -378,11 +377,11 @@ namespace AppProtos {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Status")]
     public enum Status {
       
-      [global::ProtoBuf.ProtoEnum(Value=1, Name=@"UnableToCompleteOperation")]
-      UnableToCompleteOperation = 1,
+      [global::ProtoBuf.ProtoEnum(Name=@"Success", Value=1)]
+      Success = 1,
       
-      [global::ProtoBuf.ProtoEnum(Value=2, Name=@"Success")]
-      Success = 2
+      [global::ProtoBuf.ProtoEnum(Name=@"Failure", Value=2)]
+      Failure = 2
     }
   }
 }

@@ -2,7 +2,7 @@ namespace AppProtos {
   using scg = global::System.Collections.Generic;
   /// <summary>
   /// Reply to QuestCompleteRequest. Status numbers differ between response types: 1 is
-  /// ProtoResponseMappingError here but Success in QuestSkipWaitResponse. Compare against this
+  /// Success here and in QuestSkipWaitResponse, but not in every reply. Compare against this
   /// nested enum, never against raw integers.
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute(Name=@"QuestCompleteResponse")]
@@ -22,9 +22,9 @@ namespace AppProtos {
     /// The initializer must equal the DefaultValue below. A status equal to the default is not
     /// written, and the reader keeps the initializer when the field is absent.
     /// </summary>
-    private global::AppProtos.QuestCompleteResponse.Status _status = global::AppProtos.QuestCompleteResponse.Status.ProtoResponseMappingError;
+    private global::AppProtos.QuestCompleteResponse.Status _status = global::AppProtos.QuestCompleteResponse.Status.Success;
     [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(global::AppProtos.QuestCompleteResponse.Status.ProtoResponseMappingError)]
+    [global::System.ComponentModel.DefaultValue(global::AppProtos.QuestCompleteResponse.Status.Success)]
     public global::AppProtos.QuestCompleteResponse.Status status {
       get { return _status; }
       set { _status = value; }
@@ -53,14 +53,14 @@ namespace AppProtos {
     [global::ProtoBuf.ProtoContractAttribute(Name=@"Status")]
     public enum Status {
             
-      [global::ProtoBuf.ProtoEnum(Name=@"ProtoResponseMappingError", Value=1)]
-      ProtoResponseMappingError = 1,
+      [global::ProtoBuf.ProtoEnum(Name=@"Success", Value=1)]
+      Success = 1,
             
-      [global::ProtoBuf.ProtoEnum(Name=@"Success", Value=2)]
-      Success = 2,
+      [global::ProtoBuf.ProtoEnum(Name=@"FailedBadTime", Value=2)]
+      FailedBadTime = 2,
             
-      [global::ProtoBuf.ProtoEnum(Name=@"InvalidQuestId", Value=3)]
-      InvalidQuestId = 3
+      [global::ProtoBuf.ProtoEnum(Name=@"FailedNotVerified", Value=3)]
+      FailedNotVerified = 3
     }
   
     #endregion

@@ -17,11 +17,11 @@ namespace AppProtos {
     }
     
     /// <summary>
-    /// The default is ProtoResponseMappingError, so a reply missing its status field reads as that
-    /// error, not as Success. Keep the initializer and the DefaultValue equal.
+    /// The default is Success, so a reply missing its status field reads as Success and only
+    /// Failure goes on the wire. Keep the initializer and the DefaultValue equal.
     /// </summary>
-    private global::AppProtos.ReportPlayerResponse.Status _status = global::AppProtos.ReportPlayerResponse.Status.ProtoResponseMappingError;
-    [global::System.ComponentModel.DefaultValue(global::AppProtos.ReportPlayerResponse.Status.ProtoResponseMappingError)]
+    private global::AppProtos.ReportPlayerResponse.Status _status = global::AppProtos.ReportPlayerResponse.Status.Success;
+    [global::System.ComponentModel.DefaultValue(global::AppProtos.ReportPlayerResponse.Status.Success)]
     [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public global::AppProtos.ReportPlayerResponse.Status status {
       get { return _status; }
@@ -38,11 +38,11 @@ namespace AppProtos {
     [global::ProtoBuf.ProtoContractAttribute(Name=@"Status")]
     public enum Status {
             
-      [global::ProtoBuf.ProtoEnum(Name=@"ProtoResponseMappingError", Value=1)]
-      ProtoResponseMappingError = 1,
+      [global::ProtoBuf.ProtoEnum(Name=@"Success", Value=1)]
+      Success = 1,
             
-      [global::ProtoBuf.ProtoEnum(Name=@"Success", Value=2)]
-      Success = 2
+      [global::ProtoBuf.ProtoEnum(Name=@"Failure", Value=2)]
+      Failure = 2
     }
   
     #endregion

@@ -943,13 +943,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(AppProtos.ManageSongTitleInspirationRequest), a.GetType());
 		}
 		AppProtos.ManageSongTitleInspirationRequest.Operation operation = a.operation;
-		if (operation != AppProtos.ManageSongTitleInspirationRequest.Operation.GET)
+		if (operation != AppProtos.ManageSongTitleInspirationRequest.Operation.CREATE)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 			AppProtos.ManageSongTitleInspirationRequest.Operation operation2 = operation;
-			if (operation2 != AppProtos.ManageSongTitleInspirationRequest.Operation.GET)
+			if (operation2 != AppProtos.ManageSongTitleInspirationRequest.Operation.CREATE)
 			{
-				if (operation2 != AppProtos.ManageSongTitleInspirationRequest.Operation.PUT)
+				if (operation2 != AppProtos.ManageSongTitleInspirationRequest.Operation.DELETE)
 				{
 					ProtoBuf.ProtoWriter.ThrowEnumException(b, operation2);
 				}
@@ -984,7 +984,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static AppProtos.ManageSongTitleInspirationRequest ReadManageSongTitleInspirationRequest(AppProtos.ManageSongTitleInspirationRequest a, ProtoBuf.ProtoReader b)
 	{
-		AppProtos.ManageSongTitleInspirationRequest.Operation operation = AppProtos.ManageSongTitleInspirationRequest.Operation.GET;
+		AppProtos.ManageSongTitleInspirationRequest.Operation operation = AppProtos.ManageSongTitleInspirationRequest.Operation.CREATE;
 		int num;
 		while ((num = b.ReadFieldHeader()) > 0)
 		{
@@ -1039,12 +1039,12 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 					}
 					else
 					{
-						operation = AppProtos.ManageSongTitleInspirationRequest.Operation.PUT;
+						operation = AppProtos.ManageSongTitleInspirationRequest.Operation.DELETE;
 					}
 				}
 				else
 				{
-					operation = AppProtos.ManageSongTitleInspirationRequest.Operation.GET;
+					operation = AppProtos.ManageSongTitleInspirationRequest.Operation.CREATE;
 				}
 				AppProtos.ManageSongTitleInspirationRequest.Operation operation2 = operation;
 				a.operation = operation2;
@@ -1066,9 +1066,9 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 	private static void WriteOperation(AppProtos.ManageSongTitleInspirationRequest.Operation a, ProtoBuf.ProtoWriter b)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-		if (a != AppProtos.ManageSongTitleInspirationRequest.Operation.GET)
+		if (a != AppProtos.ManageSongTitleInspirationRequest.Operation.CREATE)
 		{
-			if (a != AppProtos.ManageSongTitleInspirationRequest.Operation.PUT)
+			if (a != AppProtos.ManageSongTitleInspirationRequest.Operation.DELETE)
 			{
 				ProtoBuf.ProtoWriter.ThrowEnumException(b, a);
 			}

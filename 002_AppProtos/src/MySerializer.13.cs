@@ -597,16 +597,16 @@ public sealed partial class MySerializer : TypeModel
         Project.Type projectType = value.projectType;
         // RECORDING is skipped, so only LISTENING through SHOW reach the switch; projectType
         // WRITING becomes tag 16 ((2 << 3) | 0) followed by 4.
-        if (projectType != Project.Type.RECORDING)
+        if (projectType != Project.Type.professional)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             switch (projectType)
             {
-                case Project.Type.RECORDING:
-                case Project.Type.LISTENING:
-                case Project.Type.STAGING:
-                case Project.Type.WRITING:
-                case Project.Type.SHOW:
+                case Project.Type.professional:
+                case Project.Type.songrecord:
+                case Project.Type.concert:
+                case Project.Type.musicvideo:
+                case Project.Type.none:
                     ProtoWriter.WriteInt32((int)projectType, writer);
                     break;
                 default:

@@ -145,32 +145,32 @@ public sealed partial class MySerializer : TypeModel
 		}
 		// GINA is treated as the default and is never written, so an absent field 14 on read
 		// stands for that value.
-		if (value.personality != PersonalityEnum.GINA)
+		if (value.personality != PersonalityEnum.none)
 		{
 			ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
 			// Enum members are mapped to explicit wire numbers 1 to 7 instead of casting, so the
 			// wire format stays the same even if the C# enum's underlying values change.
 			switch (value.personality)
 			{
-			case PersonalityEnum.GINA:
+			case PersonalityEnum.none:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case PersonalityEnum.TIFFANY:
+			case PersonalityEnum.adventurous:
 				ProtoWriter.WriteInt32(2, writer);
 				break;
-			case PersonalityEnum.MONICA:
+			case PersonalityEnum.nerdy:
 				ProtoWriter.WriteInt32(3, writer);
 				break;
-			case PersonalityEnum.SAMIRA:
+			case PersonalityEnum.confident:
 				ProtoWriter.WriteInt32(4, writer);
 				break;
-			case PersonalityEnum.KEISHA:
+			case PersonalityEnum.hopeless_romantic:
 				ProtoWriter.WriteInt32(5, writer);
 				break;
-			case PersonalityEnum.JINX:
+			case PersonalityEnum.rebel:
 				ProtoWriter.WriteInt32(6, writer);
 				break;
-			case PersonalityEnum.LIV:
+			case PersonalityEnum.hipster:
 				ProtoWriter.WriteInt32(7, writer);
 				break;
 			// Any value outside the listed members is rejected, which stops an unmapped enum value
@@ -415,25 +415,25 @@ public sealed partial class MySerializer : TypeModel
 				switch (wireValue)
 				{
 				case 1:
-					parsedPersonality = PersonalityEnum.GINA;
+					parsedPersonality = PersonalityEnum.none;
 					break;
 				case 2:
-					parsedPersonality = PersonalityEnum.TIFFANY;
+					parsedPersonality = PersonalityEnum.adventurous;
 					break;
 				case 3:
-					parsedPersonality = PersonalityEnum.MONICA;
+					parsedPersonality = PersonalityEnum.nerdy;
 					break;
 				case 4:
-					parsedPersonality = PersonalityEnum.SAMIRA;
+					parsedPersonality = PersonalityEnum.confident;
 					break;
 				case 5:
-					parsedPersonality = PersonalityEnum.KEISHA;
+					parsedPersonality = PersonalityEnum.hopeless_romantic;
 					break;
 				case 6:
-					parsedPersonality = PersonalityEnum.JINX;
+					parsedPersonality = PersonalityEnum.rebel;
 					break;
 				case 7:
-					parsedPersonality = PersonalityEnum.LIV;
+					parsedPersonality = PersonalityEnum.hipster;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(PersonalityEnum), wireValue);
@@ -853,21 +853,21 @@ public sealed partial class MySerializer : TypeModel
 		}
 		// COIN is the default kind and is never written, so a reader that sees no field 1 keeps
 		// the instance's current type.
-		if (value.type != OrderPackageContent.Type.COIN)
+		if (value.type != OrderPackageContent.Type.SoftCurrency)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			switch (value.type)
 			{
-			case OrderPackageContent.Type.COIN:
+			case OrderPackageContent.Type.SoftCurrency:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case OrderPackageContent.Type.CARD_COLLECTION:
+			case OrderPackageContent.Type.HardCurrency:
 				ProtoWriter.WriteInt32(2, writer);
 				break;
-			case OrderPackageContent.Type.NPC:
+			case OrderPackageContent.Type.Energy:
 				ProtoWriter.WriteInt32(3, writer);
 				break;
-			case OrderPackageContent.Type.EMOTE:
+			case OrderPackageContent.Type.Freebies:
 				ProtoWriter.WriteInt32(4, writer);
 				break;
 			default:
@@ -916,16 +916,16 @@ public sealed partial class MySerializer : TypeModel
 				switch (wireValue)
 				{
 				case 1:
-					parsedType = OrderPackageContent.Type.COIN;
+					parsedType = OrderPackageContent.Type.SoftCurrency;
 					break;
 				case 2:
-					parsedType = OrderPackageContent.Type.CARD_COLLECTION;
+					parsedType = OrderPackageContent.Type.HardCurrency;
 					break;
 				case 3:
-					parsedType = OrderPackageContent.Type.NPC;
+					parsedType = OrderPackageContent.Type.Energy;
 					break;
 				case 4:
-					parsedType = OrderPackageContent.Type.EMOTE;
+					parsedType = OrderPackageContent.Type.Freebies;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(OrderPackageContent.Type), wireValue);
@@ -986,16 +986,16 @@ public sealed partial class MySerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (value)
 		{
-		case OrderPackageContent.Type.COIN:
+		case OrderPackageContent.Type.SoftCurrency:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case OrderPackageContent.Type.CARD_COLLECTION:
+		case OrderPackageContent.Type.HardCurrency:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case OrderPackageContent.Type.NPC:
+		case OrderPackageContent.Type.Energy:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case OrderPackageContent.Type.EMOTE:
+		case OrderPackageContent.Type.Freebies:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
 		default:
@@ -1015,16 +1015,16 @@ public sealed partial class MySerializer : TypeModel
 		switch (wireValue)
 		{
 		case 1:
-			result = OrderPackageContent.Type.COIN;
+			result = OrderPackageContent.Type.SoftCurrency;
 			break;
 		case 2:
-			result = OrderPackageContent.Type.CARD_COLLECTION;
+			result = OrderPackageContent.Type.HardCurrency;
 			break;
 		case 3:
-			result = OrderPackageContent.Type.NPC;
+			result = OrderPackageContent.Type.Energy;
 			break;
 		case 4:
-			result = OrderPackageContent.Type.EMOTE;
+			result = OrderPackageContent.Type.Freebies;
 			break;
 		default:
 			reader.ThrowEnumException(typeof(OrderPackageContent.Type), wireValue);
@@ -1042,16 +1042,16 @@ public sealed partial class MySerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (value)
 		{
-		case OsEnum.IPHONE:
+		case OsEnum.iOS:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case OsEnum.ANDROID:
+		case OsEnum.Android:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case OsEnum.WINDOWS:
+		case OsEnum.Facebook:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case OsEnum.MAC:
+		case OsEnum.PC:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
 		default:

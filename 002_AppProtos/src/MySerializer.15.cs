@@ -63,47 +63,47 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                     {
                         case 1:
                             {
-                                status = AppProtos.PlaceContactResponse.Status._1;
+                                status = AppProtos.PlaceContactResponse.Status.Success;
                                 break;
                             }
                         case 2:
                             {
-                                status = AppProtos.PlaceContactResponse.Status._2;
+                                status = AppProtos.PlaceContactResponse.Status.ProtoResponseMappingError;
                                 break;
                             }
                         case 3:
                             {
-                                status = AppProtos.PlaceContactResponse.Status._3;
+                                status = AppProtos.PlaceContactResponse.Status.ContactDoesNotHaveRequiredSkill;
                                 break;
                             }
                         case 4:
                             {
-                                status = AppProtos.PlaceContactResponse.Status._4;
+                                status = AppProtos.PlaceContactResponse.Status.ContactIsNotInContactList;
                                 break;
                             }
                         case 5:
                             {
-                                status = AppProtos.PlaceContactResponse.Status._5;
+                                status = AppProtos.PlaceContactResponse.Status.ProjectNotFound;
                                 break;
                             }
                         case 6:
                             {
-                                status = AppProtos.PlaceContactResponse.Status._6;
+                                status = AppProtos.PlaceContactResponse.Status.ProjectNotActive;
                                 break;
                             }
                         case 7:
                             {
-                                status = AppProtos.PlaceContactResponse.Status._7;
+                                status = AppProtos.PlaceContactResponse.Status.ProjectHasNoSlotForChosenSkill;
                                 break;
                             }
                         case 8:
                             {
-                                status = AppProtos.PlaceContactResponse.Status._8;
+                                status = AppProtos.PlaceContactResponse.Status.SkillSlotAlreadyUsedByCurrentProject;
                                 break;
                             }
                         case 9:
                             {
-                                status = AppProtos.PlaceContactResponse.Status._9;
+                                status = AppProtos.PlaceContactResponse.Status.InvalidTaskId;
                                 break;
                             }
                         default:
@@ -204,50 +204,50 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void WriteStatus(AppProtos.PlaceContactResponse.Status value, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case AppProtos.PlaceContactResponse.Status._1:
+            case AppProtos.PlaceContactResponse.Status.Success:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 }
-            case AppProtos.PlaceContactResponse.Status._2:
+            case AppProtos.PlaceContactResponse.Status.ProtoResponseMappingError:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 }
-            case AppProtos.PlaceContactResponse.Status._3:
+            case AppProtos.PlaceContactResponse.Status.ContactDoesNotHaveRequiredSkill:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 }
-            case AppProtos.PlaceContactResponse.Status._4:
+            case AppProtos.PlaceContactResponse.Status.ContactIsNotInContactList:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     break;
                 }
-            case AppProtos.PlaceContactResponse.Status._5:
+            case AppProtos.PlaceContactResponse.Status.ProjectNotFound:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                     break;
                 }
-            case AppProtos.PlaceContactResponse.Status._6:
+            case AppProtos.PlaceContactResponse.Status.ProjectNotActive:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                     break;
                 }
-            case AppProtos.PlaceContactResponse.Status._7:
+            case AppProtos.PlaceContactResponse.Status.ProjectHasNoSlotForChosenSkill:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(7, writer);
                     break;
                 }
-            case AppProtos.PlaceContactResponse.Status._8:
+            case AppProtos.PlaceContactResponse.Status.SkillSlotAlreadyUsedByCurrentProject:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(8, writer);
                     break;
                 }
-            case AppProtos.PlaceContactResponse.Status._9:
+            case AppProtos.PlaceContactResponse.Status.InvalidTaskId:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(9, writer);
                     break;
@@ -273,47 +273,47 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         {
             case 1:
                 {
-                    num = AppProtos.PlaceContactResponse.Status._1;
+                    num = AppProtos.PlaceContactResponse.Status.Success;
                     break;
                 }
             case 2:
                 {
-                    num = AppProtos.PlaceContactResponse.Status._2;
+                    num = AppProtos.PlaceContactResponse.Status.ProtoResponseMappingError;
                     break;
                 }
             case 3:
                 {
-                    num = AppProtos.PlaceContactResponse.Status._3;
+                    num = AppProtos.PlaceContactResponse.Status.ContactDoesNotHaveRequiredSkill;
                     break;
                 }
             case 4:
                 {
-                    num = AppProtos.PlaceContactResponse.Status._4;
+                    num = AppProtos.PlaceContactResponse.Status.ContactIsNotInContactList;
                     break;
                 }
             case 5:
                 {
-                    num = AppProtos.PlaceContactResponse.Status._5;
+                    num = AppProtos.PlaceContactResponse.Status.ProjectNotFound;
                     break;
                 }
             case 6:
                 {
-                    num = AppProtos.PlaceContactResponse.Status._6;
+                    num = AppProtos.PlaceContactResponse.Status.ProjectNotActive;
                     break;
                 }
             case 7:
                 {
-                    num = AppProtos.PlaceContactResponse.Status._7;
+                    num = AppProtos.PlaceContactResponse.Status.ProjectHasNoSlotForChosenSkill;
                     break;
                 }
             case 8:
                 {
-                    num = AppProtos.PlaceContactResponse.Status._8;
+                    num = AppProtos.PlaceContactResponse.Status.SkillSlotAlreadyUsedByCurrentProject;
                     break;
                 }
             case 9:
                 {
-                    num = AppProtos.PlaceContactResponse.Status._9;
+                    num = AppProtos.PlaceContactResponse.Status.InvalidTaskId;
                     break;
                 }
             // Zero or any number above 9 ends here, so a number missing from the table is never
@@ -344,13 +344,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         // type 0) followed by the byte 5.
         if (level != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
             ProtoBuf.ProtoWriter.WriteUInt32(level, protoWriter);
         }
         var xp = ob.xp;
         if (xp != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
             // xp is a 64-bit unsigned varint. Values near the top of the ulong range still encode,
             // taking up to ten bytes.
             ProtoBuf.ProtoWriter.WriteUInt64(xp, protoWriter);
@@ -358,7 +358,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         var outcomeId = ob.outcomeId;
         if (outcomeId != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, protoWriter);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, protoWriter);
             ProtoBuf.ProtoWriter.WriteUInt32(outcomeId, protoWriter);
         }
         // Unknown fields captured during reading are written after the known ones, so a round trip
@@ -448,7 +448,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         // a ten-byte varint because WriteInt32 sign-extends it to 64 bits.
         if (tutorialId != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
             ProtoBuf.ProtoWriter.WriteInt32(tutorialId, protoWriter);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(ob, protoWriter);
@@ -537,26 +537,26 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         // Status._3 is treated here as the value to leave off the wire. A response whose status is
         // _3 therefore writes no field 2, and reading it back leaves status at whatever the
         // instance held before.
-        if (status != AppProtos.ProgressTutorialResponse.Status._3)
+        if (status != AppProtos.ProgressTutorialResponse.Status.ProtoResponseMappingError)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
             AppProtos.ProgressTutorialResponse.Status val = status;
             // Each recognised member is written as its own number, so _6 goes out as 6. A value
             // outside _1 to _7 falls through to ThrowEnumException after the field header is
             // already written.
-            if (val != AppProtos.ProgressTutorialResponse.Status._1)
+            if (val != AppProtos.ProgressTutorialResponse.Status.InvalidTutorialId)
             {
-                if (val != AppProtos.ProgressTutorialResponse.Status._2)
+                if (val != AppProtos.ProgressTutorialResponse.Status.TutorialStepUnavailable)
                 {
-                    if (val != AppProtos.ProgressTutorialResponse.Status._3)
+                    if (val != AppProtos.ProgressTutorialResponse.Status.ProtoResponseMappingError)
                     {
-                        if (val != AppProtos.ProgressTutorialResponse.Status._4)
+                        if (val != AppProtos.ProgressTutorialResponse.Status.RequirementsNotMet)
                         {
-                            if (val != AppProtos.ProgressTutorialResponse.Status._5)
+                            if (val != AppProtos.ProgressTutorialResponse.Status.ExistingProjectNotComplete)
                             {
-                                if (val != AppProtos.ProgressTutorialResponse.Status._6)
+                                if (val != AppProtos.ProgressTutorialResponse.Status.ProjectNotFound)
                                 {
-                                    if (val != AppProtos.ProgressTutorialResponse.Status._7)
+                                    if (val != AppProtos.ProgressTutorialResponse.Status.Success)
                                     {
                                         ProtoBuf.ProtoWriter.ThrowEnumException(protoWriter, val);
                                     }
@@ -644,37 +644,37 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                     {
                         case 1:
                             {
-                                num = AppProtos.ProgressTutorialResponse.Status._1;
+                                num = AppProtos.ProgressTutorialResponse.Status.InvalidTutorialId;
                                 break;
                             }
                         case 2:
                             {
-                                num = AppProtos.ProgressTutorialResponse.Status._2;
+                                num = AppProtos.ProgressTutorialResponse.Status.TutorialStepUnavailable;
                                 break;
                             }
                         case 3:
                             {
-                                num = AppProtos.ProgressTutorialResponse.Status._3;
+                                num = AppProtos.ProgressTutorialResponse.Status.ProtoResponseMappingError;
                                 break;
                             }
                         case 4:
                             {
-                                num = AppProtos.ProgressTutorialResponse.Status._4;
+                                num = AppProtos.ProgressTutorialResponse.Status.RequirementsNotMet;
                                 break;
                             }
                         case 5:
                             {
-                                num = AppProtos.ProgressTutorialResponse.Status._5;
+                                num = AppProtos.ProgressTutorialResponse.Status.ExistingProjectNotComplete;
                                 break;
                             }
                         case 6:
                             {
-                                num = AppProtos.ProgressTutorialResponse.Status._6;
+                                num = AppProtos.ProgressTutorialResponse.Status.ProjectNotFound;
                                 break;
                             }
                         case 7:
                             {
-                                num = AppProtos.ProgressTutorialResponse.Status._7;
+                                num = AppProtos.ProgressTutorialResponse.Status.Success;
                                 break;
                             }
                         default:
@@ -716,40 +716,40 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void WriteStatus(AppProtos.ProgressTutorialResponse.Status value, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case AppProtos.ProgressTutorialResponse.Status._1:
+            case AppProtos.ProgressTutorialResponse.Status.InvalidTutorialId:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 }
-            case AppProtos.ProgressTutorialResponse.Status._2:
+            case AppProtos.ProgressTutorialResponse.Status.TutorialStepUnavailable:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 }
-            case AppProtos.ProgressTutorialResponse.Status._3:
+            case AppProtos.ProgressTutorialResponse.Status.ProtoResponseMappingError:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 }
-            case AppProtos.ProgressTutorialResponse.Status._4:
+            case AppProtos.ProgressTutorialResponse.Status.RequirementsNotMet:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     break;
                 }
-            case AppProtos.ProgressTutorialResponse.Status._5:
+            case AppProtos.ProgressTutorialResponse.Status.ExistingProjectNotComplete:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                     break;
                 }
-            case AppProtos.ProgressTutorialResponse.Status._6:
+            case AppProtos.ProgressTutorialResponse.Status.ProjectNotFound:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                     break;
                 }
-            case AppProtos.ProgressTutorialResponse.Status._7:
+            case AppProtos.ProgressTutorialResponse.Status.Success:
                 {
                     ProtoBuf.ProtoWriter.WriteInt32(7, writer);
                     break;
@@ -773,37 +773,37 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         {
             case 1:
                 {
-                    num = AppProtos.ProgressTutorialResponse.Status._1;
+                    num = AppProtos.ProgressTutorialResponse.Status.InvalidTutorialId;
                     break;
                 }
             case 2:
                 {
-                    num = AppProtos.ProgressTutorialResponse.Status._2;
+                    num = AppProtos.ProgressTutorialResponse.Status.TutorialStepUnavailable;
                     break;
                 }
             case 3:
                 {
-                    num = AppProtos.ProgressTutorialResponse.Status._3;
+                    num = AppProtos.ProgressTutorialResponse.Status.ProtoResponseMappingError;
                     break;
                 }
             case 4:
                 {
-                    num = AppProtos.ProgressTutorialResponse.Status._4;
+                    num = AppProtos.ProgressTutorialResponse.Status.RequirementsNotMet;
                     break;
                 }
             case 5:
                 {
-                    num = AppProtos.ProgressTutorialResponse.Status._5;
+                    num = AppProtos.ProgressTutorialResponse.Status.ExistingProjectNotComplete;
                     break;
                 }
             case 6:
                 {
-                    num = AppProtos.ProgressTutorialResponse.Status._6;
+                    num = AppProtos.ProgressTutorialResponse.Status.ProjectNotFound;
                     break;
                 }
             case 7:
                 {
-                    num = AppProtos.ProgressTutorialResponse.Status._7;
+                    num = AppProtos.ProgressTutorialResponse.Status.Success;
                     break;
                 }
             default:
@@ -830,25 +830,25 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         var projectId = ob.projectId;
         if (projectId != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
             ProtoBuf.ProtoWriter.WriteUInt32(projectId, protoWriter);
         }
         AppProtos.Project.Type projectType = ob.projectType;
         // Type._5 counts as the default and is not written, so a project of type _5 emits no field
         // 2. Types _1 to _4 are written as their own numbers; for example, _3 is written as 3.
-        if (projectType != AppProtos.Project.Type._5)
+        if (projectType != AppProtos.Project.Type.none)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
             AppProtos.Project.Type val = projectType;
-            if (val != AppProtos.Project.Type._1)
+            if (val != AppProtos.Project.Type.professional)
             {
-                if (val != AppProtos.Project.Type._2)
+                if (val != AppProtos.Project.Type.songrecord)
                 {
-                    if (val != AppProtos.Project.Type._3)
+                    if (val != AppProtos.Project.Type.concert)
                     {
-                        if (val != AppProtos.Project.Type._4)
+                        if (val != AppProtos.Project.Type.musicvideo)
                         {
-                            if (val != AppProtos.Project.Type._5)
+                            if (val != AppProtos.Project.Type.none)
                             {
                                 ProtoBuf.ProtoWriter.ThrowEnumException(protoWriter, val);
                             }
@@ -880,7 +880,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         var projectRoleId = ob.projectRoleId;
         if (projectRoleId != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, protoWriter);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, protoWriter);
             ProtoBuf.ProtoWriter.WriteUInt32(projectRoleId, protoWriter);
         }
         var randomlyAssigned = ob.randomlyAssigned;
@@ -888,7 +888,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         // 0) followed by the byte 1.
         if (randomlyAssigned)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, protoWriter);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, protoWriter);
             ProtoBuf.ProtoWriter.WriteBoolean(randomlyAssigned, protoWriter);
         }
         string music = ob.music;
@@ -951,13 +951,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         // upward the header needs two bytes; field 18 gives 144, which encodes as 0x90 0x01.
         if (priority != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Varint, protoWriter);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Variant, protoWriter);
             ProtoBuf.ProtoWriter.WriteUInt32(priority, protoWriter);
         }
         var newsOutletId = ob.newsOutletId;
         if (newsOutletId != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Varint, protoWriter);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Variant, protoWriter);
             ProtoBuf.ProtoWriter.WriteUInt32(newsOutletId, protoWriter);
         }
         string completionFeedMessage = ob.completionFeedMessage;
@@ -974,7 +974,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         {
             foreach (var slot in costarSkillSlots)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Varint, protoWriter);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Variant, protoWriter);
                 ProtoBuf.ProtoWriter.WriteInt32(slot, protoWriter);
             }
         }
@@ -983,7 +983,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         // varint because WriteInt32 sign-extends it.
         if (points != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.Varint, protoWriter);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.Variant, protoWriter);
             ProtoBuf.ProtoWriter.WriteInt32(points, protoWriter);
         }
         // Kept unknown fields go last, after field 22, so fields this writer has no branch for are

@@ -30,7 +30,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         // SUCCESS_OK is treated as the default and is never put on the wire, so a successful
         // response carries no field 2 at all and the reader leaves status as the object already
         // holds it.
-        if(a.status != global::AppProtos.ProjectSelectSongForVideoResponse.Status.SUCCESS_OK)
+        if(a.status != global::AppProtos.ProjectSelectSongForVideoResponse.Status.ProtoResponseMappingError)
         { 
             // Field 2 with the varint wire type has the tag byte 0x10 ((2 << 3) | 0).
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
@@ -38,10 +38,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
             // becomes 3, so the field is written as the two bytes 0x10 0x03.
             switch(a.status)
             {
-                case global::AppProtos.ProjectSelectSongForVideoResponse.Status.SUCCESS_OK: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
-                case global::AppProtos.ProjectSelectSongForVideoResponse.Status.FAILURE_PROJECT_ID_INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
-                case global::AppProtos.ProjectSelectSongForVideoResponse.Status.FAILURE_SONG_TITLE_INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
-                case global::AppProtos.ProjectSelectSongForVideoResponse.Status.FAILURE_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
+                case global::AppProtos.ProjectSelectSongForVideoResponse.Status.ProtoResponseMappingError: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
+                case global::AppProtos.ProjectSelectSongForVideoResponse.Status.ProjectNotFound: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
+                case global::AppProtos.ProjectSelectSongForVideoResponse.Status.SongNotAvailable: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
+                case global::AppProtos.ProjectSelectSongForVideoResponse.Status.Success: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
                 // An integer cast to Status that matches no listed member ends here and raises an
                 // enum exception through the writer instead of writing an unmapped number.
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a.status); break;
@@ -91,10 +91,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                     int tmp_a4 = b.ReadInt32();
                     switch (tmp_a4)
                     {
-                        case 1: a.status = global::AppProtos.ProjectSelectSongForVideoResponse.Status.SUCCESS_OK; break;
-                        case 2: a.status = global::AppProtos.ProjectSelectSongForVideoResponse.Status.FAILURE_PROJECT_ID_INVALID; break;
-                        case 3: a.status = global::AppProtos.ProjectSelectSongForVideoResponse.Status.FAILURE_SONG_TITLE_INVALID; break;
-                        case 4: a.status = global::AppProtos.ProjectSelectSongForVideoResponse.Status.FAILURE_UNKNOWN; break;
+                        case 1: a.status = global::AppProtos.ProjectSelectSongForVideoResponse.Status.ProtoResponseMappingError; break;
+                        case 2: a.status = global::AppProtos.ProjectSelectSongForVideoResponse.Status.ProjectNotFound; break;
+                        case 3: a.status = global::AppProtos.ProjectSelectSongForVideoResponse.Status.SongNotAvailable; break;
+                        case 4: a.status = global::AppProtos.ProjectSelectSongForVideoResponse.Status.Success; break;
                         default: b.ThrowEnumException(typeof(global::AppProtos.ProjectSelectSongForVideoResponse.Status), tmp_a4); break;
                     }
                     break;
@@ -121,10 +121,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch(a)
         {
-            case global::AppProtos.ProjectSelectSongForVideoResponse.Status.SUCCESS_OK: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
-            case global::AppProtos.ProjectSelectSongForVideoResponse.Status.FAILURE_PROJECT_ID_INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
-            case global::AppProtos.ProjectSelectSongForVideoResponse.Status.FAILURE_SONG_TITLE_INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
-            case global::AppProtos.ProjectSelectSongForVideoResponse.Status.FAILURE_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
+            case global::AppProtos.ProjectSelectSongForVideoResponse.Status.ProtoResponseMappingError: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
+            case global::AppProtos.ProjectSelectSongForVideoResponse.Status.ProjectNotFound: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
+            case global::AppProtos.ProjectSelectSongForVideoResponse.Status.SongNotAvailable: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
+            case global::AppProtos.ProjectSelectSongForVideoResponse.Status.Success: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a); break;
         }
     }
@@ -137,10 +137,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         int value = b.ReadInt32();
         switch (value)
         {
-            case 1: return global::AppProtos.ProjectSelectSongForVideoResponse.Status.SUCCESS_OK;
-            case 2: return global::AppProtos.ProjectSelectSongForVideoResponse.Status.FAILURE_PROJECT_ID_INVALID;
-            case 3: return global::AppProtos.ProjectSelectSongForVideoResponse.Status.FAILURE_SONG_TITLE_INVALID;
-            case 4: return global::AppProtos.ProjectSelectSongForVideoResponse.Status.FAILURE_UNKNOWN;
+            case 1: return global::AppProtos.ProjectSelectSongForVideoResponse.Status.ProtoResponseMappingError;
+            case 2: return global::AppProtos.ProjectSelectSongForVideoResponse.Status.ProjectNotFound;
+            case 3: return global::AppProtos.ProjectSelectSongForVideoResponse.Status.SongNotAvailable;
+            case 4: return global::AppProtos.ProjectSelectSongForVideoResponse.Status.Success;
             // Unknown numbers go to ThrowEnumException. The default return after it only gives
             // this path a value to return if that call ever came back.
             default: b.ThrowEnumException(typeof(global::AppProtos.ProjectSelectSongForVideoResponse.Status), value); return default(global::AppProtos.ProjectSelectSongForVideoResponse.Status);
@@ -181,19 +181,19 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         // AMBIENT is the default and is left out, so a request whose genre is AMBIENT has no field
         // 4. Any other genre is written with tag 0x20; for example, POP becomes the bytes 0x20
         // 0x08.
-        if(a.inspiration != global::AppProtos.InspirationTypeEnum.AMBIENT)
+        if(a.inspiration != global::AppProtos.InspirationTypeEnum.None)
         { 
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
             switch(a.inspiration)
             {
-                case global::AppProtos.InspirationTypeEnum.AMBIENT: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
-                case global::AppProtos.InspirationTypeEnum.CINEMATIC: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
-                case global::AppProtos.InspirationTypeEnum.COUNTRY: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
-                case global::AppProtos.InspirationTypeEnum.DANCE: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
-                case global::AppProtos.InspirationTypeEnum.ELECTRONIC: ProtoBuf.ProtoWriter.WriteInt32((int)5, b); break;
-                case global::AppProtos.InspirationTypeEnum.HIPHOP: ProtoBuf.ProtoWriter.WriteInt32((int)6, b); break;
-                case global::AppProtos.InspirationTypeEnum.INDIE_ROCK: ProtoBuf.ProtoWriter.WriteInt32((int)7, b); break;
-                case global::AppProtos.InspirationTypeEnum.POP: ProtoBuf.ProtoWriter.WriteInt32((int)8, b); break;
+                case global::AppProtos.InspirationTypeEnum.None: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
+                case global::AppProtos.InspirationTypeEnum.Love: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
+                case global::AppProtos.InspirationTypeEnum.Adventure: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
+                case global::AppProtos.InspirationTypeEnum.Rage: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
+                case global::AppProtos.InspirationTypeEnum.Power: ProtoBuf.ProtoWriter.WriteInt32((int)5, b); break;
+                case global::AppProtos.InspirationTypeEnum.Beauty: ProtoBuf.ProtoWriter.WriteInt32((int)6, b); break;
+                case global::AppProtos.InspirationTypeEnum.Magic: ProtoBuf.ProtoWriter.WriteInt32((int)7, b); break;
+                case global::AppProtos.InspirationTypeEnum.Fun: ProtoBuf.ProtoWriter.WriteInt32((int)8, b); break;
                 // A value outside the eight listed genres is rejected here instead of being
                 // written as an unmapped number.
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a.inspiration); break;
@@ -249,14 +249,14 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                     int tmp_a7 = b.ReadInt32();
                     switch (tmp_a7)
                     {
-                        case 1: a.inspiration = global::AppProtos.InspirationTypeEnum.AMBIENT; break;
-                        case 2: a.inspiration = global::AppProtos.InspirationTypeEnum.CINEMATIC; break;
-                        case 3: a.inspiration = global::AppProtos.InspirationTypeEnum.COUNTRY; break;
-                        case 4: a.inspiration = global::AppProtos.InspirationTypeEnum.DANCE; break;
-                        case 5: a.inspiration = global::AppProtos.InspirationTypeEnum.ELECTRONIC; break;
-                        case 6: a.inspiration = global::AppProtos.InspirationTypeEnum.HIPHOP; break;
-                        case 7: a.inspiration = global::AppProtos.InspirationTypeEnum.INDIE_ROCK; break;
-                        case 8: a.inspiration = global::AppProtos.InspirationTypeEnum.POP; break;
+                        case 1: a.inspiration = global::AppProtos.InspirationTypeEnum.None; break;
+                        case 2: a.inspiration = global::AppProtos.InspirationTypeEnum.Love; break;
+                        case 3: a.inspiration = global::AppProtos.InspirationTypeEnum.Adventure; break;
+                        case 4: a.inspiration = global::AppProtos.InspirationTypeEnum.Rage; break;
+                        case 5: a.inspiration = global::AppProtos.InspirationTypeEnum.Power; break;
+                        case 6: a.inspiration = global::AppProtos.InspirationTypeEnum.Beauty; break;
+                        case 7: a.inspiration = global::AppProtos.InspirationTypeEnum.Magic; break;
+                        case 8: a.inspiration = global::AppProtos.InspirationTypeEnum.Fun; break;
                         default: b.ThrowEnumException(typeof(global::AppProtos.InspirationTypeEnum), tmp_a7); break;
                     }
                     break;
@@ -286,15 +286,15 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         }
         // As with the other responses, a successful status produces no field 2, and the peer must
         // treat a missing status as whatever its object already holds.
-        if(a.status != global::AppProtos.ProjectSelectSongTitleResponse.Status.SUCCESS_OK)
+        if(a.status != global::AppProtos.ProjectSelectSongTitleResponse.Status.ProtoResponseMappingError)
         { 
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
             switch(a.status)
             {
-                case global::AppProtos.ProjectSelectSongTitleResponse.Status.SUCCESS_OK: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
-                case global::AppProtos.ProjectSelectSongTitleResponse.Status.FAILURE_PROJECT_ID_INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
-                case global::AppProtos.ProjectSelectSongTitleResponse.Status.FAILURE_SONG_TITLE_INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
-                case global::AppProtos.ProjectSelectSongTitleResponse.Status.FAILURE_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
+                case global::AppProtos.ProjectSelectSongTitleResponse.Status.ProtoResponseMappingError: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
+                case global::AppProtos.ProjectSelectSongTitleResponse.Status.ProjectNotFound: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
+                case global::AppProtos.ProjectSelectSongTitleResponse.Status.PleaseChooseAnotherSongName: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
+                case global::AppProtos.ProjectSelectSongTitleResponse.Status.Success: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
                 // Undefined status values throw through the writer instead of reaching the wire.
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a.status); break;
             }
@@ -329,10 +329,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                     int tmp_a4 = b.ReadInt32();
                     switch (tmp_a4)
                     {
-                        case 1: a.status = global::AppProtos.ProjectSelectSongTitleResponse.Status.SUCCESS_OK; break;
-                        case 2: a.status = global::AppProtos.ProjectSelectSongTitleResponse.Status.FAILURE_PROJECT_ID_INVALID; break;
-                        case 3: a.status = global::AppProtos.ProjectSelectSongTitleResponse.Status.FAILURE_SONG_TITLE_INVALID; break;
-                        case 4: a.status = global::AppProtos.ProjectSelectSongTitleResponse.Status.FAILURE_UNKNOWN; break;
+                        case 1: a.status = global::AppProtos.ProjectSelectSongTitleResponse.Status.ProtoResponseMappingError; break;
+                        case 2: a.status = global::AppProtos.ProjectSelectSongTitleResponse.Status.ProjectNotFound; break;
+                        case 3: a.status = global::AppProtos.ProjectSelectSongTitleResponse.Status.PleaseChooseAnotherSongName; break;
+                        case 4: a.status = global::AppProtos.ProjectSelectSongTitleResponse.Status.Success; break;
                         default: b.ThrowEnumException(typeof(global::AppProtos.ProjectSelectSongTitleResponse.Status), tmp_a4); break;
                     }
                     break;
@@ -354,10 +354,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch(a)
         {
-            case global::AppProtos.ProjectSelectSongTitleResponse.Status.SUCCESS_OK: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
-            case global::AppProtos.ProjectSelectSongTitleResponse.Status.FAILURE_PROJECT_ID_INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
-            case global::AppProtos.ProjectSelectSongTitleResponse.Status.FAILURE_SONG_TITLE_INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
-            case global::AppProtos.ProjectSelectSongTitleResponse.Status.FAILURE_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
+            case global::AppProtos.ProjectSelectSongTitleResponse.Status.ProtoResponseMappingError: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
+            case global::AppProtos.ProjectSelectSongTitleResponse.Status.ProjectNotFound: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
+            case global::AppProtos.ProjectSelectSongTitleResponse.Status.PleaseChooseAnotherSongName: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
+            case global::AppProtos.ProjectSelectSongTitleResponse.Status.Success: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a); break;
         }
     }
@@ -370,10 +370,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         int value = b.ReadInt32();
         switch (value)
         {
-            case 1: return global::AppProtos.ProjectSelectSongTitleResponse.Status.SUCCESS_OK;
-            case 2: return global::AppProtos.ProjectSelectSongTitleResponse.Status.FAILURE_PROJECT_ID_INVALID;
-            case 3: return global::AppProtos.ProjectSelectSongTitleResponse.Status.FAILURE_SONG_TITLE_INVALID;
-            case 4: return global::AppProtos.ProjectSelectSongTitleResponse.Status.FAILURE_UNKNOWN;
+            case 1: return global::AppProtos.ProjectSelectSongTitleResponse.Status.ProtoResponseMappingError;
+            case 2: return global::AppProtos.ProjectSelectSongTitleResponse.Status.ProjectNotFound;
+            case 3: return global::AppProtos.ProjectSelectSongTitleResponse.Status.PleaseChooseAnotherSongName;
+            case 4: return global::AppProtos.ProjectSelectSongTitleResponse.Status.Success;
             // Reached only for numbers outside 1 to 4. The default value is returned only if the
             // enum exception does not stop execution.
             default: b.ThrowEnumException(typeof(global::AppProtos.ProjectSelectSongTitleResponse.Status), value); return default(global::AppProtos.ProjectSelectSongTitleResponse.Status);
@@ -468,15 +468,15 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         }
         // Only a non-success status is written, so a response that carries just a header, or
         // nothing, reads back with its status as the object already holds it.
-        if(a.status != global::AppProtos.ProjectSelectThemeResponse.Status.SUCCESS_OK)
+        if(a.status != global::AppProtos.ProjectSelectThemeResponse.Status.ProtoResponseMappingError)
         { 
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
             switch(a.status)
             {
-                case global::AppProtos.ProjectSelectThemeResponse.Status.SUCCESS_OK: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
-                case global::AppProtos.ProjectSelectThemeResponse.Status.FAILURE_PROJECT_ID_INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
-                case global::AppProtos.ProjectSelectThemeResponse.Status.FAILURE_SONG_TITLE_INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
-                case global::AppProtos.ProjectSelectThemeResponse.Status.FAILURE_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
+                case global::AppProtos.ProjectSelectThemeResponse.Status.ProtoResponseMappingError: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
+                case global::AppProtos.ProjectSelectThemeResponse.Status.ProjectNotFound: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
+                case global::AppProtos.ProjectSelectThemeResponse.Status.ThemeNotFound: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
+                case global::AppProtos.ProjectSelectThemeResponse.Status.Success: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a.status); break;
             }
         }
@@ -510,10 +510,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                     int tmp_a4 = b.ReadInt32();
                     switch (tmp_a4)
                     {
-                        case 1: a.status = global::AppProtos.ProjectSelectThemeResponse.Status.SUCCESS_OK; break;
-                        case 2: a.status = global::AppProtos.ProjectSelectThemeResponse.Status.FAILURE_PROJECT_ID_INVALID; break;
-                        case 3: a.status = global::AppProtos.ProjectSelectThemeResponse.Status.FAILURE_SONG_TITLE_INVALID; break;
-                        case 4: a.status = global::AppProtos.ProjectSelectThemeResponse.Status.FAILURE_UNKNOWN; break;
+                        case 1: a.status = global::AppProtos.ProjectSelectThemeResponse.Status.ProtoResponseMappingError; break;
+                        case 2: a.status = global::AppProtos.ProjectSelectThemeResponse.Status.ProjectNotFound; break;
+                        case 3: a.status = global::AppProtos.ProjectSelectThemeResponse.Status.ThemeNotFound; break;
+                        case 4: a.status = global::AppProtos.ProjectSelectThemeResponse.Status.Success; break;
                         default: b.ThrowEnumException(typeof(global::AppProtos.ProjectSelectThemeResponse.Status), tmp_a4); break;
                     }
                     break;
@@ -536,10 +536,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch(a)
         {
-            case global::AppProtos.ProjectSelectThemeResponse.Status.SUCCESS_OK: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
-            case global::AppProtos.ProjectSelectThemeResponse.Status.FAILURE_PROJECT_ID_INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
-            case global::AppProtos.ProjectSelectThemeResponse.Status.FAILURE_SONG_TITLE_INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
-            case global::AppProtos.ProjectSelectThemeResponse.Status.FAILURE_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
+            case global::AppProtos.ProjectSelectThemeResponse.Status.ProtoResponseMappingError: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
+            case global::AppProtos.ProjectSelectThemeResponse.Status.ProjectNotFound: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
+            case global::AppProtos.ProjectSelectThemeResponse.Status.ThemeNotFound: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
+            case global::AppProtos.ProjectSelectThemeResponse.Status.Success: ProtoBuf.ProtoWriter.WriteInt32((int)4, b); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a); break;
         }
     }

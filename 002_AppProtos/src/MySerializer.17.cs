@@ -730,32 +730,32 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
     QuestGoalClaimResponse.Status status = instance.status;
     // Complete is treated as the default and is not written. Every other status is written as
     // field 2.
-    if (status != QuestGoalClaimResponse.Status.Complete)
+    if (status != QuestGoalClaimResponse.Status.ProtoResponseMappingError)
     {
       ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       // The seven statuses map to wire numbers 1 to 7 in the order listed. For example,
       // FailedLocked is written as 6, and any value outside the enum throws.
       switch (status)
       {
-        case QuestGoalClaimResponse.Status.Complete:
+        case QuestGoalClaimResponse.Status.ProtoResponseMappingError:
           ProtoWriter.WriteInt32(1, dest);
           break;
-        case QuestGoalClaimResponse.Status.Skip:
+        case QuestGoalClaimResponse.Status.Success:
           ProtoWriter.WriteInt32(2, dest);
           break;
-        case QuestGoalClaimResponse.Status.FailedAlreadyClaimed:
+        case QuestGoalClaimResponse.Status.RequirementsNotMet:
           ProtoWriter.WriteInt32(3, dest);
           break;
-        case QuestGoalClaimResponse.Status.FailedNoQuest:
+        case QuestGoalClaimResponse.Status.AlreadyClaimed:
           ProtoWriter.WriteInt32(4, dest);
           break;
-        case QuestGoalClaimResponse.Status.FailedBadGoal:
+        case QuestGoalClaimResponse.Status.UserDoesNotHaveThisQuest:
           ProtoWriter.WriteInt32(5, dest);
           break;
-        case QuestGoalClaimResponse.Status.FailedLocked:
+        case QuestGoalClaimResponse.Status.QuestExpired:
           ProtoWriter.WriteInt32(6, dest);
           break;
-        case QuestGoalClaimResponse.Status.FailedBadTime:
+        case QuestGoalClaimResponse.Status.QuestNotStartedYet:
           ProtoWriter.WriteInt32(7, dest);
           break;
         default:
@@ -849,19 +849,19 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
           // For example, 3 decodes to FailedAlreadyClaimed and 7 to FailedBadTime. Any other
           // number, including 0, goes to ThrowEnumException.
           if (num == 1)
-            status = QuestGoalClaimResponse.Status.Complete;
+            status = QuestGoalClaimResponse.Status.ProtoResponseMappingError;
           else if (num == 2)
-            status = QuestGoalClaimResponse.Status.Skip;
+            status = QuestGoalClaimResponse.Status.Success;
           else if (num == 3)
-            status = QuestGoalClaimResponse.Status.FailedAlreadyClaimed;
+            status = QuestGoalClaimResponse.Status.RequirementsNotMet;
           else if (num == 4)
-            status = QuestGoalClaimResponse.Status.FailedNoQuest;
+            status = QuestGoalClaimResponse.Status.AlreadyClaimed;
           else if (num == 5)
-            status = QuestGoalClaimResponse.Status.FailedBadGoal;
+            status = QuestGoalClaimResponse.Status.UserDoesNotHaveThisQuest;
           else if (num == 6)
-            status = QuestGoalClaimResponse.Status.FailedLocked;
+            status = QuestGoalClaimResponse.Status.QuestExpired;
           else if (num == 7)
-            status = QuestGoalClaimResponse.Status.FailedBadTime;
+            status = QuestGoalClaimResponse.Status.QuestNotStartedYet;
           else
             source.ThrowEnumException(typeof (QuestGoalClaimResponse.Status), num);
           QuestGoalClaimResponse.Status status1 = status;

@@ -20,28 +20,28 @@ public sealed partial class MySerializer : TypeModel {
   /// dest.
   /// </summary>
   private static void WriteStatus(AppProtos.QuestGoalClaimResponse.Status value, ProtoBuf.ProtoWriter dest) {
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch(value) {
-      case AppProtos.QuestGoalClaimResponse.Status.OK:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.OK, dest);
+      case AppProtos.QuestGoalClaimResponse.Status.ProtoResponseMappingError:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.ProtoResponseMappingError, dest);
         break;
-      case AppProtos.QuestGoalClaimResponse.Status.FAILED:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.FAILED, dest);
+      case AppProtos.QuestGoalClaimResponse.Status.Success:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.Success, dest);
         break;
-      case AppProtos.QuestGoalClaimResponse.Status.REQUIREMENT_NOT_COMPLETED:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.REQUIREMENT_NOT_COMPLETED, dest);
+      case AppProtos.QuestGoalClaimResponse.Status.RequirementsNotMet:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.RequirementsNotMet, dest);
         break;
-      case AppProtos.QuestGoalClaimResponse.Status.ALREADY_CLAIMED:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.ALREADY_CLAIMED, dest);
+      case AppProtos.QuestGoalClaimResponse.Status.AlreadyClaimed:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.AlreadyClaimed, dest);
         break;
-      case AppProtos.QuestGoalClaimResponse.Status.QUEST_NOT_ON_BOARD:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.QUEST_NOT_ON_BOARD, dest);
+      case AppProtos.QuestGoalClaimResponse.Status.UserDoesNotHaveThisQuest:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.UserDoesNotHaveThisQuest, dest);
         break;
-      case AppProtos.QuestGoalClaimResponse.Status.INVALID_GOAL_SEQ:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.INVALID_GOAL_SEQ, dest);
+      case AppProtos.QuestGoalClaimResponse.Status.QuestExpired:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.QuestExpired, dest);
         break;
-      case AppProtos.QuestGoalClaimResponse.Status.GOAL_TYPE_MISSMATCH:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.GOAL_TYPE_MISSMATCH, dest);
+      case AppProtos.QuestGoalClaimResponse.Status.QuestNotStartedYet:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestGoalClaimResponse.Status.QuestNotStartedYet, dest);
         break;
       default:
         ProtoWriter.ThrowEnumException(dest, value);
@@ -56,13 +56,13 @@ public sealed partial class MySerializer : TypeModel {
   private static AppProtos.QuestGoalClaimResponse.Status ReadStatus(AppProtos.QuestGoalClaimResponse.Status value, ProtoBuf.ProtoReader source) {
     var token0 = source.ReadInt32();
     switch(token0) {
-      case (int)AppProtos.QuestGoalClaimResponse.Status.OK: value = AppProtos.QuestGoalClaimResponse.Status.OK; break;
-      case (int)AppProtos.QuestGoalClaimResponse.Status.FAILED: value = AppProtos.QuestGoalClaimResponse.Status.FAILED; break;
-      case (int)AppProtos.QuestGoalClaimResponse.Status.REQUIREMENT_NOT_COMPLETED: value = AppProtos.QuestGoalClaimResponse.Status.REQUIREMENT_NOT_COMPLETED; break;
-      case (int)AppProtos.QuestGoalClaimResponse.Status.ALREADY_CLAIMED: value = AppProtos.QuestGoalClaimResponse.Status.ALREADY_CLAIMED; break;
-      case (int)AppProtos.QuestGoalClaimResponse.Status.QUEST_NOT_ON_BOARD: value = AppProtos.QuestGoalClaimResponse.Status.QUEST_NOT_ON_BOARD; break;
-      case (int)AppProtos.QuestGoalClaimResponse.Status.INVALID_GOAL_SEQ: value = AppProtos.QuestGoalClaimResponse.Status.INVALID_GOAL_SEQ; break;
-      case (int)AppProtos.QuestGoalClaimResponse.Status.GOAL_TYPE_MISSMATCH: value = AppProtos.QuestGoalClaimResponse.Status.GOAL_TYPE_MISSMATCH; break;
+      case (int)AppProtos.QuestGoalClaimResponse.Status.ProtoResponseMappingError: value = AppProtos.QuestGoalClaimResponse.Status.ProtoResponseMappingError; break;
+      case (int)AppProtos.QuestGoalClaimResponse.Status.Success: value = AppProtos.QuestGoalClaimResponse.Status.Success; break;
+      case (int)AppProtos.QuestGoalClaimResponse.Status.RequirementsNotMet: value = AppProtos.QuestGoalClaimResponse.Status.RequirementsNotMet; break;
+      case (int)AppProtos.QuestGoalClaimResponse.Status.AlreadyClaimed: value = AppProtos.QuestGoalClaimResponse.Status.AlreadyClaimed; break;
+      case (int)AppProtos.QuestGoalClaimResponse.Status.UserDoesNotHaveThisQuest: value = AppProtos.QuestGoalClaimResponse.Status.UserDoesNotHaveThisQuest; break;
+      case (int)AppProtos.QuestGoalClaimResponse.Status.QuestExpired: value = AppProtos.QuestGoalClaimResponse.Status.QuestExpired; break;
+      case (int)AppProtos.QuestGoalClaimResponse.Status.QuestNotStartedYet: value = AppProtos.QuestGoalClaimResponse.Status.QuestNotStartedYet; break;
       default:
         source.ThrowEnumException(typeof(AppProtos.QuestGoalClaimResponse.Status), token0); break;
     }
@@ -195,7 +195,7 @@ public sealed partial class MySerializer : TypeModel {
     if(num0 != 0U) {
       // Unsigned varint encoding: for example, id 300 becomes key 0x08 followed by bytes 0xAC
       // 0x02.
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(num0, dest);
     }
 
@@ -211,13 +211,13 @@ public sealed partial class MySerializer : TypeModel {
 
     uint num1 = obj.startWaitTimeInSeconds;
     if(num1 != 0U) {
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(num1, dest);
     }
 
     uint num2 = obj.maxSkipWaitCost;
     if(num2 != 0U) {
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(num2, dest);
     }
 
@@ -303,7 +303,7 @@ public sealed partial class MySerializer : TypeModel {
     }
     int num0 = obj.questId;
     if(num0 != 0) {
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteInt32(num0, dest);
     }
 
@@ -369,19 +369,19 @@ public sealed partial class MySerializer : TypeModel {
     // Unlike the other scalar fields, status has no default check, so field 2 is always written,
     // even when status holds the enum's default value. That makes even a default response
     // non-empty on the wire.
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     switch(num0) {
-      case AppProtos.QuestSkipWaitResponse.Status.OK:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.OK, dest);
+      case AppProtos.QuestSkipWaitResponse.Status.Success:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.Success, dest);
         break;
-      case AppProtos.QuestSkipWaitResponse.Status.FAILED:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.FAILED, dest);
+      case AppProtos.QuestSkipWaitResponse.Status.ProtoResponseMappingError:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.ProtoResponseMappingError, dest);
         break;
-      case AppProtos.QuestSkipWaitResponse.Status.HC_NOT_ENOUGH:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.HC_NOT_ENOUGH, dest);
+      case AppProtos.QuestSkipWaitResponse.Status.InsufficientFunds:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.InsufficientFunds, dest);
         break;
-      case AppProtos.QuestSkipWaitResponse.Status.ALREADY_ON_BOARD:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.ALREADY_ON_BOARD, dest);
+      case AppProtos.QuestSkipWaitResponse.Status.InvalidQuestId:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.InvalidQuestId, dest);
         break;
       default:
         // An undeclared status throws here, after the payload security sub-message and the field 2
@@ -393,7 +393,7 @@ public sealed partial class MySerializer : TypeModel {
     // told apart on the wire from a missing one.
     int num1 = obj.balanceHardCurrency;
     if(num1 != 0) {
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       ProtoWriter.WriteInt32(num1, dest);
     }
 
@@ -431,10 +431,10 @@ public sealed partial class MySerializer : TypeModel {
           // Uses the same mapping as the skip-wait ReadStatus overload, written out inline: a
           // known integer becomes its member, and any other integer throws.
           switch(token1) {
-            case (int)AppProtos.QuestSkipWaitResponse.Status.OK: num0 = AppProtos.QuestSkipWaitResponse.Status.OK; break;
-            case (int)AppProtos.QuestSkipWaitResponse.Status.FAILED: num0 = AppProtos.QuestSkipWaitResponse.Status.FAILED; break;
-            case (int)AppProtos.QuestSkipWaitResponse.Status.HC_NOT_ENOUGH: num0 = AppProtos.QuestSkipWaitResponse.Status.HC_NOT_ENOUGH; break;
-            case (int)AppProtos.QuestSkipWaitResponse.Status.ALREADY_ON_BOARD: num0 = AppProtos.QuestSkipWaitResponse.Status.ALREADY_ON_BOARD; break;
+            case (int)AppProtos.QuestSkipWaitResponse.Status.Success: num0 = AppProtos.QuestSkipWaitResponse.Status.Success; break;
+            case (int)AppProtos.QuestSkipWaitResponse.Status.ProtoResponseMappingError: num0 = AppProtos.QuestSkipWaitResponse.Status.ProtoResponseMappingError; break;
+            case (int)AppProtos.QuestSkipWaitResponse.Status.InsufficientFunds: num0 = AppProtos.QuestSkipWaitResponse.Status.InsufficientFunds; break;
+            case (int)AppProtos.QuestSkipWaitResponse.Status.InvalidQuestId: num0 = AppProtos.QuestSkipWaitResponse.Status.InvalidQuestId; break;
             default:
               source.ThrowEnumException(typeof(AppProtos.QuestSkipWaitResponse.Status), token1); break;
           }
@@ -474,19 +474,19 @@ public sealed partial class MySerializer : TypeModel {
   /// field 2.
   /// </summary>
   private static void WriteStatus(AppProtos.QuestSkipWaitResponse.Status value, ProtoBuf.ProtoWriter dest) {
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch(value) {
-      case AppProtos.QuestSkipWaitResponse.Status.OK:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.OK, dest);
+      case AppProtos.QuestSkipWaitResponse.Status.Success:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.Success, dest);
         break;
-      case AppProtos.QuestSkipWaitResponse.Status.FAILED:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.FAILED, dest);
+      case AppProtos.QuestSkipWaitResponse.Status.ProtoResponseMappingError:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.ProtoResponseMappingError, dest);
         break;
-      case AppProtos.QuestSkipWaitResponse.Status.HC_NOT_ENOUGH:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.HC_NOT_ENOUGH, dest);
+      case AppProtos.QuestSkipWaitResponse.Status.InsufficientFunds:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.InsufficientFunds, dest);
         break;
-      case AppProtos.QuestSkipWaitResponse.Status.ALREADY_ON_BOARD:
-        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.ALREADY_ON_BOARD, dest);
+      case AppProtos.QuestSkipWaitResponse.Status.InvalidQuestId:
+        ProtoWriter.WriteInt32((int)AppProtos.QuestSkipWaitResponse.Status.InvalidQuestId, dest);
         break;
       default:
         ProtoWriter.ThrowEnumException(dest, value);
@@ -500,10 +500,10 @@ public sealed partial class MySerializer : TypeModel {
   private static AppProtos.QuestSkipWaitResponse.Status ReadStatus(AppProtos.QuestSkipWaitResponse.Status value, ProtoBuf.ProtoReader source) {
     var token0 = source.ReadInt32();
     switch(token0) {
-      case (int)AppProtos.QuestSkipWaitResponse.Status.OK: value = AppProtos.QuestSkipWaitResponse.Status.OK; break;
-      case (int)AppProtos.QuestSkipWaitResponse.Status.FAILED: value = AppProtos.QuestSkipWaitResponse.Status.FAILED; break;
-      case (int)AppProtos.QuestSkipWaitResponse.Status.HC_NOT_ENOUGH: value = AppProtos.QuestSkipWaitResponse.Status.HC_NOT_ENOUGH; break;
-      case (int)AppProtos.QuestSkipWaitResponse.Status.ALREADY_ON_BOARD: value = AppProtos.QuestSkipWaitResponse.Status.ALREADY_ON_BOARD; break;
+      case (int)AppProtos.QuestSkipWaitResponse.Status.Success: value = AppProtos.QuestSkipWaitResponse.Status.Success; break;
+      case (int)AppProtos.QuestSkipWaitResponse.Status.ProtoResponseMappingError: value = AppProtos.QuestSkipWaitResponse.Status.ProtoResponseMappingError; break;
+      case (int)AppProtos.QuestSkipWaitResponse.Status.InsufficientFunds: value = AppProtos.QuestSkipWaitResponse.Status.InsufficientFunds; break;
+      case (int)AppProtos.QuestSkipWaitResponse.Status.InvalidQuestId: value = AppProtos.QuestSkipWaitResponse.Status.InvalidQuestId; break;
       default:
         source.ThrowEnumException(typeof(AppProtos.QuestSkipWaitResponse.Status), token0); break;
     }
@@ -611,56 +611,56 @@ public sealed partial class MySerializer : TypeModel {
     // The UNKNOWN check comes before the header, so a type of UNKNOWN writes nothing at all for
     // field 1. Any other declared member is written as its integer value, and an undeclared value
     // throws after the header.
-    if(num0 != AppProtos.AwardableEnum.UNKNOWN) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    if(num0 != AppProtos.AwardableEnum.Cash) {
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch(num0) {
-        case AppProtos.AwardableEnum.UNKNOWN:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.UNKNOWN, dest);
+        case AppProtos.AwardableEnum.Cash:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.Cash, dest);
           break;
-        case AppProtos.AwardableEnum.ITEM:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.ITEM, dest);
+        case AppProtos.AwardableEnum.Gems:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.Gems, dest);
           break;
-        case AppProtos.AwardableEnum.NORMAL_MONEY:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.NORMAL_MONEY, dest);
+        case AppProtos.AwardableEnum.XP:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.XP, dest);
           break;
-        case AppProtos.AwardableEnum.HARD_MONEY:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.HARD_MONEY, dest);
+        case AppProtos.AwardableEnum.Energy:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.Energy, dest);
           break;
-        case AppProtos.AwardableEnum.CHARACTER_EXP:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.CHARACTER_EXP, dest);
+        case AppProtos.AwardableEnum.ProjectPoints:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.ProjectPoints, dest);
           break;
-        case AppProtos.AwardableEnum.PLUGIN_EXP:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.PLUGIN_EXP, dest);
+        case AppProtos.AwardableEnum.Fame:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.Fame, dest);
           break;
-        case AppProtos.AwardableEnum.CHARACTER_EXP_SMALLEST:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.CHARACTER_EXP_SMALLEST, dest);
+        case AppProtos.AwardableEnum.InspirationLove:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.InspirationLove, dest);
           break;
-        case AppProtos.AwardableEnum.CHARACTER_EXP_SMALL:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.CHARACTER_EXP_SMALL, dest);
+        case AppProtos.AwardableEnum.InspirationAdventure:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.InspirationAdventure, dest);
           break;
-        case AppProtos.AwardableEnum.CHARACTER_EXP_MEDIUM:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.CHARACTER_EXP_MEDIUM, dest);
+        case AppProtos.AwardableEnum.InspirationRage:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.InspirationRage, dest);
           break;
-        case AppProtos.AwardableEnum.CHARACTER_EXP_LARGE:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.CHARACTER_EXP_LARGE, dest);
+        case AppProtos.AwardableEnum.InspirationPower:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.InspirationPower, dest);
           break;
-        case AppProtos.AwardableEnum.CHARACTER_EXP_LARGEST:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.CHARACTER_EXP_LARGEST, dest);
+        case AppProtos.AwardableEnum.InspirationBeauty:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.InspirationBeauty, dest);
           break;
-        case AppProtos.AwardableEnum.PLUGIN_EXP_SMALLEST:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.PLUGIN_EXP_SMALLEST, dest);
+        case AppProtos.AwardableEnum.InspirationMagic:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.InspirationMagic, dest);
           break;
-        case AppProtos.AwardableEnum.PLUGIN_EXP_SMALL:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.PLUGIN_EXP_SMALL, dest);
+        case AppProtos.AwardableEnum.InspirationFun:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.InspirationFun, dest);
           break;
-        case AppProtos.AwardableEnum.PLUGIN_EXP_MEDIUM:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.PLUGIN_EXP_MEDIUM, dest);
+        case AppProtos.AwardableEnum.ItemBody:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.ItemBody, dest);
           break;
-        case AppProtos.AwardableEnum.PLUGIN_EXP_LARGE:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.PLUGIN_EXP_LARGE, dest);
+        case AppProtos.AwardableEnum.ItemFurniture:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.ItemFurniture, dest);
           break;
-        case AppProtos.AwardableEnum.PLUGIN_EXP_LARGEST:
-          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.PLUGIN_EXP_LARGEST, dest);
+        case AppProtos.AwardableEnum.EnergyCap:
+          ProtoWriter.WriteInt32((int)AppProtos.AwardableEnum.EnergyCap, dest);
           break;
         default:
           ProtoWriter.ThrowEnumException(dest, num0);
@@ -670,7 +670,7 @@ public sealed partial class MySerializer : TypeModel {
 
     int num1 = obj.refId;
     if(num1 != 0) {
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteInt32(num1, dest);
     }
 
@@ -678,7 +678,7 @@ public sealed partial class MySerializer : TypeModel {
     // was given.
     int num2 = obj.quantity;
     if(num2 != 0) {
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       ProtoWriter.WriteInt32(num2, dest);
     }
 

@@ -14,7 +14,7 @@
 /// available to the static methods below; every method here is private and static and keeps no
 /// state between calls.
 /// </summary>
-public sealed class MySerializer : global::ProtoBuf.Meta.TypeModel {
+public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel {
     /// <summary>
     /// Merges a RandomRewardContent from the current message into instance, or into a new object
     /// when instance is null, and never returns null; a later occurrence of the same field number
@@ -43,37 +43,37 @@ public sealed class MySerializer : global::ProtoBuf.Meta.TypeModel {
                     // anything above 16 reach the default branch.
                     int tmp = source.ReadInt32();
                     switch(tmp) {
-                        case 1 : _type = global::AppProtos.AwardableEnum.SmartPhone;
+                        case 1 : _type = global::AppProtos.AwardableEnum.Cash;
                         break;
                         case 2 : _type = global::AppProtos.AwardableEnum.Gems;
                         break;
-                        case 3 : _type = global::AppProtos.AwardableEnum.Gold;
+                        case 3 : _type = global::AppProtos.AwardableEnum.XP;
                         break;
-                        case 4 : _type = global::AppProtos.AwardableEnum.XPPoint;
+                        case 4 : _type = global::AppProtos.AwardableEnum.Energy;
                         break;
-                        case 5 : _type = global::AppProtos.AwardableEnum.Stamina;
+                        case 5 : _type = global::AppProtos.AwardableEnum.ProjectPoints;
                         break;
-                        case 6 : _type = global::AppProtos.AwardableEnum.Video;
+                        case 6 : _type = global::AppProtos.AwardableEnum.Fame;
                         break;
-                        case 7 : _type = global::AppProtos.AwardableEnum.Dance;
+                        case 7 : _type = global::AppProtos.AwardableEnum.InspirationLove;
                         break;
-                        case 8 : _type = global::AppProtos.AwardableEnum.DanceRole;
+                        case 8 : _type = global::AppProtos.AwardableEnum.InspirationAdventure;
                         break;
-                        case 9 : _type = global::AppProtos.AwardableEnum.EmailFeature;
+                        case 9 : _type = global::AppProtos.AwardableEnum.InspirationRage;
                         break;
-                        case 10 : _type = global::AppProtos.AwardableEnum.TngFreeRide;
+                        case 10 : _type = global::AppProtos.AwardableEnum.InspirationPower;
                         break;
-                        case 11 : _type = global::AppProtos.AwardableEnum.TngPoints;
+                        case 11 : _type = global::AppProtos.AwardableEnum.InspirationBeauty;
                         break;
-                        case 12 : _type = global::AppProtos.AwardableEnum.Medal;
+                        case 12 : _type = global::AppProtos.AwardableEnum.InspirationMagic;
                         break;
-                        case 13 : _type = global::AppProtos.AwardableEnum.Title;
+                        case 13 : _type = global::AppProtos.AwardableEnum.InspirationFun;
                         break;
-                        case 14 : _type = global::AppProtos.AwardableEnum.NotMystery;
+                        case 14 : _type = global::AppProtos.AwardableEnum.ItemBody;
                         break;
-                        case 15 : _type = global::AppProtos.AwardableEnum.MysteryShard;
+                        case 15 : _type = global::AppProtos.AwardableEnum.ItemFurniture;
                         break;
-                        case 16 : _type = global::AppProtos.AwardableEnum.LtMedal;
+                        case 16 : _type = global::AppProtos.AwardableEnum.EnergyCap;
                         break;
                         // ThrowEnumException throws, so an unknown wire value aborts the whole
                         // read instead of storing an undefined enum.
@@ -220,15 +220,15 @@ public sealed class MySerializer : global::ProtoBuf.Meta.TypeModel {
         global::AppProtos.UserReportTypeEnum type;
         // The type is omitted when it equals Bad; any other value gets a field-3 header followed
         // by its numeric value.
-        if ((int)(type = instance.type) != (int)global::AppProtos.UserReportTypeEnum.Bad) {
+        if ((int)(type = instance.type) != (int)global::AppProtos.UserReportTypeEnum.username) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             // The switch writes only the defined members; an undefined enum value makes
             // ThrowEnumException throw after the field header has already been written, so the
             // output is unusable from then on.
             switch(type) {
-                case global::AppProtos.UserReportTypeEnum.Ok: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.UserReportTypeEnum.Ok, dest); break;
-                case global::AppProtos.UserReportTypeEnum.Bad: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.UserReportTypeEnum.Bad, dest); break;
-                case global::AppProtos.UserReportTypeEnum.VeryBad: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.UserReportTypeEnum.VeryBad, dest); break;
+                case global::AppProtos.UserReportTypeEnum.avatar: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.UserReportTypeEnum.avatar, dest); break;
+                case global::AppProtos.UserReportTypeEnum.username: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.UserReportTypeEnum.username, dest); break;
+                case global::AppProtos.UserReportTypeEnum.chat: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.UserReportTypeEnum.chat, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, type); break;
             }
         }
@@ -296,11 +296,11 @@ public sealed class MySerializer : global::ProtoBuf.Meta.TypeModel {
                     // VeryBad, and a 0 or a 4 throws.
                     int tmp = source.ReadInt32();
                     switch(tmp) {
-                        case 1 : _type = global::AppProtos.UserReportTypeEnum.Ok;
+                        case 1 : _type = global::AppProtos.UserReportTypeEnum.avatar;
                         break;
-                        case 2 : _type = global::AppProtos.UserReportTypeEnum.Bad;
+                        case 2 : _type = global::AppProtos.UserReportTypeEnum.username;
                         break;
-                        case 3 : _type = global::AppProtos.UserReportTypeEnum.VeryBad;
+                        case 3 : _type = global::AppProtos.UserReportTypeEnum.chat;
                         break;
                         // Throwing stops the whole read, so an unknown report type never reaches
                         // instance.type.
@@ -472,25 +472,25 @@ public sealed class MySerializer : global::ProtoBuf.Meta.TypeModel {
         global::AppProtos.AwardableEnum type;
         // The type is omitted when it equals SmartPhone; every other defined member is written
         // through the switch below, and an undefined value throws.
-        if ((int)(type = instance.type) != (int)global::AppProtos.AwardableEnum.SmartPhone) {
+        if ((int)(type = instance.type) != (int)global::AppProtos.AwardableEnum.Cash) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             switch(type) {
-                case global::AppProtos.AwardableEnum.SmartPhone: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.SmartPhone, dest); break;
+                case global::AppProtos.AwardableEnum.Cash: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.Cash, dest); break;
                 case global::AppProtos.AwardableEnum.Gems: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.Gems, dest); break;
-                case global::AppProtos.AwardableEnum.Gold: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.Gold, dest); break;
-                case global::AppProtos.AwardableEnum.XPPoint: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.XPPoint, dest); break;
-                case global::AppProtos.AwardableEnum.Stamina: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.Stamina, dest); break;
-                case global::AppProtos.AwardableEnum.Video: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.Video, dest); break;
-                case global::AppProtos.AwardableEnum.Dance: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.Dance, dest); break;
-                case global::AppProtos.AwardableEnum.DanceRole: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.DanceRole, dest); break;
-                case global::AppProtos.AwardableEnum.EmailFeature: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.EmailFeature, dest); break;
-                case global::AppProtos.AwardableEnum.TngFreeRide: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.TngFreeRide, dest); break;
-                case global::AppProtos.AwardableEnum.TngPoints: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.TngPoints, dest); break;
-                case global::AppProtos.AwardableEnum.Medal: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.Medal, dest); break;
-                case global::AppProtos.AwardableEnum.Title: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.Title, dest); break;
-                case global::AppProtos.AwardableEnum.NotMystery: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.NotMystery, dest); break;
-                case global::AppProtos.AwardableEnum.MysteryShard: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.MysteryShard, dest); break;
-                case global::AppProtos.AwardableEnum.LtMedal: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.LtMedal, dest); break;
+                case global::AppProtos.AwardableEnum.XP: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.XP, dest); break;
+                case global::AppProtos.AwardableEnum.Energy: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.Energy, dest); break;
+                case global::AppProtos.AwardableEnum.ProjectPoints: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.ProjectPoints, dest); break;
+                case global::AppProtos.AwardableEnum.Fame: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.Fame, dest); break;
+                case global::AppProtos.AwardableEnum.InspirationLove: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.InspirationLove, dest); break;
+                case global::AppProtos.AwardableEnum.InspirationAdventure: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.InspirationAdventure, dest); break;
+                case global::AppProtos.AwardableEnum.InspirationRage: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.InspirationRage, dest); break;
+                case global::AppProtos.AwardableEnum.InspirationPower: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.InspirationPower, dest); break;
+                case global::AppProtos.AwardableEnum.InspirationBeauty: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.InspirationBeauty, dest); break;
+                case global::AppProtos.AwardableEnum.InspirationMagic: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.InspirationMagic, dest); break;
+                case global::AppProtos.AwardableEnum.InspirationFun: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.InspirationFun, dest); break;
+                case global::AppProtos.AwardableEnum.ItemBody: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.ItemBody, dest); break;
+                case global::AppProtos.AwardableEnum.ItemFurniture: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.ItemFurniture, dest); break;
+                case global::AppProtos.AwardableEnum.EnergyCap: global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.AwardableEnum.EnergyCap, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, type); break;
             }
         }
@@ -538,37 +538,37 @@ public sealed class MySerializer : global::ProtoBuf.Meta.TypeModel {
                     // The same 1 to 16 mapping as in ReadRandomRewardContent: for example a 6
                     // becomes Video, and 0 or 17 throws.
                     switch(tmp) {
-                        case 1 : _type = global::AppProtos.AwardableEnum.SmartPhone;
+                        case 1 : _type = global::AppProtos.AwardableEnum.Cash;
                         break;
                         case 2 : _type = global::AppProtos.AwardableEnum.Gems;
                         break;
-                        case 3 : _type = global::AppProtos.AwardableEnum.Gold;
+                        case 3 : _type = global::AppProtos.AwardableEnum.XP;
                         break;
-                        case 4 : _type = global::AppProtos.AwardableEnum.XPPoint;
+                        case 4 : _type = global::AppProtos.AwardableEnum.Energy;
                         break;
-                        case 5 : _type = global::AppProtos.AwardableEnum.Stamina;
+                        case 5 : _type = global::AppProtos.AwardableEnum.ProjectPoints;
                         break;
-                        case 6 : _type = global::AppProtos.AwardableEnum.Video;
+                        case 6 : _type = global::AppProtos.AwardableEnum.Fame;
                         break;
-                        case 7 : _type = global::AppProtos.AwardableEnum.Dance;
+                        case 7 : _type = global::AppProtos.AwardableEnum.InspirationLove;
                         break;
-                        case 8 : _type = global::AppProtos.AwardableEnum.DanceRole;
+                        case 8 : _type = global::AppProtos.AwardableEnum.InspirationAdventure;
                         break;
-                        case 9 : _type = global::AppProtos.AwardableEnum.EmailFeature;
+                        case 9 : _type = global::AppProtos.AwardableEnum.InspirationRage;
                         break;
-                        case 10 : _type = global::AppProtos.AwardableEnum.TngFreeRide;
+                        case 10 : _type = global::AppProtos.AwardableEnum.InspirationPower;
                         break;
-                        case 11 : _type = global::AppProtos.AwardableEnum.TngPoints;
+                        case 11 : _type = global::AppProtos.AwardableEnum.InspirationBeauty;
                         break;
-                        case 12 : _type = global::AppProtos.AwardableEnum.Medal;
+                        case 12 : _type = global::AppProtos.AwardableEnum.InspirationMagic;
                         break;
-                        case 13 : _type = global::AppProtos.AwardableEnum.Title;
+                        case 13 : _type = global::AppProtos.AwardableEnum.InspirationFun;
                         break;
-                        case 14 : _type = global::AppProtos.AwardableEnum.NotMystery;
+                        case 14 : _type = global::AppProtos.AwardableEnum.ItemBody;
                         break;
-                        case 15 : _type = global::AppProtos.AwardableEnum.MysteryShard;
+                        case 15 : _type = global::AppProtos.AwardableEnum.ItemFurniture;
                         break;
-                        case 16 : _type = global::AppProtos.AwardableEnum.LtMedal;
+                        case 16 : _type = global::AppProtos.AwardableEnum.EnergyCap;
                         break;
                         // Throwing here means a Reward with an unknown type is rejected whole
                         // instead of being stored with an undefined enum value.

@@ -779,7 +779,7 @@ public sealed partial class MySerializer : TypeModel
             global::AppProtos.GetAllAssetsResponse.Status val = r_.status;
             // OK is treated as the default and left out, so a reader that sees no field 1 keeps
             // the status the object already holds.
-            if (val != global::AppProtos.GetAllAssetsResponse.Status.OK)
+            if (val != global::AppProtos.GetAllAssetsResponse.Status.UnableToCompleteOperation)
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, w_);
                 // Status values are mapped through explicit wire numbers, OK to 1 and
@@ -787,10 +787,10 @@ public sealed partial class MySerializer : TypeModel
                 // numeric values.
                 switch (val)
                 {
-                    case global::AppProtos.GetAllAssetsResponse.Status.OK:
+                    case global::AppProtos.GetAllAssetsResponse.Status.UnableToCompleteOperation:
                         ProtoWriter.WriteInt32((int)1, w_);
                         break;
-                    case global::AppProtos.GetAllAssetsResponse.Status.INVALID_VERSION:
+                    case global::AppProtos.GetAllAssetsResponse.Status.Success:
                         ProtoWriter.WriteInt32((int)2, w_);
                         break;
                     // A status value with no wire number is rejected through ThrowEnumException
@@ -851,10 +851,10 @@ public sealed partial class MySerializer : TypeModel
                     switch (num2)
                     {
                         case 1:
-                            val = global::AppProtos.GetAllAssetsResponse.Status.OK;
+                            val = global::AppProtos.GetAllAssetsResponse.Status.UnableToCompleteOperation;
                             break;
                         case 2:
-                            val = global::AppProtos.GetAllAssetsResponse.Status.INVALID_VERSION;
+                            val = global::AppProtos.GetAllAssetsResponse.Status.Success;
                             break;
                         // Any other wire number, for example 3, is rejected through
                         // ThrowEnumException instead of being stored as an undefined enum value.
@@ -922,10 +922,10 @@ public sealed partial class MySerializer : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (val)
         {
-            case global::AppProtos.GetAllAssetsResponse.Status.OK:
+            case global::AppProtos.GetAllAssetsResponse.Status.UnableToCompleteOperation:
                 ProtoWriter.WriteInt32((int)1, dest);
                 break;
-            case global::AppProtos.GetAllAssetsResponse.Status.INVALID_VERSION:
+            case global::AppProtos.GetAllAssetsResponse.Status.Success:
                 ProtoWriter.WriteInt32((int)2, dest);
                 break;
             default:
@@ -946,10 +946,10 @@ public sealed partial class MySerializer : TypeModel
         switch (num)
         {
             case 1:
-                val = global::AppProtos.GetAllAssetsResponse.Status.OK;
+                val = global::AppProtos.GetAllAssetsResponse.Status.UnableToCompleteOperation;
                 break;
             case 2:
-                val = global::AppProtos.GetAllAssetsResponse.Status.INVALID_VERSION;
+                val = global::AppProtos.GetAllAssetsResponse.Status.Success;
                 break;
             // Unmapped numbers are rejected through ThrowEnumException.
             default:
@@ -971,15 +971,15 @@ public sealed partial class MySerializer : TypeModel
             global::AppProtos.GetAllDialoguesResponse.Status val = r_.status;
             // An OK status is skipped, so it costs no bytes; only INVALID_VERSION, as wire number
             // 2, appears on the wire.
-            if (val != global::AppProtos.GetAllDialoguesResponse.Status.OK)
+            if (val != global::AppProtos.GetAllDialoguesResponse.Status.UnableToCompleteOperation)
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, w_);
                 switch (val)
                 {
-                    case global::AppProtos.GetAllDialoguesResponse.Status.OK:
+                    case global::AppProtos.GetAllDialoguesResponse.Status.UnableToCompleteOperation:
                         ProtoWriter.WriteInt32((int)1, w_);
                         break;
-                    case global::AppProtos.GetAllDialoguesResponse.Status.INVALID_VERSION:
+                    case global::AppProtos.GetAllDialoguesResponse.Status.Success:
                         ProtoWriter.WriteInt32((int)2, w_);
                         break;
                     default:

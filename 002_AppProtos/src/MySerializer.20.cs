@@ -99,16 +99,16 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
             AppProtos.SongTitleWordServiceCallResponse.Status tmp = message.status;
             // When status equals FAIL, nothing is written for field 1, so a reader leaves status
             // at whatever its target object already held. SUCCESS is always written, as 0.
-            if(tmp != AppProtos.SongTitleWordServiceCallResponse.Status.FAIL) {
+            if(tmp != AppProtos.SongTitleWordServiceCallResponse.Status.UnableToCompleteOperation) {
                 // The header combines field and wire type as (field << 3) | type, so field 1 as a
                 // varint is the single byte 0x08, followed here by 0x00 for SUCCESS.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 switch (tmp) {
-                    case AppProtos.SongTitleWordServiceCallResponse.Status.SUCCESS: {
+                    case AppProtos.SongTitleWordServiceCallResponse.Status.Success: {
                         ProtoBuf.ProtoWriter.WriteInt32((Int32)0, dest);
                         break;
                     }
-                    case AppProtos.SongTitleWordServiceCallResponse.Status.FAIL: {
+                    case AppProtos.SongTitleWordServiceCallResponse.Status.UnableToCompleteOperation: {
                         ProtoBuf.ProtoWriter.WriteInt32((Int32)1, dest);
                         break;
                     }
@@ -160,11 +160,11 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                     int enumValue = source.ReadInt32();
                     switch(enumValue) {
                         case (int)0: {
-                            value.status = AppProtos.SongTitleWordServiceCallResponse.Status.SUCCESS;
+                            value.status = AppProtos.SongTitleWordServiceCallResponse.Status.Success;
                             break;
                         }
                         case (int)1: {
-                            value.status = AppProtos.SongTitleWordServiceCallResponse.Status.FAIL;
+                            value.status = AppProtos.SongTitleWordServiceCallResponse.Status.UnableToCompleteOperation;
                             break;
                         }
                         default: {
@@ -225,11 +225,11 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
     private static void WriteStatus(AppProtos.SongTitleWordServiceCallResponse.Status value, ProtoBuf.ProtoWriter dest) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (value) {
-            case AppProtos.SongTitleWordServiceCallResponse.Status.SUCCESS: {
+            case AppProtos.SongTitleWordServiceCallResponse.Status.Success: {
                 ProtoBuf.ProtoWriter.WriteInt32((Int32)0, dest);
                 break;
             }
-            case AppProtos.SongTitleWordServiceCallResponse.Status.FAIL: {
+            case AppProtos.SongTitleWordServiceCallResponse.Status.UnableToCompleteOperation: {
                 ProtoBuf.ProtoWriter.WriteInt32((Int32)1, dest);
                 break;
             }
@@ -251,11 +251,11 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
         int enumValue = source.ReadInt32();
         switch(enumValue) {
             case (int)0: {
-                newValue = AppProtos.SongTitleWordServiceCallResponse.Status.SUCCESS;
+                newValue = AppProtos.SongTitleWordServiceCallResponse.Status.Success;
                 break;
             }
             case (int)1: {
-                newValue = AppProtos.SongTitleWordServiceCallResponse.Status.FAIL;
+                newValue = AppProtos.SongTitleWordServiceCallResponse.Status.UnableToCompleteOperation;
                 break;
             }
             default: {

@@ -580,15 +580,15 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 			AppProtos.TutorialArrow.Direction x160 = instance.direction;
 			// Up is the default and is omitted. Down, Left and Right are written as 2, 3 and 4, so
 			// Left becomes header field 4 followed by the varint 3.
-			if(x160 != AppProtos.TutorialArrow.Direction.Up)
+			if(x160 != AppProtos.TutorialArrow.Direction.SD_TOP)
 			{
 				ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 				switch(x160)
 				{
-					case AppProtos.TutorialArrow.Direction.Up: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
-					case AppProtos.TutorialArrow.Direction.Down: ProtoBuf.ProtoWriter.WriteInt32((int)2, dest); break;
-					case AppProtos.TutorialArrow.Direction.Left: ProtoBuf.ProtoWriter.WriteInt32((int)3, dest); break;
-					case AppProtos.TutorialArrow.Direction.Right: ProtoBuf.ProtoWriter.WriteInt32((int)4, dest); break;
+					case AppProtos.TutorialArrow.Direction.SD_TOP: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
+					case AppProtos.TutorialArrow.Direction.SD_DOWN: ProtoBuf.ProtoWriter.WriteInt32((int)2, dest); break;
+					case AppProtos.TutorialArrow.Direction.SD_LEFT: ProtoBuf.ProtoWriter.WriteInt32((int)3, dest); break;
+					case AppProtos.TutorialArrow.Direction.SD_RIGHT: ProtoBuf.ProtoWriter.WriteInt32((int)4, dest); break;
 					default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, x160); break;
 				}
 			} 

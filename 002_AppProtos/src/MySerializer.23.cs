@@ -83,10 +83,10 @@ public sealed partial class MySerializer : TypeModel
                     int tmpDirectionValue = reader.ReadInt32();
                     switch (tmpDirectionValue)
                     {
-                        case 1: tmpDirection = TutorialArrow.Direction.Up; break;
-                        case 2: tmpDirection = TutorialArrow.Direction.Down; break;
-                        case 3: tmpDirection = TutorialArrow.Direction.Left; break;
-                        case 4: tmpDirection = TutorialArrow.Direction.Right; break;
+                        case 1: tmpDirection = TutorialArrow.Direction.SD_TOP; break;
+                        case 2: tmpDirection = TutorialArrow.Direction.SD_DOWN; break;
+                        case 3: tmpDirection = TutorialArrow.Direction.SD_LEFT; break;
+                        case 4: tmpDirection = TutorialArrow.Direction.SD_RIGHT; break;
                         default: reader.ThrowEnumException(typeof(TutorialArrow.Direction), tmpDirectionValue); break;
                     }
                     // Reached only after a successful mapping, because the throw in the default
@@ -182,21 +182,21 @@ public sealed partial class MySerializer : TypeModel
     /// </summary>
     private static void WriteDirection(TutorialArrow.Direction value, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch(value) {
             default:
                 ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
                 break;
-            case TutorialArrow.Direction.Up:
+            case TutorialArrow.Direction.SD_TOP:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case TutorialArrow.Direction.Down:
+            case TutorialArrow.Direction.SD_DOWN:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
-            case TutorialArrow.Direction.Left:
+            case TutorialArrow.Direction.SD_LEFT:
                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                 break;
-            case TutorialArrow.Direction.Right:
+            case TutorialArrow.Direction.SD_RIGHT:
                 ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                 break;
         }
@@ -215,10 +215,10 @@ public sealed partial class MySerializer : TypeModel
             default:
                 reader.ThrowEnumException(typeof(TutorialArrow.Direction), readValue);
                 break;
-            case 1: result = TutorialArrow.Direction.Up; break;
-            case 2: result = TutorialArrow.Direction.Down; break;
-            case 3: result = TutorialArrow.Direction.Left; break;
-            case 4: result = TutorialArrow.Direction.Right; break;
+            case 1: result = TutorialArrow.Direction.SD_TOP; break;
+            case 2: result = TutorialArrow.Direction.SD_DOWN; break;
+            case 3: result = TutorialArrow.Direction.SD_LEFT; break;
+            case 4: result = TutorialArrow.Direction.SD_RIGHT; break;
         }
         return result;
     }
@@ -238,7 +238,7 @@ public sealed partial class MySerializer : TypeModel
         // varint 7.
         if (writeTmp != default(global::System.Int32))
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(writeTmp, writer);
         }
         global::System.String writeTmp2;
@@ -301,7 +301,7 @@ public sealed partial class MySerializer : TypeModel
         tmpLocationId = value.locationId;
         if (tmpLocationId != default(global::System.Int32))
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(tmpLocationId, writer);
         }
         global::System.Single tmpScreenOffsetX;
@@ -554,7 +554,7 @@ public sealed partial class MySerializer : TypeModel
         // Success writes no field 2.
         if (writeTmpStatus != UnfriendResponse.Status.Success)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             UnfriendResponse.Status tmp6 = (UnfriendResponse.Status) writeTmpStatus;
             switch(tmp6) {
                 default:
@@ -629,7 +629,7 @@ public sealed partial class MySerializer : TypeModel
     /// </summary>
     private static void WriteStatus(UnfriendResponse.Status value, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch(value) {
             default:
                 ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
@@ -669,7 +669,7 @@ public sealed partial class MySerializer : TypeModel
         // two-byte varint.
         if (writeTmp != default(global::System.UInt32))
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteUInt32(writeTmp, writer);
         }
         global::System.String writeTmp2;
@@ -738,18 +738,18 @@ public sealed partial class MySerializer : TypeModel
         // Join counts as the default and is skipped; for example Leave is written as a field-1
         // header with varint 2, while Join writes nothing, so the receiving side sees no field 1
         // for a join.
-        if (writeTmpOperation != UpdateProjectRequest.Operation.Join)
+        if (writeTmpOperation != UpdateProjectRequest.Operation.Save)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             UpdateProjectRequest.Operation tmp6 = (UpdateProjectRequest.Operation) writeTmpOperation;
             switch(tmp6) {
                 default:
                     ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp6);
                     break;
-                case UpdateProjectRequest.Operation.Join:
+                case UpdateProjectRequest.Operation.Save:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case UpdateProjectRequest.Operation.Leave:
+                case UpdateProjectRequest.Operation.Delete:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
             }
@@ -802,8 +802,8 @@ public sealed partial class MySerializer : TypeModel
                     int tmpOperationValue = reader.ReadInt32();
                     switch (tmpOperationValue)
                     {
-                        case 1: tmpOperation = UpdateProjectRequest.Operation.Join; break;
-                        case 2: tmpOperation = UpdateProjectRequest.Operation.Leave; break;
+                        case 1: tmpOperation = UpdateProjectRequest.Operation.Save; break;
+                        case 2: tmpOperation = UpdateProjectRequest.Operation.Delete; break;
                         default: reader.ThrowEnumException(typeof(UpdateProjectRequest.Operation), tmpOperationValue); break;
                     }
                     inst.operation = ((UpdateProjectRequest.Operation) tmpOperation);
@@ -839,15 +839,15 @@ public sealed partial class MySerializer : TypeModel
     /// </summary>
     private static void WriteOperation(UpdateProjectRequest.Operation value, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch(value) {
             default:
                 ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
                 break;
-            case UpdateProjectRequest.Operation.Join:
+            case UpdateProjectRequest.Operation.Save:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case UpdateProjectRequest.Operation.Leave:
+            case UpdateProjectRequest.Operation.Delete:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
         }
@@ -865,8 +865,8 @@ public sealed partial class MySerializer : TypeModel
             default:
                 reader.ThrowEnumException(typeof(UpdateProjectRequest.Operation), readValue);
                 break;
-            case 1: result = UpdateProjectRequest.Operation.Join; break;
-            case 2: result = UpdateProjectRequest.Operation.Leave; break;
+            case 1: result = UpdateProjectRequest.Operation.Save; break;
+            case 2: result = UpdateProjectRequest.Operation.Delete; break;
         }
         return result;
     }

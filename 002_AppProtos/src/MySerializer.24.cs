@@ -32,7 +32,7 @@ public sealed partial class MySerializer : TypeModel {
         // ((1 << 3) | varint wire type 0) followed by the varint 0x02.
         global::AppProtos.UpdateProjectResponse.Status vstatus = instance.status;
         if (vstatus != global::AppProtos.UpdateProjectResponse.Status.Success) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::AppProtos.UpdateProjectResponse.Status n = vstatus;
             // Success maps to wire value 1 and Failure to 2; any other enum value makes
             // ProtoWriter.ThrowEnumException throw, so no unlisted number is ever sent.
@@ -182,7 +182,7 @@ public sealed partial class MySerializer : TypeModel {
     /// it does not skip Success: Success gives the bytes 0x08 0x01.
     /// </summary>
     private static void WriteStatus(global::AppProtos.UpdateProjectResponse.Status vstatus, global::ProtoBuf.ProtoWriter writer) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::AppProtos.UpdateProjectResponse.Status n = vstatus;
         switch (n) {
             default: {
@@ -233,8 +233,8 @@ public sealed partial class MySerializer : TypeModel {
         global::AppProtos.UpdateProjectRoleRequest.Operation voperation = instance.operation;
         // ADD is the default and is not written, so only REMOVE reaches the wire, as header 0x08
         // followed by 0x02.
-        if (voperation != global::AppProtos.UpdateProjectRoleRequest.Operation.ADD) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        if (voperation != global::AppProtos.UpdateProjectRoleRequest.Operation.Save) {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::AppProtos.UpdateProjectRoleRequest.Operation n = voperation;
             // ADD maps to wire 1 and REMOVE to 2; any other enum value throws through
             // ThrowEnumException.
@@ -243,11 +243,11 @@ public sealed partial class MySerializer : TypeModel {
                     ProtoWriter.ThrowEnumException(writer, (object) n);
                     break;
 }
-                case global::AppProtos.UpdateProjectRoleRequest.Operation.ADD: {
+                case global::AppProtos.UpdateProjectRoleRequest.Operation.Save: {
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 }
-                case global::AppProtos.UpdateProjectRoleRequest.Operation.REMOVE: {
+                case global::AppProtos.UpdateProjectRoleRequest.Operation.Delete: {
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 }
@@ -301,11 +301,11 @@ public sealed partial class MySerializer : TypeModel {
                             break;
 }
                         case 1: {
-                            voperation = global::AppProtos.UpdateProjectRoleRequest.Operation.ADD;
+                            voperation = global::AppProtos.UpdateProjectRoleRequest.Operation.Save;
                             break;
 }
                         case 2: {
-                            voperation = global::AppProtos.UpdateProjectRoleRequest.Operation.REMOVE;
+                            voperation = global::AppProtos.UpdateProjectRoleRequest.Operation.Delete;
                             break;
 }
                     }
@@ -346,18 +346,18 @@ public sealed partial class MySerializer : TypeModel {
     /// since it has no default check.
     /// </summary>
     private static void WriteOperation(global::AppProtos.UpdateProjectRoleRequest.Operation voperation, global::ProtoBuf.ProtoWriter writer) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::AppProtos.UpdateProjectRoleRequest.Operation n = voperation;
         switch (n) {
             default: {
                 ProtoWriter.ThrowEnumException(writer, (object) n);
                 break;
 }
-            case global::AppProtos.UpdateProjectRoleRequest.Operation.ADD: {
+            case global::AppProtos.UpdateProjectRoleRequest.Operation.Save: {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
             }
-            case global::AppProtos.UpdateProjectRoleRequest.Operation.REMOVE: {
+            case global::AppProtos.UpdateProjectRoleRequest.Operation.Delete: {
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
             }
@@ -376,11 +376,11 @@ public sealed partial class MySerializer : TypeModel {
                 break;
 }
             case 1: {
-                voperation = global::AppProtos.UpdateProjectRoleRequest.Operation.ADD;
+                voperation = global::AppProtos.UpdateProjectRoleRequest.Operation.Save;
                 break;
 }
             case 2: {
-                voperation = global::AppProtos.UpdateProjectRoleRequest.Operation.REMOVE;
+                voperation = global::AppProtos.UpdateProjectRoleRequest.Operation.Delete;
                 break;
 }
         }
@@ -397,7 +397,7 @@ public sealed partial class MySerializer : TypeModel {
         global::AppProtos.UpdateProjectRoleResponse.Status vstatus = instance.status;
         // Success is skipped as the default; Failure goes out as 0x08 0x02.
         if (vstatus != global::AppProtos.UpdateProjectRoleResponse.Status.Success) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::AppProtos.UpdateProjectRoleResponse.Status n = vstatus;
             // Success maps to 1 and Failure to 2; other enum values throw.
             switch (n) {
@@ -522,7 +522,7 @@ public sealed partial class MySerializer : TypeModel {
     /// always writes field 1 and does not skip Success.
     /// </summary>
     private static void WriteStatus(global::AppProtos.UpdateProjectRoleResponse.Status vstatus, global::ProtoBuf.ProtoWriter writer) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::AppProtos.UpdateProjectRoleResponse.Status n = vstatus;
         switch (n) {
             default: {
@@ -591,8 +591,8 @@ public sealed partial class MySerializer : TypeModel {
         global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType usyncType = instance.syncType;
         // NONE is the default and is skipped. SIGNUP and SIGNIN are written under field 3 as
         // header 0x18 ((3 << 3) | 0); SIGNIN, for example, gives 0x18 0x03.
-        if (usyncType != global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.NONE) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+        if (usyncType != global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked) {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType n = usyncType;
             // NONE maps to 1, SIGNUP to 2 and SIGNIN to 3; any other enum value throws through
             // ThrowEnumException.
@@ -601,15 +601,15 @@ public sealed partial class MySerializer : TypeModel {
                     ProtoWriter.ThrowEnumException(writer, (object) n);
                     break;
 }
-                case global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.NONE: {
+                case global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked: {
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 }
-                case global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.SIGNUP: {
+                case global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkThisUser: {
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 }
-                case global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.SIGNIN: {
+                case global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkOtherUser: {
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 }
@@ -695,15 +695,15 @@ public sealed partial class MySerializer : TypeModel {
                             break;
 }
                         case 1: {
-                            usyncType = global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.NONE;
+                            usyncType = global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked;
                             break;
 }
                         case 2: {
-                            usyncType = global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.SIGNUP;
+                            usyncType = global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkThisUser;
                             break;
 }
                         case 3: {
-                            usyncType = global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.SIGNIN;
+                            usyncType = global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkOtherUser;
                             break;
 }
                     }
@@ -752,22 +752,22 @@ public sealed partial class MySerializer : TypeModel {
     /// NONE as well (0x08 0x01), because there is no default check here.
     /// </summary>
     private static void WriteUserSyncType(global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType usyncType, global::ProtoBuf.ProtoWriter writer) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType n = usyncType;
         switch (n) {
             default: {
                 ProtoWriter.ThrowEnumException(writer, (object) n);
                 break;
 }
-            case global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.NONE: {
+            case global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked: {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
             }
-            case global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.SIGNUP: {
+            case global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkThisUser: {
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
             }
-            case global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.SIGNIN: {
+            case global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkOtherUser: {
                 global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                 break;
             }
@@ -786,15 +786,15 @@ public sealed partial class MySerializer : TypeModel {
                 break;
 }
             case 1: {
-                usyncType = global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.NONE;
+                usyncType = global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked;
                 break;
 }
             case 2: {
-                usyncType = global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.SIGNUP;
+                usyncType = global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkThisUser;
                 break;
 }
             case 3: {
-                usyncType = global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.SIGNIN;
+                usyncType = global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkOtherUser;
                 break;
 }
         }
@@ -820,7 +820,7 @@ public sealed partial class MySerializer : TypeModel {
         // The status whose underlying value is 1 counts as the default and is skipped; every other
         // status is written under field 2 with header 0x10 ((2 << 3) | 0).
         if (vstatus != ((global::AppProtos.UpdateSocialNetworkResponse.Status) 1)) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::AppProtos.UpdateSocialNetworkResponse.Status n = vstatus;
             // Switches on the underlying integer, so values 2 and 3 go out unchanged as wire 2 and
             // 3; for example, 3 gives 0x10 0x03. Any other underlying value throws.

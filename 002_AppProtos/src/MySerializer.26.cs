@@ -453,33 +453,33 @@ if (item != null) obj.payloadSecurity = item;}
 		if (((global::System.Object)(obj)).GetType() != typeof(UserInspiration)) TypeModel.ThrowUnexpectedSubtype(typeof(UserInspiration), ((global::System.Object)(obj)).GetType());
 		InspirationTypeEnum num = obj.inspirationType;
 		// A type of INSP_UNKNOWN is never written, so a reader keeps its own type value.
-		if(num != InspirationTypeEnum.INSP_UNKNOWN)
+		if(num != InspirationTypeEnum.None)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			switch(num)
 			{
-				case InspirationTypeEnum.INSP_UNKNOWN:
+				case InspirationTypeEnum.None:
 					ProtoWriter.WriteInt32(1, dest);
 					break;
-				case InspirationTypeEnum.INSP_MOVE:
+				case InspirationTypeEnum.Love:
 					ProtoWriter.WriteInt32(2, dest);
 					break;
-				case InspirationTypeEnum.INSP_SIT:
+				case InspirationTypeEnum.Adventure:
 					ProtoWriter.WriteInt32(3, dest);
 					break;
-				case InspirationTypeEnum.INSP_JUMP:
+				case InspirationTypeEnum.Rage:
 					ProtoWriter.WriteInt32(4, dest);
 					break;
-				case InspirationTypeEnum.INSP_CHAT:
+				case InspirationTypeEnum.Power:
 					ProtoWriter.WriteInt32(5, dest);
 					break;
-				case InspirationTypeEnum.INSP_SELFIE:
+				case InspirationTypeEnum.Beauty:
 					ProtoWriter.WriteInt32(6, dest);
 					break;
-				case InspirationTypeEnum.INSP_FLICKLY:
+				case InspirationTypeEnum.Magic:
 					ProtoWriter.WriteInt32(7, dest);
 					break;
-				case InspirationTypeEnum.INSP_GROW:
+				case InspirationTypeEnum.Fun:
 					ProtoWriter.WriteInt32(8, dest);
 					break;
 				// Any value outside the listed members throws instead of writing a number the
@@ -516,14 +516,14 @@ if (item != null) obj.payloadSecurity = item;}
 					int value = source.ReadInt32();
 					switch(value)
 					{
-						case 1: num = InspirationTypeEnum.INSP_UNKNOWN; break;
-						case 2: num = InspirationTypeEnum.INSP_MOVE; break;
-						case 3: num = InspirationTypeEnum.INSP_SIT; break;
-						case 4: num = InspirationTypeEnum.INSP_JUMP; break;
-						case 5: num = InspirationTypeEnum.INSP_CHAT; break;
-						case 6: num = InspirationTypeEnum.INSP_SELFIE; break;
-						case 7: num = InspirationTypeEnum.INSP_FLICKLY; break;
-						case 8: num = InspirationTypeEnum.INSP_GROW; break;
+						case 1: num = InspirationTypeEnum.None; break;
+						case 2: num = InspirationTypeEnum.Love; break;
+						case 3: num = InspirationTypeEnum.Adventure; break;
+						case 4: num = InspirationTypeEnum.Rage; break;
+						case 5: num = InspirationTypeEnum.Power; break;
+						case 6: num = InspirationTypeEnum.Beauty; break;
+						case 7: num = InspirationTypeEnum.Magic; break;
+						case 8: num = InspirationTypeEnum.Fun; break;
 						default: source.ThrowEnumException(typeof(InspirationTypeEnum), value); break;
 					}
 					obj.inspirationType = num;

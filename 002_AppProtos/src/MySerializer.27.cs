@@ -48,7 +48,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 				}
 			}
 			// inspiration
-			if(obj.inspiration != global::AppProtos.InspirationTypeEnum.INSPIRATION_NONE) {
+			if(obj.inspiration != global::AppProtos.InspirationTypeEnum.None) {
 				// This branch runs only when inspiration differs from INSPIRATION_NONE, so a song
 				// with no inspiration sends no field 4 at all.
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
@@ -56,29 +56,29 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 				// that is not one of the eight named members, such as an arbitrary int cast to the
 				// enum, falls to the default branch and throws through ThrowEnumException.
 				switch((global::AppProtos.InspirationTypeEnum)(obj.inspiration)) {
-					case global::AppProtos.InspirationTypeEnum.INSPIRATION_NONE:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.INSPIRATION_NONE, dest);
+					case global::AppProtos.InspirationTypeEnum.None:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.None, dest);
 						break;
-					case global::AppProtos.InspirationTypeEnum.INSPIRATION_GEM:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.INSPIRATION_GEM, dest);
+					case global::AppProtos.InspirationTypeEnum.Love:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.Love, dest);
 						break;
-					case global::AppProtos.InspirationTypeEnum.INSPIRATION_ENERGY_REFILL:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.INSPIRATION_ENERGY_REFILL, dest);
+					case global::AppProtos.InspirationTypeEnum.Adventure:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.Adventure, dest);
 						break;
-					case global::AppProtos.InspirationTypeEnum.INSPIRATION_TOP_UP:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.INSPIRATION_TOP_UP, dest);
+					case global::AppProtos.InspirationTypeEnum.Rage:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.Rage, dest);
 						break;
-					case global::AppProtos.InspirationTypeEnum.INSPIRATION_SALES:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.INSPIRATION_SALES, dest);
+					case global::AppProtos.InspirationTypeEnum.Power:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.Power, dest);
 						break;
-					case global::AppProtos.InspirationTypeEnum.INSPIRATION_NEW_CAMERA:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.INSPIRATION_NEW_CAMERA, dest);
+					case global::AppProtos.InspirationTypeEnum.Beauty:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.Beauty, dest);
 						break;
-					case global::AppProtos.InspirationTypeEnum.INSPIRATION_NEW_COSTAR:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.INSPIRATION_NEW_COSTAR, dest);
+					case global::AppProtos.InspirationTypeEnum.Magic:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.Magic, dest);
 						break;
-					case global::AppProtos.InspirationTypeEnum.INSPIRATION_VIRALICITY:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.INSPIRATION_VIRALICITY, dest);
+					case global::AppProtos.InspirationTypeEnum.Fun:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.InspirationTypeEnum.Fun, dest);
 						break;
 					default:
 						global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)(obj.inspiration));
@@ -145,14 +145,14 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 							// INSPIRATION_VIRALICITY. Raw 0, 9 or any negative number throws.
 							int raw = source.ReadInt32();
 							switch(raw) {
-								case 1: inspiration = global::AppProtos.InspirationTypeEnum.INSPIRATION_NONE; break;
-								case 2: inspiration = global::AppProtos.InspirationTypeEnum.INSPIRATION_GEM; break;
-								case 3: inspiration = global::AppProtos.InspirationTypeEnum.INSPIRATION_ENERGY_REFILL; break;
-								case 4: inspiration = global::AppProtos.InspirationTypeEnum.INSPIRATION_TOP_UP; break;
-								case 5: inspiration = global::AppProtos.InspirationTypeEnum.INSPIRATION_SALES; break;
-								case 6: inspiration = global::AppProtos.InspirationTypeEnum.INSPIRATION_NEW_CAMERA; break;
-								case 7: inspiration = global::AppProtos.InspirationTypeEnum.INSPIRATION_NEW_COSTAR; break;
-								case 8: inspiration = global::AppProtos.InspirationTypeEnum.INSPIRATION_VIRALICITY; break;
+								case 1: inspiration = global::AppProtos.InspirationTypeEnum.None; break;
+								case 2: inspiration = global::AppProtos.InspirationTypeEnum.Love; break;
+								case 3: inspiration = global::AppProtos.InspirationTypeEnum.Adventure; break;
+								case 4: inspiration = global::AppProtos.InspirationTypeEnum.Rage; break;
+								case 5: inspiration = global::AppProtos.InspirationTypeEnum.Power; break;
+								case 6: inspiration = global::AppProtos.InspirationTypeEnum.Beauty; break;
+								case 7: inspiration = global::AppProtos.InspirationTypeEnum.Magic; break;
+								case 8: inspiration = global::AppProtos.InspirationTypeEnum.Fun; break;
 								default: source.ThrowEnumException(typeof(global::AppProtos.InspirationTypeEnum), raw); break;
 							}
 							((global::AppProtos.UserSong)obj).inspiration = inspiration;
@@ -298,18 +298,18 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 				}
 			}
 			// operation
-			if(obj.operation != global::AppProtos.VarChange.Operation.INCREMENT) {
+			if(obj.operation != global::AppProtos.VarChange.Operation.Increment) {
 				// Only a non-INCREMENT operation reaches here, so SET is the only value written
 				// without throwing. INCREMENT travels as an absent field 3.
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 				// An operation outside the two named members falls to default and throws through
 				// ThrowEnumException, leaving the field header already written.
 				switch((global::AppProtos.VarChange.Operation)(obj.operation)) {
-					case global::AppProtos.VarChange.Operation.INCREMENT:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VarChange.Operation.INCREMENT, dest);
+					case global::AppProtos.VarChange.Operation.Increment:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VarChange.Operation.Increment, dest);
 						break;
-					case global::AppProtos.VarChange.Operation.SET:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VarChange.Operation.SET, dest);
+					case global::AppProtos.VarChange.Operation.Set:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VarChange.Operation.Set, dest);
 						break;
 					default:
 						global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)(obj.operation));
@@ -366,8 +366,8 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 							// operation is assigned to obj.
 							int raw = source.ReadInt32();
 							switch(raw) {
-								case 1: operation = global::AppProtos.VarChange.Operation.INCREMENT; break;
-								case 2: operation = global::AppProtos.VarChange.Operation.SET; break;
+								case 1: operation = global::AppProtos.VarChange.Operation.Increment; break;
+								case 2: operation = global::AppProtos.VarChange.Operation.Set; break;
 								default: source.ThrowEnumException(typeof(global::AppProtos.VarChange.Operation), raw); break;
 							}
 							((global::AppProtos.VarChange)obj).operation = operation;
@@ -399,11 +399,11 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			switch(value) {
-				case global::AppProtos.VarChange.Operation.INCREMENT:
-					global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VarChange.Operation.INCREMENT, dest);
+				case global::AppProtos.VarChange.Operation.Increment:
+					global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VarChange.Operation.Increment, dest);
 					break;
-				case global::AppProtos.VarChange.Operation.SET:
-					global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VarChange.Operation.SET, dest);
+				case global::AppProtos.VarChange.Operation.Set:
+					global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VarChange.Operation.Set, dest);
 					break;
 				default:
 					global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)value);
@@ -419,8 +419,8 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 			global::AppProtos.VarChange.Operation result = default(global::AppProtos.VarChange.Operation);
 			int raw = source.ReadInt32();
 			switch(raw) {
-				case 1: result = global::AppProtos.VarChange.Operation.INCREMENT; break;
-				case 2: result = global::AppProtos.VarChange.Operation.SET; break;
+				case 1: result = global::AppProtos.VarChange.Operation.Increment; break;
+				case 2: result = global::AppProtos.VarChange.Operation.Set; break;
 				default: source.ThrowEnumException(typeof(global::AppProtos.VarChange.Operation), raw); break;
 			}
 			return result;
@@ -565,14 +565,14 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			switch(value) {
-				case global::AppProtos.VideoPayout.Type.GEM:
-					global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VideoPayout.Type.GEM, dest);
+				case global::AppProtos.VideoPayout.Type.SoftCurrency:
+					global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VideoPayout.Type.SoftCurrency, dest);
 					break;
-				case global::AppProtos.VideoPayout.Type.XP:
-					global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VideoPayout.Type.XP, dest);
+				case global::AppProtos.VideoPayout.Type.HardCurrency:
+					global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VideoPayout.Type.HardCurrency, dest);
 					break;
-				case global::AppProtos.VideoPayout.Type.COINS:
-					global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VideoPayout.Type.COINS, dest);
+				case global::AppProtos.VideoPayout.Type.Energy:
+					global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VideoPayout.Type.Energy, dest);
 					break;
 				default:
 					global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)value);
@@ -588,9 +588,9 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 			global::AppProtos.VideoPayout.Type result = default(global::AppProtos.VideoPayout.Type);
 			int raw = source.ReadInt32();
 			switch(raw) {
-				case 1: result = global::AppProtos.VideoPayout.Type.GEM; break;
-				case 2: result = global::AppProtos.VideoPayout.Type.XP; break;
-				case 3: result = global::AppProtos.VideoPayout.Type.COINS; break;
+				case 1: result = global::AppProtos.VideoPayout.Type.SoftCurrency; break;
+				case 2: result = global::AppProtos.VideoPayout.Type.HardCurrency; break;
+				case 3: result = global::AppProtos.VideoPayout.Type.Energy; break;
 				default: source.ThrowEnumException(typeof(global::AppProtos.VideoPayout.Type), raw); break;
 			}
 			return result;
@@ -697,25 +697,25 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 				}
 			}
 			// status
-			if(obj.status != global::AppProtos.VisitLocationResponse.Status.LOCATION_VISIT_STATUS_UNKNOWN) {
+			if(obj.status != global::AppProtos.VisitLocationResponse.Status.ProtoResponseMappingError) {
 				// This branch runs only when status is not LOCATION_VISIT_STATUS_UNKNOWN, so an
 				// unknown status sends no field 2. Values outside the five named statuses throw.
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 				switch((global::AppProtos.VisitLocationResponse.Status)(obj.status)) {
-					case global::AppProtos.VisitLocationResponse.Status.LOCATION_VISIT_STATUS_UNKNOWN:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VisitLocationResponse.Status.LOCATION_VISIT_STATUS_UNKNOWN, dest);
+					case global::AppProtos.VisitLocationResponse.Status.ProtoResponseMappingError:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VisitLocationResponse.Status.ProtoResponseMappingError, dest);
 						break;
-					case global::AppProtos.VisitLocationResponse.Status.LOCATION_ALREADY_VISITED:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VisitLocationResponse.Status.LOCATION_ALREADY_VISITED, dest);
+					case global::AppProtos.VisitLocationResponse.Status.Success:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VisitLocationResponse.Status.Success, dest);
 						break;
-					case global::AppProtos.VisitLocationResponse.Status.DELIVERED_CHANGES:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VisitLocationResponse.Status.DELIVERED_CHANGES, dest);
+					case global::AppProtos.VisitLocationResponse.Status.LevelRequirementNotMet:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VisitLocationResponse.Status.LevelRequirementNotMet, dest);
 						break;
-					case global::AppProtos.VisitLocationResponse.Status.LOCATION_VISIT_NOT_VALID:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VisitLocationResponse.Status.LOCATION_VISIT_NOT_VALID, dest);
+					case global::AppProtos.VisitLocationResponse.Status.LocationIsLocked:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VisitLocationResponse.Status.LocationIsLocked, dest);
 						break;
-					case global::AppProtos.VisitLocationResponse.Status.LOCATION_VISIT_INVALID_PAYLOAD:
-						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VisitLocationResponse.Status.LOCATION_VISIT_INVALID_PAYLOAD, dest);
+					case global::AppProtos.VisitLocationResponse.Status.InsufficientSoftCurrency:
+						global::ProtoBuf.ProtoWriter.WriteInt32((int)global::AppProtos.VisitLocationResponse.Status.InsufficientSoftCurrency, dest);
 						break;
 					default:
 						global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)(obj.status));

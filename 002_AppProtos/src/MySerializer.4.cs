@@ -47,11 +47,11 @@ public sealed partial class MySerializer : TypeModel {
         int num2 = source.ReadInt32();
         if (num2 == 1)
         {
-          _status = global::AppProtos.GetAllNewsOutletsResponse.Status.RS_OK;
+          _status = global::AppProtos.GetAllNewsOutletsResponse.Status.UnableToCompleteOperation;
         }
         else if (num2 == 2)
         {
-          _status = global::AppProtos.GetAllNewsOutletsResponse.Status.RS_ERROR;
+          _status = global::AppProtos.GetAllNewsOutletsResponse.Status.Success;
         }
         else
         {
@@ -133,12 +133,12 @@ public sealed partial class MySerializer : TypeModel {
   /// </summary>
   private static void WriteStatus(global::AppProtos.GetAllNewsOutletsResponse.Status value, global::ProtoBuf.ProtoWriter dest)
   {
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-    if (value == global::AppProtos.GetAllNewsOutletsResponse.Status.RS_OK)
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+    if (value == global::AppProtos.GetAllNewsOutletsResponse.Status.UnableToCompleteOperation)
     {
       global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
     }
-    else if (value == global::AppProtos.GetAllNewsOutletsResponse.Status.RS_ERROR)
+    else if (value == global::AppProtos.GetAllNewsOutletsResponse.Status.Success)
     {
       global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
     }
@@ -162,11 +162,11 @@ public sealed partial class MySerializer : TypeModel {
     int num = source.ReadInt32();
     if (num == 1)
     {
-      result = global::AppProtos.GetAllNewsOutletsResponse.Status.RS_OK;
+      result = global::AppProtos.GetAllNewsOutletsResponse.Status.UnableToCompleteOperation;
     }
     else if (num == 2)
     {
-      result = global::AppProtos.GetAllNewsOutletsResponse.Status.RS_ERROR;
+      result = global::AppProtos.GetAllNewsOutletsResponse.Status.Success;
     }
     else
     {
@@ -189,16 +189,16 @@ public sealed partial class MySerializer : TypeModel {
     }
     // RS_OK is not written. A reader that then finds no field 1 leaves status at whatever a
     // freshly constructed reply holds.
-    if (instance.status != global::AppProtos.GetAllNpcsResponse.Status.RS_OK)
+    if (instance.status != global::AppProtos.GetAllNpcsResponse.Status.UnableToCompleteOperation)
     {
       // Header byte 0x08 is (1 << 3) | 0, meaning field 1 with varint wire type.
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::AppProtos.GetAllNpcsResponse.Status status = instance.status;
-      if (status == global::AppProtos.GetAllNpcsResponse.Status.RS_OK)
+      if (status == global::AppProtos.GetAllNpcsResponse.Status.UnableToCompleteOperation)
       {
         global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
       }
-      else if (status == global::AppProtos.GetAllNpcsResponse.Status.RS_ERROR)
+      else if (status == global::AppProtos.GetAllNpcsResponse.Status.Success)
       {
         global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
       }
@@ -260,11 +260,11 @@ public sealed partial class MySerializer : TypeModel {
         int num2 = source.ReadInt32();
         if (num2 == 1)
         {
-          _status = global::AppProtos.GetAllNpcsResponse.Status.RS_OK;
+          _status = global::AppProtos.GetAllNpcsResponse.Status.UnableToCompleteOperation;
         }
         else if (num2 == 2)
         {
-          _status = global::AppProtos.GetAllNpcsResponse.Status.RS_ERROR;
+          _status = global::AppProtos.GetAllNpcsResponse.Status.Success;
         }
         else
         {
@@ -332,12 +332,12 @@ public sealed partial class MySerializer : TypeModel {
   /// </summary>
   private static void WriteStatus(global::AppProtos.GetAllNpcsResponse.Status value, global::ProtoBuf.ProtoWriter dest)
   {
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-    if (value == global::AppProtos.GetAllNpcsResponse.Status.RS_OK)
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+    if (value == global::AppProtos.GetAllNpcsResponse.Status.UnableToCompleteOperation)
     {
       global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
     }
-    else if (value == global::AppProtos.GetAllNpcsResponse.Status.RS_ERROR)
+    else if (value == global::AppProtos.GetAllNpcsResponse.Status.Success)
     {
       global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
     }
@@ -358,11 +358,11 @@ public sealed partial class MySerializer : TypeModel {
     int num = source.ReadInt32();
     if (num == 1)
     {
-      result = global::AppProtos.GetAllNpcsResponse.Status.RS_OK;
+      result = global::AppProtos.GetAllNpcsResponse.Status.UnableToCompleteOperation;
     }
     else if (num == 2)
     {
-      result = global::AppProtos.GetAllNpcsResponse.Status.RS_ERROR;
+      result = global::AppProtos.GetAllNpcsResponse.Status.Success;
     }
     else
     {
@@ -383,15 +383,15 @@ public sealed partial class MySerializer : TypeModel {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllProjectRolesResponse), instance.GetType());
     }
     // Omitting RS_OK keeps an OK reply with no roles at zero bytes, plus any extension data.
-    if (instance.status != global::AppProtos.GetAllProjectRolesResponse.Status.RS_OK)
+    if (instance.status != global::AppProtos.GetAllProjectRolesResponse.Status.UnableToCompleteOperation)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::AppProtos.GetAllProjectRolesResponse.Status status = instance.status;
-      if (status == global::AppProtos.GetAllProjectRolesResponse.Status.RS_OK)
+      if (status == global::AppProtos.GetAllProjectRolesResponse.Status.UnableToCompleteOperation)
       {
         global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
       }
-      else if (status == global::AppProtos.GetAllProjectRolesResponse.Status.RS_ERROR)
+      else if (status == global::AppProtos.GetAllProjectRolesResponse.Status.Success)
       {
         global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
       }
@@ -446,11 +446,11 @@ public sealed partial class MySerializer : TypeModel {
         int num2 = source.ReadInt32();
         if (num2 == 1)
         {
-          _status = global::AppProtos.GetAllProjectRolesResponse.Status.RS_OK;
+          _status = global::AppProtos.GetAllProjectRolesResponse.Status.UnableToCompleteOperation;
         }
         else if (num2 == 2)
         {
-          _status = global::AppProtos.GetAllProjectRolesResponse.Status.RS_ERROR;
+          _status = global::AppProtos.GetAllProjectRolesResponse.Status.Success;
         }
         else
         {
@@ -515,12 +515,12 @@ public sealed partial class MySerializer : TypeModel {
   /// </summary>
   private static void WriteStatus(global::AppProtos.GetAllProjectRolesResponse.Status value, global::ProtoBuf.ProtoWriter dest)
   {
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-    if (value == global::AppProtos.GetAllProjectRolesResponse.Status.RS_OK)
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+    if (value == global::AppProtos.GetAllProjectRolesResponse.Status.UnableToCompleteOperation)
     {
       global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
     }
-    else if (value == global::AppProtos.GetAllProjectRolesResponse.Status.RS_ERROR)
+    else if (value == global::AppProtos.GetAllProjectRolesResponse.Status.Success)
     {
       global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
     }
@@ -539,11 +539,11 @@ public sealed partial class MySerializer : TypeModel {
     int num = source.ReadInt32();
     if (num == 1)
     {
-      result = global::AppProtos.GetAllProjectRolesResponse.Status.RS_OK;
+      result = global::AppProtos.GetAllProjectRolesResponse.Status.UnableToCompleteOperation;
     }
     else if (num == 2)
     {
-      result = global::AppProtos.GetAllProjectRolesResponse.Status.RS_ERROR;
+      result = global::AppProtos.GetAllProjectRolesResponse.Status.Success;
     }
     else
     {
@@ -564,15 +564,15 @@ public sealed partial class MySerializer : TypeModel {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllProjectsResponse), instance.GetType());
     }
     // Status goes on the wire only when it is not RS_OK, as 08 02 for RS_ERROR.
-    if (instance.status != global::AppProtos.GetAllProjectsResponse.Status.RS_OK)
+    if (instance.status != global::AppProtos.GetAllProjectsResponse.Status.UnableToCompleteOperation)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::AppProtos.GetAllProjectsResponse.Status status = instance.status;
-      if (status == global::AppProtos.GetAllProjectsResponse.Status.RS_OK)
+      if (status == global::AppProtos.GetAllProjectsResponse.Status.UnableToCompleteOperation)
       {
         global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
       }
-      else if (status == global::AppProtos.GetAllProjectsResponse.Status.RS_ERROR)
+      else if (status == global::AppProtos.GetAllProjectsResponse.Status.Success)
       {
         global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
       }
@@ -626,11 +626,11 @@ public sealed partial class MySerializer : TypeModel {
         int num2 = source.ReadInt32();
         if (num2 == 1)
         {
-          _status = global::AppProtos.GetAllProjectsResponse.Status.RS_OK;
+          _status = global::AppProtos.GetAllProjectsResponse.Status.UnableToCompleteOperation;
         }
         else if (num2 == 2)
         {
-          _status = global::AppProtos.GetAllProjectsResponse.Status.RS_ERROR;
+          _status = global::AppProtos.GetAllProjectsResponse.Status.Success;
         }
         else
         {
@@ -695,12 +695,12 @@ public sealed partial class MySerializer : TypeModel {
   /// </summary>
   private static void WriteStatus(global::AppProtos.GetAllProjectsResponse.Status value, global::ProtoBuf.ProtoWriter dest)
   {
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-    if (value == global::AppProtos.GetAllProjectsResponse.Status.RS_OK)
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+    if (value == global::AppProtos.GetAllProjectsResponse.Status.UnableToCompleteOperation)
     {
       global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
     }
-    else if (value == global::AppProtos.GetAllProjectsResponse.Status.RS_ERROR)
+    else if (value == global::AppProtos.GetAllProjectsResponse.Status.Success)
     {
       global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
     }
@@ -719,11 +719,11 @@ public sealed partial class MySerializer : TypeModel {
     int num = source.ReadInt32();
     if (num == 1)
     {
-      result = global::AppProtos.GetAllProjectsResponse.Status.RS_OK;
+      result = global::AppProtos.GetAllProjectsResponse.Status.UnableToCompleteOperation;
     }
     else if (num == 2)
     {
-      result = global::AppProtos.GetAllProjectsResponse.Status.RS_ERROR;
+      result = global::AppProtos.GetAllProjectsResponse.Status.Success;
     }
     else
     {
@@ -744,15 +744,15 @@ public sealed partial class MySerializer : TypeModel {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllQuestRolesResponse), instance.GetType());
     }
     // An RS_OK status adds no bytes; only RS_ERROR writes 08 02.
-    if (instance.status != global::AppProtos.GetAllQuestRolesResponse.Status.RS_OK)
+    if (instance.status != global::AppProtos.GetAllQuestRolesResponse.Status.UnableToCompleteOperation)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::AppProtos.GetAllQuestRolesResponse.Status status = instance.status;
-      if (status == global::AppProtos.GetAllQuestRolesResponse.Status.RS_OK)
+      if (status == global::AppProtos.GetAllQuestRolesResponse.Status.UnableToCompleteOperation)
       {
         global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
       }
-      else if (status == global::AppProtos.GetAllQuestRolesResponse.Status.RS_ERROR)
+      else if (status == global::AppProtos.GetAllQuestRolesResponse.Status.Success)
       {
         global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
       }
@@ -803,11 +803,11 @@ public sealed partial class MySerializer : TypeModel {
         int num2 = source.ReadInt32();
         if (num2 == 1)
         {
-          _status = global::AppProtos.GetAllQuestRolesResponse.Status.RS_OK;
+          _status = global::AppProtos.GetAllQuestRolesResponse.Status.UnableToCompleteOperation;
         }
         else if (num2 == 2)
         {
-          _status = global::AppProtos.GetAllQuestRolesResponse.Status.RS_ERROR;
+          _status = global::AppProtos.GetAllQuestRolesResponse.Status.Success;
         }
         else
         {
@@ -870,12 +870,12 @@ public sealed partial class MySerializer : TypeModel {
   /// </summary>
   private static void WriteStatus(global::AppProtos.GetAllQuestRolesResponse.Status value, global::ProtoBuf.ProtoWriter dest)
   {
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-    if (value == global::AppProtos.GetAllQuestRolesResponse.Status.RS_OK)
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+    if (value == global::AppProtos.GetAllQuestRolesResponse.Status.UnableToCompleteOperation)
     {
       global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
     }
-    else if (value == global::AppProtos.GetAllQuestRolesResponse.Status.RS_ERROR)
+    else if (value == global::AppProtos.GetAllQuestRolesResponse.Status.Success)
     {
       global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
     }
@@ -894,11 +894,11 @@ public sealed partial class MySerializer : TypeModel {
     int num = source.ReadInt32();
     if (num == 1)
     {
-      result = global::AppProtos.GetAllQuestRolesResponse.Status.RS_OK;
+      result = global::AppProtos.GetAllQuestRolesResponse.Status.UnableToCompleteOperation;
     }
     else if (num == 2)
     {
-      result = global::AppProtos.GetAllQuestRolesResponse.Status.RS_ERROR;
+      result = global::AppProtos.GetAllQuestRolesResponse.Status.Success;
     }
     else
     {
@@ -919,15 +919,15 @@ public sealed partial class MySerializer : TypeModel {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllQuestsResponse), instance.GetType());
     }
     // Skipping RS_OK means a successful reply with three quests begins directly with 0x12.
-    if (instance.status != global::AppProtos.GetAllQuestsResponse.Status.RS_OK)
+    if (instance.status != global::AppProtos.GetAllQuestsResponse.Status.UnableToCompleteOperation)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::AppProtos.GetAllQuestsResponse.Status status = instance.status;
-      if (status == global::AppProtos.GetAllQuestsResponse.Status.RS_OK)
+      if (status == global::AppProtos.GetAllQuestsResponse.Status.UnableToCompleteOperation)
       {
         global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
       }
-      else if (status == global::AppProtos.GetAllQuestsResponse.Status.RS_ERROR)
+      else if (status == global::AppProtos.GetAllQuestsResponse.Status.Success)
       {
         global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
       }
@@ -977,11 +977,11 @@ public sealed partial class MySerializer : TypeModel {
         int num2 = source.ReadInt32();
         if (num2 == 1)
         {
-          _status = global::AppProtos.GetAllQuestsResponse.Status.RS_OK;
+          _status = global::AppProtos.GetAllQuestsResponse.Status.UnableToCompleteOperation;
         }
         else if (num2 == 2)
         {
-          _status = global::AppProtos.GetAllQuestsResponse.Status.RS_ERROR;
+          _status = global::AppProtos.GetAllQuestsResponse.Status.Success;
         }
         else
         {

@@ -23,7 +23,7 @@ public sealed partial class MySerializer : TypeModel
 	/// </summary>
 	private static void WriteStatus(global::AppProtos.GetAllQuestsResponse.Status a, ProtoWriter b)
 	{
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 		switch (a)
 		{
 		case (global::AppProtos.GetAllQuestsResponse.Status)1:
@@ -81,7 +81,7 @@ public sealed partial class MySerializer : TypeModel
 		// than 1 or 2, including 0, reaches ThrowEnumException.
 		if (a.status != (global::AppProtos.GetAllSkillsResponse.Status)1)
 		{
-			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 			switch (a.status)
 			{
 			case (global::AppProtos.GetAllSkillsResponse.Status)1:
@@ -230,7 +230,7 @@ public sealed partial class MySerializer : TypeModel
 	/// </summary>
 	private static void WriteStatus(global::AppProtos.GetAllSkillsResponse.Status a, ProtoWriter b)
 	{
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 		switch (a)
 		{
 		case (global::AppProtos.GetAllSkillsResponse.Status)1:
@@ -281,7 +281,7 @@ public sealed partial class MySerializer : TypeModel
 		// 1 throws.
 		if (a.status != (global::AppProtos.GetAllSongTitleBlacklistsReply.Status)1)
 		{
-			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 			switch (a.status)
 			{
 			case (global::AppProtos.GetAllSongTitleBlacklistsReply.Status)0:
@@ -410,7 +410,7 @@ public sealed partial class MySerializer : TypeModel
 	/// </summary>
 	private static void WriteStatus(global::AppProtos.GetAllSongTitleBlacklistsReply.Status a, ProtoWriter b)
 	{
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 		switch (a)
 		{
 		case (global::AppProtos.GetAllSongTitleBlacklistsReply.Status)0:
@@ -461,7 +461,7 @@ public sealed partial class MySerializer : TypeModel
 		// inspirations writes 0x08 0x00 followed by three 0x12-prefixed sub-messages.
 		if (a.status != (global::AppProtos.GetAllSongTitleInspirationsReply.Status)1)
 		{
-			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 			switch (a.status)
 			{
 			case (global::AppProtos.GetAllSongTitleInspirationsReply.Status)0:
@@ -580,7 +580,7 @@ public sealed partial class MySerializer : TypeModel
 	/// </summary>
 	private static void WriteStatus(global::AppProtos.GetAllSongTitleInspirationsReply.Status a, ProtoWriter b)
 	{
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 		switch (a)
 		{
 		case (global::AppProtos.GetAllSongTitleInspirationsReply.Status)0:
@@ -630,7 +630,7 @@ public sealed partial class MySerializer : TypeModel
 		// 1 is omitted and 0 is written as 0x08 0x00; any other status value throws.
 		if (a.status != (global::AppProtos.GetAllSongTitleWordsReply.Status)1)
 		{
-			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 			switch (a.status)
 			{
 			case (global::AppProtos.GetAllSongTitleWordsReply.Status)0:
@@ -749,7 +749,7 @@ public sealed partial class MySerializer : TypeModel
 	/// </summary>
 	private static void WriteStatus(global::AppProtos.GetAllSongTitleWordsReply.Status a, ProtoWriter b)
 	{
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 		switch (a)
 		{
 		case (global::AppProtos.GetAllSongTitleWordsReply.Status)0:
@@ -798,7 +798,7 @@ public sealed partial class MySerializer : TypeModel
 		}
 		if (a.status != (global::AppProtos.GetAllTasksResponse.Status)1)
 		{
-			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 			switch (a.status)
 			{
 			case (global::AppProtos.GetAllTasksResponse.Status)1:
@@ -922,7 +922,7 @@ public sealed partial class MySerializer : TypeModel
 	/// </summary>
 	private static void WriteStatus(global::AppProtos.GetAllTasksResponse.Status a, ProtoWriter b)
 	{
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 		switch (a)
 		{
 		case (global::AppProtos.GetAllTasksResponse.Status)1:

@@ -78,10 +78,10 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
                     var x = source.ReadInt32();
                     switch (x)
                     {
-                        case 1: tmpStatus = AppProtos.GetVideoPayoutResponse.Status.SUCCESS; break;
-                        case 2: tmpStatus = AppProtos.GetVideoPayoutResponse.Status.INVALID_ARGUMENT; break;
-                        case 3: tmpStatus = AppProtos.GetVideoPayoutResponse.Status.INTERNAL_ERROR; break;
-                        case 4: tmpStatus = AppProtos.GetVideoPayoutResponse.Status.UNAUTHENTICATED; break;
+                        case 1: tmpStatus = AppProtos.GetVideoPayoutResponse.Status.ProtoResponseMappingError; break;
+                        case 2: tmpStatus = AppProtos.GetVideoPayoutResponse.Status.DailyAwardLimitExceeded; break;
+                        case 3: tmpStatus = AppProtos.GetVideoPayoutResponse.Status.UnverifiedLimitExceeded; break;
+                        case 4: tmpStatus = AppProtos.GetVideoPayoutResponse.Status.Success; break;
                         default:
                             source.ThrowEnumException(typeof(AppProtos.GetVideoPayoutResponse.Status), x); break;
                     }
@@ -158,13 +158,13 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void WriteStatus(AppProtos.GetVideoPayoutResponse.Status _, ProtoWriter dest)
     {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (_)
         {
-            case AppProtos.GetVideoPayoutResponse.Status.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-            case AppProtos.GetVideoPayoutResponse.Status.INVALID_ARGUMENT: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-            case AppProtos.GetVideoPayoutResponse.Status.INTERNAL_ERROR: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-            case AppProtos.GetVideoPayoutResponse.Status.UNAUTHENTICATED: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+            case AppProtos.GetVideoPayoutResponse.Status.ProtoResponseMappingError: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+            case AppProtos.GetVideoPayoutResponse.Status.DailyAwardLimitExceeded: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+            case AppProtos.GetVideoPayoutResponse.Status.UnverifiedLimitExceeded: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+            case AppProtos.GetVideoPayoutResponse.Status.Success: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, _); break;
         }
@@ -179,10 +179,10 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
         var x = source.ReadInt32();
         switch (x)
         {
-            case 1: result = AppProtos.GetVideoPayoutResponse.Status.SUCCESS; break;
-            case 2: result = AppProtos.GetVideoPayoutResponse.Status.INVALID_ARGUMENT; break;
-            case 3: result = AppProtos.GetVideoPayoutResponse.Status.INTERNAL_ERROR; break;
-            case 4: result = AppProtos.GetVideoPayoutResponse.Status.UNAUTHENTICATED; break;
+            case 1: result = AppProtos.GetVideoPayoutResponse.Status.ProtoResponseMappingError; break;
+            case 2: result = AppProtos.GetVideoPayoutResponse.Status.DailyAwardLimitExceeded; break;
+            case 3: result = AppProtos.GetVideoPayoutResponse.Status.UnverifiedLimitExceeded; break;
+            case 4: result = AppProtos.GetVideoPayoutResponse.Status.Success; break;
             default:
                 source.ThrowEnumException(typeof(AppProtos.GetVideoPayoutResponse.Status), x); break;
         }
@@ -206,7 +206,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
         // receiving object already had.
         if (tmpGoalId != default(uint))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteUInt32(tmpGoalId, dest);
         }
         var tmpName = instance.name;
@@ -220,17 +220,17 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
         var tmpType = instance.type;
         // USER_LEVEL is never put on the wire. Reading such a Goal leaves type at whatever value
         // the new Goal starts with.
-        if (tmpType != AppProtos.Goal.Type.USER_LEVEL)
+        if (tmpType != AppProtos.Goal.Type.project)
         {
             // The header for field 3 in varint form is the byte 0x18 (3 << 3 | 0). A COLLECTION
             // goal therefore contributes 0x18 0x02.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             switch (tmpType)
             {
-                case AppProtos.Goal.Type.USER_LEVEL: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-                case AppProtos.Goal.Type.COLLECTION: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-                case AppProtos.Goal.Type.VISIT_LOCATION: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-                case AppProtos.Goal.Type.QUEST_ACHIEVE: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+                case AppProtos.Goal.Type.project: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                case AppProtos.Goal.Type.task: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                case AppProtos.Goal.Type.location: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+                case AppProtos.Goal.Type.variable: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, tmpType); break;
             }
@@ -240,7 +240,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
         // example, 5 becomes 0x20 0x05 (field 4).
         if (tmpCompletionReq != default(uint))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteUInt32(tmpCompletionReq, dest);
         }
         var tmpValue1 = instance.value1;
@@ -261,13 +261,13 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
         // sign-extended to ten bytes; -1 costs ten bytes after the header 0x38.
         if (tmpValueRangeMin != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmpValueRangeMin, dest);
         }
         var tmpValueRangeMax = instance.valueRangeMax;
         if (tmpValueRangeMax != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmpValueRangeMax, dest);
         }
         var tmpOutcome = instance.outcome;
@@ -288,7 +288,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
         {
             // The header for field 10 in varint form is 0x50. Fields numbered 16 or higher would
             // need a two-byte header, but this message stops at 12.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmpLocationId, dest);
         }
         var tmpSceneName = instance.sceneName;
@@ -300,7 +300,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
         var tmpQuestId = instance.questId;
         if (tmpQuestId != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmpQuestId, dest);
         }
         // Emits the raw bytes of any unknown fields that a reader stored on this instance. They
@@ -360,10 +360,10 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
                     var x = source.ReadInt32();
                     switch (x)
                     {
-                        case 1: tmpType = AppProtos.Goal.Type.USER_LEVEL; break;
-                        case 2: tmpType = AppProtos.Goal.Type.COLLECTION; break;
-                        case 3: tmpType = AppProtos.Goal.Type.VISIT_LOCATION; break;
-                        case 4: tmpType = AppProtos.Goal.Type.QUEST_ACHIEVE; break;
+                        case 1: tmpType = AppProtos.Goal.Type.project; break;
+                        case 2: tmpType = AppProtos.Goal.Type.task; break;
+                        case 3: tmpType = AppProtos.Goal.Type.location; break;
+                        case 4: tmpType = AppProtos.Goal.Type.variable; break;
                         default:
                             source.ThrowEnumException(typeof(AppProtos.Goal.Type), x); break;
                     }
@@ -501,13 +501,13 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void WriteType(AppProtos.Goal.Type _, ProtoWriter dest)
     {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (_)
         {
-            case AppProtos.Goal.Type.USER_LEVEL: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-            case AppProtos.Goal.Type.COLLECTION: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-            case AppProtos.Goal.Type.VISIT_LOCATION: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-            case AppProtos.Goal.Type.QUEST_ACHIEVE: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+            case AppProtos.Goal.Type.project: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+            case AppProtos.Goal.Type.task: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+            case AppProtos.Goal.Type.location: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+            case AppProtos.Goal.Type.variable: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, _); break;
         }
@@ -522,10 +522,10 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
         var x = source.ReadInt32();
         switch (x)
         {
-            case 1: result = AppProtos.Goal.Type.USER_LEVEL; break;
-            case 2: result = AppProtos.Goal.Type.COLLECTION; break;
-            case 3: result = AppProtos.Goal.Type.VISIT_LOCATION; break;
-            case 4: result = AppProtos.Goal.Type.QUEST_ACHIEVE; break;
+            case 1: result = AppProtos.Goal.Type.project; break;
+            case 2: result = AppProtos.Goal.Type.task; break;
+            case 3: result = AppProtos.Goal.Type.location; break;
+            case 4: result = AppProtos.Goal.Type.variable; break;
             default:
                 source.ThrowEnumException(typeof(AppProtos.Goal.Type), x); break;
         }
@@ -546,7 +546,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
         // at all.
         if (tmpId != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmpId, dest);
         }
         var tmpHintText = instance.hintText;
@@ -808,15 +808,15 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
         var tmpOs = instance.os;
         // ANDROID is never written, so an Android request carries no field 4. Other values use the
         // header 0x20; for example, IOS becomes 0x20 0x02.
-        if (tmpOs != AppProtos.OsEnum.ANDROID)
+        if (tmpOs != AppProtos.OsEnum.iOS)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             switch (tmpOs)
             {
-                case AppProtos.OsEnum.ANDROID: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-                case AppProtos.OsEnum.IOS: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-                case AppProtos.OsEnum.EDITOR: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-                case AppProtos.OsEnum.OTHER: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+                case AppProtos.OsEnum.iOS: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                case AppProtos.OsEnum.Android: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                case AppProtos.OsEnum.Facebook: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+                case AppProtos.OsEnum.PC: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, tmpOs); break;
             }
@@ -886,10 +886,10 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
                     var x = source.ReadInt32();
                     switch (x)
                     {
-                        case 1: tmpOs = AppProtos.OsEnum.ANDROID; break;
-                        case 2: tmpOs = AppProtos.OsEnum.IOS; break;
-                        case 3: tmpOs = AppProtos.OsEnum.EDITOR; break;
-                        case 4: tmpOs = AppProtos.OsEnum.OTHER; break;
+                        case 1: tmpOs = AppProtos.OsEnum.iOS; break;
+                        case 2: tmpOs = AppProtos.OsEnum.Android; break;
+                        case 3: tmpOs = AppProtos.OsEnum.Facebook; break;
+                        case 4: tmpOs = AppProtos.OsEnum.PC; break;
                         default:
                             source.ThrowEnumException(typeof(AppProtos.OsEnum), x); break;
                     }

@@ -32,7 +32,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		default:
 			// The header byte is (field << 3) | wire type, so (1 << 3) | 0 = 8. A status of
 			// UNDER_MAINTENANCE goes out as the two bytes 08 03.
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch(tmp1) {
 			case AppProtos.InitResponse.Status.OK: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InitResponse.Status.OK, dest); break; // 1
 			case AppProtos.InitResponse.Status.REQUIRE_APP_UPDATE: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InitResponse.Status.REQUIRE_APP_UPDATE, dest); break; // 2
@@ -101,26 +101,26 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		// Booleans are written only when true. False is the default and is left off the wire.
 		bool tmp7 = obj.@lowMemory;
 		if(tmp7) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteBoolean((bool)tmp7, dest);
 		}
 		bool tmp8 = obj.@lowCpu;
 		if(tmp8) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteBoolean((bool)tmp8, dest);
 		}
 		// Zero is skipped. A negative value is still written as a varint, which takes ten bytes
 		// because it is sign-extended to 64 bits.
 		int tmp9 = obj.@extraMbSpaceRequiredForApp;
 		if(tmp9 != 0) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32((int)tmp9, dest);
 		}
 		// Like the 32-bit fields, this is a plain varint, so a zero time is omitted and any
 		// negative value costs ten bytes.
 		long tmp10 = obj.@serverTime;
 		if(tmp10 != 0L) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64((long)tmp10, dest);
 		}
 		string tmp11 = obj.@localeFile;
@@ -135,7 +135,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		}
 		int tmp12 = obj.@localeFileVersion;
 		if(tmp12 != 0) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32((int)tmp12, dest);
 		}
 		// A null asset writes nothing. A non-null one is written as a length-delimited sub-message
@@ -154,7 +154,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		// because numbering follows the field numbers and not the variable names.
 		bool tmp15 = obj.@enablePacketZoom;
 		if(tmp15) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteBoolean((bool)tmp15, dest);
 		}
 		string tmp16 = obj.@newsBaseUrl;
@@ -316,7 +316,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 	/// when the value is OK. Nothing is skipped as a default here.
 	/// </summary>
 	private static void WriteStatus(AppProtos.InitResponse.Status val, ProtoBuf.ProtoWriter dest) {
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		switch(val)
 		{
 		case AppProtos.InitResponse.Status.OK: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InitResponse.Status.OK, dest); break; // 1
@@ -352,26 +352,26 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		uint tmp1 = obj.@id;
 		// An id of zero is left off, so a reader can't tell a zero id from a missing one.
 		if(tmp1 != 0U) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt32((uint)tmp1, dest);
 		}
 		AppProtos.InspirationTypeEnum tmp2 = obj.@inspirationType;
 		switch(tmp2) {
 		// As with the status enum, the member treated as the default is InspirationUnknown, whose
 		// number is 1. Only the types 2 to 8 produce field 2.
-		case AppProtos.InspirationTypeEnum.InspirationUnknown: // 1
+		case AppProtos.InspirationTypeEnum.None: // 1
 			break; // default value, no-op
 		default:
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			switch(tmp2) {
-			case AppProtos.InspirationTypeEnum.InspirationUnknown: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationUnknown, dest); break; // 1
-			case AppProtos.InspirationTypeEnum.InspirationChannel: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationChannel, dest); break; // 2
-			case AppProtos.InspirationTypeEnum.InspirationOfficial: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationOfficial, dest); break; // 3
-			case AppProtos.InspirationTypeEnum.InspirationBrand: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationBrand, dest); break; // 4
-			case AppProtos.InspirationTypeEnum.InspirationVlog: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationVlog, dest); break; // 5
-			case AppProtos.InspirationTypeEnum.InspirationPet: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationPet, dest); break; // 6
-			case AppProtos.InspirationTypeEnum.InspirationTeam: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationTeam, dest); break; // 7
-			case AppProtos.InspirationTypeEnum.InspirationPerson: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationPerson, dest); break; // 8
+			case AppProtos.InspirationTypeEnum.None: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.None, dest); break; // 1
+			case AppProtos.InspirationTypeEnum.Love: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Love, dest); break; // 2
+			case AppProtos.InspirationTypeEnum.Adventure: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Adventure, dest); break; // 3
+			case AppProtos.InspirationTypeEnum.Rage: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Rage, dest); break; // 4
+			case AppProtos.InspirationTypeEnum.Power: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Power, dest); break; // 5
+			case AppProtos.InspirationTypeEnum.Beauty: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Beauty, dest); break; // 6
+			case AppProtos.InspirationTypeEnum.Magic: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Magic, dest); break; // 7
+			case AppProtos.InspirationTypeEnum.Fun: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Fun, dest); break; // 8
 			// Numbers outside 1 to 8 throw instead of being written.
 			default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)tmp2); break;
 			}
@@ -408,14 +408,14 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 				// The raw numbers 1 to 8 map one-to-one onto the enum, and any other number aborts
 				// the read.
 				switch(tmp1Raw) {
-				case 1: tmp1 = AppProtos.InspirationTypeEnum.InspirationUnknown; break;
-				case 2: tmp1 = AppProtos.InspirationTypeEnum.InspirationChannel; break;
-				case 3: tmp1 = AppProtos.InspirationTypeEnum.InspirationOfficial; break;
-				case 4: tmp1 = AppProtos.InspirationTypeEnum.InspirationBrand; break;
-				case 5: tmp1 = AppProtos.InspirationTypeEnum.InspirationVlog; break;
-				case 6: tmp1 = AppProtos.InspirationTypeEnum.InspirationPet; break;
-				case 7: tmp1 = AppProtos.InspirationTypeEnum.InspirationTeam; break;
-				case 8: tmp1 = AppProtos.InspirationTypeEnum.InspirationPerson; break;
+				case 1: tmp1 = AppProtos.InspirationTypeEnum.None; break;
+				case 2: tmp1 = AppProtos.InspirationTypeEnum.Love; break;
+				case 3: tmp1 = AppProtos.InspirationTypeEnum.Adventure; break;
+				case 4: tmp1 = AppProtos.InspirationTypeEnum.Rage; break;
+				case 5: tmp1 = AppProtos.InspirationTypeEnum.Power; break;
+				case 6: tmp1 = AppProtos.InspirationTypeEnum.Beauty; break;
+				case 7: tmp1 = AppProtos.InspirationTypeEnum.Magic; break;
+				case 8: tmp1 = AppProtos.InspirationTypeEnum.Fun; break;
 				default: source.ThrowEnumException(typeof(AppProtos.InspirationTypeEnum), tmp1Raw); break;
 				}
 				obj.@inspirationType = tmp1;
@@ -444,19 +444,19 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		if(obj.GetType()!=typeof(AppProtos.InspirationType)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(AppProtos.InspirationType), obj.GetType());
 		AppProtos.InspirationTypeEnum tmp1 = obj.@type;
 		switch(tmp1) {
-		case AppProtos.InspirationTypeEnum.InspirationUnknown: // 1
+		case AppProtos.InspirationTypeEnum.None: // 1
 			break; // default value, no-op
 		default:
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch(tmp1) {
-			case AppProtos.InspirationTypeEnum.InspirationUnknown: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationUnknown, dest); break; // 1
-			case AppProtos.InspirationTypeEnum.InspirationChannel: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationChannel, dest); break; // 2
-			case AppProtos.InspirationTypeEnum.InspirationOfficial: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationOfficial, dest); break; // 3
-			case AppProtos.InspirationTypeEnum.InspirationBrand: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationBrand, dest); break; // 4
-			case AppProtos.InspirationTypeEnum.InspirationVlog: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationVlog, dest); break; // 5
-			case AppProtos.InspirationTypeEnum.InspirationPet: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationPet, dest); break; // 6
-			case AppProtos.InspirationTypeEnum.InspirationTeam: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationTeam, dest); break; // 7
-			case AppProtos.InspirationTypeEnum.InspirationPerson: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationPerson, dest); break; // 8
+			case AppProtos.InspirationTypeEnum.None: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.None, dest); break; // 1
+			case AppProtos.InspirationTypeEnum.Love: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Love, dest); break; // 2
+			case AppProtos.InspirationTypeEnum.Adventure: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Adventure, dest); break; // 3
+			case AppProtos.InspirationTypeEnum.Rage: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Rage, dest); break; // 4
+			case AppProtos.InspirationTypeEnum.Power: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Power, dest); break; // 5
+			case AppProtos.InspirationTypeEnum.Beauty: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Beauty, dest); break; // 6
+			case AppProtos.InspirationTypeEnum.Magic: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Magic, dest); break; // 7
+			case AppProtos.InspirationTypeEnum.Fun: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Fun, dest); break; // 8
 			default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)tmp1); break;
 			}
 			break;
@@ -486,7 +486,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		// five bytes, so a value with its top bit set costs five bytes, not ten.
 		uint tmp4 = obj.@colorARGB;
 		if(tmp4 != 0U) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt32((uint)tmp4, dest);
 		}
 		// Stored unknown fields go last, after field 4.
@@ -504,14 +504,14 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 				AppProtos.InspirationTypeEnum tmp0 = default(AppProtos.InspirationTypeEnum);
 				int tmp0Raw = source.ReadInt32();
 				switch(tmp0Raw) {
-				case 1: tmp0 = AppProtos.InspirationTypeEnum.InspirationUnknown; break;
-				case 2: tmp0 = AppProtos.InspirationTypeEnum.InspirationChannel; break;
-				case 3: tmp0 = AppProtos.InspirationTypeEnum.InspirationOfficial; break;
-				case 4: tmp0 = AppProtos.InspirationTypeEnum.InspirationBrand; break;
-				case 5: tmp0 = AppProtos.InspirationTypeEnum.InspirationVlog; break;
-				case 6: tmp0 = AppProtos.InspirationTypeEnum.InspirationPet; break;
-				case 7: tmp0 = AppProtos.InspirationTypeEnum.InspirationTeam; break;
-				case 8: tmp0 = AppProtos.InspirationTypeEnum.InspirationPerson; break;
+				case 1: tmp0 = AppProtos.InspirationTypeEnum.None; break;
+				case 2: tmp0 = AppProtos.InspirationTypeEnum.Love; break;
+				case 3: tmp0 = AppProtos.InspirationTypeEnum.Adventure; break;
+				case 4: tmp0 = AppProtos.InspirationTypeEnum.Rage; break;
+				case 5: tmp0 = AppProtos.InspirationTypeEnum.Power; break;
+				case 6: tmp0 = AppProtos.InspirationTypeEnum.Beauty; break;
+				case 7: tmp0 = AppProtos.InspirationTypeEnum.Magic; break;
+				case 8: tmp0 = AppProtos.InspirationTypeEnum.Fun; break;
 				default: source.ThrowEnumException(typeof(AppProtos.InspirationTypeEnum), tmp0Raw); break;
 				}
 				obj.@type = tmp0;
@@ -547,17 +547,17 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 	/// made here.
 	/// </summary>
 	private static void WriteInspirationTypeEnum(AppProtos.InspirationTypeEnum val, ProtoBuf.ProtoWriter dest) {
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		switch(val)
 		{
-		case AppProtos.InspirationTypeEnum.InspirationUnknown: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationUnknown, dest); break; // 1
-		case AppProtos.InspirationTypeEnum.InspirationChannel: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationChannel, dest); break; // 2
-		case AppProtos.InspirationTypeEnum.InspirationOfficial: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationOfficial, dest); break; // 3
-		case AppProtos.InspirationTypeEnum.InspirationBrand: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationBrand, dest); break; // 4
-		case AppProtos.InspirationTypeEnum.InspirationVlog: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationVlog, dest); break; // 5
-		case AppProtos.InspirationTypeEnum.InspirationPet: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationPet, dest); break; // 6
-		case AppProtos.InspirationTypeEnum.InspirationTeam: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationTeam, dest); break; // 7
-		case AppProtos.InspirationTypeEnum.InspirationPerson: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.InspirationPerson, dest); break; // 8
+		case AppProtos.InspirationTypeEnum.None: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.None, dest); break; // 1
+		case AppProtos.InspirationTypeEnum.Love: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Love, dest); break; // 2
+		case AppProtos.InspirationTypeEnum.Adventure: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Adventure, dest); break; // 3
+		case AppProtos.InspirationTypeEnum.Rage: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Rage, dest); break; // 4
+		case AppProtos.InspirationTypeEnum.Power: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Power, dest); break; // 5
+		case AppProtos.InspirationTypeEnum.Beauty: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Beauty, dest); break; // 6
+		case AppProtos.InspirationTypeEnum.Magic: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Magic, dest); break; // 7
+		case AppProtos.InspirationTypeEnum.Fun: ProtoBuf.ProtoWriter.WriteInt32((int)AppProtos.InspirationTypeEnum.Fun, dest); break; // 8
 		default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)val); break;
 		}
 	}
@@ -570,14 +570,14 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		int raw = source.ReadInt32();
 		switch(raw)
 		{
-		case 1: result = AppProtos.InspirationTypeEnum.InspirationUnknown; break;
-		case 2: result = AppProtos.InspirationTypeEnum.InspirationChannel; break;
-		case 3: result = AppProtos.InspirationTypeEnum.InspirationOfficial; break;
-		case 4: result = AppProtos.InspirationTypeEnum.InspirationBrand; break;
-		case 5: result = AppProtos.InspirationTypeEnum.InspirationVlog; break;
-		case 6: result = AppProtos.InspirationTypeEnum.InspirationPet; break;
-		case 7: result = AppProtos.InspirationTypeEnum.InspirationTeam; break;
-		case 8: result = AppProtos.InspirationTypeEnum.InspirationPerson; break;
+		case 1: result = AppProtos.InspirationTypeEnum.None; break;
+		case 2: result = AppProtos.InspirationTypeEnum.Love; break;
+		case 3: result = AppProtos.InspirationTypeEnum.Adventure; break;
+		case 4: result = AppProtos.InspirationTypeEnum.Rage; break;
+		case 5: result = AppProtos.InspirationTypeEnum.Power; break;
+		case 6: result = AppProtos.InspirationTypeEnum.Beauty; break;
+		case 7: result = AppProtos.InspirationTypeEnum.Magic; break;
+		case 8: result = AppProtos.InspirationTypeEnum.Fun; break;
 		default: source.ThrowEnumException(typeof(AppProtos.InspirationTypeEnum), raw); break;
 		}
 		return result;
@@ -591,7 +591,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		int tmp1 = obj.@categoryId;
 		// A category id of zero is omitted, like the other integer fields.
 		if(tmp1 != 0) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32((int)tmp1, dest);
 		}
 		// A null list and an empty list both write nothing.
@@ -603,7 +603,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 				// Each element gets its own header instead of one packed block. The list [5, 7] is
 				// written as 10 05 10 07, because (2 << 3) | 0 = 16 = 0x10. A zero element is
 				// still written, since no default check is made per element.
-				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int)tmp4, dest);
 			}
 		}

@@ -881,104 +881,104 @@ public sealed partial class MySerializer : TypeModel {
         AppProtos.AwardableEnum _type = value.type;
         // Field 1 is left out when the type equals SOFT_CURRENCY. Every other member is written
         // with its number from the chain below.
-        if (_type != AppProtos.AwardableEnum.SOFT_CURRENCY)
+        if (_type != AppProtos.AwardableEnum.Cash)
         {
             // Fixed wire numbers run from 1 to 16: SOFT_CURRENCY 1, HARD_CURRENCY 2, CLOTH 3, LEGS
             // 4, INVENTORY_ITEM 5, ITEM_CATEGORY 6, HEAD 7, HANDS 8, FEET 9, EYES 10, EARS 11,
             // MOUTH 12, NOSE 13, NECK 14, BODY 15, GLIM 16. No member maps to 0. ReadItemQuantity
             // mirrors this table.
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-            if (_type == AppProtos.AwardableEnum.SOFT_CURRENCY)
+            if (_type == AppProtos.AwardableEnum.Cash)
             {
                 ProtoWriter.WriteInt32(1, writer);
             }
             else
             {
-                if (_type == AppProtos.AwardableEnum.HARD_CURRENCY)
+                if (_type == AppProtos.AwardableEnum.Gems)
                 {
                     ProtoWriter.WriteInt32(2, writer);
                 }
                 else
                 {
-                    if (_type == AppProtos.AwardableEnum.CLOTH)
+                    if (_type == AppProtos.AwardableEnum.XP)
                     {
                         ProtoWriter.WriteInt32(3, writer);
                     }
                     else
                     {
-                        if (_type == AppProtos.AwardableEnum.LEGS)
+                        if (_type == AppProtos.AwardableEnum.Energy)
                         {
                             ProtoWriter.WriteInt32(4, writer);
                         }
                         else
                         {
-                            if (_type == AppProtos.AwardableEnum.INVENTORY_ITEM)
+                            if (_type == AppProtos.AwardableEnum.ProjectPoints)
                             {
                                 ProtoWriter.WriteInt32(5, writer);
                             }
                             else
                             {
-                                if (_type == AppProtos.AwardableEnum.ITEM_CATEGORY)
+                                if (_type == AppProtos.AwardableEnum.Fame)
                                 {
                                     ProtoWriter.WriteInt32(6, writer);
                                 }
                                 else
                                 {
-                                    if (_type == AppProtos.AwardableEnum.HEAD)
+                                    if (_type == AppProtos.AwardableEnum.InspirationLove)
                                     {
                                         ProtoWriter.WriteInt32(7, writer);
                                     }
                                     else
                                     {
-                                        if (_type == AppProtos.AwardableEnum.HANDS)
+                                        if (_type == AppProtos.AwardableEnum.InspirationAdventure)
                                         {
                                             ProtoWriter.WriteInt32(8, writer);
                                         }
                                         else
                                         {
-                                            if (_type == AppProtos.AwardableEnum.FEET)
+                                            if (_type == AppProtos.AwardableEnum.InspirationRage)
                                             {
                                                 ProtoWriter.WriteInt32(9, writer);
                                             }
                                             else
                                             {
-                                                if (_type == AppProtos.AwardableEnum.EYES)
+                                                if (_type == AppProtos.AwardableEnum.InspirationPower)
                                                 {
                                                     ProtoWriter.WriteInt32(10, writer);
                                                 }
                                                 else
                                                 {
-                                                    if (_type == AppProtos.AwardableEnum.EARS)
+                                                    if (_type == AppProtos.AwardableEnum.InspirationBeauty)
                                                     {
                                                         ProtoWriter.WriteInt32(11, writer);
                                                     }
                                                     else
                                                     {
-                                                        if (_type == AppProtos.AwardableEnum.MOUTH)
+                                                        if (_type == AppProtos.AwardableEnum.InspirationMagic)
                                                         {
                                                             ProtoWriter.WriteInt32(12, writer);
                                                         }
                                                         else
                                                         {
-                                                            if (_type == AppProtos.AwardableEnum.NOSE)
+                                                            if (_type == AppProtos.AwardableEnum.InspirationFun)
                                                             {
                                                                 ProtoWriter.WriteInt32(13, writer);
                                                             }
                                                             else
                                                             {
-                                                                if (_type == AppProtos.AwardableEnum.NECK)
+                                                                if (_type == AppProtos.AwardableEnum.ItemBody)
                                                                 {
                                                                     ProtoWriter.WriteInt32(14, writer);
                                                                 }
                                                                 else
                                                                 {
-                                                                    if (_type == AppProtos.AwardableEnum.BODY)
+                                                                    if (_type == AppProtos.AwardableEnum.ItemFurniture)
                                                                     {
                                                                         ProtoWriter.WriteInt32(15, writer);
                                                                     }
                                                                     else
                                                                     {
-                                                                        if (_type != AppProtos.AwardableEnum.GLIM)
+                                                                        if (_type != AppProtos.AwardableEnum.EnergyCap)
                                                                         {
                                                                             // Any value outside the sixteen members throws
                                                                             // rather than emitting an unmapped number.
@@ -1049,13 +1049,13 @@ public sealed partial class MySerializer : TypeModel {
                         int typeValue = source.ReadInt32();
                         if (typeValue == 1)
                         {
-                            value.type = AppProtos.AwardableEnum.SOFT_CURRENCY;
+                            value.type = AppProtos.AwardableEnum.Cash;
                         }
                         else
                         {
                             if (typeValue == 2)
                             {
-                                value.type = AppProtos.AwardableEnum.HARD_CURRENCY;
+                                value.type = AppProtos.AwardableEnum.Gems;
                             }
                             else
                             {
@@ -1091,72 +1091,72 @@ public sealed partial class MySerializer : TypeModel {
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        value.type = AppProtos.AwardableEnum.GLIM;
+                                                                                        value.type = AppProtos.AwardableEnum.EnergyCap;
                                                                                     }
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    value.type = AppProtos.AwardableEnum.BODY;
+                                                                                    value.type = AppProtos.AwardableEnum.ItemFurniture;
                                                                                 }
                                                                             }
                                                                             else
                                                                             {
-                                                                                value.type = AppProtos.AwardableEnum.NECK;
+                                                                                value.type = AppProtos.AwardableEnum.ItemBody;
                                                                             }
                                                                         }
                                                                         else
                                                                         {
-                                                                            value.type = AppProtos.AwardableEnum.NOSE;
+                                                                            value.type = AppProtos.AwardableEnum.InspirationFun;
                                                                         }
                                                                     }
                                                                     else
                                                                     {
-                                                                        value.type = AppProtos.AwardableEnum.MOUTH;
+                                                                        value.type = AppProtos.AwardableEnum.InspirationMagic;
                                                                     }
                                                                 }
                                                                 else
                                                                 {
-                                                                    value.type = AppProtos.AwardableEnum.EARS;
+                                                                    value.type = AppProtos.AwardableEnum.InspirationBeauty;
                                                                 }
                                                             }
                                                             else
                                                             {
-                                                                value.type = AppProtos.AwardableEnum.EYES;
+                                                                value.type = AppProtos.AwardableEnum.InspirationPower;
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            value.type = AppProtos.AwardableEnum.FEET;
+                                                            value.type = AppProtos.AwardableEnum.InspirationRage;
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        value.type = AppProtos.AwardableEnum.HANDS;
+                                                        value.type = AppProtos.AwardableEnum.InspirationAdventure;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    value.type = AppProtos.AwardableEnum.HEAD;
+                                                    value.type = AppProtos.AwardableEnum.InspirationLove;
                                                 }
                                             }
                                             else
                                             {
-                                                value.type = AppProtos.AwardableEnum.ITEM_CATEGORY;
+                                                value.type = AppProtos.AwardableEnum.Fame;
                                             }
                                         }
                                         else
                                         {
-                                            value.type = AppProtos.AwardableEnum.INVENTORY_ITEM;
+                                            value.type = AppProtos.AwardableEnum.ProjectPoints;
                                         }
                                     }
                                     else
                                     {
-                                        value.type = AppProtos.AwardableEnum.LEGS;
+                                        value.type = AppProtos.AwardableEnum.Energy;
                                     }
                                 }
                                 else
                                 {
-                                    value.type = AppProtos.AwardableEnum.CLOTH;
+                                    value.type = AppProtos.AwardableEnum.XP;
                                 }
                             }
                         }

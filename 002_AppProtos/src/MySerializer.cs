@@ -79,7 +79,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         // therefore the value treated as the default for field 7.
         switch (obj.style)
         {
-            case AppProtos.Dialogue.StyleEnum.Normal:
+            case AppProtos.Dialogue.StyleEnum.none:
                 break;
             default:
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
@@ -89,10 +89,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 // member.
                 switch (obj.style)
                 {
-                    case AppProtos.Dialogue.StyleEnum.Normal:
+                    case AppProtos.Dialogue.StyleEnum.none:
                         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case AppProtos.Dialogue.StyleEnum.Player:
+                    case AppProtos.Dialogue.StyleEnum.exclamation:
                         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                         break;
                     default:
@@ -176,19 +176,19 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         // ReadDialogue and ReadType expect.
         switch (obj.type)
         {
-            case AppProtos.Dialogue.Type.User:
+            case AppProtos.Dialogue.Type.Standard:
                 break;
             default:
                 ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, dest);
                 switch (obj.type)
                 {
-                    case AppProtos.Dialogue.Type.User:
+                    case AppProtos.Dialogue.Type.Standard:
                         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case AppProtos.Dialogue.Type.ThreePoem:
+                    case AppProtos.Dialogue.Type.RandomNpc:
                         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                         break;
-                    case AppProtos.Dialogue.Type.Artifact:
+                    case AppProtos.Dialogue.Type.RandomQuestGiver:
                         ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                         break;
                     default:
@@ -210,31 +210,31 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         // first member is the default that is skipped for field 16.
         switch (obj.personality)
         {
-            case AppProtos.PersonalityEnum.LibraryJieruoqiDirect:
+            case AppProtos.PersonalityEnum.none:
                 break;
             default:
                 ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, dest);
                 switch (obj.personality)
                 {
-                    case AppProtos.PersonalityEnum.LibraryJieruoqiDirect:
+                    case AppProtos.PersonalityEnum.none:
                         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case AppProtos.PersonalityEnum.LibraryJieruoqiIndirect:
+                    case AppProtos.PersonalityEnum.adventurous:
                         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                         break;
-                    case AppProtos.PersonalityEnum.LibraryMingxuanComplex:
+                    case AppProtos.PersonalityEnum.nerdy:
                         ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                         break;
-                    case AppProtos.PersonalityEnum.LibraryMingxuanDirect:
+                    case AppProtos.PersonalityEnum.confident:
                         ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                         break;
-                    case AppProtos.PersonalityEnum.LibraryMingxuanIndirect:
+                    case AppProtos.PersonalityEnum.hopeless_romantic:
                         ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                         break;
-                    case AppProtos.PersonalityEnum.GangTaohuajiDirect:
+                    case AppProtos.PersonalityEnum.rebel:
                         ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                         break;
-                    case AppProtos.PersonalityEnum.GangTaohuajiIndirect:
+                    case AppProtos.PersonalityEnum.hipster:
                         ProtoBuf.ProtoWriter.WriteInt32(7, dest);
                         break;
                     default:
@@ -248,37 +248,37 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         // varint 8.
         switch (obj.randomType)
         {
-            case AppProtos.Dialogue.RandomTypeEnum.Weighted:
+            case AppProtos.Dialogue.RandomTypeEnum.na:
                 break;
             default:
                 ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Variant, dest);
                 switch (obj.randomType)
                 {
-                    case AppProtos.Dialogue.RandomTypeEnum.Weighted:
+                    case AppProtos.Dialogue.RandomTypeEnum.na:
                         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case AppProtos.Dialogue.RandomTypeEnum.NoRepeatWeighted:
+                    case AppProtos.Dialogue.RandomTypeEnum.contact:
                         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                         break;
-                    case AppProtos.Dialogue.RandomTypeEnum.NoRepeat:
+                    case AppProtos.Dialogue.RandomTypeEnum.accept:
                         ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                         break;
-                    case AppProtos.Dialogue.RandomTypeEnum.OneTimeNoRepeatWeighted:
+                    case AppProtos.Dialogue.RandomTypeEnum.reject:
                         ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                         break;
-                    case AppProtos.Dialogue.RandomTypeEnum.OneTimeNoRepeatRandom:
+                    case AppProtos.Dialogue.RandomTypeEnum.reject_bronze:
                         ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                         break;
-                    case AppProtos.Dialogue.RandomTypeEnum.OneTimeWeighted:
+                    case AppProtos.Dialogue.RandomTypeEnum.reject_silver:
                         ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                         break;
-                    case AppProtos.Dialogue.RandomTypeEnum.OneTime:
+                    case AppProtos.Dialogue.RandomTypeEnum.reject_gold:
                         ProtoBuf.ProtoWriter.WriteInt32(7, dest);
                         break;
-                    case AppProtos.Dialogue.RandomTypeEnum.PermanentWeighted:
+                    case AppProtos.Dialogue.RandomTypeEnum.reject_platinum:
                         ProtoBuf.ProtoWriter.WriteInt32(8, dest);
                         break;
-                    case AppProtos.Dialogue.RandomTypeEnum.Permanent:
+                    case AppProtos.Dialogue.RandomTypeEnum.reject_diamond:
                         ProtoBuf.ProtoWriter.WriteInt32(9, dest);
                         break;
                     default:
@@ -403,10 +403,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                         switch (x)
                         {
                             case 1:
-                                x0 = AppProtos.Dialogue.StyleEnum.Normal;
+                                x0 = AppProtos.Dialogue.StyleEnum.none;
                                 break;
                             case 2:
-                                x0 = AppProtos.Dialogue.StyleEnum.Player;
+                                x0 = AppProtos.Dialogue.StyleEnum.exclamation;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(AppProtos.Dialogue.StyleEnum), x);
@@ -538,13 +538,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                         switch (x)
                         {
                             case 1:
-                                x0 = AppProtos.Dialogue.Type.User;
+                                x0 = AppProtos.Dialogue.Type.Standard;
                                 break;
                             case 2:
-                                x0 = AppProtos.Dialogue.Type.ThreePoem;
+                                x0 = AppProtos.Dialogue.Type.RandomNpc;
                                 break;
                             case 3:
-                                x0 = AppProtos.Dialogue.Type.Artifact;
+                                x0 = AppProtos.Dialogue.Type.RandomQuestGiver;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(AppProtos.Dialogue.Type), x);
@@ -580,25 +580,25 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                         switch (x)
                         {
                             case 1:
-                                x0 = AppProtos.PersonalityEnum.LibraryJieruoqiDirect;
+                                x0 = AppProtos.PersonalityEnum.none;
                                 break;
                             case 2:
-                                x0 = AppProtos.PersonalityEnum.LibraryJieruoqiIndirect;
+                                x0 = AppProtos.PersonalityEnum.adventurous;
                                 break;
                             case 3:
-                                x0 = AppProtos.PersonalityEnum.LibraryMingxuanComplex;
+                                x0 = AppProtos.PersonalityEnum.nerdy;
                                 break;
                             case 4:
-                                x0 = AppProtos.PersonalityEnum.LibraryMingxuanDirect;
+                                x0 = AppProtos.PersonalityEnum.confident;
                                 break;
                             case 5:
-                                x0 = AppProtos.PersonalityEnum.LibraryMingxuanIndirect;
+                                x0 = AppProtos.PersonalityEnum.hopeless_romantic;
                                 break;
                             case 6:
-                                x0 = AppProtos.PersonalityEnum.GangTaohuajiDirect;
+                                x0 = AppProtos.PersonalityEnum.rebel;
                                 break;
                             case 7:
-                                x0 = AppProtos.PersonalityEnum.GangTaohuajiIndirect;
+                                x0 = AppProtos.PersonalityEnum.hipster;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(AppProtos.PersonalityEnum), x);
@@ -623,31 +623,31 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                         switch (x)
                         {
                             case 1:
-                                x0 = AppProtos.Dialogue.RandomTypeEnum.Weighted;
+                                x0 = AppProtos.Dialogue.RandomTypeEnum.na;
                                 break;
                             case 2:
-                                x0 = AppProtos.Dialogue.RandomTypeEnum.NoRepeatWeighted;
+                                x0 = AppProtos.Dialogue.RandomTypeEnum.contact;
                                 break;
                             case 3:
-                                x0 = AppProtos.Dialogue.RandomTypeEnum.NoRepeat;
+                                x0 = AppProtos.Dialogue.RandomTypeEnum.accept;
                                 break;
                             case 4:
-                                x0 = AppProtos.Dialogue.RandomTypeEnum.OneTimeNoRepeatWeighted;
+                                x0 = AppProtos.Dialogue.RandomTypeEnum.reject;
                                 break;
                             case 5:
-                                x0 = AppProtos.Dialogue.RandomTypeEnum.OneTimeNoRepeatRandom;
+                                x0 = AppProtos.Dialogue.RandomTypeEnum.reject_bronze;
                                 break;
                             case 6:
-                                x0 = AppProtos.Dialogue.RandomTypeEnum.OneTimeWeighted;
+                                x0 = AppProtos.Dialogue.RandomTypeEnum.reject_silver;
                                 break;
                             case 7:
-                                x0 = AppProtos.Dialogue.RandomTypeEnum.OneTime;
+                                x0 = AppProtos.Dialogue.RandomTypeEnum.reject_gold;
                                 break;
                             case 8:
-                                x0 = AppProtos.Dialogue.RandomTypeEnum.PermanentWeighted;
+                                x0 = AppProtos.Dialogue.RandomTypeEnum.reject_platinum;
                                 break;
                             case 9:
-                                x0 = AppProtos.Dialogue.RandomTypeEnum.Permanent;
+                                x0 = AppProtos.Dialogue.RandomTypeEnum.reject_diamond;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(AppProtos.Dialogue.RandomTypeEnum), x);
@@ -691,31 +691,31 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (field)
         {
-            case AppProtos.Dialogue.RandomTypeEnum.Weighted:
+            case AppProtos.Dialogue.RandomTypeEnum.na:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case AppProtos.Dialogue.RandomTypeEnum.NoRepeatWeighted:
+            case AppProtos.Dialogue.RandomTypeEnum.contact:
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
-            case AppProtos.Dialogue.RandomTypeEnum.NoRepeat:
+            case AppProtos.Dialogue.RandomTypeEnum.accept:
                 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
-            case AppProtos.Dialogue.RandomTypeEnum.OneTimeNoRepeatWeighted:
+            case AppProtos.Dialogue.RandomTypeEnum.reject:
                 ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
-            case AppProtos.Dialogue.RandomTypeEnum.OneTimeNoRepeatRandom:
+            case AppProtos.Dialogue.RandomTypeEnum.reject_bronze:
                 ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                 break;
-            case AppProtos.Dialogue.RandomTypeEnum.OneTimeWeighted:
+            case AppProtos.Dialogue.RandomTypeEnum.reject_silver:
                 ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                 break;
-            case AppProtos.Dialogue.RandomTypeEnum.OneTime:
+            case AppProtos.Dialogue.RandomTypeEnum.reject_gold:
                 ProtoBuf.ProtoWriter.WriteInt32(7, dest);
                 break;
-            case AppProtos.Dialogue.RandomTypeEnum.PermanentWeighted:
+            case AppProtos.Dialogue.RandomTypeEnum.reject_platinum:
                 ProtoBuf.ProtoWriter.WriteInt32(8, dest);
                 break;
-            case AppProtos.Dialogue.RandomTypeEnum.Permanent:
+            case AppProtos.Dialogue.RandomTypeEnum.reject_diamond:
                 ProtoBuf.ProtoWriter.WriteInt32(9, dest);
                 break;
             // An undefined member throws after the field 1 header has already been written.
@@ -734,15 +734,15 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         int value = source.ReadInt32();
         switch (value)
         {
-            case 1: field = AppProtos.Dialogue.RandomTypeEnum.Weighted; break;
-            case 2: field = AppProtos.Dialogue.RandomTypeEnum.NoRepeatWeighted; break;
-            case 3: field = AppProtos.Dialogue.RandomTypeEnum.NoRepeat; break;
-            case 4: field = AppProtos.Dialogue.RandomTypeEnum.OneTimeNoRepeatWeighted; break;
-            case 5: field = AppProtos.Dialogue.RandomTypeEnum.OneTimeNoRepeatRandom; break;
-            case 6: field = AppProtos.Dialogue.RandomTypeEnum.OneTimeWeighted; break;
-            case 7: field = AppProtos.Dialogue.RandomTypeEnum.OneTime; break;
-            case 8: field = AppProtos.Dialogue.RandomTypeEnum.PermanentWeighted; break;
-            case 9: field = AppProtos.Dialogue.RandomTypeEnum.Permanent; break;
+            case 1: field = AppProtos.Dialogue.RandomTypeEnum.na; break;
+            case 2: field = AppProtos.Dialogue.RandomTypeEnum.contact; break;
+            case 3: field = AppProtos.Dialogue.RandomTypeEnum.accept; break;
+            case 4: field = AppProtos.Dialogue.RandomTypeEnum.reject; break;
+            case 5: field = AppProtos.Dialogue.RandomTypeEnum.reject_bronze; break;
+            case 6: field = AppProtos.Dialogue.RandomTypeEnum.reject_silver; break;
+            case 7: field = AppProtos.Dialogue.RandomTypeEnum.reject_gold; break;
+            case 8: field = AppProtos.Dialogue.RandomTypeEnum.reject_platinum; break;
+            case 9: field = AppProtos.Dialogue.RandomTypeEnum.reject_diamond; break;
             default: source.ThrowEnumException(typeof(AppProtos.Dialogue.RandomTypeEnum), value); break;
         }
         return field;
@@ -756,10 +756,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (field)
         {
-            case AppProtos.Dialogue.StyleEnum.Normal:
+            case AppProtos.Dialogue.StyleEnum.none:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case AppProtos.Dialogue.StyleEnum.Player:
+            case AppProtos.Dialogue.StyleEnum.exclamation:
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
             default:
@@ -776,8 +776,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         int value = source.ReadInt32();
         switch (value)
         {
-            case 1: field = AppProtos.Dialogue.StyleEnum.Normal; break;
-            case 2: field = AppProtos.Dialogue.StyleEnum.Player; break;
+            case 1: field = AppProtos.Dialogue.StyleEnum.none; break;
+            case 2: field = AppProtos.Dialogue.StyleEnum.exclamation; break;
             default: source.ThrowEnumException(typeof(AppProtos.Dialogue.StyleEnum), value); break;
         }
         return field;
@@ -791,13 +791,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (field)
         {
-            case AppProtos.Dialogue.Type.User:
+            case AppProtos.Dialogue.Type.Standard:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case AppProtos.Dialogue.Type.ThreePoem:
+            case AppProtos.Dialogue.Type.RandomNpc:
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
-            case AppProtos.Dialogue.Type.Artifact:
+            case AppProtos.Dialogue.Type.RandomQuestGiver:
                 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
             default:
@@ -814,9 +814,9 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         int value = source.ReadInt32();
         switch (value)
         {
-            case 1: field = AppProtos.Dialogue.Type.User; break;
-            case 2: field = AppProtos.Dialogue.Type.ThreePoem; break;
-            case 3: field = AppProtos.Dialogue.Type.Artifact; break;
+            case 1: field = AppProtos.Dialogue.Type.Standard; break;
+            case 2: field = AppProtos.Dialogue.Type.RandomNpc; break;
+            case 3: field = AppProtos.Dialogue.Type.RandomQuestGiver; break;
             default: source.ThrowEnumException(typeof(AppProtos.Dialogue.Type), value); break;
         }
         return field;

@@ -30,13 +30,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		switch(num)
 		{
 			case 1:
-				result = AppProtos.GetFameLeaderboardResponse.Status.SUCCESS;
+				result = AppProtos.GetFameLeaderboardResponse.Status.ProtoResponseMappingError;
 				break;
 			case 2:
-				result = AppProtos.GetFameLeaderboardResponse.Status.ERR_NO_DATA;
+				result = AppProtos.GetFameLeaderboardResponse.Status.UserNotOnLaaderboards;
 				break;
 			case 3:
-				result = AppProtos.GetFameLeaderboardResponse.Status.ERR_NOT_PAYING_VIP;
+				result = AppProtos.GetFameLeaderboardResponse.Status.Success;
 				break;
 			default:
 				reader.ThrowEnumException(typeof(AppProtos.GetFameLeaderboardResponse.Status), num);
@@ -63,7 +63,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		if ((num == 0)) {
 		}
 		else {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(num, writer);
 		}
 		// Written last so that unknown fields stored by reader.AppendExtensionData during a read
@@ -145,14 +145,14 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		// Only non-SUCCESS statuses reach the wire; a reader that sees no field 2 keeps the
 		// target's existing status. For example, ERR_PAYMENTS_NOT_FOUND is written as 0x10 ((2 <<
 		// 3) | 0) followed by 0x02.
-		if ((value != AppProtos.GetOfferWallPaymentsResponse.Status.SUCCESS)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		if ((value != AppProtos.GetOfferWallPaymentsResponse.Status.ProtoResponseMappingError)) {
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			switch(value)
 			{
-				case AppProtos.GetOfferWallPaymentsResponse.Status.SUCCESS:
+				case AppProtos.GetOfferWallPaymentsResponse.Status.ProtoResponseMappingError:
 					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
-				case AppProtos.GetOfferWallPaymentsResponse.Status.ERR_PAYMENTS_NOT_FOUND:
+				case AppProtos.GetOfferWallPaymentsResponse.Status.Success:
 					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
 				default:
@@ -229,10 +229,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 					switch(num2)
 					{
 						case 1:
-							result = AppProtos.GetOfferWallPaymentsResponse.Status.SUCCESS;
+							result = AppProtos.GetOfferWallPaymentsResponse.Status.ProtoResponseMappingError;
 							break;
 						case 2:
-							result = AppProtos.GetOfferWallPaymentsResponse.Status.ERR_PAYMENTS_NOT_FOUND;
+							result = AppProtos.GetOfferWallPaymentsResponse.Status.Success;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(AppProtos.GetOfferWallPaymentsResponse.Status), num2);
@@ -294,13 +294,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 	/// </summary>
 	static void WriteStatus(AppProtos.GetOfferWallPaymentsResponse.Status value, ProtoBuf.ProtoWriter writer)
 	{
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch(value)
 		{
-			case AppProtos.GetOfferWallPaymentsResponse.Status.SUCCESS:
+			case AppProtos.GetOfferWallPaymentsResponse.Status.ProtoResponseMappingError:
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
-			case AppProtos.GetOfferWallPaymentsResponse.Status.ERR_PAYMENTS_NOT_FOUND:
+			case AppProtos.GetOfferWallPaymentsResponse.Status.Success:
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			default:
@@ -320,10 +320,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		switch(num)
 		{
 			case 1:
-				result = AppProtos.GetOfferWallPaymentsResponse.Status.SUCCESS;
+				result = AppProtos.GetOfferWallPaymentsResponse.Status.ProtoResponseMappingError;
 				break;
 			case 2:
-				result = AppProtos.GetOfferWallPaymentsResponse.Status.ERR_PAYMENTS_NOT_FOUND;
+				result = AppProtos.GetOfferWallPaymentsResponse.Status.Success;
 				break;
 			default:
 				reader.ThrowEnumException(typeof(AppProtos.GetOfferWallPaymentsResponse.Status), num);
@@ -354,14 +354,14 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		}
 		AppProtos.GetRandomQuestsResponse.Status value = message.status;
 		// SUCCESS produces no bytes; NO_QUESTS_FOR_PROFILE produces 0x10 0x02.
-		if ((value != AppProtos.GetRandomQuestsResponse.Status.SUCCESS)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		if ((value != AppProtos.GetRandomQuestsResponse.Status.ProtoResponseMappingError)) {
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			switch(value)
 			{
-				case AppProtos.GetRandomQuestsResponse.Status.SUCCESS:
+				case AppProtos.GetRandomQuestsResponse.Status.ProtoResponseMappingError:
 					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
-				case AppProtos.GetRandomQuestsResponse.Status.NO_QUESTS_FOR_PROFILE:
+				case AppProtos.GetRandomQuestsResponse.Status.Success:
 					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
 				default:
@@ -434,10 +434,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 					switch(num2)
 					{
 						case 1:
-							result = AppProtos.GetRandomQuestsResponse.Status.SUCCESS;
+							result = AppProtos.GetRandomQuestsResponse.Status.ProtoResponseMappingError;
 							break;
 						case 2:
-							result = AppProtos.GetRandomQuestsResponse.Status.NO_QUESTS_FOR_PROFILE;
+							result = AppProtos.GetRandomQuestsResponse.Status.Success;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(AppProtos.GetRandomQuestsResponse.Status), num2);
@@ -496,13 +496,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 	/// </summary>
 	static void WriteStatus(AppProtos.GetRandomQuestsResponse.Status value, ProtoBuf.ProtoWriter writer)
 	{
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch(value)
 		{
-			case AppProtos.GetRandomQuestsResponse.Status.SUCCESS:
+			case AppProtos.GetRandomQuestsResponse.Status.ProtoResponseMappingError:
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
-			case AppProtos.GetRandomQuestsResponse.Status.NO_QUESTS_FOR_PROFILE:
+			case AppProtos.GetRandomQuestsResponse.Status.Success:
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			default:
@@ -522,10 +522,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		switch(num)
 		{
 			case 1:
-				result = AppProtos.GetRandomQuestsResponse.Status.SUCCESS;
+				result = AppProtos.GetRandomQuestsResponse.Status.ProtoResponseMappingError;
 				break;
 			case 2:
-				result = AppProtos.GetRandomQuestsResponse.Status.NO_QUESTS_FOR_PROFILE;
+				result = AppProtos.GetRandomQuestsResponse.Status.Success;
 				break;
 			default:
 				reader.ThrowEnumException(typeof(AppProtos.GetRandomQuestsResponse.Status), num);
@@ -558,14 +558,14 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		}
 		AppProtos.GetSocialDataResponse.Status value = message.status;
 		// SUCCESS is omitted; ERR_UID_NOT_VALID is written as 0x10 0x02.
-		if ((value != AppProtos.GetSocialDataResponse.Status.SUCCESS)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		if ((value != AppProtos.GetSocialDataResponse.Status.ProtoResponseMappingError)) {
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			switch(value)
 			{
-				case AppProtos.GetSocialDataResponse.Status.SUCCESS:
+				case AppProtos.GetSocialDataResponse.Status.ProtoResponseMappingError:
 					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
-				case AppProtos.GetSocialDataResponse.Status.ERR_UID_NOT_VALID:
+				case AppProtos.GetSocialDataResponse.Status.Success:
 					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
 				default:
@@ -656,10 +656,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 					switch(num2)
 					{
 						case 1:
-							result = AppProtos.GetSocialDataResponse.Status.SUCCESS;
+							result = AppProtos.GetSocialDataResponse.Status.ProtoResponseMappingError;
 							break;
 						case 2:
-							result = AppProtos.GetSocialDataResponse.Status.ERR_UID_NOT_VALID;
+							result = AppProtos.GetSocialDataResponse.Status.Success;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(AppProtos.GetSocialDataResponse.Status), num2);
@@ -741,13 +741,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 	/// </summary>
 	static void WriteStatus(AppProtos.GetSocialDataResponse.Status value, ProtoBuf.ProtoWriter writer)
 	{
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch(value)
 		{
-			case AppProtos.GetSocialDataResponse.Status.SUCCESS:
+			case AppProtos.GetSocialDataResponse.Status.ProtoResponseMappingError:
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
-			case AppProtos.GetSocialDataResponse.Status.ERR_UID_NOT_VALID:
+			case AppProtos.GetSocialDataResponse.Status.Success:
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			default:
@@ -767,10 +767,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		switch(num)
 		{
 			case 1:
-				result = AppProtos.GetSocialDataResponse.Status.SUCCESS;
+				result = AppProtos.GetSocialDataResponse.Status.ProtoResponseMappingError;
 				break;
 			case 2:
-				result = AppProtos.GetSocialDataResponse.Status.ERR_UID_NOT_VALID;
+				result = AppProtos.GetSocialDataResponse.Status.Success;
 				break;
 			default:
 				reader.ThrowEnumException(typeof(AppProtos.GetSocialDataResponse.Status), num);
@@ -802,17 +802,17 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		AppProtos.GetSongLeaderboardResponse.Status value = message.status;
 		// SUCCESS is omitted. ERR_SONG_LEADERBOARD_NOT_FOUND is written as 0x10 0x02 and
 		// ERR_WHITECAT as 0x10 0x03.
-		if ((value != AppProtos.GetSongLeaderboardResponse.Status.SUCCESS)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		if ((value != AppProtos.GetSongLeaderboardResponse.Status.ProtoResponseMappingError)) {
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			switch(value)
 			{
-				case AppProtos.GetSongLeaderboardResponse.Status.SUCCESS:
+				case AppProtos.GetSongLeaderboardResponse.Status.ProtoResponseMappingError:
 					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
-				case AppProtos.GetSongLeaderboardResponse.Status.ERR_SONG_LEADERBOARD_NOT_FOUND:
+				case AppProtos.GetSongLeaderboardResponse.Status.SongsNotOnLaaderboards:
 					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
-				case AppProtos.GetSongLeaderboardResponse.Status.ERR_WHITECAT:
+				case AppProtos.GetSongLeaderboardResponse.Status.Success:
 					ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 					break;
 				default:
@@ -883,13 +883,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 					switch(num2)
 					{
 						case 1:
-							result = AppProtos.GetSongLeaderboardResponse.Status.SUCCESS;
+							result = AppProtos.GetSongLeaderboardResponse.Status.ProtoResponseMappingError;
 							break;
 						case 2:
-							result = AppProtos.GetSongLeaderboardResponse.Status.ERR_SONG_LEADERBOARD_NOT_FOUND;
+							result = AppProtos.GetSongLeaderboardResponse.Status.SongsNotOnLaaderboards;
 							break;
 						case 3:
-							result = AppProtos.GetSongLeaderboardResponse.Status.ERR_WHITECAT;
+							result = AppProtos.GetSongLeaderboardResponse.Status.Success;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(AppProtos.GetSongLeaderboardResponse.Status), num2);

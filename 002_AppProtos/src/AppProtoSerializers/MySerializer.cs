@@ -12,8 +12,6 @@
 using System;
 
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace AppProtoSerializers
-{
     public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -77,22 +75,22 @@ namespace AppProtoSerializers
                             switch (rawStatus)
                             {
                                 case 0:
-                                    status = global::AppProtos.FurniturePurchaseResponse.Status.OK;
+                                    status = global::AppProtos.FurniturePurchaseResponse.Status.Success;
                                     break;
                                 case 1:
-                                    status = global::AppProtos.FurniturePurchaseResponse.Status.Invalid;
+                                    status = global::AppProtos.FurniturePurchaseResponse.Status.ProtoResponseMappingError;
                                     break;
                                 case 2:
-                                    status = global::AppProtos.FurniturePurchaseResponse.Status.BadHash;
+                                    status = global::AppProtos.FurniturePurchaseResponse.Status.ItemNotFound;
                                     break;
                                 case 3:
-                                    status = global::AppProtos.FurniturePurchaseResponse.Status.InsufficientFunds;
+                                    status = global::AppProtos.FurniturePurchaseResponse.Status.UnsupportedItemCategory;
                                     break;
                                 case 4:
-                                    status = global::AppProtos.FurniturePurchaseResponse.Status.NotAvailable;
+                                    status = global::AppProtos.FurniturePurchaseResponse.Status.InsufficientSoftCurrency;
                                     break;
                                 case 5:
-                                    status = global::AppProtos.FurniturePurchaseResponse.Status.OverSkuLimit;
+                                    status = global::AppProtos.FurniturePurchaseResponse.Status.InsufficientHardCurrency;
                                     break;
                                 default:
                                     // A value outside 0 to 5, such as 6, makes the reader throw,
@@ -233,22 +231,22 @@ namespace AppProtoSerializers
                     // an unmapped number.
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)value);
                     break;
-                case global::AppProtos.FurniturePurchaseResponse.Status.OK:
+                case global::AppProtos.FurniturePurchaseResponse.Status.Success:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case global::AppProtos.FurniturePurchaseResponse.Status.Invalid:
+                case global::AppProtos.FurniturePurchaseResponse.Status.ProtoResponseMappingError:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case global::AppProtos.FurniturePurchaseResponse.Status.BadHash:
+                case global::AppProtos.FurniturePurchaseResponse.Status.ItemNotFound:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
-                case global::AppProtos.FurniturePurchaseResponse.Status.InsufficientFunds:
+                case global::AppProtos.FurniturePurchaseResponse.Status.UnsupportedItemCategory:
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
-                case global::AppProtos.FurniturePurchaseResponse.Status.NotAvailable:
+                case global::AppProtos.FurniturePurchaseResponse.Status.InsufficientSoftCurrency:
                     global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                     break;
-                case global::AppProtos.FurniturePurchaseResponse.Status.OverSkuLimit:
+                case global::AppProtos.FurniturePurchaseResponse.Status.InsufficientHardCurrency:
                     global::ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                     break;
             }
@@ -265,22 +263,22 @@ namespace AppProtoSerializers
             switch (rawStatus)
             {
                 case 0:
-                    status = global::AppProtos.FurniturePurchaseResponse.Status.OK;
+                    status = global::AppProtos.FurniturePurchaseResponse.Status.Success;
                     break;
                 case 1:
-                    status = global::AppProtos.FurniturePurchaseResponse.Status.Invalid;
+                    status = global::AppProtos.FurniturePurchaseResponse.Status.ProtoResponseMappingError;
                     break;
                 case 2:
-                    status = global::AppProtos.FurniturePurchaseResponse.Status.BadHash;
+                    status = global::AppProtos.FurniturePurchaseResponse.Status.ItemNotFound;
                     break;
                 case 3:
-                    status = global::AppProtos.FurniturePurchaseResponse.Status.InsufficientFunds;
+                    status = global::AppProtos.FurniturePurchaseResponse.Status.UnsupportedItemCategory;
                     break;
                 case 4:
-                    status = global::AppProtos.FurniturePurchaseResponse.Status.NotAvailable;
+                    status = global::AppProtos.FurniturePurchaseResponse.Status.InsufficientSoftCurrency;
                     break;
                 case 5:
-                    status = global::AppProtos.FurniturePurchaseResponse.Status.OverSkuLimit;
+                    status = global::AppProtos.FurniturePurchaseResponse.Status.InsufficientHardCurrency;
                     break;
                 default:
                     source.ThrowEnumException(typeof(global::AppProtos.FurniturePurchaseResponse.Status), rawStatus);
@@ -494,7 +492,7 @@ namespace AppProtoSerializers
             // The status is written only when it differs from Invalid. An Invalid status therefore
             // produces no field 2 bytes, and OK is written as 0x10 0x00. On reading, an absent
             // field 2 leaves obj.status untouched.
-            if (status != global::AppProtos.FurnitureStateUpdateResponse.Status.Invalid)
+            if (status != global::AppProtos.FurnitureStateUpdateResponse.Status.ProtoResponseMappingError)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 switch (status)
@@ -504,13 +502,13 @@ namespace AppProtoSerializers
                         // written.
                         global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)status);
                         break;
-                    case global::AppProtos.FurnitureStateUpdateResponse.Status.OK:
+                    case global::AppProtos.FurnitureStateUpdateResponse.Status.Success:
                         global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                         break;
-                    case global::AppProtos.FurnitureStateUpdateResponse.Status.Invalid:
+                    case global::AppProtos.FurnitureStateUpdateResponse.Status.ProtoResponseMappingError:
                         global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case global::AppProtos.FurnitureStateUpdateResponse.Status.BadHash:
+                    case global::AppProtos.FurnitureStateUpdateResponse.Status.ItemNotFound:
                         global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                         break;
                 }
@@ -594,13 +592,13 @@ namespace AppProtoSerializers
                             switch (rawStatus)
                             {
                                 case 0:
-                                    status = global::AppProtos.FurnitureStateUpdateResponse.Status.OK;
+                                    status = global::AppProtos.FurnitureStateUpdateResponse.Status.Success;
                                     break;
                                 case 1:
-                                    status = global::AppProtos.FurnitureStateUpdateResponse.Status.Invalid;
+                                    status = global::AppProtos.FurnitureStateUpdateResponse.Status.ProtoResponseMappingError;
                                     break;
                                 case 2:
-                                    status = global::AppProtos.FurnitureStateUpdateResponse.Status.BadHash;
+                                    status = global::AppProtos.FurnitureStateUpdateResponse.Status.ItemNotFound;
                                     break;
                                 default:
                                     source.ThrowEnumException(typeof(global::AppProtos.FurnitureStateUpdateResponse.Status), rawStatus);
@@ -699,13 +697,13 @@ namespace AppProtoSerializers
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)value);
                     break;
-                case global::AppProtos.FurnitureStateUpdateResponse.Status.OK:
+                case global::AppProtos.FurnitureStateUpdateResponse.Status.Success:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case global::AppProtos.FurnitureStateUpdateResponse.Status.Invalid:
+                case global::AppProtos.FurnitureStateUpdateResponse.Status.ProtoResponseMappingError:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case global::AppProtos.FurnitureStateUpdateResponse.Status.BadHash:
+                case global::AppProtos.FurnitureStateUpdateResponse.Status.ItemNotFound:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
             }
@@ -721,13 +719,13 @@ namespace AppProtoSerializers
             switch (rawStatus)
             {
                 case 0:
-                    status = global::AppProtos.FurnitureStateUpdateResponse.Status.OK;
+                    status = global::AppProtos.FurnitureStateUpdateResponse.Status.Success;
                     break;
                 case 1:
-                    status = global::AppProtos.FurnitureStateUpdateResponse.Status.Invalid;
+                    status = global::AppProtos.FurnitureStateUpdateResponse.Status.ProtoResponseMappingError;
                     break;
                 case 2:
-                    status = global::AppProtos.FurnitureStateUpdateResponse.Status.BadHash;
+                    status = global::AppProtos.FurnitureStateUpdateResponse.Status.ItemNotFound;
                     break;
                 default:
                     source.ThrowEnumException(typeof(global::AppProtos.FurnitureStateUpdateResponse.Status), rawStatus);
@@ -736,5 +734,4 @@ namespace AppProtoSerializers
             return status;
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

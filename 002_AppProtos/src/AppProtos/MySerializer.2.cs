@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 #pragma warning disable 1591
-namespace AppProtos {
     public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
         /// <summary>
         /// Maps a wire integer of 1 to 4 to the matching ProjectSelectThemeResponse status, and the
@@ -23,10 +22,10 @@ namespace AppProtos {
         private static AppProtos.ProjectSelectThemeResponse.Status ReadStatus(AppProtos.ProjectSelectThemeResponse.Status value, ProtoReader source) {
             int raw = source.ReadInt32();
             switch(raw) {
-                case 1: return AppProtos.ProjectSelectThemeResponse.Status.selected;
-                case 2: return AppProtos.ProjectSelectThemeResponse.Status.not_allowed;
-                case 3: return AppProtos.ProjectSelectThemeResponse.Status.no_score;
-                case 4: return AppProtos.ProjectSelectThemeResponse.Status.contest_end;
+                case 1: return AppProtos.ProjectSelectThemeResponse.Status.ProtoResponseMappingError;
+                case 2: return AppProtos.ProjectSelectThemeResponse.Status.ProjectNotFound;
+                case 3: return AppProtos.ProjectSelectThemeResponse.Status.ThemeNotFound;
+                case 4: return AppProtos.ProjectSelectThemeResponse.Status.Success;
             }
             // ThrowEnumException reports the enum type and the bad raw value by throwing, so the
             // default after it is there only to satisfy the compiler's rule that every path
@@ -136,15 +135,15 @@ namespace AppProtos {
             ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             AppProtos.ProjectWorkingResponse.Status x = obj.status;
             switch(x) {
-                case AppProtos.ProjectWorkingResponse.Status.selected:
+                case AppProtos.ProjectWorkingResponse.Status.Success:
                     ProtoWriter.WriteInt32(1, dest); break;
-                case AppProtos.ProjectWorkingResponse.Status.not_allowed:
+                case AppProtos.ProjectWorkingResponse.Status.ProtoResponseMappingError:
                     ProtoWriter.WriteInt32(2, dest); break;
-                case AppProtos.ProjectWorkingResponse.Status.participant_not_found:
+                case AppProtos.ProjectWorkingResponse.Status.ProjectNotFound:
                     ProtoWriter.WriteInt32(3, dest); break;
-                case AppProtos.ProjectWorkingResponse.Status.no_quest_not_participating:
+                case AppProtos.ProjectWorkingResponse.Status.InvalidWorkingSceneId:
                     ProtoWriter.WriteInt32(4, dest); break;
-                case AppProtos.ProjectWorkingResponse.Status.contest_end:
+                case AppProtos.ProjectWorkingResponse.Status.NoTasksFoundForScene:
                     ProtoWriter.WriteInt32(5, dest); break;
                 // An enum value outside the five named members, such as one produced by casting an
                 // arbitrary integer, throws here. It is not encoded as its raw number.
@@ -194,11 +193,11 @@ namespace AppProtos {
                         if(obj == null) ProtoReader.NoteObject(obj = new AppProtos.ProjectWorkingResponse(), source);
                         int rawStatus = source.ReadInt32();
                         switch(rawStatus) {
-                            case 1: obj.status = AppProtos.ProjectWorkingResponse.Status.selected; break;
-                            case 2: obj.status = AppProtos.ProjectWorkingResponse.Status.not_allowed; break;
-                            case 3: obj.status = AppProtos.ProjectWorkingResponse.Status.participant_not_found; break;
-                            case 4: obj.status = AppProtos.ProjectWorkingResponse.Status.no_quest_not_participating; break;
-                            case 5: obj.status = AppProtos.ProjectWorkingResponse.Status.contest_end; break;
+                            case 1: obj.status = AppProtos.ProjectWorkingResponse.Status.Success; break;
+                            case 2: obj.status = AppProtos.ProjectWorkingResponse.Status.ProtoResponseMappingError; break;
+                            case 3: obj.status = AppProtos.ProjectWorkingResponse.Status.ProjectNotFound; break;
+                            case 4: obj.status = AppProtos.ProjectWorkingResponse.Status.InvalidWorkingSceneId; break;
+                            case 5: obj.status = AppProtos.ProjectWorkingResponse.Status.NoTasksFoundForScene; break;
                             default: source.ThrowEnumException(typeof(AppProtos.ProjectWorkingResponse.Status), rawStatus); break;
                         }
                         break;
@@ -240,15 +239,15 @@ namespace AppProtos {
         private static void WriteStatus(AppProtos.ProjectWorkingResponse.Status x, ProtoWriter dest) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch(x) {
-                case AppProtos.ProjectWorkingResponse.Status.selected:
+                case AppProtos.ProjectWorkingResponse.Status.Success:
                     ProtoWriter.WriteInt32(1, dest); break;
-                case AppProtos.ProjectWorkingResponse.Status.not_allowed:
+                case AppProtos.ProjectWorkingResponse.Status.ProtoResponseMappingError:
                     ProtoWriter.WriteInt32(2, dest); break;
-                case AppProtos.ProjectWorkingResponse.Status.participant_not_found:
+                case AppProtos.ProjectWorkingResponse.Status.ProjectNotFound:
                     ProtoWriter.WriteInt32(3, dest); break;
-                case AppProtos.ProjectWorkingResponse.Status.no_quest_not_participating:
+                case AppProtos.ProjectWorkingResponse.Status.InvalidWorkingSceneId:
                     ProtoWriter.WriteInt32(4, dest); break;
-                case AppProtos.ProjectWorkingResponse.Status.contest_end:
+                case AppProtos.ProjectWorkingResponse.Status.NoTasksFoundForScene:
                     ProtoWriter.WriteInt32(5, dest); break;
                 default:
                     ProtoWriter.ThrowEnumException(dest, x); break;
@@ -262,11 +261,11 @@ namespace AppProtos {
         private static AppProtos.ProjectWorkingResponse.Status ReadStatus(AppProtos.ProjectWorkingResponse.Status value, ProtoReader source) {
             int raw = source.ReadInt32();
             switch(raw) {
-                case 1: return AppProtos.ProjectWorkingResponse.Status.selected;
-                case 2: return AppProtos.ProjectWorkingResponse.Status.not_allowed;
-                case 3: return AppProtos.ProjectWorkingResponse.Status.participant_not_found;
-                case 4: return AppProtos.ProjectWorkingResponse.Status.no_quest_not_participating;
-                case 5: return AppProtos.ProjectWorkingResponse.Status.contest_end;
+                case 1: return AppProtos.ProjectWorkingResponse.Status.Success;
+                case 2: return AppProtos.ProjectWorkingResponse.Status.ProtoResponseMappingError;
+                case 3: return AppProtos.ProjectWorkingResponse.Status.ProjectNotFound;
+                case 4: return AppProtos.ProjectWorkingResponse.Status.InvalidWorkingSceneId;
+                case 5: return AppProtos.ProjectWorkingResponse.Status.NoTasksFoundForScene;
             }
             source.ThrowEnumException(typeof(AppProtos.ProjectWorkingResponse.Status), raw); return default;
         }
@@ -340,15 +339,15 @@ namespace AppProtos {
             // Because success is never put on the wire, the success branch inside this switch is
             // never taken. A reader that gets no field 2 keeps the status the object already had.
             // For example, not_found is written as 0x10 0x03.
-            if(obj.status != AppProtos.PublicUserInfoResponse.Status.success) {
+            if(obj.status != AppProtos.PublicUserInfoResponse.Status.ProtoResponseMappingError) {
                 ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
                 AppProtos.PublicUserInfoResponse.Status x = obj.status;
                 switch(x) {
-                    case AppProtos.PublicUserInfoResponse.Status.success:
+                    case AppProtos.PublicUserInfoResponse.Status.ProtoResponseMappingError:
                         ProtoWriter.WriteInt32(1, dest); break;
-                    case AppProtos.PublicUserInfoResponse.Status.bad:
+                    case AppProtos.PublicUserInfoResponse.Status.Success:
                         ProtoWriter.WriteInt32(2, dest); break;
-                    case AppProtos.PublicUserInfoResponse.Status.not_found:
+                    case AppProtos.PublicUserInfoResponse.Status.InvalidUser:
                         ProtoWriter.WriteInt32(3, dest); break;
                     default:
                         ProtoWriter.ThrowEnumException(dest, x); break;
@@ -385,9 +384,9 @@ namespace AppProtos {
                         if(obj == null) ProtoReader.NoteObject(obj = new AppProtos.PublicUserInfoResponse(), source);
                         int rawStatus = source.ReadInt32();
                         switch(rawStatus) {
-                            case 1: obj.status = AppProtos.PublicUserInfoResponse.Status.success; break;
-                            case 2: obj.status = AppProtos.PublicUserInfoResponse.Status.bad; break;
-                            case 3: obj.status = AppProtos.PublicUserInfoResponse.Status.not_found; break;
+                            case 1: obj.status = AppProtos.PublicUserInfoResponse.Status.ProtoResponseMappingError; break;
+                            case 2: obj.status = AppProtos.PublicUserInfoResponse.Status.Success; break;
+                            case 3: obj.status = AppProtos.PublicUserInfoResponse.Status.InvalidUser; break;
                             default: source.ThrowEnumException(typeof(AppProtos.PublicUserInfoResponse.Status), rawStatus); break;
                         }
                         break;
@@ -419,11 +418,11 @@ namespace AppProtos {
         private static void WriteStatus(AppProtos.PublicUserInfoResponse.Status x, ProtoWriter dest) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch(x) {
-                case AppProtos.PublicUserInfoResponse.Status.success:
+                case AppProtos.PublicUserInfoResponse.Status.ProtoResponseMappingError:
                     ProtoWriter.WriteInt32(1, dest); break;
-                case AppProtos.PublicUserInfoResponse.Status.bad:
+                case AppProtos.PublicUserInfoResponse.Status.Success:
                     ProtoWriter.WriteInt32(2, dest); break;
-                case AppProtos.PublicUserInfoResponse.Status.not_found:
+                case AppProtos.PublicUserInfoResponse.Status.InvalidUser:
                     ProtoWriter.WriteInt32(3, dest); break;
                 default:
                     ProtoWriter.ThrowEnumException(dest, x); break;
@@ -436,9 +435,9 @@ namespace AppProtos {
         private static AppProtos.PublicUserInfoResponse.Status ReadStatus(AppProtos.PublicUserInfoResponse.Status value, ProtoReader source) {
             int raw = source.ReadInt32();
             switch(raw) {
-                case 1: return AppProtos.PublicUserInfoResponse.Status.success;
-                case 2: return AppProtos.PublicUserInfoResponse.Status.bad;
-                case 3: return AppProtos.PublicUserInfoResponse.Status.not_found;
+                case 1: return AppProtos.PublicUserInfoResponse.Status.ProtoResponseMappingError;
+                case 2: return AppProtos.PublicUserInfoResponse.Status.Success;
+                case 3: return AppProtos.PublicUserInfoResponse.Status.InvalidUser;
             }
             source.ThrowEnumException(typeof(AppProtos.PublicUserInfoResponse.Status), raw); return default;
         }
@@ -450,15 +449,15 @@ namespace AppProtos {
         private static void WritePurchaseScoreTierEnum(AppProtos.PurchaseScoreTierEnum x, ProtoWriter dest) {
             ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch(x) {
-                case AppProtos.PurchaseScoreTierEnum.freemium:
+                case AppProtos.PurchaseScoreTierEnum.tier0monetizer:
                     ProtoWriter.WriteInt32(1, dest); break;
-                case AppProtos.PurchaseScoreTierEnum.one_time_purchase:
+                case AppProtos.PurchaseScoreTierEnum.tier1monetizer:
                     ProtoWriter.WriteInt32(2, dest); break;
-                case AppProtos.PurchaseScoreTierEnum.subscription1:
+                case AppProtos.PurchaseScoreTierEnum.tier2monetizer:
                     ProtoWriter.WriteInt32(3, dest); break;
-                case AppProtos.PurchaseScoreTierEnum.subscription2:
+                case AppProtos.PurchaseScoreTierEnum.tier3monetizer:
                     ProtoWriter.WriteInt32(4, dest); break;
-                case AppProtos.PurchaseScoreTierEnum.subscription3:
+                case AppProtos.PurchaseScoreTierEnum.tier4monetizer:
                     ProtoWriter.WriteInt32(5, dest); break;
                 default:
                     ProtoWriter.ThrowEnumException(dest, x); break;
@@ -471,11 +470,11 @@ namespace AppProtos {
         private static AppProtos.PurchaseScoreTierEnum ReadPurchaseScoreTierEnum(AppProtos.PurchaseScoreTierEnum value, ProtoReader source) {
             int raw = source.ReadInt32();
             switch(raw) {
-                case 1: return AppProtos.PurchaseScoreTierEnum.freemium;
-                case 2: return AppProtos.PurchaseScoreTierEnum.one_time_purchase;
-                case 3: return AppProtos.PurchaseScoreTierEnum.subscription1;
-                case 4: return AppProtos.PurchaseScoreTierEnum.subscription2;
-                case 5: return AppProtos.PurchaseScoreTierEnum.subscription3;
+                case 1: return AppProtos.PurchaseScoreTierEnum.tier0monetizer;
+                case 2: return AppProtos.PurchaseScoreTierEnum.tier1monetizer;
+                case 3: return AppProtos.PurchaseScoreTierEnum.tier2monetizer;
+                case 4: return AppProtos.PurchaseScoreTierEnum.tier3monetizer;
+                case 5: return AppProtos.PurchaseScoreTierEnum.tier4monetizer;
             }
             source.ThrowEnumException(typeof(AppProtos.PurchaseScoreTierEnum), raw); return default;
         }
@@ -562,5 +561,4 @@ namespace AppProtos {
             ProtoWriter.AppendExtensionData(obj, dest);
         }
     }
-}
 #pragma warning restore 1591

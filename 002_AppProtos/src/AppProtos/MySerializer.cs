@@ -12,8 +12,6 @@ using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using System.Collections.Generic;
-namespace AppProtos
-{
     public sealed partial class MySerializer : TypeModel
     {
         /// <summary>
@@ -30,7 +28,7 @@ namespace AppProtos
             // OK is never put on the wire, so a reader that sees no field 1 keeps whatever status
             // a new instance starts with; FAIL goes out as tag byte 0x08 (field 1, varint)
             // followed by value 2.
-            if(status != AppProtos.GetAllTutorialArrowsResponse.Status.OK)
+            if(status != AppProtos.GetAllTutorialArrowsResponse.Status.UnableToCompleteOperation)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 // The switch turns enum members into fixed wire numbers, so the C# enum's own
@@ -38,10 +36,10 @@ namespace AppProtos
                 // throws.
                 switch(status)
                 {
-                    case AppProtos.GetAllTutorialArrowsResponse.Status.OK:
+                    case AppProtos.GetAllTutorialArrowsResponse.Status.UnableToCompleteOperation:
                         ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                         break;
-                    case AppProtos.GetAllTutorialArrowsResponse.Status.FAIL:
+                    case AppProtos.GetAllTutorialArrowsResponse.Status.Success:
                         ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                         break;
                     default:
@@ -108,10 +106,10 @@ namespace AppProtos
                         switch(value)
                         {
                             case 1:
-                                status = AppProtos.GetAllTutorialArrowsResponse.Status.OK;
+                                status = AppProtos.GetAllTutorialArrowsResponse.Status.UnableToCompleteOperation;
                                 break;
                             case 2:
-                                status = AppProtos.GetAllTutorialArrowsResponse.Status.FAIL;
+                                status = AppProtos.GetAllTutorialArrowsResponse.Status.Success;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(AppProtos.GetAllTutorialArrowsResponse.Status), value);
@@ -175,10 +173,10 @@ namespace AppProtos
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch(status)
             {
-                case AppProtos.GetAllTutorialArrowsResponse.Status.OK:
+                case AppProtos.GetAllTutorialArrowsResponse.Status.UnableToCompleteOperation:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case AppProtos.GetAllTutorialArrowsResponse.Status.FAIL:
+                case AppProtos.GetAllTutorialArrowsResponse.Status.Success:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 default:
@@ -198,10 +196,10 @@ namespace AppProtos
             switch(value)
             {
                 case 1:
-                    result = AppProtos.GetAllTutorialArrowsResponse.Status.OK;
+                    result = AppProtos.GetAllTutorialArrowsResponse.Status.UnableToCompleteOperation;
                     break;
                 case 2:
-                    result = AppProtos.GetAllTutorialArrowsResponse.Status.FAIL;
+                    result = AppProtos.GetAllTutorialArrowsResponse.Status.Success;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(AppProtos.GetAllTutorialArrowsResponse.Status), value);
@@ -222,15 +220,15 @@ namespace AppProtos
                 ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(AppProtos.GetAllTutorialPromptsResponse), response.GetType());
             AppProtos.GetAllTutorialPromptsResponse.Status status = response.status;
             // Only a non-OK status is written; FAIL encodes as the two bytes 08 02.
-            if(status != AppProtos.GetAllTutorialPromptsResponse.Status.OK)
+            if(status != AppProtos.GetAllTutorialPromptsResponse.Status.UnableToCompleteOperation)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 switch(status)
                 {
-                    case AppProtos.GetAllTutorialPromptsResponse.Status.OK:
+                    case AppProtos.GetAllTutorialPromptsResponse.Status.UnableToCompleteOperation:
                         ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                         break;
-                    case AppProtos.GetAllTutorialPromptsResponse.Status.FAIL:
+                    case AppProtos.GetAllTutorialPromptsResponse.Status.Success:
                         ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                         break;
                     default:
@@ -288,10 +286,10 @@ namespace AppProtos
                         switch(value)
                         {
                             case 1:
-                                status = AppProtos.GetAllTutorialPromptsResponse.Status.OK;
+                                status = AppProtos.GetAllTutorialPromptsResponse.Status.UnableToCompleteOperation;
                                 break;
                             case 2:
-                                status = AppProtos.GetAllTutorialPromptsResponse.Status.FAIL;
+                                status = AppProtos.GetAllTutorialPromptsResponse.Status.Success;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(AppProtos.GetAllTutorialPromptsResponse.Status), value);
@@ -349,10 +347,10 @@ namespace AppProtos
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch(status)
             {
-                case AppProtos.GetAllTutorialPromptsResponse.Status.OK:
+                case AppProtos.GetAllTutorialPromptsResponse.Status.UnableToCompleteOperation:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case AppProtos.GetAllTutorialPromptsResponse.Status.FAIL:
+                case AppProtos.GetAllTutorialPromptsResponse.Status.Success:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 default:
@@ -372,10 +370,10 @@ namespace AppProtos
             switch(value)
             {
                 case 1:
-                    result = AppProtos.GetAllTutorialPromptsResponse.Status.OK;
+                    result = AppProtos.GetAllTutorialPromptsResponse.Status.UnableToCompleteOperation;
                     break;
                 case 2:
-                    result = AppProtos.GetAllTutorialPromptsResponse.Status.FAIL;
+                    result = AppProtos.GetAllTutorialPromptsResponse.Status.Success;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(AppProtos.GetAllTutorialPromptsResponse.Status), value);
@@ -396,16 +394,16 @@ namespace AppProtos
             AppProtos.GetAllUnlockTypesReply.Status status = reply.status;
             // Here FAIL is the omitted value, not OK: OK is written as 08 00, and FAIL writes
             // nothing.
-            if(status != AppProtos.GetAllUnlockTypesReply.Status.FAIL)
+            if(status != AppProtos.GetAllUnlockTypesReply.Status.UnableToCompleteOperation)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 // The numbering starts at zero: OK is 0 and FAIL is 1 on the wire.
                 switch(status)
                 {
-                    case AppProtos.GetAllUnlockTypesReply.Status.OK:
+                    case AppProtos.GetAllUnlockTypesReply.Status.Success:
                         ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                         break;
-                    case AppProtos.GetAllUnlockTypesReply.Status.FAIL:
+                    case AppProtos.GetAllUnlockTypesReply.Status.UnableToCompleteOperation:
                         ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                         break;
                     default:
@@ -460,10 +458,10 @@ namespace AppProtos
                         switch(value)
                         {
                             case 0:
-                                status = AppProtos.GetAllUnlockTypesReply.Status.OK;
+                                status = AppProtos.GetAllUnlockTypesReply.Status.Success;
                                 break;
                             case 1:
-                                status = AppProtos.GetAllUnlockTypesReply.Status.FAIL;
+                                status = AppProtos.GetAllUnlockTypesReply.Status.UnableToCompleteOperation;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(AppProtos.GetAllUnlockTypesReply.Status), value);
@@ -520,10 +518,10 @@ namespace AppProtos
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch(status)
             {
-                case AppProtos.GetAllUnlockTypesReply.Status.OK:
+                case AppProtos.GetAllUnlockTypesReply.Status.Success:
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case AppProtos.GetAllUnlockTypesReply.Status.FAIL:
+                case AppProtos.GetAllUnlockTypesReply.Status.UnableToCompleteOperation:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 default:
@@ -542,10 +540,10 @@ namespace AppProtos
             switch(value)
             {
                 case 0:
-                    result = AppProtos.GetAllUnlockTypesReply.Status.OK;
+                    result = AppProtos.GetAllUnlockTypesReply.Status.Success;
                     break;
                 case 1:
-                    result = AppProtos.GetAllUnlockTypesReply.Status.FAIL;
+                    result = AppProtos.GetAllUnlockTypesReply.Status.UnableToCompleteOperation;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(AppProtos.GetAllUnlockTypesReply.Status), value);
@@ -564,15 +562,15 @@ namespace AppProtos
                 ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(AppProtos.GetBodyItemsInCategoryResponse), response.GetType());
             AppProtos.GetBodyItemsInCategoryResponse.Status status = response.status;
             // An OK status is left out; FAIL is written as 08 02.
-            if(status != AppProtos.GetBodyItemsInCategoryResponse.Status.OK)
+            if(status != AppProtos.GetBodyItemsInCategoryResponse.Status.UnableToCompleteOperation)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 switch(status)
                 {
-                    case AppProtos.GetBodyItemsInCategoryResponse.Status.OK:
+                    case AppProtos.GetBodyItemsInCategoryResponse.Status.UnableToCompleteOperation:
                         ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                         break;
-                    case AppProtos.GetBodyItemsInCategoryResponse.Status.FAIL:
+                    case AppProtos.GetBodyItemsInCategoryResponse.Status.Success:
                         ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                         break;
                     default:
@@ -628,10 +626,10 @@ namespace AppProtos
                         switch(value)
                         {
                             case 1:
-                                status = AppProtos.GetBodyItemsInCategoryResponse.Status.OK;
+                                status = AppProtos.GetBodyItemsInCategoryResponse.Status.UnableToCompleteOperation;
                                 break;
                             case 2:
-                                status = AppProtos.GetBodyItemsInCategoryResponse.Status.FAIL;
+                                status = AppProtos.GetBodyItemsInCategoryResponse.Status.Success;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(AppProtos.GetBodyItemsInCategoryResponse.Status), value);
@@ -688,10 +686,10 @@ namespace AppProtos
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch(status)
             {
-                case AppProtos.GetBodyItemsInCategoryResponse.Status.OK:
+                case AppProtos.GetBodyItemsInCategoryResponse.Status.UnableToCompleteOperation:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case AppProtos.GetBodyItemsInCategoryResponse.Status.FAIL:
+                case AppProtos.GetBodyItemsInCategoryResponse.Status.Success:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 default:
@@ -710,10 +708,10 @@ namespace AppProtos
             switch(value)
             {
                 case 1:
-                    result = AppProtos.GetBodyItemsInCategoryResponse.Status.OK;
+                    result = AppProtos.GetBodyItemsInCategoryResponse.Status.UnableToCompleteOperation;
                     break;
                 case 2:
-                    result = AppProtos.GetBodyItemsInCategoryResponse.Status.FAIL;
+                    result = AppProtos.GetBodyItemsInCategoryResponse.Status.Success;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(AppProtos.GetBodyItemsInCategoryResponse.Status), value);
@@ -746,18 +744,18 @@ namespace AppProtos
             }
             AppProtos.GetFameLeaderboardResponse.Status status = response.status;
             // OK is omitted; NO_PAYLOAD_SECURITY is written as 10 03 (field 2, varint, value 3).
-            if(status != AppProtos.GetFameLeaderboardResponse.Status.OK)
+            if(status != AppProtos.GetFameLeaderboardResponse.Status.ProtoResponseMappingError)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 switch(status)
                 {
-                    case AppProtos.GetFameLeaderboardResponse.Status.OK:
+                    case AppProtos.GetFameLeaderboardResponse.Status.ProtoResponseMappingError:
                         ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                         break;
-                    case AppProtos.GetFameLeaderboardResponse.Status.FAIL:
+                    case AppProtos.GetFameLeaderboardResponse.Status.UserNotOnLaaderboards:
                         ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                         break;
-                    case AppProtos.GetFameLeaderboardResponse.Status.NO_PAYLOAD_SECURITY:
+                    case AppProtos.GetFameLeaderboardResponse.Status.Success:
                         ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                         break;
                     default:
@@ -831,13 +829,13 @@ namespace AppProtos
                         switch(value)
                         {
                             case 1:
-                                status = AppProtos.GetFameLeaderboardResponse.Status.OK;
+                                status = AppProtos.GetFameLeaderboardResponse.Status.ProtoResponseMappingError;
                                 break;
                             case 2:
-                                status = AppProtos.GetFameLeaderboardResponse.Status.FAIL;
+                                status = AppProtos.GetFameLeaderboardResponse.Status.UserNotOnLaaderboards;
                                 break;
                             case 3:
-                                status = AppProtos.GetFameLeaderboardResponse.Status.NO_PAYLOAD_SECURITY;
+                                status = AppProtos.GetFameLeaderboardResponse.Status.Success;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(AppProtos.GetFameLeaderboardResponse.Status), value);
@@ -895,13 +893,13 @@ namespace AppProtos
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch(status)
             {
-                case AppProtos.GetFameLeaderboardResponse.Status.OK:
+                case AppProtos.GetFameLeaderboardResponse.Status.ProtoResponseMappingError:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case AppProtos.GetFameLeaderboardResponse.Status.FAIL:
+                case AppProtos.GetFameLeaderboardResponse.Status.UserNotOnLaaderboards:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case AppProtos.GetFameLeaderboardResponse.Status.NO_PAYLOAD_SECURITY:
+                case AppProtos.GetFameLeaderboardResponse.Status.Success:
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 default:
@@ -910,4 +908,3 @@ namespace AppProtos
             }
         }
     }
-}

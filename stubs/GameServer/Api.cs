@@ -1,0 +1,492 @@
+// Stand-in for the game's server (not the game's code): the /api/ calls the client's Rest* classes
+// make. Each reply is computed from the request, the static data and the users the server keeps.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AppProtos;
+
+namespace GameServer
+{
+	public sealed partial class Server
+	{
+		private const int NewUserSoftCurrency = 500;
+		private const int NewUserHardCurrency = 10;
+		private const int NewUserEnergy = 10;
+		private const int VideoAwardQuantity = 25;
+
+		private void RegisterApi()
+		{
+			Post<InitRequest>("/api/init", Init);
+			Post<UserLoginRequest>("/api/login", Login);
+			Post<SecuredNoParameterRequest>("/api/social/leaderboard/song", r => Session(r.payloadSecurity, (me, users) => SongLeaderboard()));
+			Post<SecuredNoParameterRequest>("/api/social/leaderboard/fame", r => Session(r.payloadSecurity, FameLeaderboard));
+			Post<UpdateSocialNetworkOauthRequest>("/api/social/gamecenter/update", r => Session(r.payloadSecurity, (me, users) => LinkSocial(me, users, r, u => u.GameCenterId, (u, id) => u.GameCenterId = id)));
+			Post<UpdateSocialNetworkOauthRequest>("/api/social/facebook/update", r => Session(r.payloadSecurity, (me, users) => LinkSocial(me, users, r, u => u.FacebookId, (u, id) => u.FacebookId = id)));
+			Post<InGameIdsFromSocialNetworkFriendsRequest>("/api/social/friends/socialnetwork/add", r => Session(r.payloadSecurity, (me, users) => Friends(me, users, r)));
+			Post<AddNpcContactRequest>("/api/npc/contacts/add", r => Session(r.payloadSecurity, (me, users) => AddNpcContact(me, r)));
+			Post<GetVideoPayoutRequest>("/api/video/payout", r => Session(r.payloadSecurity, (me, users) => VideoPayout(me, r)));
+			Post<BuyOrderPackageRequest>("/api/order/package", r => Session(r.payloadSecurity, (me, users) => BuyOrderPackage(me, r)));
+			Post<ProjectCompleteRequest>("/api/quest/project/finish", r => Session(r.payloadSecurity, (me, users) => CompleteProject(me, users, r)));
+			Post<PlaceContactRequest>("/api/quest/project/costar", r => Session(r.payloadSecurity, (me, users) => PlaceContact(users, r)));
+			Post<ChooseDialogueNodeUserResponseRequest>("/api/quest/dialogue/response", r => Session(r.payloadSecurity, (me, users) => ConfirmDialogue(r)));
+			Post<QuestCompleteRequest>("/api/quest/finish", r => Session(r.payloadSecurity, (me, users) => FinishQuest(me, r)));
+			Post<ProgressTutorialRequest>("/api/quest/tutorial/progress", r => Session(r.payloadSecurity, (me, users) => ProgressTutorial(me, r)));
+			Post<AvatarPurchaseRequest>("/api/avatar/purchase", r => Session(r.payloadSecurity, (me, users) => PurchaseAvatar(me, r)));
+			Post<ReportPlayerRequest>("/api/report/player", r => Session(r.payloadSecurity, (me, users) => ReportPlayer(me, users, r)));
+		}
+
+		#region Session
+		/// <summary>
+		/// Runs a call that needs a logged-in user: the request's userId and sessionKey must match
+		/// the last login and its syncSeq the one the server handed out last. The reply carries
+		/// the next syncSeq.
+		/// </summary>
+		private object Session(PayloadSecurity security, Func<UserRecord, List<UserRecord>, object> handler)
+		{
+			return Users.Change(users =>
+			{
+				if (security == null || string.IsNullOrEmpty(security.userId))
+					throw new ApiException(401, Error.ErrorMessage.BadAuthentication, "no payloadSecurity");
+				UserRecord me = users.Find(u => u.User.id == security.userId);
+				if (me == null)
+					throw new ApiException(401, Error.ErrorMessage.UserNotFound, "unknown user " + security.userId);
+				if (me.SessionKey != security.sessionKey)
+					throw new ApiException(401, Error.ErrorMessage.BadAuthentication, "bad session key");
+				if (me.SyncSeq != security.syncSeq)
+					throw new ApiException(409, Error.ErrorMessage.WrongSyncSeq, "syncSeq " + security.syncSeq + ", expected " + me.SyncSeq);
+				object reply = handler(me, users);
+				me.SyncSeq++;
+				reply.GetType().GetProperty("payloadSecurity").SetValue(reply, Payload(me));
+				return reply;
+			});
+		}
+
+		private static PayloadSecurity Payload(UserRecord record)
+		{
+			PayloadSecurity security = new PayloadSecurity();
+			security.userId = record.User.id;
+			security.sessionKey = record.SessionKey;
+			security.syncSeq = record.SyncSeq;
+			return security;
+		}
+		#endregion
+
+		#region Boot
+		private object Init(InitRequest request)
+		{
+			InitResponse reply = new InitResponse();
+			reply.status = InitResponse.Status.OK;
+			reply.staticDataUrl = BaseUrl + "content/static/" + Content.StaticVersion + ".zip";
+			reply.staticVersion = Content.StaticVersion;
+			reply.assetBaseUrl = BaseUrl + "content/assets/";
+			reply.locationAssetS3Path = "locations/";
+			reply.serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+			reply.extraMbSpaceRequiredForApp = 0;
+			reply.enablePacketZoom = false;
+			return reply;
+		}
+
+		/// <summary>
+		/// Finds the user by the id the client stored, else by the device; a device seen for the
+		/// first time gets a new user. Each login starts a new session.
+		/// </summary>
+		private object Login(UserLoginRequest request)
+		{
+			return Users.Change(users =>
+			{
+				string userId = request.payloadSecurity != null ? request.payloadSecurity.userId : null;
+				UserRecord me = users.Find(u => !string.IsNullOrEmpty(userId) && u.User.id == userId)
+					?? users.Find(u => !string.IsNullOrEmpty(request.unityId) && u.UnityId == request.unityId);
+				UserLoginResponse reply = new UserLoginResponse();
+				reply.status = me == null ? UserLoginResponse.Status.NewUserCreated : UserLoginResponse.Status.ExistingUserFound;
+				if (me == null)
+				{
+					me = NewUser(request, users.Count + 1);
+					users.Add(me);
+				}
+				me.User.gameVersion = request.gameVersion;
+				me.SessionKey = Guid.NewGuid().ToString("N");
+				me.SyncSeq = 1;
+
+				reply.payloadSecurity = Payload(me);
+				reply.users.Add(me.User);
+				reply.localeFile = BaseUrl + "content/locale/" + Content.LocaleName + ".zip";
+				reply.localeVersion = Content.LocaleVersion;
+				reply.localeValidThrough = 0;
+				reply.fameLeaderboardPosition = FamePosition(me, users);
+				reply.fameRank = reply.fameLeaderboardPosition.rank;
+				reply.videosWatchedToday = me.VideoDay == Today ? me.VideosWatchedToday : 0;
+				return reply;
+			});
+		}
+
+		/// <summary>
+		/// A new player: not finalized (the client starts the avatar creation), at location 0,
+		/// wearing the body items the static data marks as equipped by default.
+		/// </summary>
+		private UserRecord NewUser(UserLoginRequest request, int number)
+		{
+			User user = new User();
+			user.id = Guid.NewGuid().ToString("N");
+			user.username = "Player" + number;
+			user.softCurrency = NewUserSoftCurrency;
+			user.hardCurrency = NewUserHardCurrency;
+			user.energy = NewUserEnergy;
+			user.energyCap = NewUserEnergy;
+			user.friendCap = (int)Content.GameConstants.friendLimit;
+			user.gender = 1;
+			user.finalized = false;
+			user.locationId = 0;
+			user.energyLastRegenerationUpdateDate = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+			foreach (BodyItem item in Content.Table<BodyItem>("BodyItems").Where(b => b.isDefaultEquipped))
+			{
+				AddToInventory(user, (int)item.itemCategoryId, (int)item.id);
+				Equip(user, (int)item.itemCategoryId, (int)item.id);
+			}
+			return new UserRecord { UnityId = request.unityId, GooglePlayId = request.googlePlayId, User = user };
+		}
+
+		private static string Today
+		{
+			get { return DateTime.UtcNow.ToString("yyyy-MM-dd"); }
+		}
+		#endregion
+
+		#region Leaderboards and social
+		/// <summary>
+		/// The server keeps no songs, so no song of the player is on a chart.
+		/// </summary>
+		private object SongLeaderboard()
+		{
+			GetSongLeaderboardResponse reply = new GetSongLeaderboardResponse();
+			reply.status = GetSongLeaderboardResponse.Status.SongsNotOnLaaderboards;
+			return reply;
+		}
+
+		private object FameLeaderboard(UserRecord me, List<UserRecord> users)
+		{
+			GetFameLeaderboardResponse reply = new GetFameLeaderboardResponse();
+			reply.status = GetFameLeaderboardResponse.Status.Success;
+			foreach (UserRecord user in users.OrderByDescending(u => u.User.fame).ThenBy(u => u.User.id))
+				reply.ranks.Add(FamePosition(user, users, user == me));
+			return reply;
+		}
+
+		/// <summary>
+		/// Rank 1 is the most famous user; the league is the highest whose minPoints the fame
+		/// reaches.
+		/// </summary>
+		private FameLeaderboardPosition FamePosition(UserRecord user, List<UserRecord> users, bool highlight = true)
+		{
+			FameLeaderboardPosition position = new FameLeaderboardPosition();
+			position.id = user.User.id;
+			position.username = user.User.username;
+			position.fame = user.User.fame;
+			position.fanCount = user.User.fame;
+			position.rank = 1 + users.Count(u => u.User.fame > user.User.fame);
+			position.highlight = highlight;
+			LeaderboardLeague league = Content.Table<LeaderboardLeague>("LeaderboardLeagues").Where(l => l.minPoints <= user.User.fame).OrderBy(l => l.minPoints).LastOrDefault();
+			position.league = league != null ? league.type : FameLeague.Unranked;
+			return position;
+		}
+
+		private object LinkSocial(UserRecord me, List<UserRecord> users, UpdateSocialNetworkOauthRequest request, Func<UserRecord, string> linked, Action<UserRecord, string> link)
+		{
+			UpdateSocialNetworkResponse reply = new UpdateSocialNetworkResponse();
+			UserRecord other = users.Find(u => u != me && linked(u) == request.id);
+			if (other != null && request.syncType != UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkThisUser)
+			{
+				reply.status = UpdateSocialNetworkResponse.Status.AnotherUserAlreadyLinkedToSocialNetworkId;
+				return reply;
+			}
+			if (other != null)
+				link(other, null);
+			link(me, request.id);
+			reply.status = UpdateSocialNetworkResponse.Status.Success;
+			reply.user = me.User;
+			return reply;
+		}
+
+		/// <summary>
+		/// The friends are the users linked to any of the social ids the client sends.
+		/// </summary>
+		private object Friends(UserRecord me, List<UserRecord> users, InGameIdsFromSocialNetworkFriendsRequest request)
+		{
+			GetSocialDataResponse reply = new GetSocialDataResponse();
+			reply.status = GetSocialDataResponse.Status.Success;
+			foreach (UserRecord user in users.Where(u => u != me
+				&& (request.googlePlayIds.Contains(u.GooglePlayId) || request.facebookIds.Contains(u.FacebookId) || request.gameCenterIds.Contains(u.GameCenterId))))
+			{
+				UserPublicData friend = PublicData(user);
+				friend.friend = true;
+				reply.friends.Add(friend);
+			}
+			return reply;
+		}
+
+		private static UserPublicData PublicData(UserRecord record)
+		{
+			UserPublicData data = new UserPublicData();
+			data.userId = record.User.id;
+			data.username = record.User.username;
+			data.fame = (uint)record.User.fame;
+			data.fanCount = record.User.fame;
+			data.genderId = (uint)record.User.gender;
+			data.equippedBodyItems.AddRange(record.User.equippedBodyItems);
+			return data;
+		}
+
+		private object ReportPlayer(UserRecord me, List<UserRecord> users, ReportPlayerRequest request)
+		{
+			ReportPlayerResponse reply = new ReportPlayerResponse();
+			bool known = users.Any(u => u.User.id == request.offenderId);
+			reply.status = known ? ReportPlayerResponse.Status.Success : ReportPlayerResponse.Status.Failure;
+			if (known)
+				Log("GameServer: " + me.User.id + " reports " + request.offenderId + " (" + request.type + "): " + request.offendingText);
+			return reply;
+		}
+		#endregion
+
+		#region Game calls
+		private object AddNpcContact(UserRecord me, AddNpcContactRequest request)
+		{
+			AddNpcContactResponse reply = new AddNpcContactResponse();
+			Npc npc = Content.Table<Npc>("Npcs").Find(n => n.npcId == request.npcId);
+			if (npc == null)
+				reply.status = AddNpcContactResponse.Status.NpcNotFound;
+			else if (me.User.fame * 100L < npc.fame * (long)Content.GameConstants.percentOfNpcFameRequiredToAddContact)
+				reply.status = AddNpcContactResponse.Status.NotEnoughFame;
+			else
+			{
+				reply.status = AddNpcContactResponse.Status.Success;
+				reply.npcContact = new UserPublicData();
+				reply.npcContact.userId = npc.npcId.ToString();
+				reply.npcContact.username = npc.displayName;
+				reply.npcContact.fame = npc.fame;
+				reply.npcContact.genderId = npc.genderId;
+			}
+			return reply;
+		}
+
+		/// <summary>
+		/// One award a watched video, up to GameConstants.videoPayoutMaxDaily a day.
+		/// </summary>
+		private object VideoPayout(UserRecord me, GetVideoPayoutRequest request)
+		{
+			GetVideoPayoutResponse reply = new GetVideoPayoutResponse();
+			if (me.VideoDay != Today)
+			{
+				me.VideoDay = Today;
+				me.VideosWatchedToday = 0;
+			}
+			if (me.VideosWatchedToday >= Content.GameConstants.videoPayoutMaxDaily)
+			{
+				reply.status = GetVideoPayoutResponse.Status.DailyAwardLimitExceeded;
+			}
+			else
+			{
+				me.VideosWatchedToday++;
+				reply.status = GetVideoPayoutResponse.Status.Success;
+				reply.award = new ItemAwarded();
+				reply.award.item = new ItemQuantity();
+				reply.award.item.quantity = VideoAwardQuantity;
+				switch (request.type)
+				{
+					case GetVideoPayoutRequest.Type.HardCurrency:
+						reply.award.item.type = AwardableEnum.Gems;
+						me.User.hardCurrency += VideoAwardQuantity;
+						break;
+					case GetVideoPayoutRequest.Type.Energy:
+						reply.award.item.type = AwardableEnum.Energy;
+						me.User.energy = Math.Min(me.User.energy + VideoAwardQuantity, me.User.energyCap);
+						break;
+					default:
+						reply.award.item.type = AwardableEnum.Cash;
+						me.User.softCurrency += VideoAwardQuantity;
+						break;
+				}
+			}
+			reply.videosWatchedToday = me.VideosWatchedToday;
+			return reply;
+		}
+
+		/// <summary>
+		/// Store receipts cannot be checked here, so a paid purchase is refused; the static data
+		/// holds no order packages for the others.
+		/// </summary>
+		private object BuyOrderPackage(UserRecord me, BuyOrderPackageRequest request)
+		{
+			BuyOrderPackageResponse reply = new BuyOrderPackageResponse();
+			bool store = request.biller == BuyOrderPackageRequest.Biller.iTunes || request.biller == BuyOrderPackageRequest.Biller.GooglePlay
+				|| request.biller == BuyOrderPackageRequest.Biller.Amazon || request.biller == BuyOrderPackageRequest.Biller.Facebook;
+			reply.status = store ? BuyOrderPackageResponse.Status.ValidationError : BuyOrderPackageResponse.Status.PackageNotFound;
+			reply.softCurrencyBalance = (ulong)me.User.softCurrency;
+			reply.hardCurrencyBalance = (ulong)me.User.hardCurrency;
+			reply.energyBalance = me.User.energy;
+			return reply;
+		}
+
+		private object CompleteProject(UserRecord me, List<UserRecord> users, ProjectCompleteRequest request)
+		{
+			ProjectCompleteResponse reply = new ProjectCompleteResponse();
+			Project project = Content.Table<Project>("Projects").Find(p => p.projectId == request.projectId);
+			if (project == null)
+			{
+				reply.status = ProjectCompleteResponse.Status.ProjectNotFound;
+				return reply;
+			}
+			me.User.fame += project.points;
+			reply.status = ProjectCompleteResponse.Status.Success;
+			reply.leaderboardPosition = FamePosition(me, users);
+			return reply;
+		}
+
+		/// <summary>
+		/// A costar is an NPC of the static data or another user.
+		/// </summary>
+		private object PlaceContact(List<UserRecord> users, PlaceContactRequest request)
+		{
+			PlaceContactResponse reply = new PlaceContactResponse();
+			bool known = request.isNpc
+				? Content.Table<Npc>("Npcs").Any(n => n.npcId.ToString() == request.contactId)
+				: users.Any(u => u.User.id == request.contactId);
+			if (!Content.Table<Project>("Projects").Any(p => p.projectId == request.projectId))
+				reply.status = PlaceContactResponse.Status.ProjectNotFound;
+			else if (!known)
+				reply.status = PlaceContactResponse.Status.ContactIsNotInContactList;
+			else
+			{
+				reply.status = PlaceContactResponse.Status.Success;
+				reply.costar = new Costar();
+				reply.costar.taskId = request.taskId;
+				reply.costar.contactId = request.contactId;
+				reply.costar.isNpc = request.isNpc;
+			}
+			return reply;
+		}
+
+		private object ConfirmDialogue(ChooseDialogueNodeUserResponseRequest request)
+		{
+			ChooseDialogueNodeUserResponseResponse reply = new ChooseDialogueNodeUserResponseResponse();
+			DialogueNode node = Content.Table<Dialogue>("Dialogues").SelectMany(d => d.rootDialogueNodes).FirstOrDefault(n => n.id == request.dialogueNodeId);
+			if (node == null)
+				reply.status = ChooseDialogueNodeUserResponseResponse.Status.InvalidDialogueNodeId;
+			else if (!request.cancelDialogue && (request.responseIndex < 0 || request.responseIndex >= node.responses.Count))
+				reply.status = ChooseDialogueNodeUserResponseResponse.Status.InvalidResponseIndex;
+			else
+				reply.status = ChooseDialogueNodeUserResponseResponse.Status.Success;
+			return reply;
+		}
+
+		private object FinishQuest(UserRecord me, QuestCompleteRequest request)
+		{
+			QuestCompleteResponse reply = new QuestCompleteResponse();
+			if (!Content.Table<Quest>("Quests").Any(q => q.id == request.questId))
+			{
+				reply.status = QuestCompleteResponse.Status.FailedNotVerified;
+				return reply;
+			}
+			if (!me.User.completedQuests.Contains(request.questId))
+				me.User.completedQuests.Add(request.questId);
+			reply.status = QuestCompleteResponse.Status.Success;
+			return reply;
+		}
+
+		private object ProgressTutorial(UserRecord me, ProgressTutorialRequest request)
+		{
+			ProgressTutorialResponse reply = new ProgressTutorialResponse();
+			if (request.tutorialId <= me.User.tutorialProgress)
+			{
+				reply.status = ProgressTutorialResponse.Status.TutorialStepUnavailable;
+				return reply;
+			}
+			me.User.tutorialProgress = request.tutorialId;
+			reply.status = ProgressTutorialResponse.Status.Success;
+			return reply;
+		}
+
+		/// <summary>
+		/// Buys the body items not yet owned at their static-data price, then wears all of them
+		/// with the colours sent.
+		/// </summary>
+		private object PurchaseAvatar(UserRecord me, AvatarPurchaseRequest request)
+		{
+			AvatarPurchaseResponse reply = new AvatarPurchaseResponse();
+			List<BodyItem> catalog = Content.Table<BodyItem>("BodyItems");
+			List<BodyItem> items = new List<BodyItem>();
+			foreach (RefItem refItem in request.items)
+			{
+				BodyItem item = catalog.Find(b => b.id == refItem.referenceId);
+				if (item == null)
+				{
+					reply.status = AvatarPurchaseResponse.Status.BodyItemNotFound;
+					return reply;
+				}
+				items.Add(item);
+			}
+			List<BodyItem> toBuy = items.Where(b => !Owns(me.User, (int)b.itemCategoryId, (int)b.id)).ToList();
+			long soft = toBuy.Sum(b => (long)b.softCurrencyValue);
+			long hard = toBuy.Sum(b => (long)b.hardCurrencyValue);
+			if (toBuy.Any(b => !b.isPurchasable))
+				reply.status = AvatarPurchaseResponse.Status.BodyItemNotForPurchase;
+			else if (soft > me.User.softCurrency)
+				reply.status = AvatarPurchaseResponse.Status.InsufficientSoftCurrency;
+			else if (hard > me.User.hardCurrency)
+				reply.status = AvatarPurchaseResponse.Status.InsufficientHardCurrency;
+			else
+			{
+				me.User.softCurrency -= soft;
+				me.User.hardCurrency -= hard;
+				foreach (BodyItem item in items)
+				{
+					AddToInventory(me.User, (int)item.itemCategoryId, (int)item.id);
+					Equip(me.User, (int)item.itemCategoryId, (int)item.id);
+				}
+				me.User.hairColor = request.hairColor;
+				me.User.skinColor = request.skinColor;
+				me.User.eyeColor = request.eyeColor;
+				me.User.lipColor = request.lipColor;
+				me.User.eyeShadowColor = request.eyeShadowColor;
+				reply.status = AvatarPurchaseResponse.Status.Success;
+			}
+			reply.softCurrencyBalance = me.User.softCurrency;
+			reply.hardCurrencyBalance = me.User.hardCurrency;
+			reply.inventory.AddRange(me.User.inventory);
+			reply.equippedBodyItems.AddRange(me.User.equippedBodyItems);
+			return reply;
+		}
+		#endregion
+
+		#region Inventory
+		private static bool Owns(User user, int categoryId, int itemId)
+		{
+			return user.inventory.Any(c => c.categoryId == categoryId && c.itemRefIds.Contains(itemId));
+		}
+
+		private static void AddToInventory(User user, int categoryId, int itemId)
+		{
+			InventoryCategory category = user.inventory.Find(c => c.categoryId == categoryId);
+			if (category == null)
+			{
+				category = new InventoryCategory();
+				category.categoryId = categoryId;
+				user.inventory.Add(category);
+			}
+			if (!category.itemRefIds.Contains(itemId))
+				category.itemRefIds.Add(itemId);
+		}
+
+		/// <summary>
+		/// One item is worn per category; a new one replaces the old.
+		/// </summary>
+		private static void Equip(User user, int categoryId, int itemId)
+		{
+			user.equippedBodyItems.RemoveAll(e => e.bodyEquipCategoryId == categoryId);
+			EquippedBodyItem equipped = new EquippedBodyItem();
+			equipped.bodyEquipCategoryId = categoryId;
+			equipped.refId = itemId;
+			user.equippedBodyItems.Add(equipped);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,126 @@
+// Stand-in for the game's server (not the game's code): builds what the server hands out as files.
+// The static data comes from the JSON source 003_pellaNo/Data/StaticData.json and is turned into
+// the .dat files the client's StaticDataSerializer reads (a 4-byte header, then Fixed32
+// length-prefixed protobuf items) and zipped; the localization zip holds one CSV file from
+// 003_pellaNo/Resources/Localization.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Security.Cryptography;
+using AppProtos;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using Newtonsoft.Json.Linq;
+using ProtoBuf;
+
+namespace GameServer
+{
+	public sealed class StaticContent
+	{
+		/// <summary>
+		/// Settings shared by the data source and the user file: enums by name, fields left out
+		/// keep the proto defaults.
+		/// </summary>
+		public static readonly JsonSerializerSettings JsonSettings = new JsonSerializerSettings
+		{
+			Converters = { new StringEnumConverter() },
+			NullValueHandling = NullValueHandling.Ignore,
+		};
+
+		private readonly MySerializer _serializer;
+		private readonly Dictionary<string, IList> _tables = new Dictionary<string, IList>();
+
+		public GameConstants GameConstants { get; private set; }
+
+		/// <summary>
+		/// GameConstants.staticDataVersion; sent as InitResponse.staticVersion.
+		/// </summary>
+		public string StaticVersion { get; private set; }
+
+		public byte[] StaticDataZip { get; private set; }
+
+		public string LocaleName { get; private set; }
+		public int LocaleVersion { get; private set; }
+		public byte[] LocaleZip { get; private set; }
+
+		public StaticContent(MySerializer serializer, string dataSourceFile, string localizationFile)
+		{
+			_serializer = serializer;
+			BuildStaticData(dataSourceFile);
+			BuildLocale(localizationFile);
+		}
+
+		/// <summary>
+		/// The items of one list file, e.g. Table&lt;Npc&gt;("Npcs"); empty when the source has none.
+		/// </summary>
+		public List<T> Table<T>(string fileName)
+		{
+			List<T> items = new List<T>();
+			IList table;
+			if (_tables.TryGetValue(fileName, out table))
+			{
+				foreach (object item in table)
+					items.Add((T)item);
+			}
+			return items;
+		}
+
+		private void BuildStaticData(string dataSourceFile)
+		{
+			JObject source = JObject.Parse(File.ReadAllText(dataSourceFile));
+			JsonSerializer json = JsonSerializer.Create(JsonSettings);
+			MemoryStream zipBytes = new MemoryStream();
+			using (ZipArchive zip = new ZipArchive(zipBytes, ZipArchiveMode.Create, true))
+			{
+				foreach (JProperty file in source.Properties())
+				{
+					// The file name is the type name with an "s" added; GameConstants alone is one
+					// object and keeps its name.
+					bool single = file.Value.Type == JTokenType.Object;
+					string typeName = single ? file.Name : file.Name.Substring(0, file.Name.Length - 1);
+					Type type = typeof(GameConstants).Assembly.GetType("AppProtos." + typeName, true);
+					IList items = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type));
+					if (single)
+						items.Add(file.Value.ToObject(type, json));
+					else
+						foreach (JToken item in (JArray)file.Value)
+							items.Add(item.ToObject(type, json));
+					_tables[file.Name] = items;
+
+					using (Stream entry = zip.CreateEntry(file.Name + ".dat").Open())
+						entry.Write(WriteDat(type, items));
+				}
+			}
+			StaticDataZip = zipBytes.ToArray();
+			GameConstants = (GameConstants)_tables["GameConstants"][0];
+			StaticVersion = GameConstants.staticDataVersion;
+		}
+
+		/// <summary>
+		/// The header holds the item count, little-endian; the client skips it.
+		/// </summary>
+		private byte[] WriteDat(Type type, IList items)
+		{
+			MemoryStream dat = new MemoryStream();
+			dat.Write(BitConverter.GetBytes(items.Count), 0, 4);
+			foreach (object item in items)
+				_serializer.SerializeWithLengthPrefix(dat, item, type, PrefixStyle.Fixed32, 0);
+			return dat.ToArray();
+		}
+
+		private void BuildLocale(string localizationFile)
+		{
+			byte[] csv = File.ReadAllBytes(localizationFile);
+			LocaleName = Path.GetFileNameWithoutExtension(localizationFile);
+			// The version follows the content, so a changed file is fetched again by the client.
+			LocaleVersion = BitConverter.ToInt32(SHA256.HashData(csv), 0) & int.MaxValue;
+			MemoryStream zipBytes = new MemoryStream();
+			using (ZipArchive zip = new ZipArchive(zipBytes, ZipArchiveMode.Create, true))
+			using (Stream entry = zip.CreateEntry(Path.GetFileName(localizationFile)).Open())
+				entry.Write(csv);
+			LocaleZip = zipBytes.ToArray();
+		}
+	}
+}

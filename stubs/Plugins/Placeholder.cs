@@ -1,0 +1,4 @@
+// Stand-ins for third-party Unity plug-ins (assembly Plugins).
+namespace Plugins
+{
+}

@@ -1,0 +1,4 @@
+// Stand-in for the Unity engine (assembly UnityEngine).
+namespace UnityEngine
+{
+}
