@@ -26,15 +26,15 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(AppProtos.ManageNpcRequest), a.GetType());
 		}
 		AppProtos.ManageNpcRequest.Operation operation = a.operation;
-		// GET is never written here. A GET request with no NPC and no kept unknown fields
+		// CREATE is never written here. A CREATE request with no NPC and no kept unknown fields
 		// therefore encodes as an empty body.
 		if (operation != AppProtos.ManageNpcRequest.Operation.GET)
 		{
-			// Field 1 as a varint has tag byte (1 << 3) | 0 = 0x08, so a PUT request begins with
+			// Field 1 as a varint has tag byte (1 << 3) | 0 = 0x08, so a DELETE request begins with
 			// the two bytes 08 02.
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 			AppProtos.ManageNpcRequest.Operation operation2 = operation;
-			// Maps the enum to its wire number: PUT becomes 2. Any value outside GET and PUT, such
+			// Maps the enum to its wire number: DELETE becomes 2. Any value outside CREATE and DELETE, such
 			// as an integer cast to the enum, throws through ThrowEnumException.
 			if (operation2 != AppProtos.ManageNpcRequest.Operation.GET)
 			{
@@ -78,7 +78,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static AppProtos.ManageNpcRequest ReadManageNpcRequest(AppProtos.ManageNpcRequest a, ProtoBuf.ProtoReader b)
 	{
-		// Holds the decoded operation; the initial GET never reaches a.operation, because a valid
+		// Holds the decoded operation; the initial CREATE never reaches a.operation, because a valid
 		// wire value always overwrites it first and an invalid one throws.
 		AppProtos.ManageNpcRequest.Operation operation = AppProtos.ManageNpcRequest.Operation.GET;
 		int num;
@@ -137,7 +137,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 					ProtoBuf.ProtoReader.NoteObject(manageNpcRequest3, b);
 					a = manageNpcRequest3;
 				}
-				// Wire value 1 decodes to GET and 2 to PUT. Any other number, such as 0 or 3,
+				// Wire value 1 decodes to CREATE and 2 to DELETE. Any other number, such as 0 or 3,
 				// throws, even though a may already have been created above.
 				int num2 = b.ReadInt32();
 				if (num2 != 1)
@@ -172,7 +172,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 
 	/// <summary>
 	/// Writes a bare operation as field 1 with the same table as the request writer, but it also
-	/// writes GET, as the bytes 08 01.
+	/// writes CREATE, as the bytes 08 01.
 	/// </summary>
 	private static void WriteOperation(AppProtos.ManageNpcRequest.Operation a, ProtoBuf.ProtoWriter b)
 	{
@@ -195,8 +195,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 	}
 
 	/// <summary>
-	/// Expects the reader to sit just after a field-1 header and decodes one varint: 1 gives GET, 2
-	/// gives PUT, and anything else throws.
+	/// Expects the reader to sit just after a field-1 header and decodes one varint: 1 gives CREATE, 2
+	/// gives DELETE, and anything else throws.
 	/// </summary>
 	private static AppProtos.ManageNpcRequest.Operation ReadOperation(AppProtos.ManageNpcRequest.Operation a, ProtoBuf.ProtoReader b)
 	{
@@ -399,7 +399,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 	}
 
 	/// <summary>
-	/// Quest counterpart of the NPC request writer: the operation goes in field 1 unless it is GET,
+	/// Quest counterpart of the NPC request writer: the operation goes in field 1 unless it is CREATE,
 	/// and the quest is nested in field 2 through WriteQuest.
 	/// </summary>
 	private static void WriteManageQuestRequest(AppProtos.ManageQuestRequest a, ProtoBuf.ProtoWriter b)
@@ -421,8 +421,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 				}
 				else
 				{
-					// PUT is wire value 2, so a PUT quest request starts with 08 02; values other
-					// than GET and PUT throw.
+					// DELETE is wire value 2, so a DELETE quest request starts with 08 02; values other
+					// than CREATE and DELETE throw.
 					ProtoBuf.ProtoWriter.WriteInt32(2, b);
 				}
 			}
@@ -496,7 +496,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 					ProtoBuf.ProtoReader.NoteObject(manageQuestRequest3, b);
 					a = manageQuestRequest3;
 				}
-				// Same table as the other operations, 1 for GET and 2 for PUT; other numbers
+				// Same table as the other operations, 1 for CREATE and 2 for DELETE; other numbers
 				// throw.
 				int num2 = b.ReadInt32();
 				if (num2 != 1)
@@ -529,7 +529,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 	}
 
 	/// <summary>
-	/// Writes a bare quest operation and always emits the field, so GET gives 08 01 and PUT gives
+	/// Writes a bare quest operation and always emits the field, so CREATE gives 08 01 and DELETE gives
 	/// 08 02.
 	/// </summary>
 	private static void WriteOperation(AppProtos.ManageQuestRequest.Operation a, ProtoBuf.ProtoWriter b)
@@ -553,7 +553,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 	}
 
 	/// <summary>
-	/// Decodes a quest operation from one varint: 1 gives GET, 2 gives PUT, and anything else
+	/// Decodes a quest operation from one varint: 1 gives CREATE, 2 gives DELETE, and anything else
 	/// throws.
 	/// </summary>
 	private static AppProtos.ManageQuestRequest.Operation ReadOperation(AppProtos.ManageQuestRequest.Operation a, ProtoBuf.ProtoReader b)
@@ -753,7 +753,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 	}
 
 	/// <summary>
-	/// Request for banned song titles: the operation goes in field 1 unless it is GET, and the song
+	/// Request for banned song titles: the operation goes in field 1 unless it is CREATE, and the song
 	/// title is nested in field 2 through WriteSongTitle.
 	/// </summary>
 	private static void WriteManageSongTitleBlacklistRequest(AppProtos.ManageSongTitleBlacklistRequest a, ProtoBuf.ProtoWriter b)
@@ -775,7 +775,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 				}
 				else
 				{
-					// PUT encodes as 08 02, and values other than GET and PUT throw.
+					// DELETE encodes as 08 02, and values other than CREATE and DELETE throw.
 					ProtoBuf.ProtoWriter.WriteInt32(2, b);
 				}
 			}
@@ -785,7 +785,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 			}
 		}
 		AppProtos.SongTitle songTitle = a.songTitle;
-		// A null song title leaves field 2 out. A GET request with no title and no kept unknown
+		// A null song title leaves field 2 out. A CREATE request with no title and no kept unknown
 		// fields therefore encodes to zero bytes.
 		if (songTitle != null)
 		{
@@ -852,7 +852,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 					ProtoBuf.ProtoReader.NoteObject(manageSongTitleBlacklistRequest3, b);
 					a = manageSongTitleBlacklistRequest3;
 				}
-				// 1 gives GET, 2 gives PUT, and other numbers throw.
+				// 1 gives CREATE, 2 gives DELETE, and other numbers throw.
 				int num2 = b.ReadInt32();
 				if (num2 != 1)
 				{
@@ -885,7 +885,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 
 	/// <summary>
 	/// Bare operation writer for the banned-title request; unlike the message writer it always
-	/// writes GET.
+	/// writes CREATE.
 	/// </summary>
 	private static void WriteOperation(AppProtos.ManageSongTitleBlacklistRequest.Operation a, ProtoBuf.ProtoWriter b)
 	{
@@ -908,7 +908,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 	}
 
 	/// <summary>
-	/// Reads one banned-title operation varint: 1 gives GET, 2 gives PUT, and anything else throws.
+	/// Reads one banned-title operation varint: 1 gives CREATE, 2 gives DELETE, and anything else throws.
 	/// </summary>
 	private static AppProtos.ManageSongTitleBlacklistRequest.Operation ReadOperation(AppProtos.ManageSongTitleBlacklistRequest.Operation a, ProtoBuf.ProtoReader b)
 	{
@@ -955,7 +955,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 				}
 				else
 				{
-					// PUT gives 08 02, and values other than GET and PUT throw.
+					// DELETE gives 08 02, and values other than CREATE and DELETE throw.
 					ProtoBuf.ProtoWriter.WriteInt32(2, b);
 				}
 			}
@@ -1029,7 +1029,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 					ProtoBuf.ProtoReader.NoteObject(manageSongTitleInspirationRequest3, b);
 					a = manageSongTitleInspirationRequest3;
 				}
-				// Wire 1 gives GET and 2 gives PUT; any other number throws.
+				// Wire 1 gives CREATE and 2 gives DELETE; any other number throws.
 				int num2 = b.ReadInt32();
 				if (num2 != 1)
 				{
@@ -1061,7 +1061,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 	}
 
 	/// <summary>
-	/// Writes a bare song title idea operation as field 1, including GET as 08 01 and PUT as 08 02.
+	/// Writes a bare song title idea operation as field 1, including CREATE as 08 01 and DELETE as 08 02.
 	/// </summary>
 	private static void WriteOperation(AppProtos.ManageSongTitleInspirationRequest.Operation a, ProtoBuf.ProtoWriter b)
 	{

@@ -580,7 +580,7 @@ public sealed partial class MySerializer : TypeModel
 
     /// <summary>
     /// Writes the six Newsfeed fields in field-number order, each only when it differs from its
-    /// skip value: 0 for the integers and RECORDING for projectType. For example, id 7 with every
+    /// skip value: 0 for the integers and professional for projectType. For example, id 7 with every
     /// other field at its skip value gives just tag 8 and 7, followed by any unknown fields.
     /// </summary>
     private static void WriteNewsfeed(Newsfeed value, ProtoWriter writer)
@@ -595,8 +595,8 @@ public sealed partial class MySerializer : TypeModel
             ProtoWriter.WriteInt32(value.id, writer);
         }
         Project.Type projectType = value.projectType;
-        // RECORDING is skipped, so only LISTENING through SHOW reach the switch; projectType
-        // WRITING becomes tag 16 ((2 << 3) | 0) followed by 4.
+        // professional is skipped, so only songrecord through none reach the switch; projectType
+        // musicvideo becomes tag 16 ((2 << 3) | 0) followed by 4.
         if (projectType != Project.Type.professional)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);

@@ -143,7 +143,7 @@ public sealed partial class MySerializer : TypeModel
 			ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(version, writer);
 		}
-		// GINA is treated as the default and is never written, so an absent field 14 on read
+		// none is treated as the default and is never written, so an absent field 14 on read
 		// stands for that value.
 		if (value.personality != PersonalityEnum.none)
 		{
@@ -409,7 +409,7 @@ public sealed partial class MySerializer : TypeModel
 					instance = npc;
 				}
 				// Wire numbers map back to members with the inverse of the writer's table, so 3
-				// becomes MONICA. A number outside 1 to 7 raises the reader's enum exception
+				// becomes nerdy. A number outside 1 to 7 raises the reader's enum exception
 				// instead of storing a raw value.
 				int wireValue = reader.ReadInt32();
 				switch (wireValue)
@@ -851,7 +851,7 @@ public sealed partial class MySerializer : TypeModel
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(OrderPackageContent), value.GetType());
 		}
-		// COIN is the default kind and is never written, so a reader that sees no field 1 keeps
+		// SoftCurrency is the default kind and is never written, so a reader that sees no field 1 keeps
 		// the instance's current type.
 		if (value.type != OrderPackageContent.Type.SoftCurrency)
 		{
@@ -910,7 +910,7 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(orderPackageContent, reader);
 					instance = orderPackageContent;
 				}
-				// For example, wire value 2 becomes CARD_COLLECTION and 4 becomes EMOTE, the
+				// For example, wire value 2 becomes HardCurrency and 4 becomes Freebies, the
 				// inverse of the mapping in WriteOrderPackageContent.
 				int wireValue = reader.ReadInt32();
 				switch (wireValue)
@@ -979,7 +979,7 @@ public sealed partial class MySerializer : TypeModel
 
 	/// <summary>
 	/// Writes a bare Type value as field 1 using the same 1-to-4 numbering as the content writer,
-	/// but unlike that writer it also writes COIN.
+	/// but unlike that writer it also writes SoftCurrency.
 	/// </summary>
 	private static void WriteType(OrderPackageContent.Type value, ProtoWriter writer)
 	{

@@ -27,7 +27,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
             WritePayloadSecurity(a.payloadSecurity, b);
             ProtoBuf.ProtoWriter.EndSubItem(token, b);
         }
-        // SUCCESS_OK is treated as the default and is never put on the wire, so a successful
+        // ProtoResponseMappingError is treated as the default and is never put on the wire, so a successful
         // response carries no field 2 at all and the reader leaves status as the object already
         // holds it.
         if(a.status != global::AppProtos.ProjectSelectSongForVideoResponse.Status.ProtoResponseMappingError)
@@ -113,8 +113,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
     }
     /// <summary>
     /// Writes a bare status as field 1 of its own message body. This is separate from the response
-    /// writer above, which puts status in field 2 and leaves out SUCCESS_OK; this method always
-    /// writes a value, SUCCESS_OK included (as 1).
+    /// writer above, which puts status in field 2 and leaves out ProtoResponseMappingError; this method always
+    /// writes a value, ProtoResponseMappingError included (as 1).
     /// </summary>
     private static void WriteStatus(global::AppProtos.ProjectSelectSongForVideoResponse.Status a, ProtoWriter b)
     {
@@ -178,8 +178,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
             WriteSongTitle(a.songTitle, b);
             ProtoBuf.ProtoWriter.EndSubItem(token, b);
         }
-        // AMBIENT is the default and is left out, so a request whose genre is AMBIENT has no field
-        // 4. Any other genre is written with tag 0x20; for example, POP becomes the bytes 0x20
+        // None is the default and is left out, so a request whose genre is None has no field
+        // 4. Any other genre is written with tag 0x20; for example, Fun becomes the bytes 0x20
         // 0x08.
         if(a.inspiration != global::AppProtos.InspirationTypeEnum.None)
         { 
@@ -245,7 +245,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 case 4:
                     if(a == null) { global::AppProtos.ProjectSelectSongTitleRequest newObj = new global::AppProtos.ProjectSelectSongTitleRequest(); ProtoBuf.ProtoReader.NoteObject(newObj, b); a = newObj;}
                     // Wire numbers 1 to 8 map to the genres in the same order the writer uses. For
-                    // example, 6 becomes HIPHOP, and 0 or 9 throws.
+                    // example, 6 becomes Beauty, and 0 or 9 throws.
                     int tmp_a7 = b.ReadInt32();
                     switch (tmp_a7)
                     {
@@ -271,7 +271,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
     }
     /// <summary>
     /// Writes a song-title response with the same layout as the song-for-video response: the header
-    /// in field 1 and the status in field 2, with SUCCESS_OK left out. Its Status is a distinct
+    /// in field 1 and the status in field 2, with ProtoResponseMappingError left out. Its Status is a distinct
     /// nested enum, so it needs its own switch table.
     /// </summary>
     private static void WriteProjectSelectSongTitleResponse(global::AppProtos.ProjectSelectSongTitleResponse a, ProtoWriter b)
@@ -347,7 +347,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
     }
     /// <summary>
     /// Overload for the song-title response's Status. It always writes field 1 and the mapped
-    /// number, SUCCESS_OK included, unlike the field 2 logic in the response writer.
+    /// number, ProtoResponseMappingError included, unlike the field 2 logic in the response writer.
     /// </summary>
     private static void WriteStatus(global::AppProtos.ProjectSelectSongTitleResponse.Status a, ProtoWriter b)
     {
@@ -454,7 +454,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
     }
     /// <summary>
     /// Writes a theme response. Its Status enum has the same four members and wire numbers 1 to 4
-    /// as the two song responses, and SUCCESS_OK is again left out of field 2.
+    /// as the two song responses, and ProtoResponseMappingError is again left out of field 2.
     /// </summary>
     private static void WriteProjectSelectThemeResponse(global::AppProtos.ProjectSelectThemeResponse a, ProtoWriter b)
     {
@@ -529,7 +529,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
     }
     /// <summary>
     /// Overload for the theme response's Status. It writes field 1 and always emits the mapped
-    /// number, so SUCCESS_OK appears here as the bytes 0x08 0x01.
+    /// number, so ProtoResponseMappingError appears here as the bytes 0x08 0x01.
     /// </summary>
     private static void WriteStatus(global::AppProtos.ProjectSelectThemeResponse.Status a, ProtoWriter b)
     {

@@ -728,13 +728,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
       ProtoWriter.EndSubItem(token, dest);
     }
     QuestGoalClaimResponse.Status status = instance.status;
-    // Complete is treated as the default and is not written. Every other status is written as
+    // ProtoResponseMappingError is treated as the default and is not written. Every other status is written as
     // field 2.
     if (status != QuestGoalClaimResponse.Status.ProtoResponseMappingError)
     {
       ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       // The seven statuses map to wire numbers 1 to 7 in the order listed. For example,
-      // FailedLocked is written as 6, and any value outside the enum throws.
+      // QuestExpired is written as 6, and any value outside the enum throws.
       switch (status)
       {
         case QuestGoalClaimResponse.Status.ProtoResponseMappingError:
@@ -846,7 +846,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
             instance = goalClaimResponse;
           }
           int num = source.ReadInt32();
-          // For example, 3 decodes to FailedAlreadyClaimed and 7 to FailedBadTime. Any other
+          // For example, 3 decodes to RequirementsNotMet and 7 to FailedBadTime. Any other
           // number, including 0, goes to ThrowEnumException.
           if (num == 1)
             status = QuestGoalClaimResponse.Status.ProtoResponseMappingError;

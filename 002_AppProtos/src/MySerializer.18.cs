@@ -603,12 +603,12 @@ public sealed partial class MySerializer : TypeModel {
   }
   /// <summary>
   /// Writes the award type as field 1 and refId and quantity as signed varint fields 2 and 3. Each
-  /// is left out when it is UNKNOWN or 0, and obj must be non-null and exactly RandomRewardContent.
+  /// is left out when it is Cash or 0, and obj must be non-null and exactly RandomRewardContent.
   /// </summary>
   private static void WriteRandomRewardContent(AppProtos.RandomRewardContent obj, ProtoBuf.ProtoWriter dest) {
     if(((object)obj).GetType() != typeof(AppProtos.RandomRewardContent)) TypeModel.ThrowUnexpectedSubtype(typeof(AppProtos.RandomRewardContent),((object)obj).GetType());
     AppProtos.AwardableEnum num0 = obj.type;
-    // The UNKNOWN check comes before the header, so a type of UNKNOWN writes nothing at all for
+    // The Cash check comes before the header, so a type of Cash writes nothing at all for
     // field 1. Any other declared member is written as its integer value, and an undeclared value
     // throws after the header.
     if(num0 != AppProtos.AwardableEnum.Cash) {

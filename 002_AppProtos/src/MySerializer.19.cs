@@ -39,7 +39,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel {
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     // Wire values 1 to 16 map in order to the sixteen AwardableEnum members, so a
-                    // 3 on the wire becomes Gold and a 16 becomes LtMedal; 0, negative numbers and
+                    // 3 on the wire becomes XP and a 16 becomes EnergyCap; 0, negative numbers and
                     // anything above 16 reach the default branch.
                     int tmp = source.ReadInt32();
                     switch(tmp) {
@@ -218,7 +218,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel {
             }
         }
         global::AppProtos.UserReportTypeEnum type;
-        // The type is omitted when it equals Bad; any other value gets a field-3 header followed
+        // The type is omitted when it equals username; any other value gets a field-3 header followed
         // by its numeric value.
         if ((int)(type = instance.type) != (int)global::AppProtos.UserReportTypeEnum.username) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
@@ -292,8 +292,8 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel {
                         instance = new global::AppProtos.ReportPlayerRequest();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    // Wire values 1, 2 and 3 become Ok, Bad and VeryBad; for example a 3 becomes
-                    // VeryBad, and a 0 or a 4 throws.
+                    // Wire values 1, 2 and 3 become avatar, username and chat; for example a 3 becomes
+                    // chat, and a 0 or a 4 throws.
                     int tmp = source.ReadInt32();
                     switch(tmp) {
                         case 1 : _type = global::AppProtos.UserReportTypeEnum.avatar;
@@ -470,7 +470,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel {
             global::ProtoBuf.ProtoWriter.WriteUInt32(instance.rewardId, dest);
         }
         global::AppProtos.AwardableEnum type;
-        // The type is omitted when it equals SmartPhone; every other defined member is written
+        // The type is omitted when it equals Cash; every other defined member is written
         // through the switch below, and an undefined value throws.
         if ((int)(type = instance.type) != (int)global::AppProtos.AwardableEnum.Cash) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
@@ -536,7 +536,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel {
                     }
                     int tmp = source.ReadInt32();
                     // The same 1 to 16 mapping as in ReadRandomRewardContent: for example a 6
-                    // becomes Video, and 0 or 17 throws.
+                    // becomes Fame, and 0 or 17 throws.
                     switch(tmp) {
                         case 1 : _type = global::AppProtos.AwardableEnum.Cash;
                         break;

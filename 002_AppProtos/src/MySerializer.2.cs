@@ -783,7 +783,7 @@ public sealed partial class MySerializer : TypeModel
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, w_);
                 // Status values are mapped through explicit wire numbers, OK to 1 and
-                // INVALID_VERSION to 2, so the wire format does not depend on the enum's own
+                // Success to 2, so the wire format does not depend on the enum's own
                 // numeric values.
                 switch (val)
                 {
@@ -935,7 +935,7 @@ public sealed partial class MySerializer : TypeModel
     }
 
     /// <summary>
-    /// Reads one int32 varint with no field header and maps 1 to OK and 2 to INVALID_VERSION.
+    /// Reads one int32 varint with no field header and maps 1 to OK and 2 to Success.
     /// </summary>
     private static global::AppProtos.GetAllAssetsResponse.Status ReadStatus(global::AppProtos.GetAllAssetsResponse.Status obj, ProtoReader source)
     {
@@ -969,7 +969,7 @@ public sealed partial class MySerializer : TypeModel
         if ((object)((object)r_).GetType() != (object)typeof(global::AppProtos.GetAllDialoguesResponse)) ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllDialoguesResponse), ((object)r_).GetType());
         {
             global::AppProtos.GetAllDialoguesResponse.Status val = r_.status;
-            // An OK status is skipped, so it costs no bytes; only INVALID_VERSION, as wire number
+            // An OK status is skipped, so it costs no bytes; only Success, as wire number
             // 2, appears on the wire.
             if (val != global::AppProtos.GetAllDialoguesResponse.Status.UnableToCompleteOperation)
             {

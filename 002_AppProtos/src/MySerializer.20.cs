@@ -97,11 +97,11 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
         if(message.GetType() != typeof(AppProtos.SongTitleWordServiceCallResponse)) ThrowUnexpectedSubtype(typeof(AppProtos.SongTitleWordServiceCallResponse), message.GetType());
         {
             AppProtos.SongTitleWordServiceCallResponse.Status tmp = message.status;
-            // When status equals FAIL, nothing is written for field 1, so a reader leaves status
-            // at whatever its target object already held. SUCCESS is always written, as 0.
+            // When status equals UnableToCompleteOperation, nothing is written for field 1, so a reader leaves status
+            // at whatever its target object already held. Success is always written, as 0.
             if(tmp != AppProtos.SongTitleWordServiceCallResponse.Status.UnableToCompleteOperation) {
                 // The header combines field and wire type as (field << 3) | type, so field 1 as a
-                // varint is the single byte 0x08, followed here by 0x00 for SUCCESS.
+                // varint is the single byte 0x08, followed here by 0x00 for Success.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 switch (tmp) {
                     case AppProtos.SongTitleWordServiceCallResponse.Status.Success: {
@@ -155,7 +155,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    // Wire 0 becomes SUCCESS and 1 becomes FAIL, the reverse mapping of
+                    // Wire 0 becomes Success and 1 becomes UnableToCompleteOperation, the reverse mapping of
                     // WriteSongTitleWordServiceCallResponse.
                     int enumValue = source.ReadInt32();
                     switch(enumValue) {
@@ -219,7 +219,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 
     /// <summary>
     /// Writes a status as a complete field 1 with its own header, independent of any enclosing
-    /// message. It uses the same wire numbers as the response writer, but it also writes FAIL (as
+    /// message. It uses the same wire numbers as the response writer, but it also writes UnableToCompleteOperation (as
     /// 1) instead of skipping it.
     /// </summary>
     private static void WriteStatus(AppProtos.SongTitleWordServiceCallResponse.Status value, ProtoBuf.ProtoWriter dest) {

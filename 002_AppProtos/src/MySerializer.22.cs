@@ -553,7 +553,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 
 	/// <summary>
 	/// Writes the arrow's ten fields in number order. Each is skipped at its default: zero, an
-	/// empty or null string, false, Up, or a null list.
+	/// empty or null string, false, SD_TOP, or a null list.
 	/// </summary>
 	private static void WriteTutorialArrow(AppProtos.TutorialArrow instance, ProtoBuf.ProtoWriter dest)
 	{
@@ -578,8 +578,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
 				ProtoWriter.WriteString(x155, dest);
 			}
 			AppProtos.TutorialArrow.Direction x160 = instance.direction;
-			// Up is the default and is omitted. Down, Left and Right are written as 2, 3 and 4, so
-			// Left becomes header field 4 followed by the varint 3.
+			// SD_TOP is the default and is omitted. SD_DOWN, SD_LEFT and SD_RIGHT are written as 2, 3 and 4, so
+			// SD_LEFT becomes header field 4 followed by the varint 3.
 			if(x160 != AppProtos.TutorialArrow.Direction.SD_TOP)
 			{
 				ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);

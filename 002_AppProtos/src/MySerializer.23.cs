@@ -77,8 +77,8 @@ public sealed partial class MySerializer : TypeModel
                         inst = new TutorialArrow();
                         ProtoBuf.ProtoReader.NoteObject(inst, reader);
                     }
-                    // Wire values 1 to 4 map to Up, Down, Left and Right; for example 3 becomes
-                    // Left, while 0 or 5 makes ThrowEnumException throw, so an unknown direction
+                    // Wire values 1 to 4 map to SD_TOP, SD_DOWN, SD_LEFT and SD_RIGHT; for example 3 becomes
+                    // SD_LEFT, while 0 or 5 makes ThrowEnumException throw, so an unknown direction
                     // aborts the read instead of being kept.
                     int tmpDirectionValue = reader.ReadInt32();
                     switch (tmpDirectionValue)
@@ -176,7 +176,7 @@ public sealed partial class MySerializer : TypeModel
     }
     
     /// <summary>
-    /// Writes a bare Direction as a field-1 varint, mapping Up through Right onto 1 to 4, the same
+    /// Writes a bare Direction as a field-1 varint, mapping SD_TOP through SD_RIGHT onto 1 to 4, the same
     /// numbers the read side accepts; any other enum value throws through ThrowEnumException after
     /// the header has already been written.
     /// </summary>
@@ -735,8 +735,8 @@ public sealed partial class MySerializer : TypeModel
         if (value.GetType() != typeof(UpdateProjectRequest)) ThrowUnexpectedSubtype(typeof(UpdateProjectRequest), value.GetType());
         UpdateProjectRequest.Operation writeTmpOperation;
         writeTmpOperation = value.operation;
-        // Join counts as the default and is skipped; for example Leave is written as a field-1
-        // header with varint 2, while Join writes nothing, so the receiving side sees no field 1
+        // Save counts as the default and is skipped; for example Delete is written as a field-1
+        // header with varint 2, while Save writes nothing, so the receiving side sees no field 1
         // for a join.
         if (writeTmpOperation != UpdateProjectRequest.Operation.Save)
         {
@@ -797,7 +797,7 @@ public sealed partial class MySerializer : TypeModel
                         inst = new UpdateProjectRequest();
                         ProtoBuf.ProtoReader.NoteObject(inst, reader);
                     }
-                    // Wire 1 maps to Join and 2 to Leave; any other number throws, so the read
+                    // Wire 1 maps to Save and 2 to Delete; any other number throws, so the read
                     // never assigns an operation outside those two.
                     int tmpOperationValue = reader.ReadInt32();
                     switch (tmpOperationValue)
@@ -833,8 +833,8 @@ public sealed partial class MySerializer : TypeModel
     }
     
     /// <summary>
-    /// Writes a bare Operation as a field-1 varint, Join as 1 and Leave as 2; unlike the request
-    /// writer it also writes Join, since nothing is skipped here, and other values throw after the
+    /// Writes a bare Operation as a field-1 varint, Save as 1 and Delete as 2; unlike the request
+    /// writer it also writes Save, since nothing is skipped here, and other values throw after the
     /// header.
     /// </summary>
     private static void WriteOperation(UpdateProjectRequest.Operation value, ProtoBuf.ProtoWriter writer)
@@ -854,7 +854,7 @@ public sealed partial class MySerializer : TypeModel
     }
     
     /// <summary>
-    /// Maps wire 1 to Join and 2 to Leave and throws on anything else; the value argument does not
+    /// Maps wire 1 to Save and 2 to Delete and throws on anything else; the value argument does not
     /// affect the result.
     /// </summary>
     private static UpdateProjectRequest.Operation ReadOperation(UpdateProjectRequest.Operation value, ProtoBuf.ProtoReader reader)

@@ -231,12 +231,12 @@ public sealed partial class MySerializer : TypeModel {
         if (instance.GetType() != typeof(global::AppProtos.UpdateProjectRoleRequest))
             ThrowUnexpectedSubtype(typeof(global::AppProtos.UpdateProjectRoleRequest), instance.GetType());
         global::AppProtos.UpdateProjectRoleRequest.Operation voperation = instance.operation;
-        // ADD is the default and is not written, so only REMOVE reaches the wire, as header 0x08
+        // Save is the default and is not written, so only Delete reaches the wire, as header 0x08
         // followed by 0x02.
         if (voperation != global::AppProtos.UpdateProjectRoleRequest.Operation.Save) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::AppProtos.UpdateProjectRoleRequest.Operation n = voperation;
-            // ADD maps to wire 1 and REMOVE to 2; any other enum value throws through
+            // Save maps to wire 1 and Delete to 2; any other enum value throws through
             // ThrowEnumException.
             switch (n) {
                 default: {
@@ -295,8 +295,8 @@ public sealed partial class MySerializer : TypeModel {
                     int n = reader.ReadInt32();
                     switch (n) {
                         default: {
-                            // Wire values other than 1 (ADD) and 2 (REMOVE) throw, so a missing
-                            // value of 0 is never turned into ADD here.
+                            // Wire values other than 1 (Save) and 2 (Delete) throw, so a missing
+                            // value of 0 is never turned into Save here.
                             reader.ThrowEnumException(typeof(global::AppProtos.UpdateProjectRoleRequest.Operation), n);
                             break;
 }
@@ -342,7 +342,7 @@ public sealed partial class MySerializer : TypeModel {
     }
 
     /// <summary>
-    /// Standalone operation writer: always uses field number 1 and writes ADD too (0x08 0x01),
+    /// Standalone operation writer: always uses field number 1 and writes Save too (0x08 0x01),
     /// since it has no default check.
     /// </summary>
     private static void WriteOperation(global::AppProtos.UpdateProjectRoleRequest.Operation voperation, global::ProtoBuf.ProtoWriter writer) {
@@ -365,7 +365,7 @@ public sealed partial class MySerializer : TypeModel {
     }
 
     /// <summary>
-    /// Reads just the varint for an operation; 1 gives ADD, 2 gives REMOVE, and any other number
+    /// Reads just the varint for an operation; 1 gives Save, 2 gives Delete, and any other number
     /// throws.
     /// </summary>
     private static global::AppProtos.UpdateProjectRoleRequest.Operation ReadOperation(global::AppProtos.UpdateProjectRoleRequest.Operation voperation, global::ProtoBuf.ProtoReader reader) {
@@ -565,7 +565,7 @@ public sealed partial class MySerializer : TypeModel {
 
     /// <summary>
     /// Writes payloadSecurity (1), authToken (2), syncType (3), id (4) and name (5) of an
-    /// UpdateSocialNetworkOauthRequest in that order, skipping nulls, empty strings and the NONE
+    /// UpdateSocialNetworkOauthRequest in that order, skipping nulls, empty strings and the LinkIfNoOtherUserIsLinked
     /// sync type.
     /// </summary>
     private static void WriteUpdateSocialNetworkOauthRequest(global::AppProtos.UpdateSocialNetworkOauthRequest instance, global::ProtoBuf.ProtoWriter writer) {
@@ -589,12 +589,12 @@ public sealed partial class MySerializer : TypeModel {
         }
 
         global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType usyncType = instance.syncType;
-        // NONE is the default and is skipped. SIGNUP and SIGNIN are written under field 3 as
-        // header 0x18 ((3 << 3) | 0); SIGNIN, for example, gives 0x18 0x03.
+        // LinkIfNoOtherUserIsLinked is the default and is skipped. ForceLinkThisUser and ForceLinkOtherUser are written under field 3 as
+        // header 0x18 ((3 << 3) | 0); ForceLinkOtherUser, for example, gives 0x18 0x03.
         if (usyncType != global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType n = usyncType;
-            // NONE maps to 1, SIGNUP to 2 and SIGNIN to 3; any other enum value throws through
+            // LinkIfNoOtherUserIsLinked maps to 1, ForceLinkThisUser to 2 and ForceLinkOtherUser to 3; any other enum value throws through
             // ThrowEnumException.
             switch (n) {
                 default: {
@@ -684,8 +684,8 @@ public sealed partial class MySerializer : TypeModel {
                         instance = new global::AppProtos.UpdateSocialNetworkOauthRequest();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
-                    // Field 3 carries the sync type as a varint: 1 is NONE, 2 is SIGNUP and 3 is
-                    // SIGNIN.
+                    // Field 3 carries the sync type as a varint: 1 is LinkIfNoOtherUserIsLinked, 2 is ForceLinkThisUser and 3 is
+                    // ForceLinkOtherUser.
                     int n = reader.ReadInt32();
                     switch (n) {
                         default: {
@@ -749,7 +749,7 @@ public sealed partial class MySerializer : TypeModel {
 
     /// <summary>
     /// Writes the sync type under field number 1, not the 3 it uses inside the request, and writes
-    /// NONE as well (0x08 0x01), because there is no default check here.
+    /// LinkIfNoOtherUserIsLinked as well (0x08 0x01), because there is no default check here.
     /// </summary>
     private static void WriteUserSyncType(global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType usyncType, global::ProtoBuf.ProtoWriter writer) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
@@ -775,7 +775,7 @@ public sealed partial class MySerializer : TypeModel {
     }
 
     /// <summary>
-    /// Reads only the varint value; wire 1 to 3 give NONE, SIGNUP and SIGNIN, and any other number
+    /// Reads only the varint value; wire 1 to 3 give LinkIfNoOtherUserIsLinked, ForceLinkThisUser and ForceLinkOtherUser, and any other number
     /// throws.
     /// </summary>
     private static global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType ReadUserSyncType(global::AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType usyncType, global::ProtoBuf.ProtoReader reader) {

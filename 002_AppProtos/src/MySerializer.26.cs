@@ -446,13 +446,13 @@ if (item != null) obj.payloadSecurity = item;}
 	}
 	/// <summary>
 	/// The activity type uses an explicit member-to-number table rather than the enum's own values.
-	/// For example, INSP_SIT is sent as 3 and INSP_GROW as 8.
+	/// For example, Adventure is sent as 3 and Fun as 8.
 	/// </summary>
 	private static void WriteUserInspiration(UserInspiration obj, ProtoWriter dest)
 	{
 		if (((global::System.Object)(obj)).GetType() != typeof(UserInspiration)) TypeModel.ThrowUnexpectedSubtype(typeof(UserInspiration), ((global::System.Object)(obj)).GetType());
 		InspirationTypeEnum num = obj.inspirationType;
-		// A type of INSP_UNKNOWN is never written, so a reader keeps its own type value.
+		// A type of None is never written, so a reader keeps its own type value.
 		if(num != InspirationTypeEnum.None)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
@@ -499,7 +499,7 @@ if (item != null) obj.payloadSecurity = item;}
 		ProtoWriter.AppendExtensionData((IExtensible)obj, dest);
 	}
 	/// <summary>
-	/// Inverse of WriteUserInspiration. Wire value 7 becomes INSP_FLICKLY, 2 becomes INSP_MOVE, and
+	/// Inverse of WriteUserInspiration. Wire value 7 becomes Magic, 2 becomes Love, and
 	/// so on. An unlisted type number throws, unlike unknown field numbers, which are kept as
 	/// extension data.
 	/// </summary>

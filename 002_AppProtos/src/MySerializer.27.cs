@@ -49,7 +49,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 			}
 			// inspiration
 			if(obj.inspiration != global::AppProtos.InspirationTypeEnum.None) {
-				// This branch runs only when inspiration differs from INSPIRATION_NONE, so a song
+				// This branch runs only when inspiration differs from None, so a song
 				// with no inspiration sends no field 4 at all.
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 				// Each named member is written as its own integer value through the cast. A value
@@ -141,8 +141,8 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 						// inspiration
 						{
 							// Raw wire numbers 1 to 8 map in order to the eight members below, so
-							// raw 2 yields INSPIRATION_GEM and raw 8 yields
-							// INSPIRATION_VIRALICITY. Raw 0, 9 or any negative number throws.
+							// raw 2 yields Love and raw 8 yields
+							// Fun. Raw 0, 9 or any negative number throws.
 							int raw = source.ReadInt32();
 							switch(raw) {
 								case 1: inspiration = global::AppProtos.InspirationTypeEnum.None; break;
@@ -271,7 +271,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 				
 		/// <summary>
 		/// Writes a VarChange as varChangeId, name, operation and value in fields 1 to 4. Zero ids
-		/// and values, null or empty names, and the INCREMENT operation are all left off the wire.
+		/// and values, null or empty names, and the Increment operation are all left off the wire.
 		/// </summary>
 		private static void WriteVarChange(global::AppProtos.VarChange obj, global::ProtoBuf.ProtoWriter dest)
 		{
@@ -299,8 +299,8 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 			}
 			// operation
 			if(obj.operation != global::AppProtos.VarChange.Operation.Increment) {
-				// Only a non-INCREMENT operation reaches here, so SET is the only value written
-				// without throwing. INCREMENT travels as an absent field 3.
+				// Only a non-Increment operation reaches here, so Set is the only value written
+				// without throwing. Increment travels as an absent field 3.
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 				// An operation outside the two named members falls to default and throws through
 				// ThrowEnumException, leaving the field header already written.
@@ -318,7 +318,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 			}
 			// value
 			{
-				// A value of 0 is skipped. Together with the INCREMENT rule, an INCREMENT by 0
+				// A value of 0 is skipped. Together with the Increment rule, an Increment by 0
 				// encodes as just the id and the name.
 				int val = obj.value;
 				if (val != (int)0) {
@@ -331,7 +331,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 		}
 
 		/// <summary>
-		/// Reads a VarChange. Wire field 3 maps raw 1 to INCREMENT and raw 2 to SET, any other raw
+		/// Reads a VarChange. Wire field 3 maps raw 1 to Increment and raw 2 to Set, any other raw
 		/// number throws, and unknown field numbers are stored as extension data.
 		/// </summary>
 		private static global::AppProtos.VarChange ReadVarChange(global::AppProtos.VarChange obj, global::ProtoBuf.ProtoReader source)
@@ -362,7 +362,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 						if(obj == null) { obj = new global::AppProtos.VarChange(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
 						// operation
 						{
-							// For example, raw 2 yields SET, while raw 0 or 3 throws before
+							// For example, raw 2 yields Set, while raw 0 or 3 throws before
 							// operation is assigned to obj.
 							int raw = source.ReadInt32();
 							switch(raw) {
@@ -393,7 +393,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 				
 		/// <summary>
 		/// Encodes a standalone Operation as a field 1 header followed by its integer value. There
-		/// is no default check here, so INCREMENT is written too, unlike inside WriteVarChange.
+		/// is no default check here, so Increment is written too, unlike inside WriteVarChange.
 		/// </summary>
 		private static void WriteOperation(global::AppProtos.VarChange.Operation value, global::ProtoBuf.ProtoWriter dest)
 		{
@@ -411,8 +411,8 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 			}
 		}
 		/// <summary>
-		/// Decodes a standalone Operation from the next varint: raw 1 gives INCREMENT, raw 2 gives
-		/// SET, and anything else throws through ThrowEnumException.
+		/// Decodes a standalone Operation from the next varint: raw 1 gives Increment, raw 2 gives
+		/// Set, and anything else throws through ThrowEnumException.
 		/// </summary>
 		private static global::AppProtos.VarChange.Operation ReadOperation(global::AppProtos.VarChange.Operation value, global::ProtoBuf.ProtoReader source)
 		{
@@ -558,8 +558,8 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 		}
 				
 		/// <summary>
-		/// Encodes a standalone VideoPayout.Type as a field 1 varint, with GEM written like any
-		/// other value. Values other than GEM, XP and COINS throw.
+		/// Encodes a standalone VideoPayout.Type as a field 1 varint, with SoftCurrency written like any
+		/// other value. Values other than SoftCurrency, HardCurrency and Energy throw.
 		/// </summary>
 		private static void WriteType(global::AppProtos.VideoPayout.Type value, global::ProtoBuf.ProtoWriter dest)
 		{
@@ -580,7 +580,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 			}
 		}
 		/// <summary>
-		/// Raw 1, 2 and 3 map to GEM, XP and COINS, so raw 3 yields COINS. Any other raw number
+		/// Raw 1, 2 and 3 map to SoftCurrency, HardCurrency and Energy, so raw 3 yields Energy. Any other raw number
 		/// throws through ThrowEnumException.
 		/// </summary>
 		private static global::AppProtos.VideoPayout.Type ReadType(global::AppProtos.VideoPayout.Type value, global::ProtoBuf.ProtoReader source)
@@ -698,7 +698,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
 			}
 			// status
 			if(obj.status != global::AppProtos.VisitLocationResponse.Status.ProtoResponseMappingError) {
-				// This branch runs only when status is not LOCATION_VISIT_STATUS_UNKNOWN, so an
+				// This branch runs only when status is not ProtoResponseMappingError, so an
 				// unknown status sends no field 2. Values outside the five named statuses throw.
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 				switch((global::AppProtos.VisitLocationResponse.Status)(obj.status)) {

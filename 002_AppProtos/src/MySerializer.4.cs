@@ -42,8 +42,8 @@ public sealed partial class MySerializer : TypeModel {
           global::ProtoBuf.ProtoReader.NoteObject(getallnewsoutletsresponse, source);
           instance = getallnewsoutletsresponse;
         }
-        // Wire value 1 maps to RS_OK and 2 to RS_ERROR. For example, the bytes 08 02 are header
-        // 0x08 (field 1, varint) followed by 2, giving RS_ERROR.
+        // Wire value 1 maps to UnableToCompleteOperation and 2 to Success. For example, the bytes 08 02 are header
+        // 0x08 (field 1, varint) followed by 2, giving Success.
         int num2 = source.ReadInt32();
         if (num2 == 1)
         {
@@ -128,8 +128,8 @@ public sealed partial class MySerializer : TypeModel {
   }
 
   /// <summary>
-  /// Always writes header 0x08 and the value, including for RS_OK. The reply writers below instead
-  /// skip field 1 when the status is RS_OK.
+  /// Always writes header 0x08 and the value, including for UnableToCompleteOperation. The reply writers below instead
+  /// skip field 1 when the status is UnableToCompleteOperation.
   /// </summary>
   private static void WriteStatus(global::AppProtos.GetAllNewsOutletsResponse.Status value, global::ProtoBuf.ProtoWriter dest)
   {
@@ -187,7 +187,7 @@ public sealed partial class MySerializer : TypeModel {
     {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllNpcsResponse), instance.GetType());
     }
-    // RS_OK is not written. A reader that then finds no field 1 leaves status at whatever a
+    // UnableToCompleteOperation is not written. A reader that then finds no field 1 leaves status at whatever a
     // freshly constructed reply holds.
     if (instance.status != global::AppProtos.GetAllNpcsResponse.Status.UnableToCompleteOperation)
     {
@@ -255,7 +255,7 @@ public sealed partial class MySerializer : TypeModel {
           global::ProtoBuf.ProtoReader.NoteObject(getallnpcsresponse, source);
           instance = getallnpcsresponse;
         }
-        // For example, the bytes 08 01 decode to RS_OK and 08 02 to RS_ERROR; any other varint
+        // For example, the bytes 08 01 decode to UnableToCompleteOperation and 08 02 to Success; any other varint
         // throws below.
         int num2 = source.ReadInt32();
         if (num2 == 1)
@@ -328,7 +328,7 @@ public sealed partial class MySerializer : TypeModel {
   }
 
   /// <summary>
-  /// Writes field 1 unconditionally, so RS_OK is emitted as 08 01 and RS_ERROR as 08 02.
+  /// Writes field 1 unconditionally, so UnableToCompleteOperation is emitted as 08 01 and Success as 08 02.
   /// </summary>
   private static void WriteStatus(global::AppProtos.GetAllNpcsResponse.Status value, global::ProtoBuf.ProtoWriter dest)
   {
@@ -343,7 +343,7 @@ public sealed partial class MySerializer : TypeModel {
     }
     else
     {
-      // Values outside RS_OK/RS_ERROR throw after the header was written.
+      // Values outside UnableToCompleteOperation/Success throw after the header was written.
       global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
     }
   }
@@ -372,7 +372,7 @@ public sealed partial class MySerializer : TypeModel {
   }
 
   /// <summary>
-  /// Writes a project-roles reply: status only when it is not RS_OK, then each ProjectRoles entry
+  /// Writes a project-roles reply: status only when it is not UnableToCompleteOperation, then each ProjectRoles entry
   /// as field 2, then unknown fields.
   /// </summary>
   private static void WriteGetAllProjectRolesResponse(global::AppProtos.GetAllProjectRolesResponse instance, global::ProtoBuf.ProtoWriter dest)
@@ -382,7 +382,7 @@ public sealed partial class MySerializer : TypeModel {
     {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllProjectRolesResponse), instance.GetType());
     }
-    // Omitting RS_OK keeps an OK reply with no roles at zero bytes, plus any extension data.
+    // Omitting UnableToCompleteOperation keeps an OK reply with no roles at zero bytes, plus any extension data.
     if (instance.status != global::AppProtos.GetAllProjectRolesResponse.Status.UnableToCompleteOperation)
     {
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
@@ -442,7 +442,7 @@ public sealed partial class MySerializer : TypeModel {
           global::ProtoBuf.ProtoReader.NoteObject(getallprojectrolesresponse, source);
           instance = getallprojectrolesresponse;
         }
-        // 1 becomes RS_OK, 2 becomes RS_ERROR, and other numbers throw.
+        // 1 becomes UnableToCompleteOperation, 2 becomes Success, and other numbers throw.
         int num2 = source.ReadInt32();
         if (num2 == 1)
         {
@@ -511,7 +511,7 @@ public sealed partial class MySerializer : TypeModel {
   }
 
   /// <summary>
-  /// Emits header 0x08 and the mapped value for either status, with no skip for RS_OK.
+  /// Emits header 0x08 and the mapped value for either status, with no skip for UnableToCompleteOperation.
   /// </summary>
   private static void WriteStatus(global::AppProtos.GetAllProjectRolesResponse.Status value, global::ProtoBuf.ProtoWriter dest)
   {
@@ -563,7 +563,7 @@ public sealed partial class MySerializer : TypeModel {
     {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllProjectsResponse), instance.GetType());
     }
-    // Status goes on the wire only when it is not RS_OK, as 08 02 for RS_ERROR.
+    // Status goes on the wire only when it is not UnableToCompleteOperation, as 08 02 for Success.
     if (instance.status != global::AppProtos.GetAllProjectsResponse.Status.UnableToCompleteOperation)
     {
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
@@ -691,7 +691,7 @@ public sealed partial class MySerializer : TypeModel {
   }
 
   /// <summary>
-  /// Always writes the status field; the reply writer above skips it for RS_OK.
+  /// Always writes the status field; the reply writer above skips it for UnableToCompleteOperation.
   /// </summary>
   private static void WriteStatus(global::AppProtos.GetAllProjectsResponse.Status value, global::ProtoBuf.ProtoWriter dest)
   {
@@ -733,7 +733,7 @@ public sealed partial class MySerializer : TypeModel {
   }
 
   /// <summary>
-  /// Writes a quest-roles reply: status (if not RS_OK) as field 1, each QuestRole as a
+  /// Writes a quest-roles reply: status (if not UnableToCompleteOperation) as field 1, each QuestRole as a
   /// length-prefixed field 2, then extension data.
   /// </summary>
   private static void WriteGetAllQuestRolesResponse(global::AppProtos.GetAllQuestRolesResponse instance, global::ProtoBuf.ProtoWriter dest)
@@ -743,7 +743,7 @@ public sealed partial class MySerializer : TypeModel {
     {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllQuestRolesResponse), instance.GetType());
     }
-    // An RS_OK status adds no bytes; only RS_ERROR writes 08 02.
+    // An UnableToCompleteOperation status adds no bytes; only Success writes 08 02.
     if (instance.status != global::AppProtos.GetAllQuestRolesResponse.Status.UnableToCompleteOperation)
     {
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
@@ -918,7 +918,7 @@ public sealed partial class MySerializer : TypeModel {
     {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllQuestsResponse), instance.GetType());
     }
-    // Skipping RS_OK means a successful reply with three quests begins directly with 0x12.
+    // Skipping UnableToCompleteOperation means a successful reply with three quests begins directly with 0x12.
     if (instance.status != global::AppProtos.GetAllQuestsResponse.Status.UnableToCompleteOperation)
     {
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
@@ -973,7 +973,7 @@ public sealed partial class MySerializer : TypeModel {
           global::ProtoBuf.ProtoReader.NoteObject(getallquestsresponse, source);
           instance = getallquestsresponse;
         }
-        // For example, 08 01 yields RS_OK, while 08 05 throws.
+        // For example, 08 01 yields UnableToCompleteOperation, while 08 05 throws.
         int num2 = source.ReadInt32();
         if (num2 == 1)
         {

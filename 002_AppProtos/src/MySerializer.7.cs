@@ -73,7 +73,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     // The status travels as a varint whose numbers are fixed here and do not
                     // depend on the enum's own numeric values. For example, the bytes 0x10 0x03
-                    // (field 2, varint, value 3) give INTERNAL_ERROR, while a value of 0 or 5
+                    // (field 2, varint, value 3) give UnverifiedLimitExceeded, while a value of 0 or 5
                     // reaches ThrowEnumException.
                     var x = source.ReadInt32();
                     switch (x)
@@ -153,7 +153,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
     }
     /// <summary>
     /// Writes one status as field 1 in varint form, which puts the header byte 0x08 first.
-    /// UNAUTHENTICATED, for example, becomes 0x08 0x04. A value outside the four named members
+    /// Success, for example, becomes 0x08 0x04. A value outside the four named members
     /// throws instead of writing a number.
     /// </summary>
     private static void WriteStatus(AppProtos.GetVideoPayoutResponse.Status _, ProtoWriter dest)
@@ -218,11 +218,11 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
             global::ProtoBuf.ProtoWriter.WriteString(tmpName, dest);
         }
         var tmpType = instance.type;
-        // USER_LEVEL is never put on the wire. Reading such a Goal leaves type at whatever value
+        // project is never put on the wire. Reading such a Goal leaves type at whatever value
         // the new Goal starts with.
         if (tmpType != AppProtos.Goal.Type.project)
         {
-            // The header for field 3 in varint form is the byte 0x18 (3 << 3 | 0). A COLLECTION
+            // The header for field 3 in varint form is the byte 0x18 (3 << 3 | 0). A task
             // goal therefore contributes 0x18 0x02.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             switch (tmpType)
@@ -355,7 +355,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
                         instance = tmp;
                     }
                     // Wire numbers 1 to 4 map to the four Goal types in the same order WriteGoal
-                    // uses. For example, 0x18 0x04 yields QUEST_ACHIEVE, and any other number
+                    // uses. For example, 0x18 0x04 yields variable, and any other number
                     // throws.
                     var x = source.ReadInt32();
                     switch (x)
@@ -495,9 +495,9 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
     }
 
     /// <summary>
-    /// Writes a lone Goal.Type as field 1 in varint form. VISIT_LOCATION, for example, becomes 0x08
-    /// 0x03. This differs from WriteGoal, which leaves USER_LEVEL out: here every member,
-    /// USER_LEVEL included, is written.
+    /// Writes a lone Goal.Type as field 1 in varint form. location, for example, becomes 0x08
+    /// 0x03. This differs from WriteGoal, which leaves project out: here every member,
+    /// project included, is written.
     /// </summary>
     private static void WriteType(AppProtos.Goal.Type _, ProtoWriter dest)
     {
@@ -806,8 +806,8 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
             global::ProtoBuf.ProtoWriter.WriteString(tmpModel, dest);
         }
         var tmpOs = instance.os;
-        // ANDROID is never written, so an Android request carries no field 4. Other values use the
-        // header 0x20; for example, IOS becomes 0x20 0x02.
+        // iOS is never written, so an Android request carries no field 4. Other values use the
+        // header 0x20; for example, Android becomes 0x20 0x02.
         if (tmpOs != AppProtos.OsEnum.iOS)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
@@ -880,7 +880,7 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
                         global::ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         instance = tmp;
                     }
-                    // Numbers 1 to 4 map to ANDROID, IOS, EDITOR and OTHER, the inverse of
+                    // Numbers 1 to 4 map to iOS, Android, Facebook and PC, the inverse of
                     // WriteInitRequest's mapping. Any other number throws, so a request from a
                     // client with a newer OS value fails instead of being silently mislabelled.
                     var x = source.ReadInt32();

@@ -357,7 +357,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		}
 		AppProtos.InspirationTypeEnum tmp2 = obj.@inspirationType;
 		switch(tmp2) {
-		// As with the status enum, the member treated as the default is InspirationUnknown, whose
+		// As with the status enum, the member treated as the default is None, whose
 		// number is 1. Only the types 2 to 8 produce field 2.
 		case AppProtos.InspirationTypeEnum.None: // 1
 			break; // default value, no-op
@@ -543,7 +543,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		return obj;
 	}
 	/// <summary>
-	/// Writes field 1 every time, including for InspirationUnknown, because no default check is
+	/// Writes field 1 every time, including for None, because no default check is
 	/// made here.
 	/// </summary>
 	private static void WriteInspirationTypeEnum(AppProtos.InspirationTypeEnum val, ProtoBuf.ProtoWriter dest) {

@@ -879,13 +879,13 @@ public sealed partial class MySerializer : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(AppProtos.ItemQuantity), value.GetType());
         }
         AppProtos.AwardableEnum _type = value.type;
-        // Field 1 is left out when the type equals SOFT_CURRENCY. Every other member is written
+        // Field 1 is left out when the type equals Cash. Every other member is written
         // with its number from the chain below.
         if (_type != AppProtos.AwardableEnum.Cash)
         {
-            // Fixed wire numbers run from 1 to 16: SOFT_CURRENCY 1, HARD_CURRENCY 2, CLOTH 3, LEGS
-            // 4, INVENTORY_ITEM 5, ITEM_CATEGORY 6, HEAD 7, HANDS 8, FEET 9, EYES 10, EARS 11,
-            // MOUTH 12, NOSE 13, NECK 14, BODY 15, GLIM 16. No member maps to 0. ReadItemQuantity
+            // Fixed wire numbers run from 1 to 16: Cash 1, Gems 2, XP 3, Energy
+            // 4, ProjectPoints 5, Fame 6, InspirationLove 7, InspirationAdventure 8, InspirationRage 9, InspirationPower 10, InspirationBeauty 11,
+            // InspirationMagic 12, InspirationFun 13, ItemBody 14, ItemFurniture 15, EnergyCap 16. No member maps to 0. ReadItemQuantity
             // mirrors this table.
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             if (_type == AppProtos.AwardableEnum.Cash)
@@ -1043,7 +1043,7 @@ public sealed partial class MySerializer : TypeModel {
                             value = created;
                         }
                         // Accepts only 1 to 16, the same table the writer uses. For example, 1
-                        // becomes SOFT_CURRENCY, 7 becomes HEAD and 16 becomes GLIM. Any other
+                        // becomes Cash, 7 becomes InspirationLove and 16 becomes EnergyCap. Any other
                         // number, including 0 and 17, throws through ThrowEnumException, and type
                         // keeps its previous value.
                         int typeValue = source.ReadInt32();

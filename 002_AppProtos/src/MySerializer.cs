@@ -75,7 +75,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteString(obj.anchor, dest);
                 break;
         }
-        // The skip compares against Normal, not against the numeric zero of the C# enum. Normal is
+        // The skip compares against none, not against the numeric zero of the C# enum. none is
         // therefore the value treated as the default for field 7.
         switch (obj.style)
         {
@@ -84,7 +84,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
             default:
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
                 // This switch turns enum members into explicit wire numbers instead of using their
-                // C# underlying values: Normal is 1 and Player is 2. ReadDialogue's case 7 and
+                // C# underlying values: none is 1 and exclamation is 2. ReadDialogue's case 7 and
                 // ReadStyleEnum must keep the same pairs, or stored data decodes to the wrong
                 // member.
                 switch (obj.style)
@@ -172,7 +172,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.EndSubItem(tok, dest);
             }
         }
-        // Field 14 is skipped for User. ThreePoem is sent as 2 and Artifact as 3, the same numbers
+        // Field 14 is skipped for Standard. RandomNpc is sent as 2 and RandomQuestGiver as 3, the same numbers
         // ReadDialogue and ReadType expect.
         switch (obj.type)
         {
@@ -243,8 +243,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 }
                 break;
         }
-        // randomType uses field 17 with wire values 1 to 9, and Weighted is the default that is
-        // omitted. For example, PermanentWeighted is written as the field 17 header followed by
+        // randomType uses field 17 with wire values 1 to 9, and na is the default that is
+        // omitted. For example, reject_platinum is written as the field 17 header followed by
         // varint 8.
         switch (obj.randomType)
         {
@@ -531,7 +531,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                     }
                     {
                         int x = source.ReadInt32();
-                        // Wire values 1, 2 and 3 map to User, ThreePoem and Artifact, the inverse
+                        // Wire values 1, 2 and 3 map to Standard, RandomNpc and RandomQuestGiver, the inverse
                         // of WriteDialogue's field 14 switch. Anything else throws before type is
                         // assigned.
                         AppProtos.Dialogue.Type x0 = default(AppProtos.Dialogue.Type);
@@ -683,7 +683,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
     }
     /// <summary>
     /// Writes a bare RandomTypeEnum as field 1 of its own message. Unlike the inline code in
-    /// WriteDialogue, nothing is skipped for the default, so Weighted is always written as varint
+    /// WriteDialogue, nothing is skipped for the default, so na is always written as varint
     /// 1.
     /// </summary>
     static void WriteRandomTypeEnum(AppProtos.Dialogue.RandomTypeEnum field, ProtoBuf.ProtoWriter dest)
@@ -748,8 +748,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         return field;
     }
     /// <summary>
-    /// Same shape as WriteRandomTypeEnum, for StyleEnum: field 1 is always written, with Normal as
-    /// 1 and Player as 2.
+    /// Same shape as WriteRandomTypeEnum, for StyleEnum: field 1 is always written, with none as
+    /// 1 and exclamation as 2.
     /// </summary>
     static void WriteStyleEnum(AppProtos.Dialogue.StyleEnum field, ProtoBuf.ProtoWriter dest)
     {
@@ -769,7 +769,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
     }
     /// <summary>
     /// Decodes a StyleEnum varint with the same pairs as ReadDialogue's case 7. For example, wire 2
-    /// returns Player and wire 3 throws.
+    /// returns exclamation and wire 3 throws.
     /// </summary>
     static AppProtos.Dialogue.StyleEnum ReadStyleEnum(AppProtos.Dialogue.StyleEnum field, ProtoBuf.ProtoReader source)
     {
@@ -783,7 +783,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         return field;
     }
     /// <summary>
-    /// Writes a Dialogue.Type as field 1, with User, ThreePoem and Artifact as 1, 2 and 3. User is
+    /// Writes a Dialogue.Type as field 1, with Standard, RandomNpc and RandomQuestGiver as 1, 2 and 3. Standard is
     /// written too, although WriteDialogue would omit it.
     /// </summary>
     static void WriteType(AppProtos.Dialogue.Type field, ProtoBuf.ProtoWriter dest)

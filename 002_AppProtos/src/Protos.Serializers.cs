@@ -14,8 +14,8 @@ using System;
 
 public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 	/// <summary>
-	/// Maps the varint at the reader's current position to a fame-leaderboard status: 1 → SUCCESS,
-	/// 2 → ERR_NO_DATA, 3 → ERR_NOT_PAYING_VIP; any other code, such as 0 or 4, goes to
+	/// Maps the varint at the reader's current position to a fame-leaderboard status: 1 → ProtoResponseMappingError,
+	/// 2 → UserNotOnLaaderboards, 3 → Success; any other code, such as 0 or 4, goes to
 	/// ThrowEnumException with the enum type and the raw number. The caller must already have
 	/// consumed the field header, because only the value is read here.
 	/// </summary>
@@ -25,7 +25,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 		// handed to ThrowEnumException instead.
 		AppProtos.GetFameLeaderboardResponse.Status result = default;
 		// ReadInt32 decodes a varint, so the single byte 0x03 gives 3 and selects
-		// ERR_NOT_PAYING_VIP.
+		// Success.
 		int num = reader.ReadInt32();
 		switch(num)
 		{
@@ -119,7 +119,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 	}
 
 	/// <summary>
-	/// Writes field 1 (payloadSecurity sub-message), field 2 (status, only when not SUCCESS) and
+	/// Writes field 1 (payloadSecurity sub-message), field 2 (status, only when not ProtoResponseMappingError) and
 	/// field 3 (one ItemAwarded per entry), then the extension data.
 	/// </summary>
 	static void WriteGetOfferWallPaymentsResponse(AppProtos.GetOfferWallPaymentsResponse message, ProtoBuf.ProtoWriter writer)
@@ -142,8 +142,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 			}
 		}
 		AppProtos.GetOfferWallPaymentsResponse.Status value = message.status;
-		// Only non-SUCCESS statuses reach the wire; a reader that sees no field 2 keeps the
-		// target's existing status. For example, ERR_PAYMENTS_NOT_FOUND is written as 0x10 ((2 <<
+		// Only non-ProtoResponseMappingError statuses reach the wire; a reader that sees no field 2 keeps the
+		// target's existing status. For example, Success is written as 0x10 ((2 <<
 		// 3) | 0) followed by 0x02.
 		if ((value != AppProtos.GetOfferWallPaymentsResponse.Status.ProtoResponseMappingError)) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
@@ -223,8 +223,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 						message = typedInstance2;
 					}
 					// Uses the same mapping as the standalone ReadStatus for this enum: 1 →
-					// SUCCESS, 2 → ERR_PAYMENTS_NOT_FOUND, anything else throws. An explicit 1 on
-					// the wire therefore sets SUCCESS, even though the writer never emits it.
+					// ProtoResponseMappingError, 2 → Success, anything else throws. An explicit 1 on
+					// the wire therefore sets ProtoResponseMappingError, even though the writer never emits it.
 					int num2 = reader.ReadInt32();
 					switch(num2)
 					{
@@ -290,7 +290,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 
 	/// <summary>
 	/// Writes the status as a standalone field 1 varint and, unlike the message writer, always
-	/// includes SUCCESS (as 1). For example, ERR_PAYMENTS_NOT_FOUND becomes 0x08 0x02.
+	/// includes ProtoResponseMappingError (as 1). For example, Success becomes 0x08 0x02.
 	/// </summary>
 	static void WriteStatus(AppProtos.GetOfferWallPaymentsResponse.Status value, ProtoBuf.ProtoWriter writer)
 	{
@@ -311,7 +311,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 
 	/// <summary>
 	/// Reads only the varint value after a header the caller has already consumed, using the codes
-	/// of WriteStatus: 1 → SUCCESS, 2 → ERR_PAYMENTS_NOT_FOUND, any other code throws.
+	/// of WriteStatus: 1 → ProtoResponseMappingError, 2 → Success, any other code throws.
 	/// </summary>
 	static AppProtos.GetOfferWallPaymentsResponse.Status ReadStatus(AppProtos.GetOfferWallPaymentsResponse.Status value, ProtoBuf.ProtoReader reader)
 	{
@@ -353,7 +353,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 			}
 		}
 		AppProtos.GetRandomQuestsResponse.Status value = message.status;
-		// SUCCESS produces no bytes; NO_QUESTS_FOR_PROFILE produces 0x10 0x02.
+		// ProtoResponseMappingError produces no bytes; Success produces 0x10 0x02.
 		if ((value != AppProtos.GetRandomQuestsResponse.Status.ProtoResponseMappingError)) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			switch(value)
@@ -428,7 +428,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 						ProtoBuf.ProtoReader.NoteObject(typedInstance2, reader);
 						message = typedInstance2;
 					}
-					// 1 → SUCCESS and 2 → NO_QUESTS_FOR_PROFILE; a 0 or 3 from a mismatched peer
+					// 1 → ProtoResponseMappingError and 2 → Success; a 0 or 3 from a mismatched peer
 					// throws instead of producing a silent default.
 					int num2 = reader.ReadInt32();
 					switch(num2)
@@ -491,8 +491,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 	}
 
 	/// <summary>
-	/// Standalone form of the quest status: a field 1 header, then 1 for SUCCESS or 2 for
-	/// NO_QUESTS_FOR_PROFILE, and a throw for anything else.
+	/// Standalone form of the quest status: a field 1 header, then 1 for ProtoResponseMappingError or 2 for
+	/// Success, and a throw for anything else.
 	/// </summary>
 	static void WriteStatus(AppProtos.GetRandomQuestsResponse.Status value, ProtoBuf.ProtoWriter writer)
 	{
@@ -557,7 +557,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 			}
 		}
 		AppProtos.GetSocialDataResponse.Status value = message.status;
-		// SUCCESS is omitted; ERR_UID_NOT_VALID is written as 0x10 0x02.
+		// ProtoResponseMappingError is omitted; Success is written as 0x10 0x02.
 		if ((value != AppProtos.GetSocialDataResponse.Status.ProtoResponseMappingError)) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			switch(value)
@@ -651,7 +651,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 						ProtoBuf.ProtoReader.NoteObject(typedInstance2, reader);
 						message = typedInstance2;
 					}
-					// 1 → SUCCESS and 2 → ERR_UID_NOT_VALID; other codes throw.
+					// 1 → ProtoResponseMappingError and 2 → Success; other codes throw.
 					int num2 = reader.ReadInt32();
 					switch(num2)
 					{
@@ -736,8 +736,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 	}
 
 	/// <summary>
-	/// Standalone form of the social-data status: a field 1 header, then 1 for SUCCESS or 2 for
-	/// ERR_UID_NOT_VALID.
+	/// Standalone form of the social-data status: a field 1 header, then 1 for ProtoResponseMappingError or 2 for
+	/// Success.
 	/// </summary>
 	static void WriteStatus(AppProtos.GetSocialDataResponse.Status value, ProtoBuf.ProtoWriter writer)
 	{
@@ -800,8 +800,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 			}
 		}
 		AppProtos.GetSongLeaderboardResponse.Status value = message.status;
-		// SUCCESS is omitted. ERR_SONG_LEADERBOARD_NOT_FOUND is written as 0x10 0x02 and
-		// ERR_WHITECAT as 0x10 0x03.
+		// ProtoResponseMappingError is omitted. SongsNotOnLaaderboards is written as 0x10 0x02 and
+		// Success as 0x10 0x03.
 		if ((value != AppProtos.GetSongLeaderboardResponse.Status.ProtoResponseMappingError)) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			switch(value)
@@ -877,7 +877,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 						ProtoBuf.ProtoReader.NoteObject(typedInstance2, reader);
 						message = typedInstance2;
 					}
-					// 1 → SUCCESS, 2 → ERR_SONG_LEADERBOARD_NOT_FOUND, 3 → ERR_WHITECAT; any other
+					// 1 → ProtoResponseMappingError, 2 → SongsNotOnLaaderboards, 3 → Success; any other
 					// code throws through ThrowEnumException.
 					int num2 = reader.ReadInt32();
 					switch(num2)

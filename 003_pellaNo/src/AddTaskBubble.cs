@@ -193,7 +193,7 @@ public class AddTaskBubble : Bubble
                 else
                 {
                     buttonType = EAddButtonTypes.None;
-                    CIELog.Warning("The given skill id should not add an AddTaskBubble. uniqueId: " + task.Definition.UniqueId + " , skillId: " + task.Definition.SkillId + " , id: " + Task.Definition.Id);
+                    gtLogger.LogWarning("The given skill id should not add an AddTaskBubble. uniqueId: " + task.Definition.UniqueId + " , skillId: " + task.Definition.SkillId + " , id: " + Task.Definition.Id);
                 }
             }
         }
@@ -320,7 +320,7 @@ public class AddTaskBubble : Bubble
             }
             else
             {
-                CIELog.Error("project controller is null When creating FriendPicker.");   
+                gtLogger.LogError("project controller is null When creating FriendPicker.");   
             }
         }
     }
@@ -348,7 +348,7 @@ public class AddTaskBubble : Bubble
         if (!string.IsNullOrEmpty(Task.Definition.AddParam))
         {
             TaskEvent taskEvent = new TaskEvent();
-            taskEvent.e_eventType = AppProtos.Event.Type.MUSIC_VIDEO;
+            taskEvent.e_eventType = AppProtos.Event.Type.start_project;
             taskEvent.EventParams = new List<object>();
             taskEvent.EventParams.Add(Task.Definition.AddParam);
             WELBEREXTaskEventHandler.QuestEvent(taskEvent);
@@ -364,7 +364,7 @@ public class AddTaskBubble : Bubble
         if (!string.IsNullOrEmpty(Task.Definition.AddParam))
         {
             TaskEvent taskEvent = new TaskEvent();
-            taskEvent.e_eventType = AppProtos.Event.Type.MUSIC_VIDEO;
+            taskEvent.e_eventType = AppProtos.Event.Type.start_project;
             taskEvent.EventParams = new List<object>();
             taskEvent.EventParams.Add(Task.Definition.AddParam);
             WELBEREXTaskEventHandler.QuestEvent(taskEvent);
@@ -380,7 +380,7 @@ public class AddTaskBubble : Bubble
         if (!string.IsNullOrEmpty(Task.Definition.AddParam))
         {
             TaskEvent taskEvent = new TaskEvent();
-            taskEvent.e_eventType = AppProtos.Event.Type.MUSIC_VIDEO;
+            taskEvent.e_eventType = AppProtos.Event.Type.start_project;
             taskEvent.EventParams = new List<object>();
             taskEvent.EventParams.Add(Task.Definition.AddParam);
             WELBEREXTaskEventHandler.QuestEvent(taskEvent);
@@ -546,7 +546,7 @@ public class AddTaskBubble : Bubble
                     WELBEREXAnalyticsManager.Instance.PurchaseInstrument((int)fItem.id);
                 }
                 RestPurchaseFurniture restPurchase = new RestPurchaseFurniture(itemList, Task.Definition.Id, OnInstrumentPurchaseSuccess, OnFurniturePurchaseFailure);
-                RestManager.Instance.SendRestRequest(restPurchase);
+                NetworkRestCenter.Instance.Execute(restPurchase);
             }
             else
             {
@@ -555,17 +555,17 @@ public class AddTaskBubble : Bubble
         }
         else
         {
-            CIELog.Warning("The Instrument does not exist. id:" + itemId);
+            gtLogger.LogWarning("The Instrument does not exist. id:" + itemId);
         }
     }
     private void OnInstrumentPurchaseSuccess(RestPurchaseFurniture argReply)
     {
-        if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.OK)
+        if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.Success)
         {
             // The reply carries final balances, not amounts spent, so they are passed on as
             // totals.
-            WELBEREXGameManager.Instance.SpendCostFinalAmount(Cost.Type.STAGE_POINTS, argReply.PayloadReply.softCurrencyBalance);
-            WELBEREXGameManager.Instance.SpendCostFinalAmount(Cost.Type.POINTS, argReply.PayloadReply.hardCurrencyBalance);
+            WELBEREXGameManager.Instance.SpendCostFinalAmount(Cost.Type.SoftCurrency, argReply.PayloadReply.softCurrencyBalance);
+            WELBEREXGameManager.Instance.SpendCostFinalAmount(Cost.Type.HardCurrency, argReply.PayloadReply.hardCurrencyBalance);
 
             List<SinglePlaceableItemSet> spis = new List<SinglePlaceableItemSet>();
             List<AppProtos.SinglePlaceableItemSet> serverSpis = argReply.PayloadReply.instruments;
@@ -625,23 +625,23 @@ public class AddTaskBubble : Bubble
                 }
             }
         }
-        else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.NOT_ENOUGH_HC)
+        else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.InsufficientHardCurrency)
         {
             RemoveInstrumentObject();
-            OfferWallMenu menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.POINTS);
+            OfferWallMenu menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.HardCurrency);
 
             MenuManager.Instance.OpenMenu(menu);
             WELBEREXGameManager.Instance.LogItemRecommendation();
         }
-        else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.NOT_ENOUGH_SP)
+        else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.InsufficientSoftCurrency)
         {
             RemoveInstrumentObject();
-            OfferWallMenu menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.STAGE_POINTS);
+            OfferWallMenu menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.SoftCurrency);
 
             MenuManager.Instance.OpenMenu(menu);
             WELBEREXGameManager.Instance.LogItemRecommendation();
         }
-        else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.ITEM_NOT_FOUND)
+        else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.ItemNotFound)
         {
             return;
         }
@@ -666,7 +666,7 @@ public class AddTaskBubble : Bubble
             }
             else //this case shouldn't happen since we are getting data from furniture item dictionary in the first place.
             {
-                CIELog.Error("instrument does not exist in the furnitureitemdict");
+                gtLogger.LogError("instrument does not exist in the furnitureitemdict");
             }
         }
         return false;
@@ -685,7 +685,7 @@ public class AddTaskBubble : Bubble
                 return spis; // spis per instrument
             }
         }
-        CIELog.Error("No instruments were found for that category");
+        gtLogger.LogError("No instruments were found for that category");
         // When no set matches, an empty set is returned. Callers loop over Items, so they find
         // nothing rather than failing on null.
         return new SinglePlaceableItemSet(); // dummy spis , so not to lose other data of 'this' in case of no spis.
@@ -715,16 +715,16 @@ public class AddTaskBubble : Bubble
             List<AppProtos.RefItem> itemList = new List<AppProtos.RefItem> { refItem };
 
             RestUpdateFurniture restUpdate = new RestUpdateFurniture(itemList, Task.Definition.Id, OnInstrumentUpdateSuccess, OnFurnitureUpdateFailure);
-            RestManager.Instance.SendRestRequest(restUpdate);
+            NetworkRestCenter.Instance.Execute(restUpdate);
         }
         else
         {
-            CIELog.Error("no furniture item is selected");
+            gtLogger.LogError("no furniture item is selected");
         }
     }
     public void OnInstrumentUpdateSuccess(RestUpdateFurniture argUpdateReply)
     {
-        if (argUpdateReply.PayloadReply.status == FurnitureStateUpdateResponse.Status.OK)
+        if (argUpdateReply.PayloadReply.status == FurnitureStateUpdateResponse.Status.Success)
         {
             List<SinglePlaceableItemSet> spis = new List<SinglePlaceableItemSet>();
             List<AppProtos.SinglePlaceableItemSet> serverSpis = argUpdateReply.PayloadReply.instruments;
@@ -739,11 +739,11 @@ public class AddTaskBubble : Bubble
 
             ShowSavedInstrument();
         }
-        else if (argUpdateReply.PayloadReply.status == FurnitureStateUpdateResponse.Status.ITEM_NOT_FOUND)
+        else if (argUpdateReply.PayloadReply.status == FurnitureStateUpdateResponse.Status.ItemNotFound)
         {
             return;
         }
-        else if (argUpdateReply.PayloadReply.status == FurnitureStateUpdateResponse.Status.LOCATION_NOT_OWNED)
+        else if (argUpdateReply.PayloadReply.status == FurnitureStateUpdateResponse.Status.ProtoResponseMappingError)
         {
             return;
         }
@@ -810,7 +810,7 @@ public class AddTaskBubble : Bubble
 
         QuestEventData eventData = new QuestEventData();
 
-        eventData.e_eventType = AppProtos.Event.Type.CONTACT_WITH_APP;
+        eventData.e_eventType = AppProtos.Event.Type.add_contact_paid;
 
         eventData.eventParams = new List<string>();
 
@@ -831,7 +831,7 @@ public class AddTaskBubble : Bubble
     {
         if (targetMarker == null)
         {
-            CIELog.Warning("trying to place a friend on a null marker");
+            gtLogger.LogWarning("trying to place a friend on a null marker");
             return;
         }
 
@@ -853,7 +853,7 @@ public class AddTaskBubble : Bubble
             );
         if (restPlaceContact != null)
         {
-            RestManager.Instance.SendRestRequest(restPlaceContact);
+            NetworkRestCenter.Instance.Execute(restPlaceContact);
         }
 
     }
@@ -862,7 +862,7 @@ public class AddTaskBubble : Bubble
     {
         switch (response.status)
         {
-            case PlaceContactResponse.Status.OK:
+            case PlaceContactResponse.Status.Success:
                 {
                     gtStaticComponent<gtTaskManager>.Instance.SetDisplayedTaskRewards(response.displayedTasks, gtTaskManager.DisplayedTaskType.ProjectTasks);
 
@@ -882,7 +882,7 @@ public class AddTaskBubble : Bubble
                     }
                     else
                     {
-                        CIELog.Error("project controller is null. Spawned worker helper costar wasn't saved.");
+                        gtLogger.LogError("project controller is null. Spawned worker helper costar wasn't saved.");
                     }
                     if (Task.Progress())
                     {
@@ -892,16 +892,16 @@ public class AddTaskBubble : Bubble
                     break;
                 }
 
-            case PlaceContactResponse.Status.NPC_ID_INVALID:
-            case PlaceContactResponse.Status.NPC_INVALID_SKILL_ID:
-            case PlaceContactResponse.Status.LOCATION_NOT_OWNED:
-            case PlaceContactResponse.Status.PROJECT_NOT_OWNED:
-            case PlaceContactResponse.Status.TASK_NOT_FOUND:
-            case PlaceContactResponse.Status.TASK_NOT_ADD_FRIEND:
-            case PlaceContactResponse.Status.CONTACT_NOT_FRIEND:
+            case PlaceContactResponse.Status.ProtoResponseMappingError:
+            case PlaceContactResponse.Status.ContactDoesNotHaveRequiredSkill:
+            case PlaceContactResponse.Status.ProjectNotActive:
+            case PlaceContactResponse.Status.ProjectNotFound:
+            case PlaceContactResponse.Status.InvalidTaskId:
+            case PlaceContactResponse.Status.ProjectHasNoSlotForChosenSkill:
+            case PlaceContactResponse.Status.ContactIsNotInContactList:
             default:
                 {
-                    CIELog.Error("Place Friend Failed due to error: " + response.status);
+                    gtLogger.LogError("Place Friend Failed due to error: " + response.status);
                     break;
                 }
 
@@ -910,7 +910,7 @@ public class AddTaskBubble : Bubble
 
     public void PlaceFriendFailure(Error error)
     {
-        CIELog.Error("RestPlaceNpc returned with a failure. Error msg: " + error.message);
+        gtLogger.LogError("RestPlaceNpc returned with a failure. Error msg: " + error.message);
     }
 
     private EventDelegate CreateCurrencyPopupCB(string argMethodName)
@@ -1044,7 +1044,7 @@ public class AddTaskBubble : Bubble
                     WELBEREXAnalyticsManager.Instance.PurchaseFurniture(refItem.referenceId);
                 }
                 RestPurchaseFurniture restPurchase = new RestPurchaseFurniture(itemList, Task.Definition.Id, OnFurniturePurchaseSuccess, OnFurniturePurchaseFailure);
-                RestManager.Instance.SendRestRequest(restPurchase);
+                NetworkRestCenter.Instance.Execute(restPurchase);
             }
             else
             {
@@ -1056,11 +1056,11 @@ public class AddTaskBubble : Bubble
                 // CanAffordFurniture, which checks hard currency first.
                 if (StaticDataManager.Instance.FurnitureItemDict[refItem.referenceId].hardCurrencyValue != 0)
                 {
-                    menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.POINTS);
+                    menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.HardCurrency);
                 }
                 else
                 {
-                    menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.STAGE_POINTS);
+                    menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.SoftCurrency);
                 }
 
                 MenuManager.Instance.OpenMenu(menu);
@@ -1070,7 +1070,7 @@ public class AddTaskBubble : Bubble
         else
         {
             RestUpdateFurniture restUpdate = new RestUpdateFurniture(itemList, Task.Definition.Id, OnFurnitureUpdateSuccess, OnFurnitureUpdateFailure);
-            RestManager.Instance.SendRestRequest(restUpdate);
+            NetworkRestCenter.Instance.Execute(restUpdate);
         }
 
         // The equip event is logged right away, before any server reply and even when the player
@@ -1102,10 +1102,10 @@ public class AddTaskBubble : Bubble
     {
         // Only OK updates inventory and currency. NOT_ENOUGH_HC and NOT_ENOUGH_SP undo the preview
         // and open the offer wall for that currency.
-        if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.OK)
+        if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.Success)
         {
-            WELBEREXGameManager.Instance.SpendCostFinalAmount(Cost.Type.STAGE_POINTS, argReply.PayloadReply.softCurrencyBalance);
-            WELBEREXGameManager.Instance.SpendCostFinalAmount(Cost.Type.POINTS, argReply.PayloadReply.hardCurrencyBalance);
+            WELBEREXGameManager.Instance.SpendCostFinalAmount(Cost.Type.SoftCurrency, argReply.PayloadReply.softCurrencyBalance);
+            WELBEREXGameManager.Instance.SpendCostFinalAmount(Cost.Type.HardCurrency, argReply.PayloadReply.hardCurrencyBalance);
 
             WELBEREXUtilities.ParseSceneInventory(argReply.PayloadReply.locationInventory);
 
@@ -1152,18 +1152,18 @@ public class AddTaskBubble : Bubble
                 }
             }
         }
-        else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.NOT_ENOUGH_HC)
+        else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.InsufficientHardCurrency)
         {
             RemoveFurnitureObject();
-            OfferWallMenu menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.POINTS);
+            OfferWallMenu menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.HardCurrency);
 
             MenuManager.Instance.OpenMenu(menu);
             WELBEREXGameManager.Instance.LogItemRecommendation();
         }
-        else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.NOT_ENOUGH_SP)
+        else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.InsufficientSoftCurrency)
         {
             RemoveFurnitureObject();
-            OfferWallMenu menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.STAGE_POINTS);
+            OfferWallMenu menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.SoftCurrency);
 
             MenuManager.Instance.OpenMenu(menu);
             WELBEREXGameManager.Instance.LogItemRecommendation();
@@ -1216,15 +1216,15 @@ public class AddTaskBubble : Bubble
 
     private void OnFurnitureUpdateSuccess(RestUpdateFurniture argUpdateReply)
     {
-        if (argUpdateReply.PayloadReply.status == FurnitureStateUpdateResponse.Status.OK)
+        if (argUpdateReply.PayloadReply.status == FurnitureStateUpdateResponse.Status.Success)
         {
             WELBEREXUtilities.ParseSceneInventory(argUpdateReply.PayloadReply.locationInventory);
         }
-        else if (argUpdateReply.PayloadReply.status == FurnitureStateUpdateResponse.Status.ITEM_NOT_FOUND)
+        else if (argUpdateReply.PayloadReply.status == FurnitureStateUpdateResponse.Status.ItemNotFound)
         {
             return;
         }
-        else if (argUpdateReply.PayloadReply.status == FurnitureStateUpdateResponse.Status.LOCATION_NOT_OWNED)
+        else if (argUpdateReply.PayloadReply.status == FurnitureStateUpdateResponse.Status.ProtoResponseMappingError)
         {
             return;
         }
@@ -1232,12 +1232,12 @@ public class AddTaskBubble : Bubble
 
     private void OnFurnitureUpdateFailure(AppProtos.Error argError)
     {
-        CIELog.Error("Furniture Update Failed : " + argError.message.ToString());
+        gtLogger.LogError("Furniture Update Failed : " + argError.message.ToString());
     }
 
     private void OnFurniturePurchaseFailure(AppProtos.Error argError)
     {
-        CIELog.Error(argError.message.ToString());
+        gtLogger.LogError(argError.message.ToString());
     }
   
     public void PlaceFurnitureCustomization(uint itemId)
@@ -1285,7 +1285,7 @@ public class AddTaskBubble : Bubble
         }
         else
         {
-            CIELog.Error("no furniture item was selected. The selectedindex is -1");
+            gtLogger.LogError("no furniture item was selected. The selectedindex is -1");
         }
     }
     public void ShowSavedFurniture(uint argFurnitureId)
@@ -1335,7 +1335,7 @@ public class AddTaskBubble : Bubble
         }
         else
         {
-            CIELog.Warning("The target market where u are trying to show the furniture is null");
+            gtLogger.LogWarning("The target market where u are trying to show the furniture is null");
         }
     }
 
@@ -1392,11 +1392,11 @@ public class AddTaskBubble : Bubble
             FurnitureItem item = cacheData.data as FurnitureItem;
             if (item != null)
             {
-                CIELog.Error(string.Format("[Furniture id '{0}' '{1}'] Download error '{2}' downloading from url '{3}'. TextureBundleId '{4}', TextureId '{5}'", item.id, item.displayName, cacheData.error, cacheData.url, item.textureBundle.id, item.textureBundle.textures[0].id));
+                gtLogger.LogError(string.Format("[Furniture id '{0}' '{1}'] Download error '{2}' downloading from url '{3}'. TextureBundleId '{4}', TextureId '{5}'", item.id, item.displayName, cacheData.error, cacheData.url, item.textureBundle.id, item.textureBundle.textures[0].id));
             }
             else
             {
-                CIELog.Error(string.Format("[Furniture] Download error '{0}' downloading from url '{1}'", cacheData.error, cacheData.url));
+                gtLogger.LogError(string.Format("[Furniture] Download error '{0}' downloading from url '{1}'", cacheData.error, cacheData.url));
             }
 
             // The error handler gets this same callback, so a retry that succeeds returns here and
@@ -1508,7 +1508,7 @@ public class AddTaskBubble : Bubble
                     }
                     else
                     {
-                        CIELog.Error("proj controller is null or spawned costars already contains this costar");
+                        gtLogger.LogError("proj controller is null or spawned costars already contains this costar");
                     }
                 
 
@@ -1518,7 +1518,7 @@ public class AddTaskBubble : Bubble
                 }
                 else
                 {
-                    CIELog.Error("null costar instance.");
+                    gtLogger.LogError("null costar instance.");
                 }
             }
         }

@@ -48,7 +48,7 @@ public class AnimLoopOffset : MonoBehaviour
 				// the component removes itself.
 				if(!clip.legacy || clip.wrapMode == WrapMode.Loop)
 				{
-					CIELog.Warning("This animation clip [" + clip.name + "] you are using should not be set to loop when using AnimLoopOffset");
+					gtLogger.LogWarning("This animation clip [" + clip.name + "] you are using should not be set to loop when using AnimLoopOffset");
 					GameObject.Destroy(this);
 				}
 			}

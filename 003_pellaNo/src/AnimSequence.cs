@@ -68,7 +68,7 @@ public class AnimSequence : MonoBehaviour {
 		}
 		else
 		{
-			CIELog.Warning("AnimSequence is already playing.");
+			gtLogger.LogWarning("AnimSequence is already playing.");
 		}
 	}
 

@@ -1,12 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
 using AppProtos;
-using pellaNo.Events;
-using pellaNo.RestApi;
 using pellaNo.Social;
 using pellaNo.Objects;
 using pellaNo.Manager;
-using pellaNo.Social.gtFacebook;
 using Facebook.Unity;
 
 public class AvatarCreationMenu : Menu
@@ -283,8 +280,8 @@ public class AvatarCreationMenu : Menu
         {
 			// Discovery sync first asks the server whether this Facebook account already owns
 			// another save.
-			RestFacebookUpdate request = new RestFacebookUpdate(SocialManager.Instance.Facebook.FBAccessToken, UpdateSocialNetworkOauthRequest.UserSyncType.Discovery, OnFacebookUpdateSuccess, OnFacebookUpdateFailure);
-			gtRestManager.Instance.Request(request);
+			RestFacebookUpdate request = new RestFacebookUpdate(SocialManager.Instance.Facebook.FBAccessToken, UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked, OnFacebookUpdateSuccess, OnFacebookUpdateFailure);
+			NetworkRestCenter.Instance.Execute(request);
         }
         else if ( type == EFBResponseType.LoginFailure )
         {
@@ -294,13 +291,13 @@ public class AvatarCreationMenu : Menu
 
     private void OnFacebookUpdateSuccess( RestFacebookUpdate argResponse )
     {
-        if( argResponse.PayloadReply.status == UpdateSocialNetworkResponse.Status.SUCCESS )
+        if( argResponse.PayloadReply.status == UpdateSocialNetworkResponse.Status.Success )
         {
             SocialManager.Instance.LinkedFacebookId = SocialManager.Instance.Facebook.UserId;
             SocialManager.Instance.Facebook.GetFriends( OnGetFriendsAfterOnFacebookUpdateSuccess );
             SetupFacebookUI();
         }
-        else if ( argResponse.PayloadReply.status == UpdateSocialNetworkResponse.Status.CONFLICT_FOUND )
+        else if ( argResponse.PayloadReply.status == UpdateSocialNetworkResponse.Status.AnotherUserAlreadyLinkedToSocialNetworkId )
         {
             // Conflict found, launch conflict popup
             List<User> conflictedUsers = new List<User>() { argResponse.PayloadReply.user };
@@ -316,12 +313,12 @@ public class AvatarCreationMenu : Menu
 	private void OnGetFriendsAfterOnFacebookUpdateSuccess(List<string> facebookIds)
 	{
         RestFriendsSocialNetworkAdd facebookUpdate = new RestFriendsSocialNetworkAdd(null, facebookIds, OnUpdateServerFriendsAfterOnGetFriendsAfterOnFacebookUpdateSuccess, null);
-        gtRestManager.Instance.Request(facebookUpdate);
+        NetworkRestCenter.Instance.Execute(facebookUpdate);
 	}
 
 	private void OnUpdateServerFriendsAfterOnGetFriendsAfterOnFacebookUpdateSuccess(GetSocialDataResponse socialDataResponse)
 	{
-		if (socialDataResponse.status == GetSocialDataResponse.Status.SUCCESS)
+		if (socialDataResponse.status == GetSocialDataResponse.Status.Success)
 		{
 			WELBEREXGameManager.Instance.Player.UpdateSocialFriendsList(socialDataResponse.friends);
 		}
@@ -329,13 +326,13 @@ public class AvatarCreationMenu : Menu
 		
 	private void OnFacebookConflictUpdateSuccess( RestFacebookUpdate argResponse )
     {
-        if( argResponse.PayloadReply.status == UpdateSocialNetworkResponse.Status.SUCCESS )
+        if( argResponse.PayloadReply.status == UpdateSocialNetworkResponse.Status.Success )
         {
             SocialManager.Instance.LinkedFacebookId = SocialManager.Instance.Facebook.UserId;
             SocialManager.Instance.Facebook.GetFriends( OnGetFriendsAfterOnFacebookConflictUpdateSuccess );
             SetupFacebookUI();
         }
-        else if ( argResponse.PayloadReply.status == UpdateSocialNetworkResponse.Status.CONFLICT_FOUND )
+        else if ( argResponse.PayloadReply.status == UpdateSocialNetworkResponse.Status.AnotherUserAlreadyLinkedToSocialNetworkId )
         {
             // Conflict found, launch conflict popup
 			List<User> conflictedUsers = new List<User>() { argResponse.PayloadReply.user };
@@ -351,12 +348,12 @@ public class AvatarCreationMenu : Menu
 	private void OnGetFriendsAfterOnFacebookConflictUpdateSuccess(List<string> facebookIds)
 	{
         RestFriendsSocialNetworkAdd facebookUpdate = new RestFriendsSocialNetworkAdd(null, facebookIds, OnUpdateServerFriendsAfterOnGetFriendsAfterOnFacebookConflictUpdateSuccess, null);
-        gtRestManager.Instance.Request(facebookUpdate);
+        NetworkRestCenter.Instance.Execute(facebookUpdate);
 	}
 
 	private void OnUpdateServerFriendsAfterOnGetFriendsAfterOnFacebookConflictUpdateSuccess(GetSocialDataResponse socialDataResponse)
 	{
-		if (socialDataResponse.status == GetSocialDataResponse.Status.SUCCESS)
+		if (socialDataResponse.status == GetSocialDataResponse.Status.Success)
 		{
 			WELBEREXGameManager.Instance.Player.UpdateSocialFriendsList(socialDataResponse.friends);
 		}
@@ -390,24 +387,24 @@ public class AvatarCreationMenu : Menu
         // be non-null here.
         if ( argUser.id == PlayerLoginValues.Instance.User.id )
         {
-            userSyncType = UpdateSocialNetworkOauthRequest.UserSyncType.Overwrite;
+            userSyncType = UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkThisUser;
             facebookUpdateSuccess = OnFacebookUpdateSuccess;
         }
         else
         {
-			userSyncType = UpdateSocialNetworkOauthRequest.UserSyncType.Migration;
+			userSyncType = UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkOtherUser;
 			facebookUpdateSuccess = OnFacebookConflictUpdateSuccess;
         }
 
         PlayerLoginValues.Instance.SetUser(argUser);
 
         RestFacebookUpdate facebookUpdate = new RestFacebookUpdate(SocialManager.Instance.Facebook.FBAccessToken, userSyncType, facebookUpdateSuccess, OnFacebookUpdateFailure);
-        gtRestManager.Instance.Request(facebookUpdate);
+        NetworkRestCenter.Instance.Execute(facebookUpdate);
     }
 
     private void OnFacebookUpdateFailure( Error argError )
     {
-        CIELog.Error("Updating user facebook failed!  -  " + argError.message.ToString());  
+        gtLogger.LogError("Updating user facebook failed!  -  " + argError.message.ToString());  
     }
 
 	public void OnNameInputFinish()

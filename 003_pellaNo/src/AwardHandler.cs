@@ -144,7 +144,7 @@ public class AwardHandler
                 }
                 else
                 {
-                    CIELog.Error("Could not find a skill belonging to the player with the skill Id: " +
+                    gtLogger.LogError("Could not find a skill belonging to the player with the skill Id: " +
                                  skillAwards[i].skillId);
                 }
             }
@@ -163,13 +163,13 @@ public class AwardHandler
         // durables or energy stay in the list for the caller.
         for(int i = (questRewardData.Count - 1); i >= 0; i--)
         {
-            if(questRewardData[i].rewardType == AwardableEnum.DURS ||
-               questRewardData[i].rewardType == AwardableEnum.ADURS ||
-               questRewardData[i].rewardType == AwardableEnum.ENG)
+            if(questRewardData[i].rewardType == AwardableEnum.Cash ||
+               questRewardData[i].rewardType == AwardableEnum.Gems ||
+               questRewardData[i].rewardType == AwardableEnum.Energy)
             {
-                if(questRewardData[i].rewardType == AwardableEnum.ENG)
+                if(questRewardData[i].rewardType == AwardableEnum.Energy)
                 {
-                    CIELog.Error("Trying to spawn an energy reward. This is not currently supported!");
+                    gtLogger.LogError("Trying to spawn an energy reward. This is not currently supported!");
                     // Energy is dropped without a pickup or notice.
                     questRewardData.RemoveAt(i);
                 }
@@ -299,8 +299,8 @@ public class AwardHandler
         // notice for C is queued before A's, and only [B] is left.
         for(int i = awards.Count - 1; i >= 0; i--)
         {
-            if(awards[i].item.type == AwardableEnum.DURS ||
-               awards[i].item.type == AwardableEnum.ADURS)
+            if(awards[i].item.type == AwardableEnum.Cash ||
+               awards[i].item.type == AwardableEnum.Gems)
             {
                 QueueItemReceivedNotification(awards[i]);
                 awards.RemoveAt(i);

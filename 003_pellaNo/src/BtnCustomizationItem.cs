@@ -287,7 +287,7 @@ public class BtnCustomizationItem : MonoBehaviour
 		}
 		else
 		{
-			CIELog.Error("Unable to download UI image [" + argImageData.cacheID + "] from [" + StaticDataManager.Instance.AssetBaseUrl + "] Error: " + argImageData.error);
+			gtLogger.LogError("Unable to download UI image [" + argImageData.cacheID + "] from [" + StaticDataManager.Instance.AssetBaseUrl + "] Error: " + argImageData.error);
             // Passes OnImageLoad again so a retried download lands in the same handler.
             ImageErrorHandler.Instance.HandleError(argImageData, OnImageLoad, ImageCacheManager.CacheMode.CACHE_DISK_IN_MEMORY, false);
 		}
@@ -333,19 +333,19 @@ public class BtnCustomizationItem : MonoBehaviour
     {
         switch (argRank.type)
         {
-            case FameLeague.BRONZE:
+            case FameLeague.Bronze:
                 sprFameIcon.spriteName = "icn_RecordBronze";
                 break;
-            case FameLeague.SILVER:
+            case FameLeague.Silver:
                 sprFameIcon.spriteName = "icn_RecordSilver";
                 break;
-            case FameLeague.GOLD:
+            case FameLeague.Gold:
                 sprFameIcon.spriteName = "icn_RecordGold";
                 break;
-            case FameLeague.PLATINUM:
+            case FameLeague.Platinum:
                 sprFameIcon.spriteName = "icn_RecordPlatinum";
                 break;
-            case FameLeague.DIAMOND:
+            case FameLeague.Diamond:
                 sprFameIcon.spriteName = "icn_Diamond";
                 break;
             default:

@@ -62,16 +62,16 @@ public class BtnStoreCategory : MonoBehaviour
     {
         switch(type)
         {
-        case AppProtos.OrderPackageContent.Type.HARD_CURRENCY:
+        case AppProtos.OrderPackageContent.Type.HardCurrency:
             return "icn_HardCurrency";
         
-        case AppProtos.OrderPackageContent.Type.SOFT_CURRENCY:
+        case AppProtos.OrderPackageContent.Type.SoftCurrency:
             return "icn_SoftCurrency";
 
-        case AppProtos.OrderPackageContent.Type.ENERGY:
+        case AppProtos.OrderPackageContent.Type.Energy:
             return "icn_Energy";
 
-        case AppProtos.OrderPackageContent.Type.FREEBIE:
+        case AppProtos.OrderPackageContent.Type.Freebies:
             return "icn_StoreFreebies";
         
         default:

@@ -187,15 +187,15 @@ public class BtnStoreItem : MonoBehaviour
             Color32 headerBackgroundColor = new Color(55.0f / 255.0f, 228.0f / 255.0f, 55.0f / 255.0f);
             switch(packageItem.items[0].type)
             {
-            case AppProtos.OrderPackageContent.Type.ENERGY:
+            case AppProtos.OrderPackageContent.Type.Energy:
                 headerBackgroundColor = new Color32(55, 228, 55, 255);
                 break;
                 
-            case AppProtos.OrderPackageContent.Type.HARD_CURRENCY:
+            case AppProtos.OrderPackageContent.Type.HardCurrency:
                 headerBackgroundColor = new Color32(230, 55, 196, 255);
                 break;
                 
-            case AppProtos.OrderPackageContent.Type.SOFT_CURRENCY:
+            case AppProtos.OrderPackageContent.Type.SoftCurrency:
                 headerBackgroundColor = new Color32(255, 196, 93, 255);
                 break;
                 

@@ -130,7 +130,7 @@ public class CharacterSkinApplier : MonoBehaviour
 				}
 				else
 				{
-					GALSAZOLog.Error(string.Format("Unable to load equippedBodyItem index '{0}'", bodyIndex));
+					gtLogger.LogError(string.Format("Unable to load equippedBodyItem index '{0}'", bodyIndex));
 				}
 			}
 			
@@ -201,7 +201,7 @@ public class CharacterSkinApplier : MonoBehaviour
 		
 		if(skeletonRenderer.skeletonDataAsset == null)
 		{
-			GALSAZOLog.Error("Could not find SkeletonDataAsset for object [" + this.name + "]");
+			gtLogger.LogError("Could not find SkeletonDataAsset for object [" + this.name + "]");
 			return;
 		}
 		
@@ -209,7 +209,7 @@ public class CharacterSkinApplier : MonoBehaviour
 		
 		if(skelData == null)
 		{
-			GALSAZOLog.Error("Could not find SkeletonData for object [" + this.name + "]");
+			gtLogger.LogError("Could not find SkeletonData for object [" + this.name + "]");
 			return;
 		}
 		
@@ -501,7 +501,7 @@ public class CharacterSkinApplier : MonoBehaviour
 
 			if(itemToRemove.textureBundle == null)
 			{
-				GALSAZOLog.Warning("BodyItem [" + itemToRemove.displayName + "] has no texturebundle, check your static data");
+				gtLogger.LogWarning("BodyItem [" + itemToRemove.displayName + "] has no texturebundle, check your static data");
 				continue;
 			}
 			
@@ -553,7 +553,7 @@ public class CharacterSkinApplier : MonoBehaviour
 			
 			if(itemToEquip.textureBundle == null)
 			{
-				GALSAZOLog.Warning("BodyItem [" + itemToEquip.displayName + "] has no texturebundle, check your static data");
+				gtLogger.LogWarning("BodyItem [" + itemToEquip.displayName + "] has no texturebundle, check your static data");
 				success = false;
 				continue;
 			}
@@ -651,7 +651,7 @@ public class CharacterSkinApplier : MonoBehaviour
 		 DataContainer data = new DataContainer();
 		 data.textureId = texAsset.id;
 		 data.slot = texAsset.slot;
-		 GALSAZODebug.Assert(!string.IsNullOrEmpty(texAsset.slot), "No slot given");
+		 CIEDebug.Assert(!string.IsNullOrEmpty(texAsset.slot), "No slot given");
 		 // Texture offsets are authored in unscaled units; multiplying by the skeleton data asset
 		 // scale keeps them in the skeleton's space. Example: offset 20 at scale 0.01 becomes 0.2.
 		 data.offsetX = (texAsset.offsetX * skeletonDataAssetScale);
@@ -688,7 +688,7 @@ public class CharacterSkinApplier : MonoBehaviour
 				// The instrument stays in customSkinValues, so later reapplies request it again.
 				// Only singing also records it as equipped on the player.
 				customSkinValues.Add(bodyItem);
-				if (skillId == (Int32) Skill.eSkillId.Singing &&
+				if (skillId == (Int32) AddTaskBubble.SkillTypes.Vocals &&
 					!WELBEREXGameManager.Instance.Player.EquippedBodyItems.ContainsKey((Int32) bodyItem.itemCategoryId))
 				{
 					WELBEREXGameManager.Instance.Player.EquippedBodyItems.Add((Int32) bodyItem.itemCategoryId, (Int32) bodyItem.id);
@@ -771,7 +771,7 @@ public class CharacterSkinApplier : MonoBehaviour
 				region.UpdateOffset();
 				
 				// if we have an instrument, we need to change around the slot files to switch out our idle
-				if( data.itemCategoryId == (int)AppProtos.Skill.eSkillId.Guitar || data.itemCategoryId == (int)AppProtos.Skill.eSkillId.Accordion )
+				if( data.itemCategoryId == (int)AddTaskBubble.SkillTypes.Guitar || data.itemCategoryId == (int)AddTaskBubble.SkillTypes.Keyboard )
 				{
 					// check and see if it's the idle and overwrite the idle attachment
 					if(data.slot.Contains("Idle"))
@@ -800,13 +800,13 @@ public class CharacterSkinApplier : MonoBehaviour
 			}
 			catch(Exception e)
 			{
-				GALSAZOLog.Error("Failed to attach sprite named: " + imgData.cacheID + " | " + mySprite.name + ", into slot " + data.slot);
-				GALSAZOLog.Exception(e, e.Message);
+				gtLogger.LogError("Failed to attach sprite named: " + imgData.cacheID + " | " + mySprite.name + ", into slot " + data.slot);
+				gtLogger.LogException(e, e.Message);
 			}
 		}
 		else
 		{
-			GALSAZOLog.Error("Could not download texture id [" + data.textureId + "] image [" + imgData.cacheID + "] From [" + StaticDataManager.Instance.AssetBaseUrl + "] Error: " + imgData.error);
+			gtLogger.LogError("Could not download texture id [" + data.textureId + "] image [" + imgData.cacheID + "] From [" + StaticDataManager.Instance.AssetBaseUrl + "] Error: " + imgData.error);
 			
 			// The error handler is given ImageDone as callback so a retried download is counted
 			// against the same batch.
@@ -1018,7 +1018,7 @@ public class CharacterSkinApplier : MonoBehaviour
 		}
 		else
 		{
-			GALSAZODebug.Assert(false, string.Format("Unable to get slot names for item '{0}: {1}'. itemCategoryId '{2}'", 
+			CIEDebug.Assert(false, string.Format("Unable to get slot names for item '{0}: {1}'. itemCategoryId '{2}'", 
 			                                     bodyItem.id, bodyItem.displayName, bodyItem.itemCategoryId));
 		}
 

@@ -79,7 +79,7 @@ public class ChatOptions
 	/// <summary>
 	/// New options default to QUALITY_4 until something sets another value.
 	/// </summary>
-	public DialogueNodeUserResponse.QualityEnum quality = DialogueNodeUserResponse.QualityEnum.QUALITY_4;
+	public DialogueNodeUserResponse.QualityEnum quality = DialogueNodeUserResponse.QualityEnum.neutral;
 
 	public List<QuestReward> rewards;
 	public List<ChatCost> costs;
@@ -124,10 +124,10 @@ public class Chat
 	/// These field initializers give every new Chat a chat style, quest type, sarcastic personality
 	/// and normal random mode.
 	/// </summary>
-	public Dialogue.StyleEnum style = Dialogue.StyleEnum.STYLE_CHAT;
-	public Dialogue.Type type = Dialogue.Type.QUEST;
-	public PersonalityEnum personality = PersonalityEnum.SARCASTIC;
-	public Dialogue.RandomTypeEnum randomType = Dialogue.RandomTypeEnum.NORMAL_RANDOM;
+	public Dialogue.StyleEnum style = Dialogue.StyleEnum.none;
+	public Dialogue.Type type = Dialogue.Type.Standard;
+	public PersonalityEnum personality = PersonalityEnum.none;
+	public Dialogue.RandomTypeEnum randomType = Dialogue.RandomTypeEnum.na;
 
 	void Start()
 	{

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System;
 using pellaNo.Objects;
-using pellaNo.Menus;
 using AppProtos;
 using UnityEngine;
 
@@ -129,7 +128,7 @@ public class ChatManager
         if (isLoginStarted == true)
             return;
 
-        this.localPlayerId = RestSharpRestHelpers.userDetails.userId;
+        this.localPlayerId = PlayerLoginValues.Instance.UserId;
         this.localPlayerName = WELBEREXGameManager.Instance.Player.Username;
 
         this.isLoginStarted = true;
@@ -226,7 +225,7 @@ public class ChatManager
     {
         JoinManagedRoomResponse response = joinManagedRoomMessage.response;
 
-        if (response.status == Status.SUCCESS)
+        if (response.status == TelbetoResponseStatus.SUCCESS)
         {
             globalChat.OnJoinRoom(response.roomName);
 
@@ -271,7 +270,7 @@ public class ChatManager
     private void OnLeaveRoom(LeaveRoomMessage leaveRoomMessage)
     {
         LeaveRoomResponse response = leaveRoomMessage.response;
-        if (response.status == Status.SUCCESS)
+        if (response.status == TelbetoResponseStatus.SUCCESS)
         {
             globalChat.roomName = response.roomName;
         }
@@ -299,7 +298,7 @@ public class ChatManager
     private void OnSendMessage(SendRoomMessageMessage sendRoomMessageMessage)
     {
         SendRoomMessageResponse response = sendRoomMessageMessage.response;
-        if (response.status == Status.SUCCESS)
+        if (response.status == TelbetoResponseStatus.SUCCESS)
         {
             if (this.isMuted)
             {
@@ -390,7 +389,7 @@ public class ChatManager
     private string GetGlobalChatGroupName()
     {
         string name = this.globalGroupBaseName;
-        name += CIELanguageSelection.SharedInstance.GetCurrentPlayerPrefLanguage();
+        name += GALSAZOLanguageSelection.SharedInstance.GetCurrentPlayerPrefLanguage();
 
         return name;
     }

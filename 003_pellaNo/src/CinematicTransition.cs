@@ -1,5 +1,4 @@
 using pellaNo;
-using pellaNo.Library.LightBox;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using System;

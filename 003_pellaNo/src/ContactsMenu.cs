@@ -239,7 +239,7 @@ public class ContactsMenu : Menu
 
         if (contactList == null)
         {
-            CIELog.Error("contactList is null. Not sure how.");
+            gtLogger.LogError("contactList is null. Not sure how.");
             yield break;
         }
 

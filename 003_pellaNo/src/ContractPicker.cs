@@ -45,7 +45,7 @@ public class ContractPicker : Picker
         // Extra items are only logged; at most numItemsAllowed buttons are ever filled.
         if (items.Count > numItemsAllowed)
         {
-            GALSAZOLog.Warning("The items list is larger than the allowed size. " + (items.Count - numItemsAllowed).ToString() + " will not be displayer/used.");
+            gtLogger.LogWarning("The items list is larger than the allowed size. " + (items.Count - numItemsAllowed).ToString() + " will not be displayer/used.");
         }
 
         int i = 0;

@@ -410,7 +410,7 @@ public class CustomizationCartController : MonoBehaviour
 
 		if (argSaveRemove && !_equippingItems.ContainsKey(equipKey))
 		{
-			argEquip.state = ItemStateUpdateData.State._UNEQUIP;
+			argEquip.state = ItemStateUpdateData.State.E;
 			_equippingItems.Add (equipKey, argEquip);
 		}
 		else
@@ -438,7 +438,7 @@ public class CustomizationCartController : MonoBehaviour
 			ItemStateUpdateData removeData = new ItemStateUpdateData ();
 			removeData.itemRefId = WELBEREXGameManager.Instance.Player.EquippedBodyItems [catId];
 			removeData.itemCategoryId = WELBEREXUtilities.GetItemSubCategory (removeData.itemRefId);
-			removeData.state = ItemStateUpdateData.State._UNEQUIP;
+			removeData.state = ItemStateUpdateData.State.E;
 			_equippingItems [catId] = removeData;
 		}
 	}
@@ -505,7 +505,7 @@ public class CustomizationCartController : MonoBehaviour
 			List<ItemStateUpdateData> arg0 = new List<ItemStateUpdateData> (_equippingItems.ValuesAsList());
 
 			RestUpdateCustomization query = new RestUpdateCustomization (arg0, WELBEREXGameManager.Instance.Player.HairColor, WELBEREXGameManager.Instance.Player.SkinColor, WELBEREXGameManager.Instance.Player.EyeColor, WELBEREXGameManager.Instance.Player.LipColor, WELBEREXGameManager.Instance.Player.EyeShadowColor, OnCustomizationEquipSuccess, OnCustomizationEquipFailure);
-			RestReq.SendQuery(query);
+			NetworkRestCenter.Instance.Execute(query);
 		}
 		else
 		{
@@ -560,7 +560,7 @@ public class CustomizationCartController : MonoBehaviour
 		}
 		// The colours are passed in a different order than in the RestUpdateCustomization calls.
 		RestPurchaseCustomization query = new RestPurchaseCustomization (arg0, WELBEREXGameManager.Instance.Player.HairColor, WELBEREXGameManager.Instance.Player.SkinColor, WELBEREXGameManager.Instance.Player.EyeColor, WELBEREXGameManager.Instance.Player.EyeShadowColor, WELBEREXGameManager.Instance.Player.LipColor, OnCustomizationPurchaseSuccess, OnCustomizationPurchaseFail);
-		RestReq.SendQuery(query);
+		NetworkRestCenter.Instance.Execute(query);
 	}
 
 	private void OnCustomizationPurchaseSuccess (RestPurchaseCustomization argRestPurchaseItem)
@@ -568,37 +568,37 @@ public class CustomizationCartController : MonoBehaviour
 		OfferWallMenu offerWall = null;
 		switch (argRestPurchaseItem.PayloadReply.status)
 		{
-		case AvatarPurchaseResponse.Status.UNKNOWN:
+		case AvatarPurchaseResponse.Status.ProtoResponseMappingError:
 		{
 			break;
 		}
-		case AvatarPurchaseResponse.Status.ITEM_NOT_AVAILABLE:
+		case AvatarPurchaseResponse.Status.BodyItemNotReleased:
 		{
 			break;
 		}
 		// On a currency shortfall the checkout panel is hidden and the store opens for the missing
 		// currency. Other failure statuses leave the panel open.
-		case AvatarPurchaseResponse.Status.NOT_ENOUGH_HC:
+		case AvatarPurchaseResponse.Status.InsufficientHardCurrency:
 		{
 			_currentCheckoutController.parentCheckout.SetActive (false);
-			offerWall = OfferWallMenu.Create (true, Cost.Type.HARD_CURRENCY);
+			offerWall = OfferWallMenu.Create (true, Cost.Type.HardCurrency);
 			gtSingleton<MenuManager>.Instance.OpenMenu (offerWall);
 			break;
 		}
-		case AvatarPurchaseResponse.Status.NOT_ENOUGH_SC:
+		case AvatarPurchaseResponse.Status.InsufficientSoftCurrency:
 		{
 			_currentCheckoutController.parentCheckout.SetActive (false);
-			offerWall = OfferWallMenu.Create (true, Cost.Type.SOFT_CURRENCY);
+			offerWall = OfferWallMenu.Create (true, Cost.Type.SoftCurrency);
 			gtSingleton<MenuManager>.Instance.OpenMenu (offerWall);
 			break;
 		}
-		case AvatarPurchaseResponse.Status.GENERAL_ERROR:
+		case AvatarPurchaseResponse.Status.BodyItemNotFound:
 		{
 			break;
 		}
 		// After a successful purchase, pending equips are sent before the menu closes; the equip
 		// callback then closes it.
-		case AvatarPurchaseResponse.Status.OK:
+		case AvatarPurchaseResponse.Status.Success:
 		{
 			// Reload equipped items
 			if (_equippingItems.Count > 0)
@@ -607,7 +607,7 @@ public class CustomizationCartController : MonoBehaviour
 				List<ItemStateUpdateData> arg0 = new List<ItemStateUpdateData> (_equippingItems.ValuesAsList());
 
 				RestUpdateCustomization query = new RestUpdateCustomization (arg0, WELBEREXGameManager.Instance.Player.HairColor, WELBEREXGameManager.Instance.Player.SkinColor, WELBEREXGameManager.Instance.Player.EyeColor, WELBEREXGameManager.Instance.Player.LipColor, WELBEREXGameManager.Instance.Player.EyeShadowColor, OnCustomizationEquipSuccess, OnCustomizationEquipFailure);
-				RestReq.SendQuery (query);
+				NetworkRestCenter.Instance.Execute(query);
 			}
 			else
 			{
@@ -678,7 +678,7 @@ public class CustomizationCartController : MonoBehaviour
 
 	private void OnCustomizationPurchaseFail (Error argError)
 	{
-		CIELog.Error ("Customization Purchase Fail" + argError.message.ToString ());
+		gtLogger.LogError ("Customization Purchase Fail" + argError.message.ToString ());
 
 	}
 
@@ -720,7 +720,7 @@ public class CustomizationCartController : MonoBehaviour
 
 	private void OnCustomizationEquipFailure (Error error)
 	{
-		CIELog.Error ("Customization Equip Fail" + error.message.ToString ());
+		gtLogger.LogError ("Customization Equip Fail" + error.message.ToString ());
 	}
 
 	/// <summary>
@@ -845,7 +845,7 @@ public class CustomizationCartController : MonoBehaviour
 	/// </summary>
 	private void OnAvatarCreateEquipSuccess (RestUpdateCustomization restPurchaseItem)
 	{
-		if (restPurchaseItem.PayloadReply.status == AvatarUpdateResponse.Status.OK)
+		if (restPurchaseItem.PayloadReply.status == AvatarUpdateResponse.Status.Success)
 		{
 			WELBEREXGameManager.Instance.Player.SetupEquippedItems (CloseAvatarCreateCustMenu);
 		}

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using pellaNo;
-using pellaNo.Animation.Umbra;
 using pellaNo.Rendering;
 
 /// <summary>

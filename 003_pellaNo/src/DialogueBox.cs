@@ -631,15 +631,15 @@ public class DialogueBox : Window {
 
             // Determine which insufficient pop-up to display
             string curType = dialogueOption.costs[0].costName;
-            Cost.Type insufficientCostType = Cost.Type.CASH;
-            if (curType == Cost.Type.COINS.ToString()) {
-                insufficientCostType = Cost.Type.COINS;
+            Cost.Type insufficientCostType = Cost.Type.SoftCurrency;
+            if (curType == Cost.Type.SoftCurrency.ToString()) {
+                insufficientCostType = Cost.Type.SoftCurrency;
             }
-            else if (curType == Cost.Type.TUNE_BUCKS.ToString()) {
-                insufficientCostType = Cost.Type.TUNE_BUCKS;
+            else if (curType == Cost.Type.HardCurrency.ToString()) {
+                insufficientCostType = Cost.Type.HardCurrency;
             }
-            else if (curType == Cost.Type.TUNE_POINTS.ToString()) {
-                insufficientCostType = Cost.Type.TUNE_POINTS;
+            else if (curType == Cost.Type.SoftCurrency.ToString()) {
+                insufficientCostType = Cost.Type.SoftCurrency;
             }
 
             DisplayInsufficientFundsDialog(insufficientCostType);
@@ -728,7 +728,7 @@ public class DialogueBox : Window {
         req.nextNode = nextNode;
         req.OnVerifiedDialogueOptionSelected = cbDelegate;
 
-        RequestManager.Instance.Request(req);
+        NetworkRestCenter.Instance.Execute(req);
     }
 
     static void SuccessDialogueConfirm(RestDialogueConfirm restDialogueConfirm) {
@@ -736,7 +736,7 @@ public class DialogueBox : Window {
         // In this handler, only CANCEL_PROJECT_SUCCEEDED grants anything. The server's reward list
         // briefly replaces the option's own list while the callback runs, then the option's list
         // is put back.
-        if (restDialogueConfirm.PayloadReply.status.Equals((ChooseDialogueNodeUserResponseResponse.Status)ChooseDialogueNodeUserResponseResponse.Status.CANCEL_PROJECT_SUCCEEDED)) {
+        if (restDialogueConfirm.PayloadReply.status.Equals((ChooseDialogueNodeUserResponseResponse.Status)ChooseDialogueNodeUserResponseResponse.Status.Success)) {
 
             List<QuestRewardData> overrideRewards = null;
             List<QuestRewardData> serverRewards = ParseServerRewards(restDialogueConfirm.PayloadReply.awards);
@@ -775,7 +775,7 @@ public class DialogueBox : Window {
             // dialogue from a league quest completion
             AwardHandler.Instance.HandleRewards(restDialogueConfirm.PayloadReply.leagueAward);
         }
-        else if (restDialogueConfirm.PayloadReply.status == ChooseDialogueNodeUserResponseResponse.Status.SENT_COMPLETE_PROJECT__UNANSWERED) {
+        else if (restDialogueConfirm.PayloadReply.status == ChooseDialogueNodeUserResponseResponse.Status.ExistingProjectNotComplete) {
             // The server wants the running project finished first. Confirming completes it and
             // resends once. Cancelling resends with cancelDialogue set and ends the dialogue with
             // a null option.
@@ -785,7 +785,7 @@ public class DialogueBox : Window {
                                                                                 Localization.Get("LOC_FINISHEXISTINGPROJECT_BODY"),
                                                                                 new EventDelegate(() => {
                     ProjectManager.Instance.RestSendCompleteProject(ProjectManager.Instance.CurrActiveProject);
-                    RequestManager.Instance.Request(restDialogueConfirm);
+                    NetworkRestCenter.Instance.Execute(restDialogueConfirm);
                     // HasBeenResent stops a second unanswered reply from offering the prompt
                     // again.
                     restDialogueConfirm.HasBeenResent = true;
@@ -793,7 +793,7 @@ public class DialogueBox : Window {
                 }),
                 new EventDelegate(() => {
                     restDialogueConfirm.PayloadSent.cancelDialogue = true;
-                    RequestManager.Instance.Request(restDialogueConfirm);
+                    NetworkRestCenter.Instance.Execute(restDialogueConfirm);
                     ProjectManager.Instance.PendingActiveProject = null;
                     restDialogueConfirm.HasBeenResent = true;
                     restDialogueConfirm.dialogueOption = null;
@@ -814,7 +814,7 @@ public class DialogueBox : Window {
             }
         }
         else {
-            CIELog.Error("Dialogue Response wasn't successful: " + restDialogueConfirm.PayloadReply.status.ToString());
+            gtLogger.LogError("Dialogue Response wasn't successful: " + restDialogueConfirm.PayloadReply.status.ToString());
         }
     }
 
@@ -861,7 +861,7 @@ public class DialogueBox : Window {
 
             if (!matchFound) {
 
-                CIELog.Error("Invalid Reward Detected with server of type: " + serverRewards[i].rewardType.ToString() + ", and amount: " + serverRewards[i].rewardAmount);
+                gtLogger.LogError("Invalid Reward Detected with server of type: " + serverRewards[i].rewardType.ToString() + ", and amount: " + serverRewards[i].rewardAmount);
                 return false;
             }
         }
@@ -872,7 +872,7 @@ public class DialogueBox : Window {
     static void FailiureDialogueConfirm(Error error) {
         string errStr = "Start working scene API call returned an error: " + error.message;
         NetworkErrorHandler.Instance.showErrorConfirmAndRestart("RestDialogueConfirm", error.cause, errStr);
-        CIELog.Error(errStr);
+        gtLogger.LogError(errStr);
     }
 
     /// <summary>

@@ -56,21 +56,21 @@ public class DialogueBoxOption : Window
 
         // Hide or show colored mood icons.
 
-        if (dialogueOption.quality == AppProtos.DialogueNodeUserResponse.QualityEnum.NEUTRAL)
+        if (dialogueOption.quality == AppProtos.DialogueNodeUserResponse.QualityEnum.neutral)
         {
             sprResponseQuality.spriteName = "Btn_CircleYellow";
             sprRespIconNeutral.enabled = true;
             sprRespIconBad.enabled = false;
             sprRespIconGood.enabled = false;
         }
-        else if (dialogueOption.quality == AppProtos.DialogueNodeUserResponse.QualityEnum.GOOD)
+        else if (dialogueOption.quality == AppProtos.DialogueNodeUserResponse.QualityEnum.good)
         {
             sprResponseQuality.spriteName = "Btn_CircleGreen";
             sprRespIconNeutral.enabled = false;
             sprRespIconBad.enabled = false;
             sprRespIconGood.enabled = true;
         }
-        else if (dialogueOption.quality == AppProtos.DialogueNodeUserResponse.QualityEnum.BAD)
+        else if (dialogueOption.quality == AppProtos.DialogueNodeUserResponse.QualityEnum.bad)
         {
             sprResponseQuality.spriteName = "Btn_CircleRed";
             sprRespIconNeutral.enabled = false;

@@ -86,7 +86,7 @@ public class DropDownList : MonoBehaviour
         this._defaultBgSize = this.sprDropdownFrame.localSize;
         this._defaultIconRotation = this.parentBtnIcon.transform.localEulerAngles;
         // The label shows the stored language name until an item is chosen.
-        this._currentLanguage = CIELanguageSelection.SharedInstance.GetCurrentPlayerPrefLanguage();
+        this._currentLanguage = GALSAZOLanguageSelection.SharedInstance.GetCurrentPlayerPrefLanguage();
         this.lblCurrentSelection.text = this._currentLanguage;
     }
 

@@ -33,13 +33,13 @@ public class FreebiesPane : Menu
 
     private static readonly string prefabPath = "Prefabs/UI/Windows/FreebiesPane";
 
-    AppProtos.Cost.Type currCost = AppProtos.Cost.Type.NONE;
-    AppProtos.GetVideoPayoutRequest.Type _rewardRequestType = AppProtos.GetVideoPayoutRequest.Type.DAILY_VIDEO;
+    AppProtos.Cost.Type currCost = AppProtos.Cost.Type.None;
+    AppProtos.GetVideoPayoutRequest.Type _rewardRequestType = AppProtos.GetVideoPayoutRequest.Type.None;
 
     /// <summary>
     /// The currCost argument is not stored in the instance.
     /// </summary>
-    public static FreebiesPane Create(Cost.Type currCost = Cost.Type.NONE)
+    public static FreebiesPane Create(Cost.Type currCost = Cost.Type.None)
     {
         FreebiesPane instance = MenuManager.Instance.GetMenu(Guid) as FreebiesPane;
         if (instance)
@@ -138,7 +138,7 @@ public class FreebiesPane : Menu
 
     private void OnVideoAwardSuccess(GetVideoPayoutResponse argReply)
     {
-        if (argReply.status == GetVideoPayoutResponse.Status.OK)
+        if (argReply.status == GetVideoPayoutResponse.Status.Success)
         {
             WELBEREXGameManager.Instance.Player.GivePlayerAward(argReply.award);
             WELBEREXGameManager.Instance.LogAdEvent("AD_CONVERSION", "Fyber", "Video", argReply.award.item.type.ToString());
@@ -154,7 +154,7 @@ public class FreebiesPane : Menu
     {
         if (argError != null)
         {
-            CIELog.Error("Failed to give player video award : " + argError.message.ToString());
+            gtLogger.LogError("Failed to give player video award : " + argError.message.ToString());
         }
 
     }
@@ -188,7 +188,7 @@ public class FreebiesPane : Menu
     private void OnOfferWallPayoutSuccess(GetOfferWallPaymentsResponse reply)
     {
         // Local offer-wall rewards are cleared only when the server confirms at least one payment.
-        if(reply.status == GetOfferWallPaymentsResponse.Status.OK && reply.offerWallPayments.Count > 0) {
+        if(reply.status == GetOfferWallPaymentsResponse.Status.Success && reply.offerWallPayments.Count > 0) {
             PlayerLoginValues.Instance.ClearOfferWallRewards();
         }
     }

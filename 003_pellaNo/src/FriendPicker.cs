@@ -89,7 +89,7 @@ public class FriendPicker : Picker
 
         if (friendList == null)
         {
-            GALSAZOLog.Error("contactList is null. Not sure how.");
+            gtLogger.LogError("contactList is null. Not sure how.");
         }
         else
         {
@@ -254,7 +254,7 @@ public class FriendPicker : Picker
     /// </summary>
     private int FindSkillIdIdxFromSkillId(int skillId)
     {
-        GALSAZODebug.Assert(skillId >= 1 && skillId <= 4, "there is something wrong with the skillid");
+        CIEDebug.Assert(skillId >= 1 && skillId <= 4, "there is something wrong with the skillid");
         return skillId - 1;
     }
 

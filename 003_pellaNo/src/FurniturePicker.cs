@@ -111,7 +111,7 @@ public class FurniturePicker : Picker
     {
         if (items.Count > numItemsAllowed)
         {
-            GALSAZOLog.Warning("The items list is larger than the allowed size. " + (items.Count - numItemsAllowed).ToString() + " will not be displayer/used.");
+            gtLogger.LogWarning("The items list is larger than the allowed size. " + (items.Count - numItemsAllowed).ToString() + " will not be displayer/used.");
         }
 
         int i = 0;

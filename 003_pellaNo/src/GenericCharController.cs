@@ -296,7 +296,7 @@ public class GenericCharController : MonoBehaviour {
 			return true;
 		}
 
-		GALSAZOLog.Error ("Animator does not exist for: " + gameObject.name);
+		gtLogger.LogError ("Animator does not exist for: " + gameObject.name);
 		return false;
 	}
 
@@ -354,7 +354,7 @@ public class GenericCharController : MonoBehaviour {
 			TriggerKeyboard();
 			break;
 		default:
-			GALSAZOLog.Warning("Trying to trigger an animation on a costar with the unknown skill Id: " + skillId);
+			gtLogger.LogWarning("Trying to trigger an animation on a costar with the unknown skill Id: " + skillId);
 			break;
 		}
 	}

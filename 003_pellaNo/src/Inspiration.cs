@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class Inspiration
 {
-    public InspirationTypeEnum Type = InspirationTypeEnum.CREATIVE;
+    public InspirationTypeEnum Type = InspirationTypeEnum.None;
     public int InspirationValue = 0;
 
     public Inspiration(String name, Color color, InspirationTypeEnum type, String imageName)

@@ -89,7 +89,7 @@ public class InstrumentPicker : Picker
 	{
 		if(items.Count > numItemsAllowed)
 		{
-			CIELog.Warning("The items list is larger than the allowed size. " + (items.Count - numItemsAllowed) + " will not be displayer/used.");
+			gtLogger.LogWarning("The items list is larger than the allowed size. " + (items.Count - numItemsAllowed) + " will not be displayer/used.");
 		}
 		int i;
 		// Stops at whichever is smallest: the button count, the item count or numItemsAllowed.

@@ -78,7 +78,7 @@ public class ItemReceivedNotify : Window
         if (durAsset != null)
         {
             // Only body items load an image; other durable types show no texture.
-            if (type == AwardableEnum.BODY)
+            if (type == AwardableEnum.ItemBody)
             {
                 BodyItem bodyAsset = (BodyItem)durAsset;
                 GetBodyItemImage(bodyAsset);
@@ -86,7 +86,7 @@ public class ItemReceivedNotify : Window
         }
         else
         {
-            CIELog.Error("The returned durable reward object was null. Type: " + type + ", refId: " + refId.ToString());
+            gtLogger.LogError("The returned durable reward object was null. Type: " + type + ", refId: " + refId.ToString());
         }
     }
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using pellaNo.GameSystems;
-using pellaNo.VoiceOvers;
 
 using AppProtos;
 using pellaNo.Manager;

@@ -44,7 +44,7 @@ public static class LeaderboardUtils
 	
 	private static void OnSongLeaderboardSuccess(RestGetSongLeaderboardEntries argEntries)
 	{
-		if (argEntries.PayloadReply.status == GetSongLeaderboardResponse.Status.OK)
+		if (argEntries.PayloadReply.status == GetSongLeaderboardResponse.Status.Success)
 		{
 			List<SongLeaderboardPosition> songList = argEntries.PayloadReply.ranks;
 			
@@ -70,7 +70,7 @@ public static class LeaderboardUtils
 			_songList = songList;			
 			UpdatePhoneNotification();
 		}
-		else if (argEntries.PayloadReply.status == GetSongLeaderboardResponse.Status.NOT_FOUND)
+		else if (argEntries.PayloadReply.status == GetSongLeaderboardResponse.Status.SongsNotOnLaaderboards)
 		{
 			// NOT_FOUND drops the list, so the next success starts deltas from zero; other
 			// statuses keep the old list.

@@ -203,7 +203,7 @@ public class LeaderboardsMenu : Menu
 
                     // League U is shown as unranked. Other leagues build the key from their name
                     // in upper case, so league X uses LOC_UI_X_ARTIST.
-                    if (myRankData.type == FameLeague.U)
+                    if (myRankData.type == FameLeague.Unranked)
                     {
                         _currentTab.SetContentHeader(Localization.Get("LOC_UI_UNRANKED_UPPER"));
                     }
@@ -223,7 +223,7 @@ public class LeaderboardsMenu : Menu
                 if (System.DateTime.UtcNow.Subtract(LastFameListFetchTime).TotalMinutes > 5 || FameList == null)
                 {
                     RestGetFameLeaderboardEntries req = new RestGetFameLeaderboardEntries(OnFameLeaderboardSuccess, OnFameLeaderboardFailure);
-                    ServicesManager.Instance.ChartsService.ExecuteRequest(req);
+                    NetworkRestCenter.Instance.Execute(req);
                 }
                 else
                 {
@@ -262,7 +262,7 @@ public class LeaderboardsMenu : Menu
         // A reply that arrives after the user has switched tabs is dropped, and the cache is not
         // updated.
         if (_currentTab.leaderboardType == BtnLeaderboardTab.LeaderboardType.Artists &&
-            argEntries.PayloadReply.status == GetFameLeaderboardResponse.Status.SUCCESS)
+            argEntries.PayloadReply.status == GetFameLeaderboardResponse.Status.Success)
         {
             FameList = argEntries.PayloadReply.ranks;
             LastFameListFetchTime = System.DateTime.UtcNow;
@@ -272,7 +272,7 @@ public class LeaderboardsMenu : Menu
 
     private void OnFameLeaderboardFailure(Error argError)
     {
-        CIELog.Error("Error getting fame leaderboard entries" + argError.message.ToString());
+        gtLogger.LogError("Error getting fame leaderboard entries" + argError.message.ToString());
     }
 
     private void OnSongLeaderboardSuccess(RestGetSongLeaderboardEntries argEntries)
@@ -280,7 +280,7 @@ public class LeaderboardsMenu : Menu
         // This can be called after this menu has been destroyed.
         if (this != null && this.gameObject != null)
         {
-            if (argEntries.PayloadReply.status == GetSongLeaderboardResponse.Status.SUCCESS)
+            if (argEntries.PayloadReply.status == GetSongLeaderboardResponse.Status.Success)
             {
                 if (_currentTab.leaderboardType == BtnLeaderboardTab.LeaderboardType.Songs)
                 {
@@ -288,7 +288,7 @@ public class LeaderboardsMenu : Menu
                     SetupSongList(songList);
                 }
             }
-            else if (argEntries.PayloadReply.status == GetSongLeaderboardResponse.Status.NO_CHARTING_SONGS)
+            else if (argEntries.PayloadReply.status == GetSongLeaderboardResponse.Status.SongsNotOnLaaderboards)
             {
                 //No-op, just setup empty list
                 _currentTab.gridLeaderboard.Reposition();
@@ -428,13 +428,13 @@ public class LeaderboardsMenu : Menu
             RestGetUserInfo req = new RestGetUserInfo(argEntry.UserId,
                 new RestGetUserInfo.Success(OnUserDataSuccess),
                 new RestGetUserInfo.Failure(OnUserDataFailure));
-            ServicesManager.Instance.ChartsService.ExecuteRequest(req);
+            NetworkRestCenter.Instance.Execute(req);
         }
     }
 
     private void OnUserDataSuccess(RestGetUserInfo argUserData)
     {
-        if (argUserData.PayloadReply.status == PublicUserInfoResponse.Status.SUCCESS)
+        if (argUserData.PayloadReply.status == PublicUserInfoResponse.Status.Success)
         {
             Menu info = ContactInfoMenu.Create(argUserData.PayloadReply.userPublicData, Localization.Get("LOC_UI_ARTIST_INFO"), "icn_Leaderboards", false);
             pellaNo.Objects.gtSingleton<MenuManager>.Instance.OpenMenu(info);
@@ -443,12 +443,12 @@ public class LeaderboardsMenu : Menu
 
     private void OnUserDataFailure(Error argError)
     {
-        CIELog.Error("Error getting user info - " + argError.message.ToString());
+        gtLogger.LogError("Error getting user info - " + argError.message.ToString());
     }
 
     private void OnSongLeaderboardFailure(Error argError)
     {
-        CIELog.Error("Error getting song leaderboard entries " + argError.message.ToString());
+        gtLogger.LogError("Error getting song leaderboard entries " + argError.message.ToString());
     }
 
     // Scroll View Optimization

@@ -234,7 +234,7 @@ public class LevelUpBox : Window
         rewardGo.GetComponentInChildren<UISprite>().spriteName = spriteName;
         
         //Set the item's quantity
-		if(reward.item.type == AwardableEnum.HEART )
+		if(reward.item.type == AwardableEnum.Energy )
 		{
 			// Hearts show the award plus the player's maximum energy, e.g. 5 with a max of 20
 			// shows 25.
@@ -253,16 +253,16 @@ public class LevelUpBox : Window
     {
         switch (val)
         {
-            case AwardableEnum.SOFT_CURRENCY:
+            case AwardableEnum.Cash:
                 return "icn_SoftCurrency";
 
-            case AwardableEnum.HARD_CURRENCY:
+            case AwardableEnum.Gems:
                 return "icn_HardCurrency";
 
-			case AwardableEnum.HEART:
+			case AwardableEnum.Energy:
 				return "icn_Energy";
 
-            case AwardableEnum.EXPERIENCE:
+            case AwardableEnum.XP:
                 return "icn_XP";
 
             default:

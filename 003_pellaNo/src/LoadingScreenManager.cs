@@ -1,7 +1,6 @@
 using UnityEngine;
 using pellaNo.Objects;
 using pellaNo.Manager;
-using pellaNo.Io;
 
 /// <summary>
 /// Chooses between the plain loading screen and the cinematic transition, depending on

@@ -71,7 +71,7 @@ public class MenuManager : gtSingleton<MenuManager>
 	{	
 		if (gtSingleton<NotificationManager>.Instance.IsNotificationActive)
 		{
-			CIELog.Warning("A Notification is active. Will open menu, but weirdness could occur! See code for comments on why this was done.");
+			gtLogger.LogWarning("A Notification is active. Will open menu, but weirdness could occur! See code for comments on why this was done.");
 
 			// Menus and Notifications were poorly interfaced together, because of this,
 			// notifications get closed when some menus open. Until this is properly restructured
@@ -479,7 +479,7 @@ public class MenuManager : gtSingleton<MenuManager>
 
 		if (registeredMenus.Count > 0)
 		{
-			CIELog.Error("All menus should have been dereistered by this point!");
+			gtLogger.LogError("All menus should have been dereistered by this point!");
 		}
 	}
 

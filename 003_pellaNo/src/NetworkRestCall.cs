@@ -49,13 +49,13 @@ public abstract class NetworkRestCall
         {
             MemoryStream stream = new MemoryStream(System.Text.Encoding.Default.GetBytes(_wwwRequest.responseHeaders["ERRORBYTES"]));
             error = (Error)StaticDataManager.Instance.MySerializer.Deserialize(stream, null, typeof(Error));
-            GALSAZOLog.Error(GetType().Name + " call failed: " + error.message.ToString() + " - " + _wwwRequest.error);
+            gtLogger.LogError(GetType().Name + " call failed: " + error.message.ToString() + " - " + _wwwRequest.error);
             NetworkErrorHandler.Instance.HandleError(error);
         }
         else if (!string.IsNullOrEmpty(_wwwRequest.error))
         {
             string errorMessage = GetType().Name + " call failed: " + _wwwRequest.error;
-            GALSAZOLog.Error(errorMessage);
+            gtLogger.LogError(errorMessage);
             NetworkErrorHandler.Instance.showErrorConfirmAndRestart(GetType().Name, "WWW Error", _wwwRequest.error);
         }
     }
@@ -69,10 +69,10 @@ public abstract class NetworkRestCall
         var newRequestHash = HashManager.Instance.Hash(ref stream);
         if (newRequestHash != _wwwRequest.responseHeaders["HASH"])
         {
-            GALSAZOLog.Error("Bad hash");
+            gtLogger.LogError("Bad hash");
 
             var error = new Error();
-            error.message = Error.ErrorMessage._BAD_MESSAGE_FORMAT;
+            error.message = Error.ErrorMessage.MalformedPayload;
 
             NetworkErrorHandler.Instance.HandleError(error);
             return false;

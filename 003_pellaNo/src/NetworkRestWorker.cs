@@ -13,6 +13,11 @@ public class NetworkRestWorker : MonoBehaviour {
     private List<NetworkRestWorker> _workersIdle = null;
     private List<NetworkRestWorker> _workersBusy = null;
 
+    /// <summary>
+    /// The call this worker runs; null while it is idle.
+    /// </summary>
+    public NetworkRestCall RestCall { get { return _restCall; } }
+
     //---------------------------------------------------------
     //  void SetLists (ref List<NetworkRestWorker> idle, ref List<NetworkRestWorker> busy)
     //---------------------------------------------------------

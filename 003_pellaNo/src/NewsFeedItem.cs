@@ -97,7 +97,7 @@ public class NewsFeedItem : MonoBehaviour {
   {
     if(data.texture == null)
     {
-      CIELog.Error("Could not download image ["+ data.cacheID +"] from [" + StaticDataManager.Instance.AssetBaseUrl + "] Error: " + data.error);
+      gtLogger.LogError("Could not download image ["+ data.cacheID +"] from [" + StaticDataManager.Instance.AssetBaseUrl + "] Error: " + data.error);
       // On failure the request goes to the error handler, which is given this same callback so
       // that it can retry.
       ImageErrorHandler.Instance.HandleError(data, GetImageCb, ImageCacheManager.CacheMode.ALLOW_STALE, false);

@@ -107,7 +107,7 @@ public static class NewsManager
         }
         else
         {
-            CIELog.Warning("Something wrong in webview loading: " + errorMessage);
+            gtLogger.LogWarning("Something wrong in webview loading: " + errorMessage);
         }
     }
 

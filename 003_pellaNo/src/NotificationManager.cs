@@ -109,7 +109,7 @@ public class NotificationManager : gtSingleton<NotificationManager>
     {
         if (queuedNotifications.Count < 0)
         {
-            CIELog.Error("There are no notifications currently active. Cannot close what isn't active.");
+            gtLogger.LogError("There are no notifications currently active. Cannot close what isn't active.");
             return false;
         }
 
@@ -139,7 +139,7 @@ public class NotificationManager : gtSingleton<NotificationManager>
             }
             else if (curActiveNotification == null)
             {
-                CIELog.Error("You're trying to close window: " + window.name + ", but there is not active notification right now.");
+                gtLogger.LogError("You're trying to close window: " + window.name + ", but there is not active notification right now.");
             }
             else
             {

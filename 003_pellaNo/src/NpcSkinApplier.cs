@@ -6,8 +6,6 @@ using pellaNo.Rendering;
 
 #pragma warning disable 618
 
-using pellaNo.Extensions;
-using pellaNo.Logging;
 
 using UnityZenmetorLBSchema;
 
@@ -79,7 +77,7 @@ public class NpcSkinApplier : CharacterSkinApplier
         if (!loadNPCInfo())
         {
             base.gameObject.GetComponent<SpineScene>().IsVisible = false;
-            GALSAZOLog.Error("NPC with ID " + npcId + " hidden due to customization load failure");
+            gtLogger.LogError("NPC with ID " + npcId + " hidden due to customization load failure");
         }
     }
 
@@ -159,7 +157,7 @@ public class NpcSkinApplier : CharacterSkinApplier
         // On a miss the out value is the default, so callers get null after the error is logged.
         if (!StaticDataManager.Instance.NpcById.TryGetValue(npcId, out npcObj))
         {
-            GALSAZOLog.Error("The NPC id was not found. Id: " + npcId);
+            gtLogger.LogError("The NPC id was not found. Id: " + npcId);
         }
 
         return npcObj;
@@ -219,7 +217,7 @@ public class NpcSkinApplier : CharacterSkinApplier
     private static void AddRemoveInstrumentNPC(AppProtos.Skill skill, ref AppProtos.Npc npc, bool equip)
     {
         // If we used the correct skill
-        GALSAZODebug.Assert(skill.id >= 2 && skill.id < 4, "Wrong skill passed to AddRemoveInstrumentNPC. skillId: " + skill.id);
+        CIEDebug.Assert(skill.id >= 2 && skill.id < 4, "Wrong skill passed to AddRemoveInstrumentNPC. skillId: " + skill.id);
 
         int furnitureCatIndex = WELBEREXUtilities.GetFurnitureTextureId((int)skill.furnitureCategoryId);
         int instrument2W = WELBEREXUtilities.GetInstrument2Wear((int)skill.bodyCategoryId, furnitureCatIndex);

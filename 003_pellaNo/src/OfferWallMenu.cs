@@ -28,8 +28,8 @@ public class OfferWallMenu : Menu
 	/// <summary>
 	/// Create always overwrites this, using FREE when no cost is given.
 	/// </summary>
-	private Cost.Type currCost = Cost.Type.ENERGY;
-	private GetVideoPayoutRequest.Type _rewardRequestType = GetVideoPayoutRequest.Type.DEFAULT;
+	private Cost.Type currCost = Cost.Type.Energy;
+	private GetVideoPayoutRequest.Type _rewardRequestType = GetVideoPayoutRequest.Type.None;
 
 
 	public static readonly System.Guid Guid = System.Guid.NewGuid();
@@ -43,7 +43,7 @@ public class OfferWallMenu : Menu
 	/// Delegated method to create a menu from this class type.
 	/// </summary>
 	/// <returns>The newly created OfferWallMenu</returns>
-	public static OfferWallMenu Create(bool argShowLowCurrency = false, Cost.Type currCost = Cost.Type.FREE)
+	public static OfferWallMenu Create(bool argShowLowCurrency = false, Cost.Type currCost = Cost.Type.None)
 	{
 		// Check to see if the menu is already open, if it is, just return it
 		OfferWallMenu menu = (OfferWallMenu) gtSingleton<MenuManager>.Instance.GetMenu(Guid);
@@ -90,22 +90,22 @@ public class OfferWallMenu : Menu
 	{
 		// With a known shortfall the payout type follows the missing currency; FREE or no
 		// shortfall keeps DEFAULT and shows the plain offer wall popup.
-		if(_isInsufficientCurrency && currCost != Cost.Type.FREE)
+		if(_isInsufficientCurrency && currCost != Cost.Type.None)
 		{
 			string popupMessage = string.Empty;
-			if(currCost == Cost.Type.GEMS)
+			if(currCost == Cost.Type.HardCurrency)
 			{
-				_rewardRequestType = GetVideoPayoutRequest.Type.GEMS;
+				_rewardRequestType = GetVideoPayoutRequest.Type.HardCurrency;
 				popupMessage = Localization.Get("LOC_GEMS");
 			}
-			else if(currCost == Cost.Type.CASH)
+			else if(currCost == Cost.Type.SoftCurrency)
 			{
-				_rewardRequestType = GetVideoPayoutRequest.Type.CASH;
+				_rewardRequestType = GetVideoPayoutRequest.Type.SoftCurrency;
 				popupMessage = Localization.Get("LOC_CASH");
 			}
-			else if(currCost == Cost.Type.ENERGY)
+			else if(currCost == Cost.Type.Energy)
 			{
-				_rewardRequestType = GetVideoPayoutRequest.Type.ENERGY;
+				_rewardRequestType = GetVideoPayoutRequest.Type.Energy;
 				popupMessage = Localization.Get("LOC_ENERGY");
 			}
 			else
@@ -230,20 +230,20 @@ public class OfferWallMenu : Menu
 		gtSingleton<MenuManager>.Instance.DeregisterMenu(this, true);
 		StoreMenu menu = null;
 		// Shows the store page for the missing currency; FREE opens the default store page.
-		if(currCost != Cost.Type.FREE)
+		if(currCost != Cost.Type.None)
 		{
-			OrderPackageContent.Type reqContentType = OrderPackageContent.Type.Item;
-			if(currCost == Cost.Type.ENERGY)
+			OrderPackageContent.Type reqContentType = OrderPackageContent.Type.Freebies;
+			if(currCost == Cost.Type.Energy)
 			{
-				reqContentType = OrderPackageContent.Type.Item;
+				reqContentType = OrderPackageContent.Type.Freebies;
 			}
-			else if(currCost == Cost.Type.GEMS)
+			else if(currCost == Cost.Type.HardCurrency)
 			{
-				reqContentType = OrderPackageContent.Type.Cash;
+				reqContentType = OrderPackageContent.Type.SoftCurrency;
 			}
-			else if(currCost == Cost.Type.CASH)
+			else if(currCost == Cost.Type.SoftCurrency)
 			{
-				reqContentType = OrderPackageContent.Type.Gems;
+				reqContentType = OrderPackageContent.Type.HardCurrency;
 			}
 			menu = StoreMenu.Create(reqContentType);
 		}
@@ -343,7 +343,7 @@ public class OfferWallMenu : Menu
 			// Only a finished video asks the server for a payout, typed by the missing currency
 			// chosen in CreateTwoStepPopup.
 			RestAwardVideo req = new RestAwardVideo(_rewardRequestType, OnVideoAwardSuccess, OnVideoAwardError);
-			gtSingleton<RestClient>.Instance.MakeRequest(req);
+			NetworkRestCenter.Instance.Execute(req);
 		}
 		else if(argReply == OFFER_VIDEO_ABORTED || argReply == OFFER_VIDEO_CANCELLED)
 		{
@@ -359,7 +359,7 @@ public class OfferWallMenu : Menu
 
 	private void OnVideoAwardSuccess(GetVideoPayoutResponse argReply)
 	{
-		if(argReply.status == GetVideoPayoutResponse.Status.SUCCESS)
+		if(argReply.status == GetVideoPayoutResponse.Status.Success)
 		{
 			WELBEREXGameManager.Instance.Player.GivePlayerAward(argReply.award);
 			WELBEREXGameManager.Instance.LogAdEvent("AD_CONVERSION", "Fyber", "Video", argReply.award.item.type.ToString());
@@ -368,7 +368,7 @@ public class OfferWallMenu : Menu
 			_awardVideoPopup = AwardVideoBox.Create(argReply.award, CreateDelegate("OnPlayVideosClicked"), CreateDelegate("CloseRewardPopup"));
 			gtSingleton<NotificationManager>.Instance.QueueNotification(_awardVideoPopup, true);
 		}
-		else if(argReply.status == GetVideoPayoutResponse.Status.NO_VIDEOS || argReply.status == GetVideoPayoutResponse.Status.TOO_MANY_UNVERIFIED_VIDEOS)
+		else if(argReply.status == GetVideoPayoutResponse.Status.DailyAwardLimitExceeded || argReply.status == GetVideoPayoutResponse.Status.UnverifiedLimitExceeded)
 		{
 			_noButtonPopup = NoButtonPopup.Create(Localization.Get("LOC_UI_VIDEO_DAILY_LIMIT"), Localization.Get("LOC_UI_LOAD_VIDEO_FAIL"), CreateDelegate("OnCloseExceededVideosPopup"));
 			gtSingleton<NotificationManager>.Instance.QueueNotification(_noButtonPopup, true);
@@ -394,7 +394,7 @@ public class OfferWallMenu : Menu
 	{
 		if (argError != null)
 		{
-			CIELog.Error("Failed to give player video award : " + argError.message);
+			gtLogger.LogError("Failed to give player video award : " + argError.message);
 		}
 	}
 
@@ -537,13 +537,13 @@ public class OfferWallMenu : Menu
 			_noButtonPopup = null;
 			// Award the reward
 			RestOfferWallPayout req = new RestOfferWallPayout(OnOfferWallPayoutSuccess);
-			gtSingleton<RestClient>.Instance.MakeRequest(req);
+			NetworkRestCenter.Instance.Execute(req);
 		}
 	}
 
 	private void OnOfferWallPayoutSuccess(GetOfferWallPaymentsResponse reply)
 	{
-		if(reply.status == GetOfferWallPaymentsResponse.Status.SUCCESS && reply.offerWallPayments.Count > 0)
+		if(reply.status == GetOfferWallPaymentsResponse.Status.Success && reply.offerWallPayments.Count > 0)
 		{
 			AwardVideoBox offerWallRewardPopup = null;
 			offerWallRewardPopup = AwardVideoBox.Create(reply.offerWallPayments, "LOC_UI_OFFER_WALL_REWARD", "LOC_UI_VIDEO_REWARD_BODY", new EventDelegate(() => {

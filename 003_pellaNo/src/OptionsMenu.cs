@@ -155,7 +155,7 @@ public class OptionsMenu : Menu
         _videoList = new List<OptionsPlayVideoItem>();
 
         // Get current language string being used
-        _currentSetLanguageString = CIELanguageSelection.SharedInstance.GetCurrentPlayerPrefLanguage();
+        _currentSetLanguageString = GALSAZOLanguageSelection.SharedInstance.GetCurrentPlayerPrefLanguage();
 
         // Init Languages
         InitLanguage();
@@ -548,7 +548,7 @@ public class OptionsMenu : Menu
     /// </summary>
     void OnLanguageSelectConfirm()
     {
-        CIELanguageSelection.SharedInstance.SetPlayerPrefLanguage(_currentLanguage.LanguageData.internalName);
+        GALSAZOLanguageSelection.SharedInstance.SetPlayerPrefLanguage(_currentLanguage.LanguageData.internalName);
 
         WELBEREXGameManager.Instance.Restart();
     }
@@ -720,7 +720,7 @@ public class OptionsMenu : Menu
     {
         if (type == pellaNo.Social.gtFacebook.EFBResponseType.LoginComplete)
         {
-            var facebook = new RestFacebookUpdate(SocialManager.Instance.Facebook.FBAccessToken, AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.SERVER,
+            var facebook = new RestFacebookUpdate(SocialManager.Instance.Facebook.FBAccessToken, AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked,
                                                     OnFacebookUpdateSuccess, OnFacebookUpdateFailure);
             CIEApplication.SharedInstance.MessageCenter.AddToLayer(facebook);
         }
@@ -737,14 +737,14 @@ public class OptionsMenu : Menu
     /// </summary>
     void OnFacebookConflictUpdateSuccess(RestFacebookUpdate argResponse)
     {
-        if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.OK)
+        if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.Success)
         {
             SocialManager.Instance.LinkedFacebookId = SocialManager.Instance.Facebook.UserId;
             SocialManager.Instance.Facebook.GetFriends(OnGetFriendsAfterOnFacebookConflictUpdateSuccess);
 
             SetupSocialPage();
         }
-        else if (argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.CONFLICT)
+        else if (argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.AnotherUserAlreadyLinkedToSocialNetworkId)
         {
             // The server's account comes first and the local account, if there is one, second.
             // With no local user, the box gets a single entry.
@@ -767,7 +767,7 @@ public class OptionsMenu : Menu
 
     void OnUpdateServerFriendsAfterOnGetFriendsAfterOnFacebookConflictUpdateSuccess(AppProtos.GetSocialDataResponse socialDataResponse)
     {
-        if (socialDataResponse.status == AppProtos.GetSocialDataResponse.Status.OK)
+        if (socialDataResponse.status == AppProtos.GetSocialDataResponse.Status.Success)
         {
             WELBEREXGameManager.Instance.Player.UpdateSocialFriendsList(socialDataResponse.friends);
         }
@@ -783,14 +783,14 @@ public class OptionsMenu : Menu
     /// </summary>
     void OnFacebookUpdateSuccess(RestFacebookUpdate argResponse)
     {
-        if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.OK)
+        if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.Success)
         {
             SocialManager.Instance.LinkedFacebookId = SocialManager.Instance.Facebook.UserId;
             SocialManager.Instance.Facebook.GetFriends(OnGetFriendsAfterOnFacebookUpdateSuccess);
 
             SetupSocialPage();
         }
-        else if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.CONFLICT)
+        else if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.AnotherUserAlreadyLinkedToSocialNetworkId)
         {
             List<AppProtos.User> users = new List<AppProtos.User>() { argResponse.PayloadReply.user };
             if(PlayerLoginValues.Instance.User != null)
@@ -811,7 +811,7 @@ public class OptionsMenu : Menu
 
     void OnUpdateServerFriendsAfterOnGetFriendsAfterOnFacebookUpdateSuccess(AppProtos.GetSocialDataResponse socialDataResponse)
     {
-        if (socialDataResponse.status == AppProtos.GetSocialDataResponse.Status.OK)
+        if (socialDataResponse.status == AppProtos.GetSocialDataResponse.Status.Success)
         {
             WELBEREXGameManager.Instance.Player.UpdateSocialFriendsList(socialDataResponse.friends);
         }
@@ -825,9 +825,9 @@ public class OptionsMenu : Menu
     {
         PlayerLoginValues.Instance.ProcessLoginRespone(restLogin.PayloadReply, restLogin.PayloadReply.users[0]);
 
-        if(restLogin.PayloadReply.status != AppProtos.UserLoginResponse.Status.OK)
+        if(restLogin.PayloadReply.status != AppProtos.UserLoginResponse.Status.ExistingUserFound)
         {
-            CIELog.Error(">> Something went wrong with login and userId [" + restLogin.PayloadReply.payloadSecurity.userId);
+            gtLogger.LogError(">> Something went wrong with login and userId [" + restLogin.PayloadReply.payloadSecurity.userId);
         }
 
         CreateAdSettingsData(restLogin.PayloadReply.users[0].id);
@@ -879,19 +879,19 @@ public class OptionsMenu : Menu
             EventDelegate.Add(_conflictBox.onCloseComplete, delegate() { _conflictBox.Destroy(); } );
         }
 
-        AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType userSyncType = AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.SERVER;
+        AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType userSyncType = AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked;
         RestFacebookUpdate.Success fbSuccess = null;
         RestGooglePlayUpdate.Success gpSuccess = null;
 
         if(argUser.id == PlayerLoginValues.Instance.User.id)
         {
-            userSyncType = AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.CLIENT;
+            userSyncType = AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkThisUser;
             fbSuccess = OnFacebookUpdateSuccess;
             gpSuccess = OnGooglePlayUpdateSuccess;
         }
         else
         {
-            userSyncType = AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.USER;
+            userSyncType = AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkOtherUser;
             fbSuccess = OnFacebookConflictUpdateSuccess;
             gpSuccess = OnGooglePlayConflictUpdateSuccess;
         }
@@ -922,7 +922,7 @@ public class OptionsMenu : Menu
 	/// </summary>
 	void OnGameCenterConflictUpdateSuccess(RestGameCenterUpdate argResp)
 	{
-		if (argResp.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.OK)
+		if (argResp.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.Success)
 		{
 			SocialManager.Instance.LinkedSocialId = SocialManager.Instance.UserId;
 			SocialManager.Instance.GetFriends (OnGetFriendsAfterOnSocialConflictUpdateSuccess);
@@ -932,7 +932,7 @@ public class OptionsMenu : Menu
 		    AchievementLeaderboardData.CheckForCompletedAchievements();
             SetupSocialPage();
 		}
-		else if (argResp.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.CONFLICT)
+		else if (argResp.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.AnotherUserAlreadyLinkedToSocialNetworkId)
 		{
             List<AppProtos.User> users = new List<AppProtos.User>() { argResp.PayloadReply.user };
             if (PlayerLoginValues.Instance.User != null)
@@ -947,7 +947,7 @@ public class OptionsMenu : Menu
 
 	void OnGameCenterUpdateSuccess(RestGameCenterUpdate argResp)
 	{
-		if (argResp.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.OK)
+		if (argResp.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.Success)
 		{
 			SocialManager.Instance.LinkedSocialId = SocialManager.Instance.UserId;
 			SocialManager.Instance.GetFriends (OnGetFriendsAfterOnSocialUpdateSuccess);
@@ -955,7 +955,7 @@ public class OptionsMenu : Menu
 		    AchievementLeaderboardData.CheckForCompletedAchievements();
             SetupSocialPage();
 		}
-		else if (argResp.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.CONFLICT)
+		else if (argResp.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.AnotherUserAlreadyLinkedToSocialNetworkId)
 		{
             List<AppProtos.User> users = new List<AppProtos.User>() { argResp.PayloadReply.user };
             if (PlayerLoginValues.Instance.User != null)
@@ -974,7 +974,7 @@ public class OptionsMenu : Menu
     /// </summary>
     void OnGooglePlayUpdateSuccess(RestGooglePlayUpdate argResponse)
     {
-        if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.OK)
+        if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.Success)
         {
             SocialManager.Instance.LinkedSocialId = SocialManager.Instance.UserId;
             SocialManager.Instance.GetFriends(OnGetFriendsAfterOnSocialUpdateSuccess);
@@ -982,7 +982,7 @@ public class OptionsMenu : Menu
             AchievementLeaderboardData.CheckForCompletedAchievements();
             SetupSocialPage();
         }
-        else if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.CONFLICT)
+        else if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.AnotherUserAlreadyLinkedToSocialNetworkId)
         {
             List<AppProtos.User> users = new List<AppProtos.User>() { argResponse.PayloadReply.user };
             if(PlayerLoginValues.Instance.User != null)
@@ -997,7 +997,7 @@ public class OptionsMenu : Menu
 
     void OnGooglePlayConflictUpdateSuccess(RestGooglePlayUpdate argResponse)
     {
-        if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.OK)
+        if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.Success)
         {
             SocialManager.Instance.LinkedSocialId = SocialManager.Instance.UserId;
             SocialManager.Instance.GetFriends(OnGetFriendsAfterOnSocialConflictUpdateSuccess);
@@ -1005,7 +1005,7 @@ public class OptionsMenu : Menu
             AchievementLeaderboardData.CheckForCompletedAchievements();
             SetupSocialPage();
         }
-        else if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.CONFLICT)
+        else if(argResponse.PayloadReply.status == AppProtos.UpdateSocialNetworkResponse.Status.AnotherUserAlreadyLinkedToSocialNetworkId)
         {
             List<AppProtos.User> users = new List<AppProtos.User>() { argResponse.PayloadReply.user };
             if(PlayerLoginValues.Instance.User != null)
@@ -1030,7 +1030,7 @@ public class OptionsMenu : Menu
 
     void OnUpdateServerFriendsAfterOnGetFriendsAfterOnSocialUpdateSuccess(AppProtos.GetSocialDataResponse socialDataResponse)
 	{
-		if(socialDataResponse.status == AppProtos.GetSocialDataResponse.Status.OK)
+		if(socialDataResponse.status == AppProtos.GetSocialDataResponse.Status.Success)
 		{
 			WELBEREXGameManager.Instance.Player.UpdateSocialFriendsList(socialDataResponse.friends);
 		}
@@ -1044,7 +1044,7 @@ public class OptionsMenu : Menu
 
     void OnUpdateServerFriendsAfterOnGetFriendsAfterOnSocialConflictUpdateSuccess(AppProtos.GetSocialDataResponse socialDataResponse)
 	{
-		if(socialDataResponse.status == AppProtos.GetSocialDataResponse.Status.OK)
+		if(socialDataResponse.status == AppProtos.GetSocialDataResponse.Status.Success)
 		{
 			WELBEREXGameManager.Instance.Player.UpdateSocialFriendsList(socialDataResponse.friends);
 		}
@@ -1062,17 +1062,17 @@ public class OptionsMenu : Menu
 
     void OnFacebookUpdateFailure(AppProtos.Error argError)
     {
-        CIELog.Error("Updating user facebook failed!  -  " + argError.message.ToString());
+        gtLogger.LogError("Updating user facebook failed!  -  " + argError.message.ToString());
     }
 
     void OnGooglePlayUpdateFailure(AppProtos.Error argError)
     {
-        CIELog.Error("Updating user Google Play failed!  -  " + argError.message.ToString());
+        gtLogger.LogError("Updating user Google Play failed!  -  " + argError.message.ToString());
     }
 
     void OnGameCenterUpdateFailure(AppProtos.Error argError)
     {
-        CIELog.Error("Updating user Game Center failed!  -  " + argError.message.ToString());
+        gtLogger.LogError("Updating user Game Center failed!  -  " + argError.message.ToString());
     }
 
 	/// <summary>
@@ -1100,7 +1100,7 @@ public class OptionsMenu : Menu
     {
         if (success)
         {
-            var gpUpdate = new RestGooglePlayUpdate(SocialManager.Instance.UserId, SocialManager.Instance.UserName, AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.SERVER,
+            var gpUpdate = new RestGooglePlayUpdate(SocialManager.Instance.UserId, SocialManager.Instance.UserName, AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked,
                                                         OnGooglePlayUpdateSuccess, OnGooglePlayUpdateFailure);
             CIEApplication.SharedInstance.MessageCenter.AddToLayer(gpUpdate);
         }

@@ -155,7 +155,7 @@ public class PhoneCallMenu : Menu
             // call entity. Its bubbles get no avatar.
             if (!StaticDataManager.Instance.NpcById.TryGetValue(gtSingleton<HudManager>.Instance.PhoneHud.CurrentCall.npcId, out otherNpc))
             {
-                CIELog.Error("Could not find an Npc with the id: " + gtSingleton<HudManager>.Instance.PhoneHud.CurrentCall.npcId +
+                gtLogger.LogError("Could not find an Npc with the id: " + gtSingleton<HudManager>.Instance.PhoneHud.CurrentCall.npcId +
                     ". Continuing by force creating an npc....");
                 otherNpc = new Npc();
                 otherNpc.displayName = gtSingleton<HudManager>.Instance.PhoneHud.CurrentCall.entityName;
@@ -292,7 +292,7 @@ public class PhoneCallMenu : Menu
         // can still arrive here.
         if (data.texture == null)
         {
-            CIELog.Error("Could not download image [" + data.cacheID + "] from [" + StaticDataManager.Instance.AssetBaseUrl + "] Error: " + data.error);
+            gtLogger.LogError("Could not download image [" + data.cacheID + "] from [" + StaticDataManager.Instance.AssetBaseUrl + "] Error: " + data.error);
             ImageErrorHandler.Instance.HandleError(data, GetImageCb);
         }
         else

@@ -258,12 +258,12 @@ public class PhoneHud : Hud {
             msgProps.newsIconAsset = outlet.imageUrl;
             msgProps.newsIconAssetVersion = (int)outlet.version;
             msgProps.numFansGained = 0;
-            msgProps.type = NewsOutletMessage.Type.NEGATIVE;
+            msgProps.type = NewsOutletMessage.Type.ProjectBad;
             // Only the first option's FAME rewards count toward the fans shown; fans from several
             // FAME rewards add up.
             if (incomingFeed != null && incomingFeed.options.Count > 0 && incomingFeed.options[0].onSelectOutcome.outcomeRewards.Count > 0) {
                 for (int i = 0; i < incomingFeed.options[0].onSelectOutcome.outcomeRewards.Count; i++) {
-                    if (incomingFeed.options[0].onSelectOutcome.outcomeRewards[i].rewardType == AwardableEnum.FAME) {
+                    if (incomingFeed.options[0].onSelectOutcome.outcomeRewards[i].rewardType == AwardableEnum.Fame) {
                         msgProps.numFansGained += WELBEREXUtilities.GetFansFromFame(incomingFeed.options[0].onSelectOutcome.outcomeRewards[i].rewardAmount);
                     }
                 }

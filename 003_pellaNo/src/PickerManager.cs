@@ -52,7 +52,7 @@ public class PickerManager : gtSingleton<PickerManager>
     {
         if (currentPicker == null)
         {
-            CIELog.Error("There are no pickers currently active. Cannot close what isn't active.");
+            gtLogger.LogError("There are no pickers currently active. Cannot close what isn't active.");
             return false;
         }
 

@@ -82,7 +82,7 @@ public class Player
 		
 		
 		// Error Reporting
-		ErrorPlatform.SharedInstance.SetUserID( loginData.UserId );
+		ErrorPlatform.SharedInstance.SetAccountID( loginData.UserId );
 		
 		// send login events that have occurred since last login
 		WELBEREXGameManager.Instance.LogLogin( loginData.User );
@@ -385,7 +385,7 @@ public class Player
 			}
 			else
 			{
-			    CIELog.Error( "Couldn't find a league!" );
+			    gtLogger.LogError( "Couldn't find a league!" );
 			}
 		}
 	}
@@ -411,7 +411,7 @@ public class Player
 			// one. Dropping to a lower league just reassigns CurLeague.
 			if ( CurLeague.minPoints < newLeague.minPoints )
 			{
-				if ( newLeague.type == FameLeague.BRONZE )
+				if ( newLeague.type == FameLeague.Bronze )
 				{
 					string achievementID = AchievementLeaderboardData.GetAchieveIdCode( "WELREVIOPOP_BRONZE_AGE" );
 					if ( achievementID != null )
@@ -419,7 +419,7 @@ public class Player
 						SocialManager.Instance.ReportProgress( achievementID, 100 );
 					}
 				}
-				else if ( newLeague.type == FameLeague.SILVER )
+				else if ( newLeague.type == FameLeague.Silver )
 				{
 					string achievementID = AchievementLeaderboardData.GetAchieveIdCode( "WELREVIOPOP_SILVER_LINING" );
 					if ( achievementID != null )
@@ -427,7 +427,7 @@ public class Player
 						SocialManager.Instance.ReportProgress( achievementID, 100 );
 					}
 				}
-				else if ( newLeague.type == FameLeague.GOLD )
+				else if ( newLeague.type == FameLeague.Gold )
 				{
 					string achievementID = AchievementLeaderboardData.GetAchieveIdCode( "WELREVIOPOP_GOLD_STANDARD" );
 					if ( achievementID != null )
@@ -435,7 +435,7 @@ public class Player
 						SocialManager.Instance.ReportProgress( achievementID, 100 );
 					}
 				}
-				else if ( newLeague.type == FameLeague.PLATINUM )
+				else if ( newLeague.type == FameLeague.Platinum )
 				{
 					string achievementID = AchievementLeaderboardData.GetAchieveIdCode( "WELREVIOPOP_PLATINUM_BLOND" );
 					if ( achievementID != null )
@@ -443,7 +443,7 @@ public class Player
 						SocialManager.Instance.ReportProgress( achievementID, 100 );
 					}
 				}
-				else if ( newLeague.type == FameLeague.DIAMOND )
+				else if ( newLeague.type == FameLeague.Diamond )
 				{
 					string achievementID = AchievementLeaderboardData.GetAchieveIdCode( "WELREVIOPOP_BRIGHT_DIAMOND" );
 					if ( achievementID != null )
@@ -578,12 +578,12 @@ public class Player
 
 			if ( curPlayerLevelProto == null )
 			{
-				CIELog.Warning( "Could not find curPlayerLevelProto's AppProto.PlayerLevel for level: " + award.level );
+				gtLogger.LogWarning( "Could not find curPlayerLevelProto's AppProto.PlayerLevel for level: " + award.level );
 			}
 
 			if ( nextPlayerLevelProto == null )
 			{
-				CIELog.Warning( "Could not find nextPlayerLevelProto's AppProto.PlayerLevel for level: " + (award.level + 1) );
+				gtLogger.LogWarning( "Could not find nextPlayerLevelProto's AppProto.PlayerLevel for level: " + (award.level + 1) );
 			}
 
 			UpdatePlayerLevelTableValue();
@@ -849,12 +849,12 @@ public class Player
 			{
 				// These set absolute balances from the server, unlike GivePlayerAward, which adds
 				// to current values.
-				case AwardableEnum.SOFT_CURRENCY:	SetSoftCurrency( balances[ index ].item.quantity ); break;
-				case AwardableEnum.ENERGY:			SetEnergy( balances[ index ].item.quantity ); break;
+				case AwardableEnum.Cash:	SetSoftCurrency( balances[ index ].item.quantity ); break;
+				case AwardableEnum.Energy:			SetEnergy( balances[ index ].item.quantity ); break;
 				// ENERGY_CAP keeps the current energy and only replaces the cap.
-				case AwardableEnum.ENERGY_CAP:		SetEnergyCap( balances[ index ].item.quantity, CurEnergy ); break;
-				case AwardableEnum.HARD_CURRENCY:	SetHardCurrency( balances[ index ].item.quantity ); break;
-				case AwardableEnum.EXPERIENCE:		SetExperience( balances[ index ].item.quantity ); break;
+				case AwardableEnum.EnergyCap:		SetEnergyCap( balances[ index ].item.quantity, CurEnergy ); break;
+				case AwardableEnum.Gems:	SetHardCurrency( balances[ index ].item.quantity ); break;
+				case AwardableEnum.XP:		SetExperience( balances[ index ].item.quantity ); break;
 			}
 		}
 	}
@@ -890,7 +890,7 @@ public class Player
 			}
 			else
 			{
-				CIELog.Error( "Could not find Npc with Id: " + skillBalances[index].npcId );
+				gtLogger.LogError( "Could not find Npc with Id: " + skillBalances[index].npcId );
 			}
 		}
 	}
@@ -944,7 +944,7 @@ public class Player
         while ( topInspirations.Count < 3 )
 		{
             Inspiration inspiration = PlayerInspiration.InspirationValues[ UnityEngine.Random.Range( 0, PlayerInspiration.InspirationValues.Count ) ];
-            if ( !topInspirations.Contains( inspiration ) && !inspiration.Type.Equals( InspirationTypeEnum.INSPIRATION_WORLD ) )
+            if ( !topInspirations.Contains( inspiration ) && !inspiration.Type.Equals( InspirationTypeEnum.None ) )
             {
                 topInspirations.Add( inspiration );
             }
@@ -993,7 +993,7 @@ public class Player
 
 		if ( PlayerCharacter == null )
 		{
-			CIELog.Error( "Unable to instantiate player character!" );
+			gtLogger.LogError( "Unable to instantiate player character!" );
 		}
 		else
 		{
@@ -1113,18 +1113,18 @@ public class Player
 	{
 		switch(argAward.item.type)
 		{
-			case AwardableEnum.ENERGY:
+			case AwardableEnum.Energy:
 				// Awards are added to the current values. A body item whose refId is not in the
 				// BodyItem table is dropped without notice.
 				SetEnergy(CurEnergy + argAward.item.quantity);
 				break;
-			case AwardableEnum.SOFT_CURRENCY:
+			case AwardableEnum.Cash:
 				SetSoftCurrency(CurSoftCurrency + argAward.item.quantity);
 				break;
-			case AwardableEnum.HARD_CURRENCY:
+			case AwardableEnum.Gems:
 				SetHardCurrency(CurHardCurrency + argAward.item.quantity);
 				break;
-			case AwardableEnum.BODY_ITEM:
+			case AwardableEnum.ItemBody:
 				RefItem newBodyItem = new RefItem();
 				newBodyItem.referenceId= argAward.item.refId;
 				BodyItem bItem = null;
@@ -1416,7 +1416,7 @@ public class Player
 		if ( friendContactList == null || npcContactList == null )
 		{
 			RestSocialFriends rest = new RestSocialFriends( RestGetSocialDataResponseSuccess, RestGetSocialDataResponseFailure );
-			pellaNo.Singleton.RestManager.ProcessRequest( rest );	
+			NetworkRestCenter.Instance.Execute( rest );	
 		}
 		else if( pullFriendsCb != null )
 		{
@@ -1459,7 +1459,7 @@ public class Player
 	{
 		switch( response.status )
 		{
-		case global::AppProtos.GetSocialDataResponse.Status.SUCCESS:
+		case global::AppProtos.GetSocialDataResponse.Status.Success:
 			// The lists are rebuilt as new copies. A NOT_AUTHENTICATED status or a failure leaves
 			// them null and never calls back.
 			friendContactList = new List<global::AppProtos.UserPublicData>();
@@ -1479,7 +1479,7 @@ public class Player
                 pullFriendsCb( friendContactList, npcContactList );
 			}
 			break;
-		case global::AppProtos.GetSocialDataResponse.Status.NOT_AUTHENTICATED:
+		case global::AppProtos.GetSocialDataResponse.Status.ProtoResponseMappingError:
 			break;
 		}
 	}

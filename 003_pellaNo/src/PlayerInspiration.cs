@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using AppProtos;
 using UnityEngine;
-using pellaNo.Logging;
 
 /// <summary>
 /// Tracks inspiration for each type and a running total for the HUD.

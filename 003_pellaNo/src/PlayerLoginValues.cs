@@ -218,7 +218,7 @@ public class PlayerLoginValues
         ArtistLeaderboardRanking = loginResponse.fameRank;
 
         // store the user id in the error handling system.
-        ErrorPlatform.SharedInstance.SetUserID(user.id);
+        ErrorPlatform.SharedInstance.SetAccountID(user.id);
 
         // store the user variables for the game.
         pellaNo.gtVariableTable.Create();

@@ -15,7 +15,7 @@ public class ProfanityFilter
                 
         for (int i = 0; i < censoredWords.Count; i++) 
         {
-			if (censoredWords[i].type == FilteredWord.Type.BAD_WORD){
+			if (censoredWords[i].type == FilteredWord.Type.BadWord){
 				string clensoredWord = this.ToRegexPattern(censoredWords[i].regexWord, censoredWords[i].wholeWord);
 				CensoredWords.Add (clensoredWord);
 			}

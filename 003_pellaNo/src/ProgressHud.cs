@@ -98,15 +98,15 @@ public class ProgressHud : Hud {
         chatBtn.isEnabled = true;
 
         energyHudObject.SetButtonCallback(new EventDelegate(() => {
-            LoadStore(OrderPackageContent.Type.ENERGY_ADD);
+            LoadStore(OrderPackageContent.Type.Energy);
         }));
 
         softCurrencyHudObject.SetButtonCallback(new EventDelegate(() => {
-            LoadStore(OrderPackageContent.Type.GOLD);
+            LoadStore(OrderPackageContent.Type.HardCurrency);
         }));
 
         hardCurrencyHudObject.SetButtonCallback(new EventDelegate(() => {
-            LoadStore(OrderPackageContent.Type.CASH);
+            LoadStore(OrderPackageContent.Type.SoftCurrency);
         }));
     }
 

@@ -280,7 +280,7 @@ public class ProjectCompleteBox : Window
 		}
 		else
 		{
-			CIELog.Error("Project complete box was given a null or role-less project data object");
+			gtLogger.LogError("Project complete box was given a null or role-less project data object");
 		}
 	}
 

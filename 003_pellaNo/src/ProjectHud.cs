@@ -145,7 +145,7 @@ public class ProjectHud : Hud
 								}
 								if(!found)
 								{ 
-									CIELog.Error("Couldn't fine a themeId matching the working stage scene ids.");
+									gtLogger.LogError("Couldn't fine a themeId matching the working stage scene ids.");
 								}								
 							}
 						}

@@ -23,7 +23,7 @@ public static class ProjectImporterStaticData
 
 		if (string.IsNullOrEmpty(apProject.name) || projectDef.nameDesc == apProject.name)
 		{
-			CIELog.Warning(string.Format("Project '{0}. {1}' :: Name '{2}' :: localization key not found",
+			gtLogger.LogWarning(string.Format("Project '{0}. {1}' :: Name '{2}' :: localization key not found",
 				apProject.projectId, apProject.filename, apProject.name));
 		}
 
@@ -66,17 +66,17 @@ public static class ProjectImporterStaticData
 			case "Magic" : projectDef.songTypeOverride = InspirationTypeEnum.Magic; break;
 			case "Fun" : projectDef.songTypeOverride = InspirationTypeEnum.Fun; break;
 			case "unknown" :
-			default : projectDef.songTypeOverride = InspirationTypeEnum.Unknown; break;
+			default : projectDef.songTypeOverride = InspirationTypeEnum.None; break;
 		}
 
 		// AUDITION maps to Professional, not to a separate audition type; unlisted project types
 		// become None.
 		switch (apProject.projectType)
 		{
-			case Project.Type.AUDITION : projectDef.projectType = EProjectType.Professional; break;
-			case Project.Type.SONGRECORD : projectDef.projectType = EProjectType.SongRecord; break;
-			case Project.Type.MUSICVIDEO : projectDef.projectType = EProjectType.MusicVideo; break;
-			case Project.Type.CONCERT : projectDef.projectType = EProjectType.Concert; break;
+			case Project.Type.professional : projectDef.projectType = EProjectType.Professional; break;
+			case Project.Type.songrecord : projectDef.projectType = EProjectType.SongRecord; break;
+			case Project.Type.musicvideo : projectDef.projectType = EProjectType.MusicVideo; break;
+			case Project.Type.concert : projectDef.projectType = EProjectType.Concert; break;
 			default : projectDef.projectType = EProjectType.None; break;
 		}
 
@@ -138,7 +138,7 @@ public static class ProjectImporterStaticData
 				// chat body is expected to be present.
 				if (projectAuditionChat.body.Equals(auditionChat.body))
 				{
-					CIELog.Warning(string.Format("Project '{0}' :: Audition Scene '{1}' :: Audition Chat '{2}' :: localization key not found",
+					gtLogger.LogWarning(string.Format("Project '{0}' :: Audition Scene '{1}' :: Audition Chat '{2}' :: localization key not found",
 						projectDef.name, apAuditionScene.scene, auditionChat.body));
 				}
 

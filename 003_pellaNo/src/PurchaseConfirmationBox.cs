@@ -142,16 +142,16 @@ public class PurchaseConfirmationBox : Window
 
 		switch(item.item.type)
 		{
-		case AwardableEnum.SOFT_CURRENCY:
-		case AwardableEnum.HARD_CURRENCY:
-		case AwardableEnum.ENERGY:
+		case AwardableEnum.Cash:
+		case AwardableEnum.Gems:
+		case AwardableEnum.Energy:
 		{
 			rewardTitle = "+" + item.item.quantity;
 				WELBEREXUtilities.GetCostSpriteFromAwardableEnum(item.item.type, out awardSprite); 
 		}
 		break;
 		
-		case AwardableEnum.BODY:
+		case AwardableEnum.ItemBody:
 		{
 			StaticDataManager.Instance.BodyItem.TryGetValue(item.item.refId, out bodyItem);
 
@@ -188,24 +188,24 @@ public class PurchaseConfirmationBox : Window
 		string unspecifiedRewardImage = string.Empty;
 		switch(item.item.type)
 		{
-		case AwardableEnum.BODY:
+		case AwardableEnum.ItemBody:
 			{
 				// Body rewards load their image from the cache; currency and energy rewards use a
 				// fixed sprite instead. For other types bodyItem may be null.
 				GetTextureImage(bodyItem);
 				break;
 			}
-		case AwardableEnum.SOFT_CURRENCY:
+		case AwardableEnum.Cash:
 			{
 				unspecifiedRewardImage = "icn_SoftCurrencyx5";
 				break;
 			}
-		case AwardableEnum.ENERGY:
+		case AwardableEnum.Energy:
 			{
 				unspecifiedRewardImage = "icn_Energy";
 				break;
 			}
-		case AwardableEnum.HARD_CURRENCY:
+		case AwardableEnum.Gems:
 			{
 				unspecifiedRewardImage = "icn_HardCurrency";
 				break;

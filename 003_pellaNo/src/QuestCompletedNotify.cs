@@ -115,7 +115,7 @@ public class QuestCompletedNotify : Window
                 {
                     // Fame is skipped here and only logged. Only index 1 onward is checked, so a
                     // fame reward in the first slot is still shown.
-                    if (rewards[i].rewardType == AppProtos.AwardableEnum.CHARISMA)
+                    if (rewards[i].rewardType == AppProtos.AwardableEnum.Fame)
                     {
                         gtLogger.LogWarning("fame is trying to be awarded in the quest completion area. This should be done via a delayed feed message.");
                     }

@@ -167,11 +167,11 @@ public class QuestImporter : gtStaticComponent<QuestImporter>
 				{
 					switch (questEvents[j].e_eventType)
 					{
-						case Event.Type.DIALOGUE_ADD: // Dialogue add can signify a project start
+						case Event.Type.refresh_dialogues: // Dialogue add can signify a project start
 							return true;
-						case Event.Type.START_PROJECT:
+						case Event.Type.start_project:
 							return true;
-						case Event.Type.PROJECT_INFO_GET:
+						case Event.Type.start_project_aud:
 							return true;
 						default:
 							break;
@@ -202,7 +202,7 @@ public class QuestImporter : gtStaticComponent<QuestImporter>
 		{
 			// Without loc_name the quest is still added, only with a null localized name.
 			newData.localizedName = null;
-			CIELog.Error("Quest JSON, " + nameWithTags + ",does not contain loc_name info. Error in QuestImporter ParseQuestData(...), filename: " + filename);
+			gtLogger.LogError("Quest JSON, " + nameWithTags + ",does not contain loc_name info. Error in QuestImporter ParseQuestData(...), filename: " + filename);
 		}
 
 		// In seconds; a nonzero value makes quest-start options show a duration.
@@ -367,7 +367,7 @@ public class QuestImporter : gtStaticComponent<QuestImporter>
 		// Only the first QUEST_START event is examined, because of the break below.
 		for (int i = 0; i < retval.onSelectOutcome.outcomeEvents.Count; ++i)
 		{
-			if (retval.onSelectOutcome.outcomeEvents[i].e_eventType == Event.Type.QUEST_START)
+			if (retval.onSelectOutcome.outcomeEvents[i].e_eventType == Event.Type.TODO)
 			{
 				// An event with no params throws on index 0; it is caught and logged, leaving the
 				// default duration fields.
@@ -404,7 +404,7 @@ public class QuestImporter : gtStaticComponent<QuestImporter>
 				}
 				catch
 				{
-					CIELog.Error("Error in Dialogue with text: " + retval.text);
+					gtLogger.LogError("Error in Dialogue with text: " + retval.text);
 				}
 				break;
 			}

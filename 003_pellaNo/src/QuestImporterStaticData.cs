@@ -69,7 +69,7 @@ public static class QuestImporterStaticData
 		else
 		{
 			questData.localizedName = null;
-			CIELog.Error("Quest JSON, " + questData.questName + ",does not contain loc_name info. Error in QuestImporterStaticData ParseQuestData(...), filename: " + data.filename);
+			gtLogger.LogError("Quest JSON, " + questData.questName + ",does not contain loc_name info. Error in QuestImporterStaticData ParseQuestData(...), filename: " + data.filename);
 		}
 		
 		questData.failTime = (int)data.failTime;
@@ -157,7 +157,7 @@ public static class QuestImporterStaticData
 		questVarChangeData.variableName = data.name;
 		
 		// Any operation other than SET is treated as a relative change by the value.
-		if (data.operation == VarChange.Operation.SET)
+		if (data.operation == VarChange.Operation.Set)
 		{
 			questVarChangeData.changeType = VarChangeType.Set;
 			questVarChangeData.variableValue = data.value;
@@ -233,7 +233,7 @@ public static class QuestImporterStaticData
 				}
 			}
 
-			CIELog.Warning(string.Format("Quest '{0}. {1}' :: Goal '{2} - {3}' :: localization key not found",
+			gtLogger.LogWarning(string.Format("Quest '{0}. {1}' :: Goal '{2} - {3}' :: localization key not found",
 				parentQuestData.id, parentQuestData.name, badGoalIndex, data.name));
 		}
 

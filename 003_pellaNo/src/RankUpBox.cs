@@ -205,7 +205,7 @@ public class RankUpBox : Window
 
         string sprite = GetSpriteName(reward.item.type);
         instance.GetComponentInChildren<UISprite>().spriteName = sprite;
-        if(reward.item.type == AwardableEnum.ENERGY)
+        if(reward.item.type == AwardableEnum.Energy)
         {
             // The energy reward is displayed as the new total maximum. For example, a quantity of
             // 5 with MaxEnergy 20 shows 25.
@@ -353,22 +353,22 @@ public class RankUpBox : Window
     {
         switch (val)
         {
-            case AwardableEnum.CASH:
+            case AwardableEnum.Cash:
                 {
                     return "icn_SoftCurrency";
                 }
 
-            case AwardableEnum.DIAMONDS:
+            case AwardableEnum.Gems:
                 {
                     return "icn_HardCurrency";
                 }
 
-            case AwardableEnum.ENERGY:
+            case AwardableEnum.Energy:
                 {
                     return "icn_Energy";
                 }
 
-            case AwardableEnum.XPREWARD:
+            case AwardableEnum.XP:
                 {
                     return "icn_XP";
                 }
@@ -391,32 +391,32 @@ public class RankUpBox : Window
         // Leagues not listed here leave the sprite name empty.
         switch (leagueType)
         {
-            case FameLeague.BRONZE:
+            case FameLeague.Bronze:
                 {
                     record = "icn_RecordBronze";
                 } break;
 
-            case FameLeague.SILVER:
+            case FameLeague.Silver:
                 {
                     record = "icn_RecordSilver";
                 } break;
 
-            case FameLeague.GOLD:
+            case FameLeague.Gold:
                 {
                     record = "icn_RecordGold";
                 } break;
 
-            case FameLeague.PLATINUM:
+            case FameLeague.Platinum:
                 {
                     record = "icn_RecordPlatinum";
                 } break;
 
-            case FameLeague.DIAMOND:
+            case FameLeague.Diamond:
                 {
                     record = "icn_RecordDiamond";
                 } break;
 
-            case FameLeague.NONE:
+            case FameLeague.Unranked:
                 {
                     record = "icn_RecordNone";
                 } break;

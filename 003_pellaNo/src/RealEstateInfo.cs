@@ -118,7 +118,7 @@ public class RealEstateInfo : MonoBehaviour
     {
         if (data.texture == null)
         {
-            GALSAZOLog.Error("Could not download image [" + data.cacheID + "] from [" + StaticDataManager.Instance.AssetBaseUrl + "] Error: " + data.error);
+            gtLogger.LogError("Could not download image [" + data.cacheID + "] from [" + StaticDataManager.Instance.AssetBaseUrl + "] Error: " + data.error);
             // Passes the same callback back in, so a retry lands in this method again; the banner
             // is left unchanged on failure.
             ImageErrorHandler.Instance.HandleError(data, GetImageCb, ImageCacheManager.CacheMode.FORCE_CACHE, false);
@@ -136,11 +136,11 @@ public class RealEstateInfo : MonoBehaviour
     {
         switch (type)
         {
-            case Cost.Type.ENERGY:
+            case Cost.Type.Energy:
                 return "icn_Energy";
-            case Cost.Type.HARD_CURRENCY:
+            case Cost.Type.HardCurrency:
                 return "icn_HardCurrency";
-            case Cost.Type.SOFT_CURRENCY:
+            case Cost.Type.SoftCurrency:
                 return "icn_SoftCurrency";
             default:
                 return string.Empty;

@@ -130,11 +130,11 @@ public class RestBuyOrderPackage : NetworkRestCall
         switch( Application.platform )
         {
         case RuntimePlatform.Android:
-            return BuyOrderPackageRequest.Biller.GOOGLE;
+            return BuyOrderPackageRequest.Biller.GooglePlay;
         case RuntimePlatform.IPhonePlayer:
-            return BuyOrderPackageRequest.Biller.APPLE;
+            return BuyOrderPackageRequest.Biller.iTunes;
         default:
-            return BuyOrderPackageRequest.Biller.GOOGLE;
+            return BuyOrderPackageRequest.Biller.GooglePlay;
         }
     }
 }

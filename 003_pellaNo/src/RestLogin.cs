@@ -58,7 +58,7 @@ public class RestLogin : NetworkRestCall
 		_payloadSent.googlePlayId = thirdPartyID;
 		_payloadSent.facebookAuthToken = facebookAuthToken;
         _payloadSent.userSyncType = syncType;
-		_payloadSent.appLocale = CIELanguageSelection.SharedInstance.GetCurrentPlayerPrefLanguage();
+		_payloadSent.appLocale = GALSAZOLanguageSelection.SharedInstance.GetCurrentPlayerPrefLanguage();
 		
 		_success = successDelegate;
 		_failure = failureDelegate;

@@ -130,7 +130,7 @@ sealed class RestPurchaseCustomization : NetworkRestCall {
                 // Response from server has proper payload hash
                 WELBEREXNetworkClient.Instance.SetPayloadSecurityLast(_payloadReply.payloadSecurity);
 
-                if (_payloadReply.status == AvatarPurchaseResponse.Status.OK)
+                if (_payloadReply.status == AvatarPurchaseResponse.Status.Success)
                 {
                     WELBEREXGameManager.Instance.Player.Inventory = PlayerLoginValues.Instance.InventoryProtoToDictionary(_payloadReply.inventory);
                     WELBEREXGameManager.Instance.Player.EquippedBodyItems = PlayerLoginValues.Instance.EquippedBodyItemProtoToDictionary(_payloadReply.equippedBodyItems);
@@ -148,13 +148,13 @@ sealed class RestPurchaseCustomization : NetworkRestCall {
                 // Both error statuses call the failure delegate and then show the restart prompt,
                 // but only when a failure delegate was supplied. Every other status, including OK,
                 // goes to the success delegate.
-                if (_payloadReply.status == AvatarPurchaseResponse.Status.INVALID_ERROR
-                     || _payloadReply.status == AvatarPurchaseResponse.Status.ERROR)
+                if (_payloadReply.status == AvatarPurchaseResponse.Status.BodyItemNotForPurchase
+                     || _payloadReply.status == AvatarPurchaseResponse.Status.ProtoResponseMappingError)
                 {
                     if (_failure != null)
                     {
                         AppProtos.Error error = new AppProtos.Error();
-                        error.message = AppProtos.Error.ErrorMessage.INTERNAL_SERVER_ERROR;
+                        error.message = AppProtos.Error.ErrorMessage.UnhandledException;
                         _failure(error);
                         NetworkErrorHandler.Instance.showErrorConfirmAndRestart(this.GetType().Name, "WWW Error", error.message.ToString());
                     }

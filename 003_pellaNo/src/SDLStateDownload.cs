@@ -20,7 +20,7 @@ public class SDLStateDownload : State
         string staticDataVersion = StaticDataManager.Instance.GetVersion();
         if (_version == staticDataVersion)
         {
-            manager.RequestSwitch(StaticDataManager.State.Success);
+            manager.RequestSwitch((int)StaticDataManager.StateTransition.GO_LOAD);
         }
         else
         {
@@ -50,12 +50,12 @@ public class SDLStateDownload : State
             LocalStorageUtil.UnzipAndSaveZipData( request.bytes );
             LocalStorageUtil.Pop();
 
-            manager.RequestSwitch(StaticDataManager.State.Success);           
+            manager.RequestSwitch((int)StaticDataManager.StateTransition.GO_LOAD);           
         }
         else
         {
-            CIELog.Error(request.error + " " + request.url);         
-            manager.RequestSwitch(StaticDataManager.State.Failure);
+            gtLogger.LogError(request.error + " " + request.url);         
+            manager.RequestSwitch((int)StaticDataManager.StateTransition.GO_ERROR);
         }
 
         request.Dispose();

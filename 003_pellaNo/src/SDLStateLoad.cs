@@ -140,7 +140,7 @@ public class SDLStateLoad : State
         // The request is made once for all absent files. The Pop below still runs, so the storage
         // scope stays balanced on this path too.
         if (StaticDataManager.Instance.missingFiles.Count > 0)
-            manager.RequestSwitch(States.ERROR);
+            manager.RequestSwitch((int)StaticDataManager.StateTransition.GO_ERROR);
 
         // This runs on the error path as well, because nothing above returns early.
         LocalStorageUtil.Pop();
@@ -170,7 +170,7 @@ public class SDLStateLoad : State
             // files.
             if (System.IO.File.Exists(filename))
             {
-                manager.RequestSwitch(States.ERROR);
+                manager.RequestSwitch((int)StaticDataManager.StateTransition.GO_ERROR);
             }
             else
             {
@@ -199,7 +199,7 @@ public class SDLStateLoad : State
         {
             if (System.IO.File.Exists(filename))
             {
-                manager.RequestSwitch(States.ERROR);
+                manager.RequestSwitch((int)StaticDataManager.StateTransition.GO_ERROR);
             }
             else
             {

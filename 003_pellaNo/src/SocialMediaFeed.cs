@@ -110,7 +110,7 @@ public class SocialMediaFeed : Window
         // if the download failed
         if (data.texture == null)
         {
-            CIELog.Error("Could not download image [" + data.cacheID + "] from [" + StaticDataManager.Instance.AssetBaseUrl + "] Error: " + data.error);
+            gtLogger.LogError("Could not download image [" + data.cacheID + "] from [" + StaticDataManager.Instance.AssetBaseUrl + "] Error: " + data.error);
             // A failed download is handed to the error handler with this same callback, so a retry
             // that succeeds still sets the icon.
             ImageErrorHandler.Instance.HandleError(data, GetImageCb, ImageCacheManager.CacheMode.PERMANENT, false);
@@ -196,13 +196,13 @@ public class SocialMediaFeed : Window
                 {
                     // Promotional posts make the character sad; types outside these three cases
                     // trigger no emote.
-                    case AppProtos.NewsOutletMessage.Type.Promotional:
+                    case AppProtos.NewsOutletMessage.Type.ProjectFinish:
                         character.TriggerSad();
                         break;
-                    case AppProtos.NewsOutletMessage.Type.Negative:
+                    case AppProtos.NewsOutletMessage.Type.ProjectBad:
                         character.TriggerAngry();
                         break;
-                    case AppProtos.NewsOutletMessage.Type.Positive:
+                    case AppProtos.NewsOutletMessage.Type.ProjectGood:
                         character.TriggerHappy();
                         break;
                     default:

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Spine;
-using pellaNo.Logging;
 
 /// <summary>
 /// Process-wide cache of default-skin attachment rotations for each slot, keyed by skeleton data
@@ -29,7 +28,7 @@ public class SpineSkinData
     {
         if(data == null)
         {
-            GALSAZOLog.Error("No SkeletonData sent");
+            gtLogger.LogError("No SkeletonData sent");
             return;
         }
         string hashCode = data.Hash;
@@ -59,7 +58,7 @@ public class SpineSkinData
                         slotRotations.Add(slot.Name, attachment.Rotation);
                     }
                     else
-                    GALSAZOLog.Warning("Missing attachment for slot: " + slot.Name);
+                    gtLogger.LogWarning("Missing attachment for slot: " + slot.Name);
                 }
                 else
                 {

@@ -43,7 +43,7 @@ public class StateDownload : State
 		}
 		else
 		{
-			CIELog.Error( "Bootup State Download Error" );
+			gtLogger.LogError( "Bootup State Download Error" );
 		}
 	}
 
@@ -102,7 +102,7 @@ public class StateDownload : State
 		// The CRC delegate must be set before loading the manifest so asset lookups can check CRCs
 		// against static data.
 		AssetManager.Instance.SetGetAssetCrcDelegate( StaticDataManager.StaticGetAssetCrc );
-		AssetManager.Instance.LoadManifest( StaticDataManager.Instance.AssetBaseUrl + StaticDataManager.Instance.LocationManifestUrl + "manifest", manifestVersion, null, null );
+		AssetManager.Instance.LoadManifest( StaticDataManager.Instance.AssetBaseUrl + StaticDataManager.Instance.LocationManifestUrl + "manifest", manifestVersion );
 	}
 	
 	/// <summary>
@@ -111,7 +111,7 @@ public class StateDownload : State
 	/// </summary>
 	private void OnDownloadSuccess()
 	{
-		CIELanguageSelection.SharedInstance.Init(StaticDataManager.Instance.SupportedLanguagesDic);
+		GALSAZOLanguageSelection.SharedInstance.Init(StaticDataManager.Instance.SupportedLanguagesDic);
 		manager.RequestSwitch( (int)BootFSM.StateTransition.GO_USER_CHECK );
 	}
 	/// <summary>

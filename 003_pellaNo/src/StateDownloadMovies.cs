@@ -70,13 +70,13 @@ public class StateDownloadMovies : State
         // must not run again, or it would index past the end of the list.
         if (moviesDownloaded == movies.Count)
         {
-            manager.RequestSwitch((int)BootFSM.StateType.SplashScreen);
+            manager.RequestSwitch((int)BootFSM.StateTransition.GO_GET_FRIENDS);
         }
     }
 
     public void Failure(string error, LocalStorageUtil.ErrorCodeType errorCode)
     {
-        GALSAZOLog.Error("Error getting movies [" + error + "]");
+        gtLogger.LogError("Error getting movies [" + error + "]");
 
         // The handler is passed the current movie's url and target with the same callbacks, so a
         // retry resumes at this index.

@@ -30,7 +30,7 @@ sealed class StateGetFriends : State
 		}
 		else
 		{
-			manager.RequestSwitch( (int)BootFSM.StateType.UserSelect );
+			manager.RequestSwitch( (int)BootFSM.StateTransition.GO_LOAD );
 		}
 	}
 
@@ -69,11 +69,11 @@ sealed class StateGetFriends : State
 	{
 		// Either list may still be null when its account was not used.
 		RestFriendsSocialNetworkAdd restFriendsSocialNetworkAdd = new RestFriendsSocialNetworkAdd( _socialIds, _facebookIds, OnSendFriendsToServer, null );
-		Network.WELBEREXNetworkManager.Instance.SendRestCommand( restFriendsSocialNetworkAdd );
+		NetworkRestCenter.Instance.Execute( restFriendsSocialNetworkAdd );
 	}
 
 	private void OnSendFriendsToServer( GetSocialDataResponse socialDataResponse )
 	{
-		manager.RequestSwitch( (int)BootFSM.StateType.UserSelect );
+		manager.RequestSwitch( (int)BootFSM.StateTransition.GO_LOAD );
 	}
 }

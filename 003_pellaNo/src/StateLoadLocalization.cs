@@ -52,7 +52,7 @@ public class StateLoadLocalization : State
     {
         if (!holdOnNowBaby)
         { 
-            manager.RequestSwitch((int)BootFSM.StateType.DiskSpaceCheck);
+            manager.RequestSwitch((int)BootFSM.StateTransition.GO_DOWNLOAD_MOVIES);
         }
     }
 
@@ -142,7 +142,7 @@ public class StateLoadLocalization : State
     {
         string errorMessage = string.Format(">>> FAIL - Download Localization. URL: '{0}' Error: '{1}'", url, error);
         // After the assert, boot still moves on without loading a dictionary.
-        GALSAZODebug.Assert(false, errorMessage);
+        CIEDebug.Assert(false, errorMessage);
 
         holdOnNowBaby = false;
     }

@@ -9,7 +9,7 @@ public class StateLoginPrompt : State
 
     public override void Enter(State prevState)
     {
-        manager.RequestSwitch((int)BootFSM.StateType.Main);
+        manager.RequestSwitch((int)BootFSM.StateTransition.GO_LOAD_LOCALIZATION);
     }
 
     public override void Update(float dt)

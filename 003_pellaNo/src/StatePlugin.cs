@@ -1,4 +1,3 @@
-using Crittercism.MiniJSON;
 using Network;
 using System.Collections.Generic;
 using UnityEngine;
@@ -30,9 +29,9 @@ public class StatePlugin : State
 	};
 
     /// <summary>
-    /// Always set to the nightly iOS project type in Enter, whatever the platform.
+    /// Always set to the game's debug project in Enter, whatever the platform.
     /// </summary>
-    private static ErrorPlatform.CrittercismProjects _crittercismProjType = ErrorPlatform.CrittercismProjects.NONE;
+    private static ErrorPlatform.BugSnagProjects _crittercismProjType = ErrorPlatform.BugSnagProjects.None;
     
     public StatePlugin()
     {
@@ -54,10 +53,10 @@ public class StatePlugin : State
         gtScriptableObject<gtStringManager>.Create();
         StoreMenu.PreInitializeIAPManager();
 
-        _crittercismProjType = ErrorPlatform.CrittercismProjects.IOS_NIGHTLY_BUILD;
-        GALSAZOLog.DisableWarningLogs();
+        _crittercismProjType = ErrorPlatform.BugSnagProjects.PrivomexPerryPopDebug;
+        gtLogger.DisableWarningLogs();
 
-        ErrorPlatform.SharedInstance.InitializeCrittercism(_crittercismProjType);
+        ErrorPlatform.SharedInstance.InitializeBugSnag(_crittercismProjType);
         // Tags crash reports with a fixed build identifier.
         ErrorPlatform.SharedInstance.AddCustomData("changelist", "1107684");
 
@@ -66,7 +65,7 @@ public class StatePlugin : State
         LocalStorageUtil localStorage = LocalStorageUtil.SharedInstance;
         if (localStorage == null)
         {
-            GALSAZOLog.Error("Failed to create LocalStorageUtil");
+            gtLogger.LogError("Failed to create LocalStorageUtil");
         }
         
         // The state advances whatever the outcome of the social init.
@@ -120,6 +119,6 @@ public class StatePlugin : State
 
     private void InitCallack(bool success)
     {
-		manager.RequestSwitch((int)BootFSM.StateType.AppInit);
+		manager.RequestSwitch((int)BootFSM.StateTransition.GO_AUTHENTICATE);
     }
 }

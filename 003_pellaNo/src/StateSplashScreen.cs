@@ -35,6 +35,6 @@ public class StateSplashScreen : State
 
     void OnSplashScreenDownloaded(ImageCacheManager.ImageCacheData cacheData)
     {
-        manager.RequestSwitch((int)BootFSM.StateType.Ui);
+        manager.RequestSwitch((int)BootFSM.StateTransition.GO_UI);
     }
 }

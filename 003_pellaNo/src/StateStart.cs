@@ -18,7 +18,7 @@ public class StateStart : State
         pellaNo.Objects.gtSingleton<UIBoot>.Instance.IncLoadingProgressForStateChange();
             
         RestInit restInit = new RestInit(SuccessInit, FailureInit);
-        Network.WELBEREXNetworkManager.Instance.SendRestCommand(restInit);
+        NetworkRestCenter.Instance.Execute(restInit);
     }
 
     public override void Update(float dt)
@@ -68,15 +68,15 @@ public class StateStart : State
         {
             // The server value replaces the default disk space set in the plugin state.
             DiskSpaceCheck.Init((float)initResponse.extraMbSpaceRequiredForApp);
-            manager.RequestSwitch((int)BootFSM.StateType.Plugin);
+            manager.RequestSwitch((int)BootFSM.StateTransition.GO_SPLASH_SCREEN);
         }
-        else if (initResponse.status == InitResponse.Status.BROKEN)
+        else if (initResponse.status == InitResponse.Status.UNDER_MAINTENANCE)
         {
             Error error = new Error();
-            error.message =  Error.ErrorMessage.INIT_BROKEN;
+            error.message =  Error.ErrorMessage.UnderMaintenance;
             NetworkErrorHandler.Instance.HandleError(error);
         }
-        else if (initResponse.status == InitResponse.Status.REDIRECT)
+        else if (initResponse.status == InitResponse.Status.UNRECOGNIZED)
         {
             Network.WELBEREXNetworkManager.Instance.host = initResponse.apiUrlOverride;
             // Resends init to the new host; with no retry limit, repeated redirects keep
@@ -94,7 +94,7 @@ public class StateStart : State
 
     void FailureInit(Error error)
     {
-        // When init fails, boot goes on to plugins without any server settings.
-        manager.RequestSwitch((int)BootFSM.StateType.Plugin);
+        // When init fails, boot goes on to the splash screen without any server settings.
+        manager.RequestSwitch((int)BootFSM.StateTransition.GO_SPLASH_SCREEN);
     }
 }

@@ -72,7 +72,7 @@ public class StateUi : State
         }
 
         // A missing atlas is only logged; boot continues.
-        manager.RequestSwitch((int)BootFSM.StateType.SplashCheck);
+        manager.RequestSwitch((int)BootFSM.StateTransition.GO_DOWNLOAD);
     }
 
     public override void Update(float dt)

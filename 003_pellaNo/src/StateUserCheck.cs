@@ -34,11 +34,11 @@ public class StateUserCheck : State
         RestLogin restLogin = new RestLogin(PlayerLoginValues.Instance.StoredLoginId, 
                                             SocialManager.Instance.UserId,
                                             SocialManager.Instance.Facebook.FBAccessToken,
-                                            UserLoginRequest.UserSyncType.NORMAL,
+                                            UserLoginRequest.UserSyncType.LinkIfNoOtherUserIsLinked,
                                             SuccessLogin,
                                             FailureLogin);
         
-        Network.WELBEREXNetworkManager.Instance.SendRestCommand(restLogin);
+        NetworkRestCenter.Instance.Execute(restLogin);
     }
 
     public override void Update(float dt)
@@ -81,26 +81,26 @@ public class StateUserCheck : State
         {
             // Several saved games: the player picks one in the next state, which casts its
             // previous state to StateUserCheck to read this reply.
-            case UserLoginResponse.Status.MULTIPLE:
+            case UserLoginResponse.Status.MultipleUsersFound:
                 _restLogin = restLogin;
-                manager.RequestSwitch((int)BootFSM.StateType.MultipleUserSelect);
+                manager.RequestSwitch((int)BootFSM.StateTransition.GO_USER_SELECT);
                 break;
                 
-            case UserLoginResponse.Status.NEW_USER:
-            case UserLoginResponse.Status.OK:
+            case UserLoginResponse.Status.NewUserCreated:
+            case UserLoginResponse.Status.ExistingUserFound:
                 // The reply is expected to hold at least one user; users[0] becomes the player.
                 PlayerLoginValues.Instance.ProcessLoginRespone(restLogin.PayloadReply, restLogin.PayloadReply.users[0]);
                 SocialManager.Instance.LinkedSocialId = restLogin.PayloadSent.googlePlayId;
                 StoreMenu.InitializeIAPManager();
                 CreateAdSettingsData(restLogin.PayloadReply.users[0].id);
                 LeaderboardUtils.UpdateSongLeaderboard();
-                manager.RequestSwitch((int)BootFSM.StateType.Main);
+                manager.RequestSwitch((int)BootFSM.StateTransition.GO_LOAD_LOCALIZATION);
                 break;
 
             // Any other status is only logged and no switch is requested, so boot stays in this
             // state.
             default:
-                GALSAZOLog.Error("Something went wrong with login! Status " + restLogin.PayloadReply.status);
+                gtLogger.LogError("Something went wrong with login! Status " + restLogin.PayloadReply.status);
                 break;
         }
     }
@@ -120,6 +120,6 @@ public class StateUserCheck : State
         gtLogger.LogError("Error", ">>> FAIL - call to server login returned with an error {0}", errorString);
         // Builds a player from the stored login values so the game can start offline.
         WELBEREXGameManager.Instance.Player = new Player(PlayerLoginValues.Instance);
-        manager.RequestSwitch((int)BootFSM.StateType.Main);
+        manager.RequestSwitch((int)BootFSM.StateTransition.GO_LOAD_LOCALIZATION);
     }
 }

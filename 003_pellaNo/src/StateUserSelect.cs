@@ -41,11 +41,11 @@ public class StateUserSelect : State
         RestLogin restLogin = new RestLogin(selectedUser.id,
                                             SocialManager.Instance.UserId,
                                             SocialManager.Instance.Facebook.FBAccessToken,
-                                            UserLoginRequest.UserSyncType.SELECT_USER,
+                                            UserLoginRequest.UserSyncType.ForceLinkThisUser,
                                             SuccessLogin,
                                             FailureLogin);
         
-        Network.WELBEREXNetworkManager.Instance.SendRestCommand(restLogin);
+        NetworkRestCenter.Instance.Execute(restLogin);
     }
 
     void CancelUserSelectionCb()
@@ -61,11 +61,11 @@ public class StateUserSelect : State
         RestLogin restLogin = new RestLogin(PlayerLoginValues.Instance.StoredLoginId,
                                             string.Empty,
                                             string.Empty,
-                                            UserLoginRequest.UserSyncType.NORMAL,
+                                            UserLoginRequest.UserSyncType.LinkIfNoOtherUserIsLinked,
                                             SuccessLogin,
                                             FailureLogin);
         
-        Network.WELBEREXNetworkManager.Instance.SendRestCommand(restLogin);
+        NetworkRestCenter.Instance.Execute(restLogin);
     }
 
     public override void Update(float dt)
@@ -99,9 +99,9 @@ public class StateUserSelect : State
         // on an error status.
         PlayerLoginValues.Instance.ProcessLoginRespone(restLogin.PayloadReply, restLogin.PayloadReply.users[0]);
 
-        if (restLogin.PayloadReply.status != UserLoginResponse.Status.OK)
+        if (restLogin.PayloadReply.status != UserLoginResponse.Status.ExistingUserFound)
         {
-            GALSAZOLog.Error(">> Something went wrong with login and userId [" + restLogin.PayloadReply.payloadSecurity.userId);
+            gtLogger.LogError(">> Something went wrong with login and userId [" + restLogin.PayloadReply.payloadSecurity.userId);
         }
 
         SocialManager.Instance.LinkedSocialId = restLogin.PayloadSent.googlePlayId;
@@ -118,7 +118,7 @@ public class StateUserSelect : State
         CreateAdSettingsData(restLogin.PayloadReply.users[0].id);
         LeaderboardUtils.UpdateSongLeaderboard();
 
-        manager.RequestSwitch((int)BootFSM.StateType.Main);
+        manager.RequestSwitch((int)BootFSM.StateTransition.GO_LOAD_LOCALIZATION);
     }
 
     void FailureLogin(Error error)
@@ -131,6 +131,6 @@ public class StateUserSelect : State
 
         gtLogger.LogError("Error", ">>> FAIL - call to server login returned with an error {0}", errorString);
         WELBEREXGameManager.Instance.Player = new Player(PlayerLoginValues.Instance);
-        manager.RequestSwitch((int)BootFSM.StateType.Main);
+        manager.RequestSwitch((int)BootFSM.StateTransition.GO_LOAD_LOCALIZATION);
     }
 }

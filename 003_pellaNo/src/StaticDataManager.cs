@@ -96,7 +96,7 @@ public class StaticDataManager
           Object.DontDestroyOnLoad( driverObj );
         } else {
           _driver = driverObj.GetComponent<StaticDataManagerDriver>();
-          CIELog.Warning( "StaticDataManagerDriver already exists" );
+          gtLogger.LogWarning( "StaticDataManagerDriver already exists" );
         }
 
         _instance._mySerializer = new MySerializer();
@@ -547,7 +547,7 @@ public class StaticDataManager
     if (missingFiles!= null && missingFiles.Count > 0) {
       missingFilesJoin = "\nMissing Files:\n   " + string.Join ("\n   ", missingFiles.ToArray ());
     }
-    CIELog.Error("Static Data load error" + missingFilesJoin);
+    gtLogger.LogError("Static Data load error" + missingFilesJoin);
     _myFSM = null;
     if ( _failure != null ) {
       _failure();

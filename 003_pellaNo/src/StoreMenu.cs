@@ -52,7 +52,7 @@ public class StoreMenu : Menu
 	private BackgroundColors targetBackgroundColors;
 
 	[HideInInspector]
-	public AppProtos.OrderPackageContent.Type defaultCategory = AppProtos.OrderPackageContent.Type.HC;
+	public AppProtos.OrderPackageContent.Type defaultCategory = AppProtos.OrderPackageContent.Type.HardCurrency;
 
 	[SerializeField] private BtnStoreCategory categoryBtnPrefab;
 	[SerializeField] private BtnStoreItem storeItemBtnPrefab;
@@ -121,10 +121,10 @@ public class StoreMenu : Menu
 		// and before any category is selected.
 		backgroundColorDict = new Dictionary<AppProtos.OrderPackageContent.Type, BackgroundColors>();
 
-		backgroundColorDict[AppProtos.OrderPackageContent.Type.HC] = new BackgroundColors(new Color32(14, 7, 108, 255), new Color32(218, 115, 205, 255), new Color32(247, 215, 165, 255));
-		backgroundColorDict[AppProtos.OrderPackageContent.Type.SC] = new BackgroundColors(new Color32(255, 75, 75, 255), new Color32(239, 180, 104, 255), new Color32(200, 130, 247, 255));
-		backgroundColorDict[AppProtos.OrderPackageContent.Type.EN] = new BackgroundColors(new Color32(1, 69, 113, 255), new Color32(110, 237, 138, 255), new Color32(187, 247, 147, 255));
-		backgroundColorDict[AppProtos.OrderPackageContent.Type.OFFER_WALL] = new BackgroundColors(new Color32(67, 0, 22, 255), new Color32(253, 155, 189, 255), new Color32(106, 242, 244, 255));
+		backgroundColorDict[AppProtos.OrderPackageContent.Type.HardCurrency] = new BackgroundColors(new Color32(14, 7, 108, 255), new Color32(218, 115, 205, 255), new Color32(247, 215, 165, 255));
+		backgroundColorDict[AppProtos.OrderPackageContent.Type.SoftCurrency] = new BackgroundColors(new Color32(255, 75, 75, 255), new Color32(239, 180, 104, 255), new Color32(200, 130, 247, 255));
+		backgroundColorDict[AppProtos.OrderPackageContent.Type.Energy] = new BackgroundColors(new Color32(1, 69, 113, 255), new Color32(110, 237, 138, 255), new Color32(187, 247, 147, 255));
+		backgroundColorDict[AppProtos.OrderPackageContent.Type.Freebies] = new BackgroundColors(new Color32(67, 0, 22, 255), new Color32(253, 155, 189, 255), new Color32(106, 242, 244, 255));
 
 		storeMenu.Init();
 		
@@ -305,7 +305,7 @@ public class StoreMenu : Menu
 
 		// Only gems, coins and energy get category buttons. The offer wall is still coloured and
 		// titled if it is selected elsewhere.
-		int[] categoryOrder = new int[]{(int)AppProtos.OrderPackageContent.Type.HC, (int)AppProtos.OrderPackageContent.Type.SC, (int)AppProtos.OrderPackageContent.Type.EN};
+		int[] categoryOrder = new int[]{(int)AppProtos.OrderPackageContent.Type.HardCurrency, (int)AppProtos.OrderPackageContent.Type.SoftCurrency, (int)AppProtos.OrderPackageContent.Type.Energy};
 
 		List<int> categoryOrderList = new List<int>(categoryOrder);
 
@@ -406,7 +406,7 @@ public class StoreMenu : Menu
 
 				// Packages left over get new buttons. Otherwise surplus buttons from a longer
 				// earlier list are destroyed. The offer wall never builds item buttons here.
-				if (k < currentList.Count && curCategorySelected.CategoryType != AppProtos.OrderPackageContent.Type.OFFER_WALL)
+				if (k < currentList.Count && curCategorySelected.CategoryType != AppProtos.OrderPackageContent.Type.Freebies)
 				{
 					//New Items were added. Create them and add them.
 					while (k < currentList.Count)
@@ -524,7 +524,7 @@ public class StoreMenu : Menu
 				scrollView.ResetPosition();
 			}
 			
-			if (curCategorySelected.CategoryType != AppProtos.OrderPackageContent.Type.OFFER_WALL)
+			if (curCategorySelected.CategoryType != AppProtos.OrderPackageContent.Type.Freebies)
 			{
 				HideFreebies();
 
@@ -562,22 +562,22 @@ public class StoreMenu : Menu
 
 			switch (catBtn.CategoryType)
 			{
-				case AppProtos.OrderPackageContent.Type.EN:
+				case AppProtos.OrderPackageContent.Type.Energy:
 					headerName = "LOC_UI_STORE_ENERGY";
 					activeCluster = energyClusterIcon;
 					break;
 
-				case AppProtos.OrderPackageContent.Type.HC:
+				case AppProtos.OrderPackageContent.Type.HardCurrency:
 					headerName = "LOC_UI_STORE_GEMS";
 					activeCluster = gemClusterIcon;
 					break;
 
-				case AppProtos.OrderPackageContent.Type.SC:
+				case AppProtos.OrderPackageContent.Type.SoftCurrency:
 					headerName = "LOC_UI_STORE_COINS";
 					activeCluster = coinClusterIcon;
 					break;
 
-				case AppProtos.OrderPackageContent.Type.OFFER_WALL:
+				case AppProtos.OrderPackageContent.Type.Freebies:
 					headerName = "LOC_UI_OFFERS";
 					activeCluster = freebiesBagIcon;
 					break;
@@ -624,7 +624,7 @@ public class StoreMenu : Menu
 		if (freebiesGO == null)
 		{
 			// The freebies pane is created once and reused until HandleStoreClose destroys it.
-			freebiesGO = FreebiesPane.Create(AppProtos.Cost.Type.OW);
+			freebiesGO = FreebiesPane.Create(AppProtos.Cost.Type.None);
 		}
 
 		freebiesGO.transform.parent = this.transform;
@@ -644,25 +644,25 @@ public class StoreMenu : Menu
 	{
 		switch (curCategorySelected.CategoryType)
 		{
-			case AppProtos.OrderPackageContent.Type.EN:
-				targetBackgroundColors = backgroundColorDict[AppProtos.OrderPackageContent.Type.EN];
+			case AppProtos.OrderPackageContent.Type.Energy:
+				targetBackgroundColors = backgroundColorDict[AppProtos.OrderPackageContent.Type.Energy];
 				break;
 
-			case AppProtos.OrderPackageContent.Type.HC:
-				targetBackgroundColors = backgroundColorDict[AppProtos.OrderPackageContent.Type.HC];
+			case AppProtos.OrderPackageContent.Type.HardCurrency:
+				targetBackgroundColors = backgroundColorDict[AppProtos.OrderPackageContent.Type.HardCurrency];
 				break;
 
-			case AppProtos.OrderPackageContent.Type.SC:
-				targetBackgroundColors = backgroundColorDict[AppProtos.OrderPackageContent.Type.SC];
+			case AppProtos.OrderPackageContent.Type.SoftCurrency:
+				targetBackgroundColors = backgroundColorDict[AppProtos.OrderPackageContent.Type.SoftCurrency];
 				break;
 
-			case AppProtos.OrderPackageContent.Type.OFFER_WALL:
-				targetBackgroundColors = backgroundColorDict[AppProtos.OrderPackageContent.Type.OFFER_WALL];
+			case AppProtos.OrderPackageContent.Type.Freebies:
+				targetBackgroundColors = backgroundColorDict[AppProtos.OrderPackageContent.Type.Freebies];
 				break;
 
 			default:
                 // Any category outside the four known types falls back to the coin colors.
-                targetBackgroundColors = backgroundColorDict[AppProtos.OrderPackageContent.Type.SC];
+                targetBackgroundColors = backgroundColorDict[AppProtos.OrderPackageContent.Type.SoftCurrency];
 				break;
 		}
 	}
@@ -676,28 +676,28 @@ public class StoreMenu : Menu
 
 		switch (curCategorySelected.CategoryType)
 		{
-			case AppProtos.OrderPackageContent.Type.EN:
-                mBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.EN].mainBackgroundColor;
-				fBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.EN].firstGradationColor;
-				sGCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.EN].secondGradationColor;
+			case AppProtos.OrderPackageContent.Type.Energy:
+                mBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.Energy].mainBackgroundColor;
+				fBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.Energy].firstGradationColor;
+				sGCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.Energy].secondGradationColor;
 				break;
 
-			case AppProtos.OrderPackageContent.Type.HC:
-				mBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.HC].mainBackgroundColor;
-				fBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.HC].firstGradationColor;
-				sGCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.HC].secondGradationColor;
+			case AppProtos.OrderPackageContent.Type.HardCurrency:
+				mBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.HardCurrency].mainBackgroundColor;
+				fBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.HardCurrency].firstGradationColor;
+				sGCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.HardCurrency].secondGradationColor;
 				break;
 
-			case AppProtos.OrderPackageContent.Type.SC:
-				mBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.SC].mainBackgroundColor;
-				fBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.SC].firstGradationColor;
-				sGCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.SC].secondGradationColor;
+			case AppProtos.OrderPackageContent.Type.SoftCurrency:
+				mBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.SoftCurrency].mainBackgroundColor;
+				fBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.SoftCurrency].firstGradationColor;
+				sGCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.SoftCurrency].secondGradationColor;
 				break;
 
-			case AppProtos.OrderPackageContent.Type.OFFER_WALL:
-				mBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.OFFER_WALL].mainBackgroundColor;
-				fBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.OFFER_WALL].firstGradationColor;
-				sGCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.OFFER_WALL].secondGradationColor;
+			case AppProtos.OrderPackageContent.Type.Freebies:
+				mBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.Freebies].mainBackgroundColor;
+				fBCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.Freebies].firstGradationColor;
+				sGCTemp = backgroundColorDict[AppProtos.OrderPackageContent.Type.Freebies].secondGradationColor;
 				break;
 
 			// An unknown category keeps whatever colors are currently shown.
@@ -791,7 +791,7 @@ public class StoreMenu : Menu
 	void FreebiesBtnClickCb()
 	{
 		// go to offer wall
-		Menu offerWall = OfferWallMenu.Create(false, AppProtos.Cost.Type.OW);
+		Menu offerWall = OfferWallMenu.Create(false, AppProtos.Cost.Type.None);
 		MenuManager.Instance.OpenMenu(offerWall);
 	}
 
@@ -881,7 +881,7 @@ public class StoreMenu : Menu
 		if (null != orderPkg)
 		{
 			RestBuyOrderPackage req = new RestBuyOrderPackage(orderPkg, purchase, RestPurchaseResponseSuccess, RestPurchaseResponseFailure);
-			REST.instance.Request(req);
+			NetworkRestCenter.Instance.Execute(req);
 		}
 	}
 
@@ -890,14 +890,14 @@ public class StoreMenu : Menu
 		if (null != orderPkg)
 		{
 			RestBuyOrderPackage req = new RestBuyOrderPackage(orderPkg, RestPurchaseResponseSuccess, RestPurchaseResponseFailure);
-			REST.instance.Request(req);
+			NetworkRestCenter.Instance.Execute(req);
 		}
 	}
 
 	private static void RestPurchaseResponseSuccess(RestBuyOrderPackage restBuyOrderPkg)
 	{
 		bool bFailed = true;
-		if (restBuyOrderPkg.PayloadReply.status == AppProtos.BuyOrderPackageResponse.Status.SUCCESS)
+		if (restBuyOrderPkg.PayloadReply.status == AppProtos.BuyOrderPackageResponse.Status.Success)
 		{
 			WELBEREXInterstitialAdManager.Instance.HasPlayerMonetized = true;
 
@@ -1016,7 +1016,7 @@ public class StoreMenu : Menu
 		// The product query needs billing support, which InitDone records.
 		if(!isIapBillingSupported)
 		{
-			CIELog.Error("Trying to request products when we don't have billing supported");
+			gtLogger.LogError("Trying to request products when we don't have billing supported");
 			return;
 		}
 

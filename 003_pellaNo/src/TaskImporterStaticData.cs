@@ -41,7 +41,7 @@ public static class TaskImporterStaticData
 			// the key counts as a missing translation; an empty key is also reported.
 			if( string.IsNullOrEmpty( apTask.text ) || task.Text == apTask.text )
 			{
-				CIELog.Warning( string.Format(
+				gtLogger.LogWarning( string.Format(
 					"Task id '{0}.{1}' :: Text '{2}' :: localization key not found",
 					apTask.id, apTask.uniqueId, apTask.text ) );
 			}
@@ -197,10 +197,10 @@ public static class TaskImporterStaticData
 			varChange.Name = apVarChanges[varChangeId].name;
 			switch( apVarChanges[varChangeId].operation )
 			{
-			case VarChange.Operation.SET:
+			case VarChange.Operation.Set:
 				varChange.Type = "set";
 				break;
-			case VarChange.Operation.CHANGE:
+			case VarChange.Operation.Increment:
 				varChange.Type = "change";
 				break;
 			// Operations other than SET and CHANGE are dropped without logging, so the result can
@@ -256,16 +256,16 @@ public static class TaskImporterStaticData
 	{
 		switch( costType )
 		{
-		case Cost.Type.ENERGY:
+		case Cost.Type.Energy:
 			return "energy";
-		case Cost.Type.SOFT_CURRENCY:
+		case Cost.Type.SoftCurrency:
 			return "soft_currency";
-		case Cost.Type.HARD_CURRENCY:
+		case Cost.Type.HardCurrency:
 			return "hard_currency";
 		// Unknown cost types are logged and fall back to "energy" so callers always receive a
 		// name.
 		default:
-			CIELog.Error( "Unknown cost type " + costType );
+			gtLogger.LogError( "Unknown cost type " + costType );
 			return "energy";
 		}
 	}

@@ -196,7 +196,7 @@ public class ThemeMenu : Menu
         }
         else
         {
-            CIELog.Warning("The backBtn reference is null!");
+            gtLogger.LogWarning("The backBtn reference is null!");
         }
     }
 

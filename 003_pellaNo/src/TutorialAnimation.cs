@@ -97,7 +97,7 @@ public class TutorialAnimation : MonoBehaviour
 		}
 		else
 		{
-			CIELog.Error( "Unable to spawn tutorial animation " + prefabPath );
+			gtLogger.LogError( "Unable to spawn tutorial animation " + prefabPath );
 		}
 
 		return tutorialAnimation;

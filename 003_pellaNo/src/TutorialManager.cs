@@ -1218,7 +1218,7 @@ public class TutorialManager : MonoBehaviour
 		} 
 		else 
 		{
-			CIELog.Error("Null marker for " + promptTitle + " " + promptText);
+			gtLogger.LogError("Null marker for " + promptTitle + " " + promptText);
 		}
 	}
 
@@ -2263,7 +2263,7 @@ public class TutorialManager : MonoBehaviour
 			(int)tutorialProgress,
 			new RestUpdateTutorialProgress.Success (SaveTutorialProgressSuccess),
 			new RestUpdateTutorialProgress.Failure (SaveTutorialProgressFailure));
-		AppServices.Instance.RestInterface.Send (task);
+		NetworkRestCenter.Instance.Execute (task);
 
 		lastSavedTask = currentTask;
 	}
@@ -2350,7 +2350,7 @@ public class TutorialManager : MonoBehaviour
 		if (currentTask == lastSavedTask) { // Same as what was last saved previously.
 			ret = false;
 		}
-		else if ( AppServices.Instance.RestInterface.GetBasePath() == null ) { // We haven't loaded things for this user.
+		else if ( string.IsNullOrEmpty( Network.WELBEREXNetworkManager.Instance.host ) ) { // We haven't loaded things for this user.
 			ret = false;
 		}
 		else switch (currentTask) {

@@ -101,7 +101,7 @@ public class UiManager : gtSingleton<UiManager>
             // do not log an error if we are in the start menu
             if (gtGameManager.currentLocation.SceneName != "start_screen" && gtGameManager.currentLocation.SceneName != "OpeningScene")
             {
-                GALSAZODebug.Assert((uiParentGO != null), string.Format("Level '{0}' :: Missing game object '{1}'", Application.loadedLevelName,
+                CIEDebug.Assert((uiParentGO != null), string.Format("Level '{0}' :: Missing game object '{1}'", Application.loadedLevelName,
                                                                      uiParentGameObjectName));
             }
 
@@ -111,7 +111,7 @@ public class UiManager : gtSingleton<UiManager>
                 uiParentGO = GameObject.Find("Level");
             }
 
-            GALSAZODebug.Assert((uiParentGO != null), string.Format("Level '{0}' :: Missing game object '{1}'", Application.loadedLevelName,
+            CIEDebug.Assert((uiParentGO != null), string.Format("Level '{0}' :: Missing game object '{1}'", Application.loadedLevelName,
                                                                 "Level"));
             if (uiParentGO != null)
             {

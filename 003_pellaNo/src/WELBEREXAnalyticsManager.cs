@@ -26,13 +26,11 @@ public class WELBEREXAnalyticsManager {
 	
 	/// <summary>
 	/// Groups the static analytics rows by event type so RecordAnalytics scans only the rows for
-	/// one type. Calling this twice appends every row again, so each matching step would be logged
-	/// twice.
+	/// one type. Each load of the static data (again on a restart) builds the table anew, so no row
+	/// is held twice.
 	/// </summary>
 	public void init() {
-		if(_analyticsByType == null) {
-			_analyticsByType = new Dictionary<Analytics.Type, List<Analytics>>();
-		}
+		_analyticsByType = new Dictionary<Analytics.Type, List<Analytics>>();
 
         for (int i = 0; i < StaticDataManager.Instance.Analytics.Count; i++)
         {
@@ -46,7 +44,7 @@ public class WELBEREXAnalyticsManager {
 
             // VARIABLE_CHANGE rows store a variable name. It is replaced by its hash text here, so
             // VarChange callers must pass the hashed name as a string, or no row will match.
-            if (StaticDataManager.Instance.Analytics[i].name == Analytics.Type.VARIABLE_CHANGE)
+            if (StaticDataManager.Instance.Analytics[i].name == Analytics.Type.VarChange)
             {
                 var hashCode = gtHelpers.Hash(_analyticsByType[StaticDataManager.Instance.Analytics[i].name][analyticIndex].stringVal1).ToString();
                 _analyticsByType[StaticDataManager.Instance.Analytics[i].name][analyticIndex].stringVal1 = hashCode;
@@ -61,16 +59,16 @@ public class WELBEREXAnalyticsManager {
 
     public void VarChange(string varName, int varValue)
     {
-        RecordAnalytics(AppProtos.Analytics.Type.VARIABLE_CHANGE, varName, null, varValue, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.VarChange, varName, null, varValue, 0);
     }
     
     public void StringChange(string varName, string varValue)
     {
-        RecordAnalytics(AppProtos.Analytics.Type.STRING_CHANGE, varName, varValue, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.StringChange, varName, varValue, 0, 0);
     }
 
     public void DialogueOptionSelect(int dialogueNodeId, int order) {
-        RecordAnalytics(AppProtos.Analytics.Type.DIALOGUE_OPTION_SELECTED, null, null, dialogueNodeId, order); 
+        RecordAnalytics(AppProtos.Analytics.Type.DialogueOptionSelect, null, null, dialogueNodeId, order); 
 	}
 	
 	/// <summary>
@@ -78,119 +76,119 @@ public class WELBEREXAnalyticsManager {
 	/// these steps fire for any dialogue.
 	/// </summary>
 	public void DialogueOpen(int dialogueId) {
-        RecordAnalytics(AppProtos.Analytics.Type.DIALOGUE_OPEN, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.DialogueOpen, null, null, 0, 0);
     }
 	
 	/// <summary>
 	/// As with DialogueOpen, dialogueId is dropped and only zero-valued filters match.
 	/// </summary>
 	public void DialogueClose(int dialogueId) {
-        RecordAnalytics(AppProtos.Analytics.Type.DIALOGUE_CLOSE, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.DialogueClose, null, null, 0, 0);
     }
 	
 	public void TravelToLocation(int locationId) {
-        RecordAnalytics(AppProtos.Analytics.Type.TRAVEL, null, null, locationId, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.TravelToLocation, null, null, locationId, 0);
     }               
 	
 	public void QuestStart(int questId) {
-        RecordAnalytics(AppProtos.Analytics.Type.QUEST_START, null, null, questId, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.QuestStart, null, null, questId, 0);
     }
 	
 	public void QuestComplete(int questId) {
-        RecordAnalytics(AppProtos.Analytics.Type.QUEST_COMPLETE, null, null, questId, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.QuestComplete, null, null, questId, 0);
     }           
 	
 	public void ProjectStart(int projectId) {
-        RecordAnalytics(AppProtos.Analytics.Type.PROJECT_START, null, null, projectId, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.ProjectStart, null, null, projectId, 0);
     }  
 	
 	public void ProjectComplete(int projectId) {
-        RecordAnalytics(AppProtos.Analytics.Type.PROJECT_COMPLETE, null, null, projectId, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.ProjectComplete, null, null, projectId, 0);
     }  
 	
 	public void TaskComplete(int taskId) {
-        RecordAnalytics(AppProtos.Analytics.Type.TASK_COMPLETE, null, null, taskId, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.TaskComplete, null, null, taskId, 0);
     }
 	
 	public void ClosetEnter() {
-        RecordAnalytics(AppProtos.Analytics.Type.CLOSET_ENTERED, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.ClosetEnter, null, null, 0, 0);
     }
 
     public void ClosetExit()
     {
-        RecordAnalytics(AppProtos.Analytics.Type.CLOSET_EXIT, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.ClosetExit, null, null, 0, 0);
     } 
 	
 	public void ChooseTheme(int workingSceneId) {
-        RecordAnalytics(AppProtos.Analytics.Type.THEME_CHOOSE, null, null, workingSceneId, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.ChooseTheme, null, null, workingSceneId, 0);
     }      
 	
 	public void PurchaseFurniture(int furnitureItemId) {
-        RecordAnalytics(AppProtos.Analytics.Type.FURNITURE_PURCHASE, null, null, furnitureItemId, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.PurchaseFurniture, null, null, furnitureItemId, 0);
     }      
 	
 	public void PurchaseInstrument(int furnitureItemId) {
-        RecordAnalytics(AppProtos.Analytics.Type.INSTRUMENT_PURCHASE, null, null, furnitureItemId, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.PurchaseInstrument, null, null, furnitureItemId, 0);
     }    
 	
 	public void PurchaseCustomization(int bodyItemId) {
-        RecordAnalytics(AppProtos.Analytics.Type.BODYITEM_PURCHASE, null, null, bodyItemId, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.PurchaseCustomization, null, null, bodyItemId, 0);
     }  
 	
 	public void AddCostar(int npcId) {
-        RecordAnalytics(AppProtos.Analytics.Type.COSTAR_ADD, null, null, npcId, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.AddCostar, null, null, npcId, 0);
     } 
 	
 	public void ApplicationStart() {
-        RecordAnalytics(AppProtos.Analytics.Type.APP_START, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.ApplicationStart, null, null, 0, 0);
     }
 	
 	public void ApplicationLoad() {
-        RecordAnalytics(AppProtos.Analytics.Type.APP_LOAD, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.ApplicationLoad, null, null, 0, 0);
     }
 	
 	public void IntroVideoStart() {
-        RecordAnalytics(AppProtos.Analytics.Type.INTRO_START, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.IntroVideoStart, null, null, 0, 0);
     }
 	
 	public void IntroVideoComplete() {
-        RecordAnalytics(AppProtos.Analytics.Type.INTRO_VIEW_COMPLETE, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.IntroVideoComplete, null, null, 0, 0);
     }
 	
 	public void AvatarCreationStart() {
-        RecordAnalytics(AppProtos.Analytics.Type.AVATAR_CREATION_START, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.AvatarCreationStart, null, null, 0, 0);
     }
 	
 	public void AvatarCreationComplete() {
-        RecordAnalytics(AppProtos.Analytics.Type.AVATAR_CREATION_COMPLETE, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.AvatarCreationComplete, null, null, 0, 0);
     }
 	
 	public void AvatarChangeSex() {
-        RecordAnalytics(AppProtos.Analytics.Type.AVATAR_CHANGE_GENDER, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.AvatarChangeSex, null, null, 0, 0);
     }
 	
 	public void AvatarCreationCustomize() {
-        RecordAnalytics(AppProtos.Analytics.Type.AVATAR_CUSTOMIZE, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.AvatarCreationCustomize, null, null, 0, 0);
     }
 	
 	public void AvatarCreationRandomize() {
-        RecordAnalytics(AppProtos.Analytics.Type.AVATAR_RANDOMIZE, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.AvatarCreationRandomize, null, null, 0, 0);
     }
 	
 	public void SongSelectTheme(string inspirationType) {
-        RecordAnalytics(AppProtos.Analytics.Type.SONG_SELECT_THEME, inspirationType, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.SongSelectTheme, inspirationType, null, 0, 0);
     }
 	
 	public void SongSelectTitle() {
-        RecordAnalytics(AppProtos.Analytics.Type.SONG_SELECT_TITLE, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.SongSelectTitle, null, null, 0, 0);
     }  
 	
 	public void PlayerLevelUp(int level) {
-        RecordAnalytics(AppProtos.Analytics.Type.LEVEL_UP, null, null, level, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.PlayerLevelUp, null, null, level, 0);
     }   
 	
 	public void PlayerRankUp(int leagueId) {
-        RecordAnalytics(AppProtos.Analytics.Type.RANK_UP, null, null, leagueId, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.PlayerRankUp, null, null, leagueId, 0);
     }        
 	
 	/// <summary>
@@ -198,11 +196,11 @@ public class WELBEREXAnalyticsManager {
 	/// value, not on a threshold.
 	/// </summary>
 	public void FanCountChange(int minChange) {
-        RecordAnalytics(AppProtos.Analytics.Type.FANCOUNT_CHANGE, null, null, minChange, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.FanCountChange, null, null, minChange, 0);
     }         
 	
 	public void ConnectToSocial() {
-        RecordAnalytics(AppProtos.Analytics.Type.SOCIAL_CONNECT, null, null, 0, 0);
+        RecordAnalytics(AppProtos.Analytics.Type.ConnectToSocial, null, null, 0, 0);
     }
 
     /// <summary>

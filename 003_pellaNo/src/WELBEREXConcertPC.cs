@@ -7,7 +7,6 @@ using pellaNo.UI;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using pellaNo.GameSystems;
-using pellaNo.Effects;
 using AppProtos;
 using Net;
 
@@ -116,7 +115,7 @@ public class WELBEREXConcertPC : WELBEREXProjectController {
 			}
         
             default:
-                CIELog.Error("Unhandled project state");
+                gtLogger.LogError("Unhandled project state");
                 break;
         }
     }
@@ -264,11 +263,11 @@ public class WELBEREXConcertPC : WELBEREXProjectController {
 				if(reply.status != AppProtos.ProjectSelectThemeResponse.Status.Success) {
 					var errStr = "There was a problem setting the theme on the server. Error: " + reply.status;
 					NetworkErrorHandler.Instance.showErrorConfirmAndRestart(reply.GetType().Name, reply.status.ToString(), errStr);
-					CIELog.Error(errStr);	
+					gtLogger.LogError(errStr);	
 				}
 			}, null
 		);
-        RequestEnqueuer.Instance.Queue.EnqueueRequest(restSetThemeReq);
+        NetworkRestCenter.Instance.Execute(restSetThemeReq);
 
         gtSingleton<HudManager>.Instance.ProjectHud.SetProjectTitle(Localization.Get(currentThemeInfo.displayName) + " " + Localization.Get("LOC_UI_CONCERT"));
         gtStaticComponent<ProjectManager>.Instance.CurrActiveScene = themeInfo;

@@ -17,7 +17,7 @@ public class WELBEREXDebugConsoleView : MonoBehaviour
     /// None means neither page is shown.
     /// </summary>
     private Page _currPage = Page.None;
-    private CIELog.Message _topMessage;
+    private gtLogger.Message _topMessage;
 
     public Transform _logTrans;                         // GameObject that parents all the log entries
     public UITable _logTable;                           // Table that displays log entries

@@ -47,18 +47,18 @@ public class WELBEREXDialogueUIManager : gtSingleton<WELBEREXDialogueUIManager>
 	private bool CanSpendCostItem(DialogueCostItem CostItem)
 	{
 		var player = WELBEREXGameManager.Instance.Player;
-		if (CostItem.costName == Cost.Type.ENERGY.ToString()) 
+		if (CostItem.costName == Cost.Type.Energy.ToString()) 
 		{
 			if(CostItem.costValue > player.CurEnergy) {
 				return false;
 			}
 		}
-		else if (CostItem.costName == Cost.Type.HARD.ToString()) {
+		else if (CostItem.costName == Cost.Type.HardCurrency.ToString()) {
 			if(CostItem.costValue > player.CurHardCurrency) {
 				return false;
 			}
 		}
-		else if(CostItem.costName == Cost.Type.SOFT.ToString()) {
+		else if(CostItem.costName == Cost.Type.SoftCurrency.ToString()) {
 			if(CostItem.costValue > player.CurSoftCurrency) {
 				return false;
 			}
@@ -72,17 +72,17 @@ public class WELBEREXDialogueUIManager : gtSingleton<WELBEREXDialogueUIManager>
 	/// </summary>
 	private void SetSpendCostItem(DialogueCostItem CostItem) {
 		var player = WELBEREXGameManager.Instance.Player;
-		if (CostItem.costName == Cost.Type.ENERGY.ToString())
+		if (CostItem.costName == Cost.Type.Energy.ToString())
 		{
 			int newEnergy = player.CurEnergy - CostItem.costValue;
 			player.SetEnergy(newEnergy);
 		}
-		else if (CostItem.costName == Cost.Type.HARD.ToString()) 
+		else if (CostItem.costName == Cost.Type.HardCurrency.ToString()) 
 		{
 			long newHard = player.CurHardCurrency - CostItem.costValue;
 			player.SetHardCurrency(newHard);
 		}
-		else if (CostItem.costName == Cost.Type.SOFT.ToString()) 
+		else if (CostItem.costName == Cost.Type.SoftCurrency.ToString()) 
 		{
 			long newSoft = player.CurSoftCurrency - CostItem.costValue;
 			player.SetSoftCurrency(newSoft);
@@ -136,7 +136,7 @@ public class WELBEREXDialogueUIManager : gtSingleton<WELBEREXDialogueUIManager>
 	public void DialogueComplete(WELBEREXDialogueWindow dialogueWindow)
 	{	
 		//remove the tree
-		if ( dialogueWindow.randomNpcDialogue &&  WELBEREXGameManager.Instance.Player.NPCIsFriend(dialogueWindow.ActiveDialogueNode.npcId.ToString()) && dialogueWindow.randomNpcDialogueType != AppProtos.Dialogue.RandomTypeEnum.DATE)
+		if ( dialogueWindow.randomNpcDialogue &&  WELBEREXGameManager.Instance.Player.NPCIsFriend(dialogueWindow.ActiveDialogueNode.npcId.ToString()) && dialogueWindow.randomNpcDialogueType != AppProtos.Dialogue.RandomTypeEnum.contact)
 		{
 			gtSingleton<DialogueDataManager>.Instance.RemoveDialogueTree(dialogueWindow.dialogueTreeId);
 			

@@ -5,7 +5,6 @@ using pellaNo.Utilities;
 using pellaNo.Objects;
 using AppProtos;
 using pellaNo;
-using pellaNo.Audio;
 
 /// <summary>
 /// Dialogue window attached to an NPC: a bubble opens a dialogue box, the camera focuses on it and
@@ -269,7 +268,7 @@ public class WELBEREXDialogueWindow : BaseDialogueWindow
             }
             if (!dialogueNode.isFeed && !dialogueNode.isCall)
             {
-                bool isResponse = dialogueNode.style == Dialogue.StyleEnum.NODE_RESPONSE;
+                bool isResponse = dialogueNode.style == Dialogue.StyleEnum.exclamation;
                 CharacterFactoryComponent npc = GetNPC();
                 if (npc != null)
                 {

@@ -3,7 +3,6 @@ using pellaNo.Manager;
 using pellaNo.Objects;
 using pellaNo;
 using pellaNo.GameSystems;
-using pellaNo.Audio;
 
 /// <summary>
 /// Feed variant: shows dialogue pushed from DialogueDataManager instead of from a bubble click.

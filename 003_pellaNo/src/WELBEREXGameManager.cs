@@ -6,7 +6,6 @@ using UnityEngine;
 using pellaNo;
 using pellaNo.GameSystems;
 using pellaNo.Manager;
-using pellaNo.AssetTypes;
 using pellaNo.Objects;
 using pellaNo.Web;
 using AppProtos;
@@ -247,7 +246,7 @@ public class WELBEREXGameManager : gtGameManager
         {
             // Any failure while scheduling is logged and swallowed so that focus or exit handling
             // still completes. Notifications scheduled before the failure remain.
-            CIELog.Error("Notification Exception:" + e + " exitedApp:" + exitedApp);
+            gtLogger.LogError("Notification Exception:" + e + " exitedApp:" + exitedApp);
         }
     }
 
@@ -451,19 +450,19 @@ public class WELBEREXGameManager : gtGameManager
 
     public override bool CheckCost(Cost.Type costType, int amount)
     {
-        AwardableEnum currencyType = AwardableEnum.SoftCurrency;
+        AwardableEnum currencyType = AwardableEnum.Cash;
         long playerAmount = 0;
         switch (costType)
         {
-            case Cost.Type.SOFT:
+            case Cost.Type.SoftCurrency:
                 playerAmount = Player.CurSoftCurrency;
-                currencyType = AwardableEnum.SoftCurrency;
+                currencyType = AwardableEnum.Cash;
                 break;
-            case Cost.Type.HARD:
+            case Cost.Type.HardCurrency:
                 playerAmount = Player.CurHardCurrency;
-                currencyType = AwardableEnum.HardCurrency;
+                currencyType = AwardableEnum.Gems;
                 break;
-            case Cost.Type.ENERGY:
+            case Cost.Type.Energy:
                 playerAmount = Player.CurEnergy;
                 currencyType = AwardableEnum.Energy;
                 break;
@@ -491,7 +490,7 @@ public class WELBEREXGameManager : gtGameManager
         {
             switch (costType)
             {
-                case Cost.Type.SOFT:
+                case Cost.Type.SoftCurrency:
                     long softCurrency = Player.CurSoftCurrency - amount;
                     Player.SetSoftCurrency(softCurrency);
                     // Analytics sink events are sent only when a task is given. Energy spends are
@@ -501,7 +500,7 @@ public class WELBEREXGameManager : gtGameManager
                         LogSCExpenditure("", task.Definition.TaskId, amount, "Task", "");
                     }
                     break;
-                case Cost.Type.HARD:
+                case Cost.Type.HardCurrency:
                     long hardCurrency = Player.CurHardCurrency - amount;
                     Player.SetHardCurrency(hardCurrency);
                     if (task != null)
@@ -509,7 +508,7 @@ public class WELBEREXGameManager : gtGameManager
                         LogHCExpenditure("", task.Definition.TaskId, amount, "Task", "");
                     }
                     break;
-                case Cost.Type.ENERGY:
+                case Cost.Type.Energy:
                     int energy = Player.CurEnergy - amount;
                     Player.SetEnergy(energy);
                     break;
@@ -532,13 +531,13 @@ public class WELBEREXGameManager : gtGameManager
         long diff = 0;
         switch (costType)
         {
-            case Cost.Type.SOFT:
+            case Cost.Type.SoftCurrency:
                 diff = Player.CurSoftCurrency - finalAmount;
                 break;
-            case Cost.Type.HARD:
+            case Cost.Type.HardCurrency:
                 diff = Player.CurHardCurrency - finalAmount;
                 break;
-            case Cost.Type.ENERGY:
+            case Cost.Type.Energy:
                 diff = Player.CurEnergy - finalAmount;
                 break;
             default:
@@ -669,10 +668,10 @@ public class WELBEREXGameManager : gtGameManager
 
 
         // On resume app, check if we should do a user refresh
-        if (m_userRefreshTimer < gtHelpers.SecondsSince1970() && gtStaticComponent<WELBEREXNetwork.gtRestManager>.Instance.FindActiveRequest(API.USER_REFRESH) == null)
+        if (m_userRefreshTimer < gtHelpers.SecondsSince1970() && NetworkRestCenter.Instance.FindActiveRequest(typeof(RestUserRefresh)) == null)
         {
             RestUserRefresh refreshRequest = new RestUserRefresh(ProcessUserRefreshResponse, RestFailureRestart);
-            gtStaticComponent<WELBEREXNetwork.gtRestManager>.Instance.StartRequest(refreshRequest);
+            NetworkRestCenter.Instance.Execute(refreshRequest);
         }
 
         WELBEREXInterstitialAdManager.Instance.RestartTimer();
@@ -787,8 +786,8 @@ public class WELBEREXGameManager : gtGameManager
         {
             gtHelpers.SyncServerTime(response.serverTime);
 
-            RestLogin restLogin = new RestLogin(PlayerLoginValues.Instance.StoredLoginId, SocialManager.Instance.UserId, SocialManager.Instance.Facebook.FBAccessToken, UserLoginRequest.UserSyncType.PREFER_SERVER, SuccessLogin, RestFailureRestart);
-            gtStaticComponent<WELBEREXNetwork.gtRestManager>.Instance.StartRequest(restLogin);
+            RestLogin restLogin = new RestLogin(PlayerLoginValues.Instance.StoredLoginId, SocialManager.Instance.UserId, SocialManager.Instance.Facebook.FBAccessToken, UserLoginRequest.UserSyncType.LinkIfNoOtherUserIsLinked, SuccessLogin, RestFailureRestart);
+            NetworkRestCenter.Instance.Execute(restLogin);
         }
     }
 
@@ -798,7 +797,7 @@ public class WELBEREXGameManager : gtGameManager
         // base restart.
         Player.DestroyPlayerCharacter();
         AssetManager.Instance.ClearAllAssets();
-        gtStaticComponent<WELBEREXNetwork.gtRestManager>.Instance.RemoveAllRequests();
+        NetworkRestCenter.Instance.RemoveAllRequests();
 
         gtGameManager.instance.Restart();
     }
@@ -808,8 +807,8 @@ public class WELBEREXGameManager : gtGameManager
         //check if user was found
         switch (restLogin.PayloadReply.status)
         {
-            case UserLoginResponse.Status.OK:
-            case UserLoginResponse.Status.NEW_AVATAR_SAVED:
+            case UserLoginResponse.Status.ExistingUserFound:
+            case UserLoginResponse.Status.NewUserCreated:
                 {
                     // The first user in the reply is the one used. Its locationId must exist in
                     // LocationById, because the indexer is read directly.
@@ -884,13 +883,13 @@ public class WELBEREXGameManager : gtGameManager
         showingFeedMessage = message;
 
         RestNewsfeedClaim restNewsfeedClaim = new RestNewsfeedClaim(message.projectId, RestClaimFeedSuccess, null);
-        gtStaticComponent<WELBEREXNetwork.gtRestManager>.Instance.StartRequest(restNewsfeedClaim);
+        NetworkRestCenter.Instance.Execute(restNewsfeedClaim);
     }
 
     private void RestClaimFeedSuccess(NewsfeedClaimResponse restNewsfeedClaim)
     {
         // RECEIPT_VALIDATION_FAILURE is handled like OK and shows the feed.
-        if (restNewsfeedClaim.status == NewsfeedClaimResponse.Status.OK || restNewsfeedClaim.status == NewsfeedClaimResponse.Status.RECEIPT_VALIDATION_FAILURE)
+        if (restNewsfeedClaim.status == NewsfeedClaimResponse.Status.SuccessClaimFame || restNewsfeedClaim.status == NewsfeedClaimResponse.Status.AlreadyClaimed)
         {
             FeedMessage feedMessage = new FeedMessage();
             feedMessage.messageTag = showingFeedMessage.message;
@@ -954,7 +953,7 @@ public class WELBEREXGameManager : gtGameManager
         }
         else
         {
-            if (restNewsfeedClaim.status == NewsfeedClaimResponse.Status.NOT_READY_YET)
+            if (restNewsfeedClaim.status == NewsfeedClaimResponse.Status.SuccessTimeLeft)
             {
                 gtLogger.LogWarning("News feed was scheduled to be claimed now, but the server sent back that there are still " + restNewsfeedClaim.timeLeftInSeconds + " seconds left. Data has been updated, will try again later.");
                 // A not-ready reply returns before showingFeedMessage is reset.

@@ -67,12 +67,12 @@ public sealed class WELBEREXInterstitialAdManager
                     DateTime.UtcNow,
                     delegate(SecuredNoParameterResponse.Status status)
                     {
-                         CIEDebug.Assert(status == SecuredNoParameterResponse.Status.SUCCESS,
+                         CIEDebug.Assert(status == SecuredNoParameterResponse.Status.Success,
                                         "Log interstitial finish failed");
                     },
                     delegate(Error error)
                     {
-                         CIELog.Error("Log interstitial finish failed: " + error.ToString());
+                         gtLogger.LogError("Log interstitial finish failed: " + error.ToString());
                     });
           }
      }

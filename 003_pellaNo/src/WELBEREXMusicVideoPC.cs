@@ -7,7 +7,6 @@ using pellaNo.Objects;
 using pellaNo.Manager;
 using pellaNo.GameSystems;
 using Loader;
-using pellaNo.Factories;
 using AppProtos;
 using LZ4Sharp;
 using gtProjectManager = pellaNo.Objects.gtStaticComponent<pellaNo.Manager.ProjectManager>;
@@ -50,7 +49,7 @@ public class WELBEREXMusicVideoPC : WELBEREXProjectController
 		// audition dialogue returns to it.
 		currentThemeInfo = projectInstance.projectDef.auditionStage.scenes[0];
 
-		GALSAZODebug.Assert (projectInstance.basicData.state == 0, "ProjectStarted should only be called on a fresh projectInstance");
+		CIEDebug.Assert (projectInstance.basicData.state == 0, "ProjectStarted should only be called on a fresh projectInstance");
 
 		projectInstance.basicData.state = (int)EProjectState.SongSelect;
 	}
@@ -61,7 +60,7 @@ public class WELBEREXMusicVideoPC : WELBEREXProjectController
 	/// </summary>
 	public override void OnLoadedNewScene(ProjectInstance projectInstance)
 	{
-		GALSAZODebug.Assert(curProject != null, "Project not set");
+		CIEDebug.Assert(curProject != null, "Project not set");
 
 		SetPreSceneMenu();
 	}
@@ -81,7 +80,7 @@ public class WELBEREXMusicVideoPC : WELBEREXProjectController
 			if (usersSongList == null) 
 			{
 				RestGetUserSongList request = new RestGetUserSongList(RestGetUserSongListSuccess, RestGetUserSongListError);
-				A.q.axv.ur(request);
+				NetworkRestCenter.Instance.Execute(request);
 			}
 
 			else 
@@ -138,7 +137,7 @@ public class WELBEREXMusicVideoPC : WELBEREXProjectController
 			}
 			break;
 		default:
-			GALSAZOLog.Error("Unhandled project state");
+			gtLogger.LogError("Unhandled project state");
 		break;
 		}
 	}
@@ -305,19 +304,19 @@ public class WELBEREXMusicVideoPC : WELBEREXProjectController
 		RestSetSongName songName = new RestSetSongName (curProject.projectDef.projectId, chosenSong[0].id,
 		    delegate (ProjectSelectSongForVideoResponse reply) 
 		    {
-		        if (reply.status != ProjectSelectSongForVideoResponse.Status.OK)
+		        if (reply.status != ProjectSelectSongForVideoResponse.Status.Success)
 		        {
 		            String errorString = "There was a problem setting the song name on the server. Error: " + reply.status;
 		            NetworkErrorHandler.Instance.showErrorConfirmAndRestart(
 					    reply.GetType().Name, reply.status.ToString(), errorString);
 
-					GALSAZOLog.Error (errorString);
+					gtLogger.LogError (errorString);
 		        }
                     
             },
             null
 		);
-		A.q.axv.ur(songName);
+		NetworkRestCenter.Instance.Execute(songName);
 		
 		// The title is stored localized on the project and shown in the HUD with the localized
 		// video suffix appended.
@@ -344,18 +343,18 @@ public class WELBEREXMusicVideoPC : WELBEREXProjectController
 		RestSetTheme themeName = new RestSetTheme (curProject.projectDef.projectId, themeInfo.id,
 		    delegate (ProjectSelectThemeResponse reply) 
 		    {
-		        if (reply.status != ProjectSelectThemeResponse.Status.OK)
+		        if (reply.status != ProjectSelectThemeResponse.Status.Success)
 		        {
 		            String errorString = "There was a problem setting the theme on the server. Error: " + reply.status;
 		            NetworkErrorHandler.Instance.showErrorConfirmAndRestart(
                         reply.GetType().Name, reply.status.ToString(), errorString);
-					GALSAZOLog.Error (errorString);
+					gtLogger.LogError (errorString);
 		        }
                     
             },
             null
 		);
-		A.q.axv.ur(themeName);
+		NetworkRestCenter.Instance.Execute(themeName);
 
 		gtProjectManager.Instance.CurrActiveScene = themeInfo;
 		LoadProjectLocation(curProject, themeInfo);
@@ -363,7 +362,7 @@ public class WELBEREXMusicVideoPC : WELBEREXProjectController
 
 	private void RestGetUserSongListSuccess(GetUserSongsResponse response)
 	{
-		if (response.status == GetUserSongsResponse.Status.OK)
+		if (response.status == GetUserSongsResponse.Status.Success)
 		{
 			usersSongList = response.songs;
 
@@ -382,13 +381,13 @@ public class WELBEREXMusicVideoPC : WELBEREXProjectController
 
 		else 
 		{
-			GALSAZOLog.Error("There was a response status of \"" + response.status + "\" when getting the user's list of songs.");
+			gtLogger.LogError("There was a response status of \"" + response.status + "\" when getting the user's list of songs.");
 		}
 	}
 	
 	private void RestGetUserSongListError(Error argError) 
 	{
-		GALSAZOLog.Error("Error getting the user's list of songs. Error msg: " + argError.message);	
+		gtLogger.LogError("Error getting the user's list of songs. Error msg: " + argError.message);	
 	}
 
 	private void DisplayUserSongList()

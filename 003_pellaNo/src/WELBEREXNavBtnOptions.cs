@@ -74,7 +74,7 @@ public class WELBEREXNavBtnOptions : NavButtonOptions
             {
                 for (int k = 0; k < data.locationEntranceCosts.Length; k++)
                 {
-                    if (data.locationEntranceCosts[k].costType == Cost.Type.GOLD)
+                    if (data.locationEntranceCosts[k].costType == Cost.Type.HardCurrency)
                     {
                         cost = data.locationEntranceCosts[k].amount;
                         break;

@@ -133,11 +133,11 @@ public class WELBEREXPartyPC : WELBEREXProjectController
         new RestSetTheme(curProject.projectDef.projectId, themeInfo.id,
             delegate(ProjectSelectThemeResponse reply)
             {
-                if (reply.status != ProjectSelectThemeResponse.Status.SUCCESS)
+                if (reply.status != ProjectSelectThemeResponse.Status.Success)
                 {
                     string errorMsg = "There was a problem setting the theme on the server. Error: " + reply.status.ToString();
                     NetworkErrorHandler.Instance.showErrorConfirmAndRestart(reply.GetType().Name, reply.status.ToString(), errorMsg);
-                    CIELog.Error(errorMsg);
+                    gtLogger.LogError(errorMsg);
                 }
             },
             null); // doing nothing if there's a failure.

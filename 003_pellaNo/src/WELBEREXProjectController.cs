@@ -63,7 +63,7 @@ public class WELBEREXProjectController : DefaultProjectController {
             // Working and advanced once here, so the unconditional advance below still moves it
             // past Working.
             if (projectInstance.basicData.stage == (int)EProjectStage.Audition) {
-                CIELog.Warning(string.Format("The projectInstance is on the {0} stage. " +
+                gtLogger.LogWarning(string.Format("The projectInstance is on the {0} stage. " +
                                              "That doesn't make sense (but can happen in rare cases), they should always be on the working stage. " +
                                              "Forcing that now.", ((EProjectStage)projectInstance.basicData.stage).ToString()));
                 projectInstance.basicData.stage = (int)EProjectStage.Working;
@@ -82,7 +82,7 @@ public class WELBEREXProjectController : DefaultProjectController {
                 flourishFeedMessage.newsIconAssetVersion = (int)no.version;
                 // The release post grants no fans; it only announces the release.
                 flourishFeedMessage.numFansGained = 0;
-                flourishFeedMessage.type = AppProtos.NewsOutletMessage.Type.GENERAL;
+                flourishFeedMessage.type = AppProtos.NewsOutletMessage.Type.None;
 
                 // Queue up the project's release feed object.
                 SocialMediaFeed feed = null;
@@ -300,7 +300,7 @@ public class WELBEREXProjectController : DefaultProjectController {
             }
         }
         else {
-            CIELog.Error("Null costars in the SpawnedCostars list");
+            gtLogger.LogError("Null costars in the SpawnedCostars list");
         }
     }
 

@@ -50,29 +50,29 @@ public class WELBEREXQuestEventHandler {
     public static void QuestEvent(QuestEventData eventData) {
 
         switch (eventData.e_eventType) {
-        case Event.Type.JUMP_TO_SCENE: {
+        case Event.Type.load_scene: {
                 gtGameManager.StartSceneTransition(eventData.eventParams[0]);
                 break;
             }
 
-        case Event.Type.REFRESH_NAV_BUTTON: {
+        case Event.Type.refresh_entrances: {
                 NavigationButton.RefreshAllNavButtons();
                     break;
             }
 
-        case Event.Type.REFRESH_DIALOGUE: {
+        case Event.Type.refresh_dialogues: {
                     gtSingleton<WELBEREXDialogueUIManager>.Instance.RefreshDialogueWindows();
                     break;
             }
 
-        case Event.Type.REFRESH_ALWAYS_DIALOGUE: {
+        case Event.Type.refresh_chats: {
             gtSingleton<WELBEREXDialogueUIManager>.Instance.RefreshDialogueWindows();
             break;
         }
                 
         // ACTIVATE_PROJECT and START_PROJECT run the same steps. In both, the gig named in the
         // first parameter is created and made pending before it is prepared.
-        case Event.Type.ACTIVATE_PROJECT: {
+        case Event.Type.continue_project: {
             SProjectDef newProjectDef = gtStaticComponent<ProjectManager>.Instance.GetProjectDefByName(gtHelpers.Hash(eventData.eventParams[0]));
             ProjectInstance newProject = gtStaticComponent<ProjectManager>.Instance.CreateProjectInstance(newProjectDef, 0f, false);
 
@@ -81,7 +81,7 @@ public class WELBEREXQuestEventHandler {
             break;
         }
 
-        case Event.Type.START_PROJECT: {
+        case Event.Type.start_project: {
             SProjectDef newProjectDef = gtStaticComponent<ProjectManager>.Instance.GetProjectDefByName(gtHelpers.Hash(eventData.eventParams[0]));
             ProjectInstance newProject = gtStaticComponent<ProjectManager>.Instance.CreateProjectInstance(newProjectDef, 0f, false);
 
@@ -91,18 +91,18 @@ public class WELBEREXQuestEventHandler {
             break;
         }
 
-        case Event.Type.SKIP_STAGE_FOR_PROJECT: {
+        case Event.Type.start_project_working: {
             gtStaticComponent<ProjectManager>.Instance.SucceedCurrActiveProjectStage();
             break;
         }
 
-        case Event.Type.PLAY_SOUND: {
+        case Event.Type.play_sound: {
                 string soundName = eventData.eventParams[0];
                 gtStaticComponent<AudioManager>.Instance.Play(gtStaticComponent<AudioManager>.Instance.GetSoundFromName(soundName));
             break;
         }
 
-        case Event.Type.PRIVOMEX_VISION: {
+        case Event.Type.set_privomex_vision: {
             // The parameter must be "true" or "false", in any letter case; any other text makes
             // Boolean.Parse throw.
             bool enable = Boolean.Parse(eventData.eventParams[0]);
@@ -115,7 +115,7 @@ public class WELBEREXQuestEventHandler {
             break;
         }
 
-        case Event.Type.BUY_PROPERTY: {
+        case Event.Type.buy_property: {
             string varName = eventData.eventParams[0];
             OwnableProperty ownableProperty = null;
             for (int i = 0; i < StaticDataManager.Instance.OwnableProperties.Count; ++i) {
@@ -141,18 +141,18 @@ public class WELBEREXQuestEventHandler {
             break;
         }
 
-        case Event.Type.PRIVOMEX_ANIM_HAPPY:
-        case Event.Type.PRIVOMEX_ANIM_SAD:
-        case Event.Type.PRIVOMEX_ANIM_EXCITED:
-        case Event.Type.PRIVOMEX_ANIM_SURPRISED:
-        case Event.Type.PRIVOMEX_ANIM_DERP:
-        case Event.Type.PRIVOMEX_ANIM_ANGRY:
-        case Event.Type.PRIVOMEX_ANIM_LOVE:
-        case Event.Type.PRIVOMEX_ANIM_WINK:
-        case Event.Type.PRIVOMEX_ANIM_SING:
-        case Event.Type.PRIVOMEX_ANIM_APPROVE:
-        case Event.Type.PRIVOMEX_ANIM_DISAPPROVE:
-        case Event.Type.PRIVOMEX_ANIM_EXTRA:
+        case Event.Type.play_anim_happy:
+        case Event.Type.play_anim_sad:
+        case Event.Type.play_anim_excited:
+        case Event.Type.play_anim_surprised:
+        case Event.Type.play_anim_derp:
+        case Event.Type.play_anim_angry:
+        case Event.Type.play_anim_love:
+        case Event.Type.play_anim_wink:
+        case Event.Type.play_anim_sing:
+        case Event.Type.play_anim_approve:
+        case Event.Type.play_anim_disapprove:
+        case Event.Type.play_anim_extra:
         {
             // The first parameter picks the target, "npc" or "player"; for "npc" the second
             // parameter is the NPC's unique id.
@@ -178,7 +178,7 @@ public class WELBEREXQuestEventHandler {
                         }
                         if (animTargetObj == null)
                         {
-                            CIELog.Error("Could not find the given anchorName: " + anchorName + " to play an aniamtion on.");
+                            gtLogger.LogError("Could not find the given anchorName: " + anchorName + " to play an aniamtion on.");
                             // Stops here so that no animation is played on a wrong target.
                             break; //exit on finidng, to prevent plaing a Privomex animation.
                         }
@@ -190,7 +190,7 @@ public class WELBEREXQuestEventHandler {
             }
             else
             {
-                CIELog.Error("The given anim_target: " + animTarget + " is incorrect. It should be either 'npc' or 'player'.");
+                gtLogger.LogError("The given anim_target: " + animTarget + " is incorrect. It should be either 'npc' or 'player'.");
                 break;
             }
             // A Generic controller is preferred; the Unique controller is tried only when no
@@ -209,14 +209,14 @@ public class WELBEREXQuestEventHandler {
                 }
                 else
                 {
-                    CIELog.Warning("The gameobject: " + animTargetObj.name + " does not have a Generic or Unique CharController component on it.");
+                    gtLogger.LogWarning("The gameobject: " + animTargetObj.name + " does not have a Generic or Unique CharController component on it.");
                 }
             }
 
             break;
         }
 
-        case Event.Type.ADD_TO_KONTACT: {
+        case Event.Type.add_contact: {
             // The active dialogue NPC must be a KPPNPCGenericComponent; any other type makes this
             // cast throw.
             int npcId = ((KPPNPCGenericComponent)gtSingleton<pellaNo.Manager.DialogueDataManager>.Instance.activeDialogueNPC).npcId;
@@ -224,13 +224,13 @@ public class WELBEREXQuestEventHandler {
             break;
         }
 
-        case Event.Type.REJECT_EMAIL: {
+        case Event.Type.reject_random: {
             DialogueTreeData emailTree = gtSingleton<WELBEREXRandomQuestManager>.Instance.GetRandomDialogueTree(eventData.dialogueNodeId);
             if (emailTree != null) {
                 gtSingleton<WELBEREXRandomQuestManager>.Instance.DeleteRandomDialogueTree(emailTree.id);
                 gtSingleton<WELBEREXRandomQuestManager>.Instance.RejectRandom(); 
             } else {
-                CIELog.Error("Could not find dialogue node id " + eventData.dialogueNodeId + " that belongs to currently active random quests.");
+                gtLogger.LogError("Could not find dialogue node id " + eventData.dialogueNodeId + " that belongs to currently active random quests.");
             }
             break;
         }
@@ -242,18 +242,18 @@ public class WELBEREXQuestEventHandler {
     static void SendAddNpcContact(int npcId) {
         // No failure callback is passed, so only the returned status is handled.
         RestAddNpcContact restAddNpcContact = new RestAddNpcContact(npcId, RestAddNpcContactSuccess, null);
-        RestClient.StartCoroutineRaw(restAddNpcContact);
+        NetworkRestCenter.Instance.Execute(restAddNpcContact);
     }
 
     static void RestAddNpcContactSuccess(AddNpcContactResponse.Status restAddNpcContact) {
-        if (restAddNpcContact == AddNpcContactResponse.Status.SUCCESS) {
+        if (restAddNpcContact == AddNpcContactResponse.Status.Success) {
             // On success the Contacts app badge goes up by one.
             PhoneNotificationManager.Instance.AddNotification(PhoneNotificationManager.AppType.Contacts, 1);
         } 
-        else if (restAddNpcContact == AddNpcContactResponse.Status.HIGHER_FAME_REQUESTED) {
+        else if (restAddNpcContact == AddNpcContactResponse.Status.NotEnoughFame) {
             gtLogger.Log("NPC requires you to have more fame. Can't add them!"); 
         } 
-        else if (restAddNpcContact == AddNpcContactResponse.Status.UNKNOWN_NPC) {
+        else if (restAddNpcContact == AddNpcContactResponse.Status.NpcNotFound) {
             gtLogger.LogError("NPC was unable to be found!");
         }
     }
@@ -272,39 +272,39 @@ public class WELBEREXQuestEventHandler {
     /// </summary>
     static void PlayAnim(AppProtos.Event.Type animType, GenericCharController cController) {
 		switch (animType) {
-            case Event.Type.PRIVOMEX_ANIM_HAPPY: {
+            case Event.Type.play_anim_happy: {
                 cController.TriggerHappy();
                 break;
             }
-            case Event.Type.PRIVOMEX_ANIM_SAD: {
+            case Event.Type.play_anim_sad: {
                 cController.TriggerSad();
                 break;
             }
-            case Event.Type.PRIVOMEX_ANIM_EXCITED: {
+            case Event.Type.play_anim_excited: {
                     cController.TriggerExcited();
                     break;
                 }
-            case Event.Type.PRIVOMEX_ANIM_SURPRISED: {
+            case Event.Type.play_anim_surprised: {
                     cController.TriggerSurprised();
                     break;
                 }
-            case Event.Type.PRIVOMEX_ANIM_DERP: {
+            case Event.Type.play_anim_derp: {
                     cController.TriggerDerp();
                     break;
                 }
-            case Event.Type.PRIVOMEX_ANIM_ANGRY: {
+            case Event.Type.play_anim_angry: {
                     cController.TriggerAngry();
                     break;
                 }
-            case Event.Type.PRIVOMEX_ANIM_LOVE: {
+            case Event.Type.play_anim_love: {
                     cController.TriggerLove();
                     break;
                 }
-            case Event.Type.PRIVOMEX_ANIM_WINK: {
+            case Event.Type.play_anim_wink: {
                     cController.TriggerWink();
                     break;
                 }
-            case Event.Type.PRIVOMEX_ANIM_SING: {
+            case Event.Type.play_anim_sing: {
                     cController.TriggerSing();
                     break;
                 }
@@ -323,19 +323,19 @@ public class WELBEREXQuestEventHandler {
         switch (animType)
         {
             //Approve is the 'Humm' anim
-            case Event.Type.PRIVOMEX_ANIM_APPROVE:
+            case Event.Type.play_anim_approve:
                 {
                     uController.TriggerApprove();
                     break;
                 }
             //Disapprove is the 'Shrug' anim
-            case Event.Type.PRIVOMEX_ANIM_DISAPPROVE:
+            case Event.Type.play_anim_disapprove:
                 {
                     uController.TriggerDisapprove();
                     break;
                 }
             //Extra is the 'Swap' anim
-            case Event.Type.PRIVOMEX_ANIM_EXTRA:
+            case Event.Type.play_anim_extra:
                 {
                     uController.TriggerExtra();
                     break;

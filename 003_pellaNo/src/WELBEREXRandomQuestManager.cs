@@ -4,7 +4,6 @@ using pellaNo;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using AppProtos;
-using pellaNo.Debug;
 using pellaNo.GameSystems;
 
 public class WELBEREXRandomQuestManager : gtSingleton<WELBEREXRandomQuestManager>
@@ -61,7 +60,7 @@ public class WELBEREXRandomQuestManager : gtSingleton<WELBEREXRandomQuestManager
         }
         catch
         {
-            CIELog.Error("Unable to parse randomQuestInterval in WELBEREXRandomQuestManager");
+            gtLogger.LogError("Unable to parse randomQuestInterval in WELBEREXRandomQuestManager");
         }
 
         try
@@ -71,7 +70,7 @@ public class WELBEREXRandomQuestManager : gtSingleton<WELBEREXRandomQuestManager
         }
         catch
         {
-            CIELog.Error("Unable to parse randomQuestRejectInterval in WELBEREXRandomQuestManager");
+            gtLogger.LogError("Unable to parse randomQuestRejectInterval in WELBEREXRandomQuestManager");
         }
 
         Initialized = true;
@@ -216,7 +215,7 @@ public class WELBEREXRandomQuestManager : gtSingleton<WELBEREXRandomQuestManager
             queryTimer = gtHelpers.GetUTCTime().AddMinutes(TIMER_THRESHOLD);
             locationCount = 0;
             RestRandomQuestManager rtRandQuest = new RestRandomQuestManager(SuccessGetRandomQuest, FailureGetRandomQuest);
-            A.q.axv.ur(rtRandQuest);
+            NetworkRestCenter.Instance.Execute(rtRandQuest);
         }
     }
 
@@ -229,7 +228,7 @@ public class WELBEREXRandomQuestManager : gtSingleton<WELBEREXRandomQuestManager
         queryTimer = gtHelpers.GetUTCTime().AddMinutes(TIMER_THRESHOLD);
         locationCount = 0;
         RestRandomQuestManager rtRandQuest = new RestRandomQuestManager(SuccessGetRandomQuest, FailureGetRandomQuest);
-        A.q.axv.ur(rtRandQuest);
+        NetworkRestCenter.Instance.Execute(rtRandQuest);
     }
 
     /// <summary>
@@ -275,7 +274,7 @@ public class WELBEREXRandomQuestManager : gtSingleton<WELBEREXRandomQuestManager
     {
         if (questList.Count < 1)
         {
-            CIELog.Warning("Random Quest: Tried to offer random quest, but did not get any eligible quests from the server.");
+            gtLogger.LogWarning("Random Quest: Tried to offer random quest, but did not get any eligible quests from the server.");
             return false;
         }
         List<SProjectDef> projectDefs = new List<SProjectDef>();
@@ -285,7 +284,7 @@ public class WELBEREXRandomQuestManager : gtSingleton<WELBEREXRandomQuestManager
             RandomQuestLinkage linkage = new RandomQuestLinkage();
             if (questList[i].dialogue == null)
             {
-                CIELog.Error("Random Quest: random quest from server was missing a dialogue.");
+                gtLogger.LogError("Random Quest: random quest from server was missing a dialogue.");
                 return false;
             }
             DialogueTreeData dialogue = QuestImporterStaticData.ParseDialogueData(questList[i].dialogue);
@@ -297,7 +296,7 @@ public class WELBEREXRandomQuestManager : gtSingleton<WELBEREXRandomQuestManager
             }
             else
             {
-                CIELog.Error("Random Quest: dialogue with id: " + dialogue.id + " already exists.");
+                gtLogger.LogError("Random Quest: dialogue with id: " + dialogue.id + " already exists.");
                 return false;
             }
             // Save linkage
@@ -315,12 +314,12 @@ public class WELBEREXRandomQuestManager : gtSingleton<WELBEREXRandomQuestManager
         {
             // Non-success statuses are logged only; no timer or count is restored, so the next
             // query still waits the full interval.
-            if (restRandomQuests.PayloadReply.status.Equals(GetRandomQuestsResponse.Status.SUCCESS))
+            if (restRandomQuests.PayloadReply.status.Equals(GetRandomQuestsResponse.Status.Success))
             {
                 bool loaded = LoadQuestLine(restRandomQuests.PayloadReply.quests);
                 if (!loaded)
                 {
-                    CIELog.Error("Failed to load random questline into client. See previous error messages for reason.");
+                    gtLogger.LogError("Failed to load random questline into client. See previous error messages for reason.");
                 }
             }
             else

@@ -3,7 +3,6 @@ using pellaNo.Objects;
 using pellaNo.Rendering;
 using UnityEngine;
 using AppProtos;
-using pellaNo.Debug;
 
 /// <summary>
 /// Reward object for quests that extends the class from the quest framework.
@@ -37,7 +36,7 @@ public class WELBEREXRewardObject : RewardObject
 
         switch (RewardType)
         {
-            case AwardableEnum.SOFT_CURRENCY:
+            case AwardableEnum.Cash:
                 labelColor = _colorSC;
                 // Adds to the current value; the setters receive the new total rather than a
                 // delta.
@@ -45,64 +44,64 @@ public class WELBEREXRewardObject : RewardObject
                 WELBEREXGameManager.Instance.Player.SetSoftCurrency(softCurrency);
                 WELBEREXGameManager.Instance.LogCurrencyAquisition(Value, "sc", sourceType, source);
                 break;
-            case AwardableEnum.HARD_CURRENCY:
+            case AwardableEnum.Gems:
                 labelColor = _colorHC;
                 var hardCurrency = WELBEREXGameManager.Instance.Player.CurHardCurrency + Value;
                 WELBEREXGameManager.Instance.Player.SetHardCurrency(hardCurrency);
                 WELBEREXGameManager.Instance.LogCurrencyAquisition(Value, "hc", sourceType, source);
                 break;
-            case AwardableEnum.EXPERIENCE_POINT:
+            case AwardableEnum.XP:
                 labelColor = _colorExp;
                 var experience = WELBEREXGameManager.Instance.Player.CurExperience + Value;
                 WELBEREXGameManager.Instance.Player.SetExperience(experience);
                 WELBEREXGameManager.Instance.LogTCAquisition(RewardType.ToString(), Value, RewardType.ToString(), sourceType, source);
                 break;
-            case AwardableEnum.ENERGY:
+            case AwardableEnum.Energy:
                 labelColor = _colorEnergy;
                 var energy = WELBEREXGameManager.Instance.Player.CurEnergy + Value;
                 WELBEREXGameManager.Instance.Player.SetEnergy(energy);
                 WELBEREXGameManager.Instance.LogTCAquisition(RewardType.ToString(), Value, RewardType.ToString(), sourceType, source);
                 break;
-            case AwardableEnum.PROJECT_POINT:
+            case AwardableEnum.ProjectPoints:
                 labelColor = _colorProject;
                 // Unlike the other cases, project points are set to Value rather than added to the
                 // current amount.
                 WELBEREXGameManager.Instance.Player.SetProjectPoints(Value);
                 WELBEREXGameManager.Instance.LogTCAquisition(RewardType.ToString(), Value, RewardType.ToString(), sourceType, source);
                 break;
-            case AwardableEnum.INSPIRATION_LOVE:
+            case AwardableEnum.InspirationLove:
                 labelColor = _colorInspLove;
-                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.LOVE, Value);
+                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.Love, Value);
                 WELBEREXGameManager.Instance.LogTCAquisition(RewardType.ToString(), Value, RewardType.ToString(), sourceType, source);
                 break;
-            case AwardableEnum.INSPIRATION_ADVENTURE:
+            case AwardableEnum.InspirationAdventure:
                 labelColor = _colorInspAdventure;
-                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.ADVENTURE, Value);
+                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.Adventure, Value);
                 WELBEREXGameManager.Instance.LogTCAquisition(RewardType.ToString(), Value, RewardType.ToString(), sourceType, source);
                 break;
-            case AwardableEnum.INSPIRATION_MELANCHOLY:
+            case AwardableEnum.InspirationRage:
                 labelColor = _colorInspMelancholy;
-                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.MELANCHOLY, Value);
+                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.Rage, Value);
                 WELBEREXGameManager.Instance.LogTCAquisition(RewardType.ToString(), Value, RewardType.ToString(), sourceType, source);
                 break;
-            case AwardableEnum.INSPIRATION_POWER:
+            case AwardableEnum.InspirationPower:
                 labelColor = _colorInspPower;
-                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.POWER, Value);
+                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.Power, Value);
                 WELBEREXGameManager.Instance.LogTCAquisition(RewardType.ToString(), Value, RewardType.ToString(), sourceType, source);
                 break;
-            case AwardableEnum.INSPIRATION_BEAUTY:
+            case AwardableEnum.InspirationBeauty:
                 labelColor = _colorInspBeauty;
-                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.BEAUTY, Value);
+                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.Beauty, Value);
                 WELBEREXGameManager.Instance.LogTCAquisition(RewardType.ToString(), Value, RewardType.ToString(), sourceType, source);
                 break;
-            case AwardableEnum.INSPIRATION_MAGIC:
+            case AwardableEnum.InspirationMagic:
                 labelColor = _colorInspMagic;
-                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.MAGIC, Value);
+                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.Magic, Value);
                 WELBEREXGameManager.Instance.LogTCAquisition(RewardType.ToString(), Value, RewardType.ToString(), sourceType, source);
                 break;
-            case AwardableEnum.INSPIRATION_FUN:
+            case AwardableEnum.InspirationFun:
                 labelColor = _colorInspFun;
-                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.FUN, Value);
+                WELBEREXGameManager.Instance.Player.PlayerInspiration.IncrementInspiration(InspirationTypeEnum.Fun, Value);
                 WELBEREXGameManager.Instance.LogTCAquisition(RewardType.ToString(), Value, RewardType.ToString(), sourceType, source);
                 break;
             default:

@@ -40,7 +40,7 @@ public class WELBEREXSongRecordingPC : WELBEREXProjectController {
 		base.ProjectStarted(projectInstance);
 
 		// we haven't changed state yet, so we're good (or, at least, should be)
-		GALSAZODebug.Assert(
+		CIEDebug.Assert(
 			projectInstance.basicData.state == (int)EProjectState.Task,
 			"ProjectStarted should only be called on a fresh projectInstance");
 
@@ -61,7 +61,7 @@ public class WELBEREXSongRecordingPC : WELBEREXProjectController {
 		
 				// A forced theme skips the menu and goes straight to SongTypeSelected with the
 				// player's inspiration of that type.
-				if(projectInstance.projectDef.songTypeOverride != InspirationTypeEnum.NONE){
+				if(projectInstance.projectDef.songTypeOverride != InspirationTypeEnum.None){
 					this.SongTypeSelected(
 						WELBEREXGameManager.Instance.Player.PlayerInspiration.GetInspirationWithType(projectInstance.projectDef.songTypeOverride));
 				}else{
@@ -95,7 +95,7 @@ public class WELBEREXSongRecordingPC : WELBEREXProjectController {
 				break;
 				
 			default:
-				GALSAZOLog.Error("Unhandled project state");
+				gtLogger.LogError("Unhandled project state");
 				break;
 		}
 	}
@@ -197,7 +197,7 @@ public class WELBEREXSongRecordingPC : WELBEREXProjectController {
 		
 		// Overrides are applied after OpenMenu so the disabled controls take effect on the menu
 		// now shown.
-		if(curProject.projectDef.songTypeOverride != InspirationTypeEnum.NONE){
+		if(curProject.projectDef.songTypeOverride != InspirationTypeEnum.None){
 			songGenMenu.DisableForSongTypeOverride();
 		}
 		
@@ -218,7 +218,7 @@ public class WELBEREXSongRecordingPC : WELBEREXProjectController {
 			songGenMenu.SongsAvailable(false);
 			
 			RestGetSongTitles t = new RestGetSongTitles(projectInstance, selectedType, RestGetSongTitlesSuccessCb, RestGetSongTitlesFailureCb);
-			App.AddRestRequest (t); 
+			NetworkRestCenter.Instance.Execute(t); 
 
 			// once we get the data, we'll call DisplayNextSongTitle
 		}else{
@@ -229,14 +229,14 @@ public class WELBEREXSongRecordingPC : WELBEREXProjectController {
 	
 	private void RestGetSongTitlesSuccessCb(GetSongTitlesResponse response, ProjectInstance projectInstance) {
 		// The callback is useless without its project, so it returns early on null.
-		GALSAZODebug.Assert(projectInstance != null, "RestGetSongTitles need a corresponding projectInstance");
+		CIEDebug.Assert(projectInstance != null, "RestGetSongTitles need a corresponding projectInstance");
 		if (projectInstance == null) {
 			return;
 		}
 
 		switch (response.status) {
 		
-		case GetSongTitlesResponse.Status.SUCCESS:
+		case GetSongTitlesResponse.Status.Success:
 			songGenMenu.SongsAvailable(true);
 			// The queue is replaced, not appended to, so a late response drops any titles left
 			// over.
@@ -247,13 +247,13 @@ public class WELBEREXSongRecordingPC : WELBEREXProjectController {
 			string errorText = "Get song titles api call returned an error: " + response.status.ToString();
 			// Any non-success status shows the error dialog and restarts.
 			NetworkErrorHandler.Instance.showErrorConfirmAndRestart( response.GetType().Name, response.status.ToString(), errorText);
-			GALSAZOLog.Error (errorText);
+			gtLogger.LogError (errorText);
 			break;
 		}
 	}
 
 	private void RestGetSongTitlesFailureCb(Error error) {
-	    GALSAZOLog.Error("WELBEREXSongRecordingPC received an error when trying to retrieve song titles. Error msg: " + error.message);
+	    gtLogger.LogError("WELBEREXSongRecordingPC received an error when trying to retrieve song titles. Error msg: " + error.message);
 	}
 
 	private void DisplayNextSongTitle(ProjectInstance projectInstance){
@@ -268,7 +268,7 @@ public class WELBEREXSongRecordingPC : WELBEREXProjectController {
 		// allow us to disable the rest api for the demo in case that the server is down
 		if(string.IsNullOrEmpty(projectInstance.projectDef.songTitleOverride)){
 			RestSetSongTitle t = new RestSetSongTitle(projectInstance.projectDef.projectId, projectInstance.basicData.songTitle, RestSetSongTitleSuccess, RestSetSongTitleFailure);
-		    App.AddRestRequest (t);
+		    NetworkRestCenter.Instance.Execute(t);
 		}
 		
 		gtSingleton<HudManager>.Instance.ProjectHud.SetProjectTitle(projectInstance.basicData.songTitle.title);
@@ -276,17 +276,17 @@ public class WELBEREXSongRecordingPC : WELBEREXProjectController {
 
 	public void RestSetSongTitleSuccess(ProjectSelectSongTitleResponse response) {
 		switch (response.status) {
-		case ProjectSelectSongTitleResponse.Status.SUCCESS:
+		case ProjectSelectSongTitleResponse.Status.Success:
 			break;
 		default:
 			string errorText = "Get song titles api call returned an error: " + response.status.ToString();
 			NetworkErrorHandler.Instance.showErrorConfirmAndRestart( response.GetType().Name, response.status.ToString(), errorText);
-			GALSAZOLog.Error (errorText);
+			gtLogger.LogError (errorText);
 			break;
 		}
 	}
 	
 	public void RestSetSongTitleFailure(Error error) {
-	    GALSAZOLog.Error("WELBEREXSongRecordingPC received an error when trying to set song titles. Error msg: " + error.message);
+	    gtLogger.LogError("WELBEREXSongRecordingPC received an error when trying to set song titles. Error msg: " + error.message);
 	}
 }

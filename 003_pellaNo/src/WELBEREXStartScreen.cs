@@ -3,7 +3,6 @@ using UnityEngine;
 
 using AppProtos;
 
-using pellaNo.Animation;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using pellaNo.GameSystems;
@@ -157,31 +156,31 @@ public class WELBEREXStartScreen : MonoBehaviour
 		    isMale ? (int) AvatarGender.MALE : (int) AvatarGender.FEMALE,
 		    delegate (UserIdentityUpdateResponse.Status status) { 
                 switch (status) {
-                case UserIdentityUpdateResponse.Status.ALREADY_TAKEN:
+                case UserIdentityUpdateResponse.Status.NameAlreadyTaken:
                     ConfirmUsernameError(Localization.Get("LOC_NAME_ALREADY_TAKEN"));
                     break;
 
-                case UserIdentityUpdateResponse.Status.CONTENT:
+                case UserIdentityUpdateResponse.Status.NameContainsRestrictedWord:
                     ConfirmUsernameError(Localization.Get("LOC_NAME_CONTAINS_RESTRICTED_WORD"));
                     break;
 
-                case UserIdentityUpdateResponse.Status.EMPTY_USERNAME:
+                case UserIdentityUpdateResponse.Status.NameIsEmpty:
                     ConfirmUsernameError(Localization.Get("LOC_NAME_IS_EMPTY"));
                     break;
 
-                case UserIdentityUpdateResponse.Status.INVALID_LENGTH:
+                case UserIdentityUpdateResponse.Status.NameIsInvalidLength:
                     int minChars = (int) StaticDataManager.Instance.GameConstants.usernameMinChars;
                     int maxChars = (int) StaticDataManager.Instance.GameConstants.usernameMaxChars;
                     ConfirmUsernameError(String.Format(Localization.Get("LOC_NAME_IS_INVALID_LENGTH"), minChars, maxChars));
                     break;
 
-                case UserIdentityUpdateResponse.Status.GARBAGE:
+                case UserIdentityUpdateResponse.Status.DoesNotMatchFormat:
                     ConfirmUsernameError(Localization.Get("LOC_NAME_DOES_NOT_MATCH_FORMAT"));
                     break;
 
                 // UINT32_MAX values means no change happenned
-                case UserIdentityUpdateResponse.Status.SUCCESS:
-                case UserIdentityUpdateResponse.Status.UINT32_MAX:
+                case UserIdentityUpdateResponse.Status.Success:
+                case UserIdentityUpdateResponse.Status.SameAsExisting:
                     PlayerLoginValues.Instance.SetUsername(name);
                     WELBEREXGameManager.Instance.Player.SetUsername(name);
                     LoadingScreenManager.Instance.cinematicActive = true;
@@ -220,9 +219,9 @@ public class WELBEREXStartScreen : MonoBehaviour
                 }
 
                 ConfirmUsernameError(errorString);
-                GALSAZOLog.Error(errorString);
+                gtLogger.LogError(errorString);
             });
-		App.AddRestRequest(u);
+		NetworkRestCenter.Instance.Execute(u);
 	}
 	
 	EventDelegate CreateBtnDel(){

@@ -42,12 +42,12 @@ public class WELBEREXTaskEventHandler {
         switch ( eventData.e_eventType ) {
             
             // We no longer allow starting projects via tasks. Tasks can start projects via dialog options.
-        	case Event.Type.START_PROJECT:
-        	case Event.Type.START_PROJECT_WITH_VARS:
-        		GALSAZOLog.Error("Tasks are no longer allowed to start projects! Projects can only be started via dialogue option events.");
+        	case Event.Type.start_project:
+        	case Event.Type.start_project_aud:
+        		gtLogger.LogError("Tasks are no longer allowed to start projects! Projects can only be started via dialogue option events.");
         		break;
         		
-        	case Event.Type.DONE_PROJECT:
+        	case Event.Type.continue_project:
 
 				// Finishes the current stage of whatever project is active; with none active the
 				// event does nothing.

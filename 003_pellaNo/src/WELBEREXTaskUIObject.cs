@@ -2,15 +2,12 @@ using System;
 using pellaNo;
 using UnityEngine;
 using UnityEngine.UI;
-using pellaNo.Audio;
 using pellaNo.UI;
 using pellaNo.Objects;
 using pellaNo.Serialization;
 using pellaNo.Localization;
-using pellaNo.gtGameServices;
 using pellaNo.GameSystems;
 using pellaNo.Manager;
-using pellaNo.User;
 using AppProtos;
 
 [Serializable]

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using pellaNo.UI;
 using pellaNo.Objects;
 using pellaNo.Serialization;
-using pellaNo.Audio;
 using AppProtos;
 
 public class WELBEREXTutorialArrow : MonoBehaviour

@@ -395,7 +395,7 @@ public class AssetManager
         //we can not unload generating one
         if (_currentAssetProcess != null)
         {
-            CIELog.Error("You're still loading something!");
+            gtLogger.LogError("You're still loading something!");
             // Only the current process is aborted; any other queued processes keep loading.
             _currentAssetProcess.Abort();
             _currentAssetProcess = null;

@@ -269,7 +269,7 @@ public class AssetProcess
                 }
                 else if (_mainAsset == null && !_downloadOnly)
                 {
-                    CIELog.Warning("Main asset in url: " + argUrl + " is null.");
+                    gtLogger.LogWarning("Main asset in url: " + argUrl + " is null.");
 
                     //unload the asset bundle otherwise which will leave duplicated objects in memory
                     _assetBundle.Unload(true);
@@ -286,7 +286,7 @@ public class AssetProcess
         }
         else
         {
-            CIELog.Error(_wwwCall.error);
+            gtLogger.LogError(_wwwCall.error);
 
             // no need to notify the asset-manager of a failure when it aborted this process
             if (!_shouldAbort)

@@ -156,7 +156,7 @@ public class SceneProcess : AssetProcess
         }
         else
         {
-            CIELog.Error(_wwwCall.error + " name: " + argUrl);
+            gtLogger.LogError(_wwwCall.error + " name: " + argUrl);
             if (!_shouldAbort)
             {
                 // The timeout test comes first, so Contains is not called on an error after a

@@ -55,6 +55,14 @@ namespace GameServer
 			get { return _http.Port; }
 		}
 
+		/// <summary>
+		/// The port for the chat relay: --chat-port, else the REST port + 1.
+		/// </summary>
+		public int ChatPort
+		{
+			get { return _options.ChatPort >= 0 ? _options.ChatPort : Port + 1; }
+		}
+
 		public void Start()
 		{
 			_http = new HttpHost(_options.Port, Handle);

@@ -9,13 +9,18 @@ using System.Runtime.CompilerServices;
 namespace GameServer
 {
 	/// <summary>
-	/// --port N (0 picks a free port), --settings &lt;system_settings.txt&gt; (the key segments the
+	/// --port N (0 picks a free port), --chat-port N, --settings &lt;system_settings.txt&gt; (the key segments the
 	/// client signs with), --data &lt;folder&gt; (users.json), --root &lt;repository&gt; (found by
 	/// walking up from the working and program folders when not given).
 	/// </summary>
 	public sealed class ServerOptions
 	{
 		public int Port = 5151;
+		/// <summary>
+		/// Port of the chat relay; -1 means the REST port + 1, so the chat URL in the static data
+		/// stays the same from run to run.
+		/// </summary>
+		public int ChatPort = -1;
 		public string SettingsFile;
 		public string DataFolder = Path.Combine(Path.GetTempPath(), "GameServer");
 		public string Root;
@@ -29,6 +34,7 @@ namespace GameServer
 				switch (args[i])
 				{
 					case "--port": options.Port = int.Parse(args[i + 1]); break;
+					case "--chat-port": options.ChatPort = int.Parse(args[i + 1]); break;
 					case "--settings": options.SettingsFile = args[i + 1]; break;
 					case "--data": options.DataFolder = args[i + 1]; break;
 					case "--root": options.Root = args[i + 1]; break;

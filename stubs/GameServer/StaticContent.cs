@@ -31,6 +31,7 @@ namespace GameServer
 
 		private readonly MySerializer _serializer;
 		private readonly Dictionary<string, IList> _tables = new Dictionary<string, IList>();
+		private string _sourceVersion;
 
 		public GameConstants GameConstants { get; private set; }
 
@@ -48,7 +49,8 @@ namespace GameServer
 		public StaticContent(MySerializer serializer, string dataSourceFile, string localizationFile)
 		{
 			_serializer = serializer;
-			BuildStaticData(dataSourceFile);
+			ReadStaticData(dataSourceFile);
+			BuildZip();
 			BuildLocale(localizationFile);
 		}
 
@@ -67,34 +69,53 @@ namespace GameServer
 			return items;
 		}
 
-		private void BuildStaticData(string dataSourceFile)
+		/// <summary>
+		/// Points the client's chat at the server's chat relay (GameConstants.telbeToChatServerUrl).
+		/// The static version gets a suffix from the URL, so a client that cached other data
+		/// downloads it again, and one that cached this URL keeps it.
+		/// </summary>
+		public void SetChatServerUrl(string url)
+		{
+			GameConstants.telbeToChatServerUrl = url;
+			GameConstants.staticDataVersion = _sourceVersion + "-" + Convert.ToHexString(SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(url)), 0, 4).ToLowerInvariant();
+			BuildZip();
+		}
+
+		private void ReadStaticData(string dataSourceFile)
 		{
 			JObject source = JObject.Parse(File.ReadAllText(dataSourceFile));
 			JsonSerializer json = JsonSerializer.Create(JsonSettings);
+			foreach (JProperty file in source.Properties())
+			{
+				// The file name is the type name with an "s" added; GameConstants alone is one object
+				// and keeps its name.
+				bool single = file.Value.Type == JTokenType.Object;
+				string typeName = single ? file.Name : file.Name.Substring(0, file.Name.Length - 1);
+				Type type = typeof(GameConstants).Assembly.GetType("AppProtos." + typeName, true);
+				IList items = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type));
+				if (single)
+					items.Add(file.Value.ToObject(type, json));
+				else
+					foreach (JToken item in (JArray)file.Value)
+						items.Add(item.ToObject(type, json));
+				_tables[file.Name] = items;
+			}
+			GameConstants = (GameConstants)_tables["GameConstants"][0];
+			_sourceVersion = GameConstants.staticDataVersion;
+		}
+
+		private void BuildZip()
+		{
 			MemoryStream zipBytes = new MemoryStream();
 			using (ZipArchive zip = new ZipArchive(zipBytes, ZipArchiveMode.Create, true))
 			{
-				foreach (JProperty file in source.Properties())
+				foreach (KeyValuePair<string, IList> table in _tables)
 				{
-					// The file name is the type name with an "s" added; GameConstants alone is one
-					// object and keeps its name.
-					bool single = file.Value.Type == JTokenType.Object;
-					string typeName = single ? file.Name : file.Name.Substring(0, file.Name.Length - 1);
-					Type type = typeof(GameConstants).Assembly.GetType("AppProtos." + typeName, true);
-					IList items = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type));
-					if (single)
-						items.Add(file.Value.ToObject(type, json));
-					else
-						foreach (JToken item in (JArray)file.Value)
-							items.Add(item.ToObject(type, json));
-					_tables[file.Name] = items;
-
-					using (Stream entry = zip.CreateEntry(file.Name + ".dat").Open())
-						entry.Write(WriteDat(type, items));
+					using (Stream entry = zip.CreateEntry(table.Key + ".dat").Open())
+						entry.Write(WriteDat(table.Value.GetType().GetGenericArguments()[0], table.Value));
 				}
 			}
 			StaticDataZip = zipBytes.ToArray();
-			GameConstants = (GameConstants)_tables["GameConstants"][0];
 			StaticVersion = GameConstants.staticDataVersion;
 		}
 

@@ -70,7 +70,7 @@ using System;
                                 obj = created;
                             }
                             // The wire value is a varint mapped to the enum by number. For
-                            // example, a raw 3 becomes InsufficientFunds and a raw 0 becomes OK.
+                            // example, a raw 3 becomes UnsupportedItemCategory and a raw 0 becomes OK.
                             int rawStatus = source.ReadInt32();
                             switch (rawStatus)
                             {
@@ -218,7 +218,7 @@ using System;
         }
         /// <summary>
         /// Writes a purchase status as a standalone field 1 varint, as the exact inverse of the
-        /// mapping in ReadStatus. For example, InsufficientFunds produces the header byte 0x08,
+        /// mapping in ReadStatus. For example, UnsupportedItemCategory produces the header byte 0x08,
         /// which is (1 &lt;&lt; 3) with wire type 0, followed by 0x03.
         /// </summary>
         private static void WriteStatus(global::AppProtos.FurniturePurchaseResponse.Status value, global::ProtoBuf.ProtoWriter dest)
@@ -489,7 +489,7 @@ using System;
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
             global::AppProtos.FurnitureStateUpdateResponse.Status status = obj.status;
-            // The status is written only when it differs from Invalid. An Invalid status therefore
+            // The status is written only when it differs from ProtoResponseMappingError. An ProtoResponseMappingError status therefore
             // produces no field 2 bytes, and OK is written as 0x10 0x00. On reading, an absent
             // field 2 leaves obj.status untouched.
             if (status != global::AppProtos.FurnitureStateUpdateResponse.Status.ProtoResponseMappingError)
@@ -586,8 +586,8 @@ using System;
                                 global::ProtoBuf.ProtoReader.NoteObject((object)created, source);
                                 obj = created;
                             }
-                            // This status has only three numbers: 0 is OK, 1 is Invalid and 2 is
-                            // BadHash. A raw 3 is valid for a purchase status, but here it throws.
+                            // This status has only three numbers: 0 is OK, 1 is ProtoResponseMappingError and 2 is
+                            // ItemNotFound. A raw 3 is valid for a purchase status, but here it throws.
                             int rawStatus = source.ReadInt32();
                             switch (rawStatus)
                             {
@@ -686,7 +686,7 @@ using System;
         }
         /// <summary>
         /// Overload of WriteStatus for the state-update status. It writes a standalone field 1
-        /// varint using the numbers 0 to 2 and throws for any other value. For example, BadHash
+        /// varint using the numbers 0 to 2 and throws for any other value. For example, ItemNotFound
         /// becomes 0x08 0x02.
         /// </summary>
         private static void WriteStatus(global::AppProtos.FurnitureStateUpdateResponse.Status value, global::ProtoBuf.ProtoWriter dest)
@@ -710,7 +710,7 @@ using System;
         }
         /// <summary>
         /// Overload of ReadStatus for the state-update status. It reads one varint, maps 0 to 2
-        /// onto OK, Invalid and BadHash, and throws for any other number.
+        /// onto OK, ProtoResponseMappingError and ItemNotFound, and throws for any other number.
         /// </summary>
         private static global::AppProtos.FurnitureStateUpdateResponse.Status ReadStatus(global::AppProtos.FurnitureStateUpdateResponse.Status value, global::ProtoBuf.ProtoReader source)
         {

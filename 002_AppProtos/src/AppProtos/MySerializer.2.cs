@@ -16,7 +16,7 @@ using ProtoBuf.Meta;
     public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
         /// <summary>
         /// Maps a wire integer of 1 to 4 to the matching ProjectSelectThemeResponse status, and the
-        /// result depends only on the integer read. For example, a raw 3 returns no_score. Zero,
+        /// result depends only on the integer read. For example, a raw 3 returns ThemeNotFound. Zero,
         /// negative or larger values fall through to the exception below.
         /// </summary>
         private static AppProtos.ProjectSelectThemeResponse.Status ReadStatus(AppProtos.ProjectSelectThemeResponse.Status value, ProtoReader source) {
@@ -187,7 +187,7 @@ using ProtoBuf.Meta;
                         AppProtos.PayloadSecurity prev = val;
                         if(prev != null) obj.payloadSecurity = prev;
                         break;
-                    // A wire value of 3, for example, sets participant_not_found. If field 2 never
+                    // A wire value of 3, for example, sets ProjectNotFound. If field 2 never
                     // appears, status keeps whatever value the object already had.
                     case 2:
                         if(obj == null) ProtoReader.NoteObject(obj = new AppProtos.ProjectWorkingResponse(), source);
@@ -338,7 +338,7 @@ using ProtoBuf.Meta;
             }
             // Because success is never put on the wire, the success branch inside this switch is
             // never taken. A reader that gets no field 2 keeps the status the object already had.
-            // For example, not_found is written as 0x10 0x03.
+            // For example, InvalidUser is written as 0x10 0x03.
             if(obj.status != AppProtos.PublicUserInfoResponse.Status.ProtoResponseMappingError) {
                 ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
                 AppProtos.PublicUserInfoResponse.Status x = obj.status;
@@ -429,7 +429,7 @@ using ProtoBuf.Meta;
             }
         }
         /// <summary>
-        /// Maps 1, 2 and 3 to success, bad and not_found, and any other integer throws. The value
+        /// Maps 1, 2 and 3 to success, bad and InvalidUser, and any other integer throws. The value
         /// argument has no effect on the result.
         /// </summary>
         private static AppProtos.PublicUserInfoResponse.Status ReadStatus(AppProtos.PublicUserInfoResponse.Status value, ProtoReader source) {
@@ -442,8 +442,8 @@ using ProtoBuf.Meta;
             source.ThrowEnumException(typeof(AppProtos.PublicUserInfoResponse.Status), raw); return default;
         }
         /// <summary>
-        /// Writes a PurchaseScoreTierEnum as field 1 with the numbering freemium = 1 through
-        /// subscription3 = 5. For example, subscription2 becomes 0x08 0x04. Any other enum value
+        /// Writes a PurchaseScoreTierEnum as field 1 with the numbering tier0monetizer = 1 through
+        /// tier4monetizer = 5. For example, tier3monetizer becomes 0x08 0x04. Any other enum value
         /// throws.
         /// </summary>
         private static void WritePurchaseScoreTierEnum(AppProtos.PurchaseScoreTierEnum x, ProtoWriter dest) {
@@ -464,7 +464,7 @@ using ProtoBuf.Meta;
             }
         }
         /// <summary>
-        /// Inverse of WritePurchaseScoreTierEnum. A raw 2 returns one_time_purchase, while 0 or
+        /// Inverse of WritePurchaseScoreTierEnum. A raw 2 returns tier1monetizer, while 0 or
         /// anything above 5 throws.
         /// </summary>
         private static AppProtos.PurchaseScoreTierEnum ReadPurchaseScoreTierEnum(AppProtos.PurchaseScoreTierEnum value, ProtoReader source) {

@@ -743,7 +743,7 @@ using System.Collections.Generic;
                 ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             AppProtos.GetFameLeaderboardResponse.Status status = response.status;
-            // OK is omitted; NO_PAYLOAD_SECURITY is written as 10 03 (field 2, varint, value 3).
+            // OK is omitted; Success is written as 10 03 (field 2, varint, value 3).
             if(status != AppProtos.GetFameLeaderboardResponse.Status.ProtoResponseMappingError)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
@@ -824,7 +824,7 @@ using System.Collections.Generic;
                             ProtoBuf.ProtoReader.NoteObject(response, reader);
                         }
                         int value = reader.ReadInt32();
-                        // Wire 1, 2 and 3 map to OK, FAIL and NO_PAYLOAD_SECURITY; a value such as
+                        // Wire 1, 2 and 3 map to OK, FAIL and Success; a value such as
                         // 4 throws.
                         switch(value)
                         {

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using pellaNo.Serialization;
 using pellaNo.Manager;
-using pellaNo.Version;
 using pellaNo.Objects;
 using pellaNo.Collections;
 

@@ -82,7 +82,7 @@ namespace Notifications
             }
             else
             {
-                CIELog.Warning("Trying to cancel notification [" + key + "] was not present in stored data");
+                gtLogger.LogWarning("Trying to cancel notification [" + key + "] was not present in stored data");
             }
         }
 

@@ -1,4 +1,3 @@
-using com.zenmetor.messages;
 
 namespace zenmetor.Telbeto
 {

@@ -1,6 +1,5 @@
 using ProtoBuf;
 
-using LZ4Sharp;
 using zenmetor.Telbeto;
 
 namespace zenmetor.Telbeto

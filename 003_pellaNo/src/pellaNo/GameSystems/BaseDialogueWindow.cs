@@ -5,8 +5,6 @@ using pellaNo.Objects;
 using pellaNo.UI;
 using pellaNo.Manager;
 using AppProtos;
-using pellaNo.Animation.Curves;
-using pellaNo.Animation.Transitions;
 
 namespace pellaNo.GameSystems
 {

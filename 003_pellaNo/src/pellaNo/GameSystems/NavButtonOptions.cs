@@ -1,6 +1,5 @@
 using pellaNo.Objects;
 using pellaNo.Rendering;
-using pellaNo.Support;
 using AppProtos;
 using UnityEngine;
 

@@ -178,7 +178,7 @@ namespace pellaNo.GameSystems
         public AuditionDialogue auditionDialogue;
         public SProjectStage workingStage;
         public List<SProjectTaskGroup> pTaskGroups = new List<SProjectTaskGroup>();
-		public InspirationTypeEnum songTypeOverride = InspirationTypeEnum.RANDOM;
+		public InspirationTypeEnum songTypeOverride = InspirationTypeEnum.None;
 		public int roleName;
 		public int priority;
 

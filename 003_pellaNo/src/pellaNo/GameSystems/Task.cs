@@ -307,7 +307,7 @@ namespace pellaNo.GameSystems
 			}
 			else
 			{
-				CIELog.Warning("No task reward definition was available for " + gameObject.name + " from server data (task has id=" + this.Definition.Id + "). "
+				gtLogger.LogWarning("No task reward definition was available for " + gameObject.name + " from server data (task has id=" + this.Definition.Id + "). "
                                   + "Execution will continue, but this shouldn't happen!");
 			}
 			

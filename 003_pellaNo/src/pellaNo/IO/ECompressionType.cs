@@ -4,7 +4,6 @@ using C = System.Char;
 using A = System.Array;
 
 using pellaNo.IO;
-using pellaNo.IO.Compressor;
 
 using pellaNo;
 

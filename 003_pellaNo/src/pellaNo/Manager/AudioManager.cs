@@ -236,7 +236,7 @@ namespace pellaNo.Manager
 			{
 				return value;
 			}
-			CIELog.Warning("Using default sound because sound name: " + name + " could not be found");
+			gtLogger.LogWarning("Using default sound because sound name: " + name + " could not be found");
 			// Throws if DEFAULT_SOUND is also missing from the table.
 			return StaticDataManager.Instance.Sounds[DEFAULT_SOUND];
 		}
@@ -314,7 +314,7 @@ namespace pellaNo.Manager
 			}
 			else
 			{
-				CIELog.Warning("No asset found for Sound [" + soundInfo.name + "]");
+				gtLogger.LogWarning("No asset found for Sound [" + soundInfo.name + "]");
 			}
 		}
 	
@@ -414,7 +414,7 @@ namespace pellaNo.Manager
 		
 		private void AudioClipLoadedFailedCallback(AssetProcess ap)
 		{
-			CIELog.Warning("Unable to Load AudioClipLoadedFailedCallback. ap url: " + ap.Url());			
+			gtLogger.LogWarning("Unable to Load AudioClipLoadedFailedCallback. ap url: " + ap.Url());			
 			AssetErrorHandler.HandleError(ap, AssetManager.Instance.ErrorCode);
 		}
 		

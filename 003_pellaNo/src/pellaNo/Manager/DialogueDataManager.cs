@@ -693,7 +693,7 @@ namespace pellaNo.Manager
                     for (int i = 0; i < outcomeEvents.Count; i++)
                     {
                         var questEventData = outcomeEvents[i];
-                        if (questEventData.e_eventType == AppProtos.Event.Type.kDialogGoto)
+                        if (questEventData.e_eventType == AppProtos.Event.Type.GOTO)
                         {
                             uint gotoId = (uint)Convert.ToInt32(questEventData.eventParams[0]);
                             node = GetDialogueNodeBasedOfGotoValue(m_dialogueTrees[m_lastSavedDialogueTreeIdx].nodes[0], gotoId);
@@ -946,14 +946,14 @@ namespace pellaNo.Manager
             {
                 QuestEventData eventData = selectedOption.onSelectOutcome.outcomeEvents[eventIdx];
 
-                if (eventData.e_eventType == AppProtos.Event.Type.kDialogGoto)
+                if (eventData.e_eventType == AppProtos.Event.Type.GOTO)
                 {
                     // The first event parameter must parse as an integer reference id. If it does
                     // not, Convert throws.
                     HandleGotoEvent(selectedOption.ownerNode, Convert.ToInt32(eventData.eventParams[0]));
                     handledGoto = true;
                 }
-                else if (eventData.e_eventType == AppProtos.Event.Type.kStartQuest)
+                else if (eventData.e_eventType == AppProtos.Event.Type.TODO)
                 {
                     if (QuestDataManager.Exists())
                     {
@@ -962,18 +962,18 @@ namespace pellaNo.Manager
                 }
                 else
                 {
-                    if (eventData.e_eventType == AppProtos.Event.Type.kTransportFromCameToRevealScene ||
-                        eventData.e_eventType == AppProtos.Event.Type.kTransportFromCameToTitleScreen ||
-                        eventData.e_eventType == AppProtos.Event.Type.kTransportFromCameToEndOfDay ||
-                        eventData.e_eventType == AppProtos.Event.Type.kTransportToLevelRepField ||
-                        eventData.e_eventType == AppProtos.Event.Type.kTransportToLevelField ||
-                        eventData.e_eventType == AppProtos.Event.Type.kTransportToLevelFarm ||
-                        eventData.e_eventType == AppProtos.Event.Type.kTransportToLevelStore ||
-                        eventData.e_eventType == AppProtos.Event.Type.kTransportFromCameToProjectFinishScene ||
-                        eventData.e_eventType == AppProtos.Event.Type.kTransportToHub ||
-                        eventData.e_eventType == AppProtos.Event.Type.kCameo ||
-                        eventData.e_eventType == AppProtos.Event.Type.kTransportFromCameToMakeoverScene ||
-                        eventData.e_eventType == AppProtos.Event.Type.kTransportToMakeoverScene)
+                    if (eventData.e_eventType == AppProtos.Event.Type.load_scene ||
+                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
+                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
+                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
+                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
+                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
+                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
+                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
+                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
+                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
+                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
+                        eventData.e_eventType == AppProtos.Event.Type.load_scene)
                     {
                         // For transport and cameo events whose first parameter is "npc", the
                         // speaking node's anchor name is appended so the receiver knows which
@@ -1022,12 +1022,12 @@ namespace pellaNo.Manager
                 {
                     var cost = selectedOption.costs[i];
 
-                    if(cost.costName == AppProtos.Cost.Type.kHardCurrency.ToString())
+                    if(cost.costName == AppProtos.Cost.Type.HardCurrency.ToString())
                     {
                         hcValue += cost.costValue;
                     }
 
-                    if(cost.costName == AppProtos.Cost.Type.kSoftCurrency.ToString())
+                    if(cost.costName == AppProtos.Cost.Type.SoftCurrency.ToString())
                     {
                         scValue += cost.costValue;
                     }
@@ -1047,24 +1047,24 @@ namespace pellaNo.Manager
                         {
                             QuestEventData eventData = selectedOption.onSelectOutcome.outcomeEvents[i];
 
-                            if(eventData.e_eventType == AppProtos.Event.Type.kAddToCinemaReveal)
+                            if(eventData.e_eventType == AppProtos.Event.Type.add_contact)
                             {
                                 costSource = eventData.eventParams[0];
                                 costType = "Property";
                             }
-                            else if(eventData.e_eventType == AppProtos.Event.Type.kUnlockRandomNPC)
+                            else if(eventData.e_eventType == AppProtos.Event.Type.add_npc)
                             {
                                 PhoneNotificationManager.Instance.AddNotification(PhoneNotificationManager.AppType.Contacts, 1);
 
                                 costSource = selectedOption.sourceDialogueNPC.displayName;
                                 costType = "Random NPC";
                             }
-                            else if(eventData.e_eventType == AppProtos.Event.Type.kDialogGoto)
+                            else if(eventData.e_eventType == AppProtos.Event.Type.GOTO)
                             {
                                 costSource = eventData.eventParams[0];
                                 costType = "Dialogue Progression";
                             }
-                            else if(eventData.e_eventType == AppProtos.Event.Type.kStartProject)
+                            else if(eventData.e_eventType == AppProtos.Event.Type.start_project)
                             {
                                 costSource = eventData.eventParams[0];
                                 costType = "Project Start";
@@ -1199,7 +1199,7 @@ namespace pellaNo.Manager
                 }
                 else
                 {
-                    CIELog.Warning("NO Nodes found in Tree " + dialogueTree.name);
+                    gtLogger.LogWarning("NO Nodes found in Tree " + dialogueTree.name);
                 }
             }
 
@@ -1219,9 +1219,9 @@ namespace pellaNo.Manager
                 for (int j = 0; j < option.onSelectOutcome.outcomeEvents.Count; j++)
                 {
                     AppProtos.Event.Type eventType = option.onSelectOutcome.outcomeEvents[j].e_eventType;
-                    if (eventType == AppProtos.Event.Type.kStartProject||
-                        eventType == AppProtos.Event.Type.kProjectDeletedLocal||
-                        eventType == AppProtos.Event.Type.kProjectSoldLocal)
+                    if (eventType == AppProtos.Event.Type.start_project||
+                        eventType == AppProtos.Event.Type.continue_project||
+                        eventType == AppProtos.Event.Type.continue_project)
                     {
                         return true;
                     }

@@ -37,7 +37,7 @@ namespace pellaNo.Manager
 		public bool displayQuestDuration;
 		public AppProtos.Npc sourceDialogueNPC;
 		public string questDuration = string.Empty;
-		public AppProtos.DialogueNodeUserResponse.QualityEnum quality = AppProtos.DialogueNodeUserResponse.QualityEnum.STANDARD;
+		public AppProtos.DialogueNodeUserResponse.QualityEnum quality = AppProtos.DialogueNodeUserResponse.QualityEnum.neutral;
 		public int order;
 	}
 

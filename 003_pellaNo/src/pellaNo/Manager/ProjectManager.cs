@@ -215,7 +215,7 @@ namespace pellaNo.Manager
                         if( currentProject.endDate == 0 ) // If the end date is not set... this project is messed up. Fingers crossed its not going to get serialized out.
                         {
                             pInstance.basicData.stageStartedTime = 0;
-                            CIELog.Error( "Project does not have an end date! This is not right! ID: " + currentProject.projectId + ", theme: " + currentProject.themeId + ", song name: " + currentProject.songTitleString );
+                            gtLogger.LogError( "Project does not have an end date! This is not right! ID: " + currentProject.projectId + ", theme: " + currentProject.themeId + ", song name: " + currentProject.songTitleString );
                         }
                         else
                         {
@@ -934,7 +934,7 @@ namespace pellaNo.Manager
                 }
                 catch
                 {
-                    CIELog.Error( "Can't get the current active scene from the working stage list in the project data. Need that to pass to the server!" );
+                    gtLogger.LogError( "Can't get the current active scene from the working stage list in the project data. Need that to pass to the server!" );
                 }
 
             }
@@ -944,17 +944,17 @@ namespace pellaNo.Manager
             gtStaticComponent<gtTaskManager>.Instance.SetDisplayedTaskRewards( new List<AppProtos.DisplayedTask>(), gtTaskManager.DisplayedTaskType.ProjectTasks );
 
             RestProjectWorkingStart restStartWorkingStageRequest = new RestProjectWorkingStart( m_currActiveProject.projectDef.projectId, m_CurrActiveScene.id, SendStartWorkingStageSuccess, SendStartWorkingStageFailure );
-            A.q.axv.ur( restStartWorkingStageRequest );
+            NetworkRestCenter.Instance.Execute(restStartWorkingStageRequest);
         }
 
         private void SendStartWorkingStageFailure( AppProtos.Error restStartWorkingStageResponse )
         {
-            CIELog.Error( "Start working stage Rest call request failed with error message: " + restStartWorkingStageResponse.message );
+            gtLogger.LogError( "Start working stage Rest call request failed with error message: " + restStartWorkingStageResponse.message );
         }
 
         private void SendStartWorkingStageSuccess( AppProtos.ProjectWorkingResponse restStartWorkingStageResponse )
         {
-            if( restStartWorkingStageResponse.status == AppProtos.ProjectWorkingResponse.Status.SUCCESS )
+            if( restStartWorkingStageResponse.status == AppProtos.ProjectWorkingResponse.Status.Success )
             {
                 // The server's note cap replaces any value restored at login.
                 ProjectController.SetNotePotential( restStartWorkingStageResponse.maxNotesPossible );
@@ -968,7 +968,7 @@ namespace pellaNo.Manager
                     
                 // Any status other than success shows the error dialog and restarts the game.
                 NetworkErrorHandler.Instance.showErrorConfirmAndRestart( restStartWorkingStageResponse.GetType().Name, restStartWorkingStageResponse.status.ToString(), messageText );
-                CIELog.Error( messageText );
+                gtLogger.LogError( messageText );
             }
         }
 
@@ -977,17 +977,17 @@ namespace pellaNo.Manager
             // The instance is captured so the rewards go to this project even if the active
             // project changes before the reply. The success path needs a non-null role.
             RestCompleteProject restCompleteProject = new RestCompleteProject( projInstance.projectDef.projectId, (response) => { RestSendCompleteProjectSuccess( response, projInstance ); }, RestSendCompleteProjectFailure );
-            A.q.axv.ur( restCompleteProject );
+            NetworkRestCenter.Instance.Execute(restCompleteProject);
         }
 
         private void RestSendCompleteProjectFailure( AppProtos.Error restprojectCompleteResponse )
         {
-            CIELog.Error( "Complete project Rest call request failed with error message: " + restprojectCompleteResponse.message );
+            gtLogger.LogError( "Complete project Rest call request failed with error message: " + restprojectCompleteResponse.message );
         }
 
         private void RestSendCompleteProjectSuccess( AppProtos.ProjectCompleteResponse projectCompleteResponse, ProjectInstance project )
         {
-            if( projectCompleteResponse.status == AppProtos.ProjectCompleteResponse.Status.SUCCESS )
+            if( projectCompleteResponse.status == AppProtos.ProjectCompleteResponse.Status.Success )
             {
                 project.role.projectRewards = projectCompleteResponse.awards;
                 m_projectController.PresentProjectRewards( project );
@@ -1005,7 +1005,7 @@ namespace pellaNo.Manager
                     projectCompleteResponse.status;
 
                 NetworkErrorHandler.Instance.showErrorConfirmAndRestart( projectCompleteResponse.GetType().Name, projectCompleteResponse.status.ToString(), messageText );
-                CIELog.Error( messageText );                
+                gtLogger.LogError( messageText );                
             }
         }
 

@@ -13,7 +13,7 @@ namespace pellaNo.Manager
     public class QuestRewardData
     {
         [Tooltip("The identifier for the type of reward, such as \'cash\' or \'gems\'.")]
-        public AwardableEnum rewardType = AwardableEnum.CASH;
+        public AwardableEnum rewardType = AwardableEnum.Cash;
 
         [Tooltip("The value of the reward.")]
         public int rewardAmount;

@@ -952,7 +952,7 @@ namespace pellaNo.Manager
 		{
 			// Enum.Parse throws when a goal's type name is not a name in Goal.Type, so every goal
 			// type name checked here must parse.
-			return quest.activeGoals.Contains( obj => { return (Goal.Type)System.Enum.Parse(typeof(Goal.Type), obj.linkedGoal.goalTypeName) == Goal.Type.PROJECT; } );
+			return quest.activeGoals.Contains( obj => { return (Goal.Type)System.Enum.Parse(typeof(Goal.Type), obj.linkedGoal.goalTypeName) == Goal.Type.project; } );
 		}
 		
 		
@@ -991,7 +991,7 @@ namespace pellaNo.Manager
 			for( int i = 0; i < outcome.outcomeEvents.Count; i++ )
 			{
 				// special case handling for starting quests
-				if( outcome.outcomeEvents[i].e_eventType == AppProtos.Event.Type.QUEST_START )
+				if( outcome.outcomeEvents[i].e_eventType == AppProtos.Event.Type.TODO )
 				{
 					// The first event parameter is taken as the quest name and hashed into the id
 					// StartQuest matches on.
@@ -1103,13 +1103,12 @@ namespace pellaNo.Manager
 			gtTaskManager.Instance.SendTaskClickedBatch();
 
 			RestGoalClaim restGoalClaim = new RestGoalClaim(goal.linkedGoal.goalId, activeQuest.linkedQuest.questId, goal.linkedGoal.goalCompletionOutcome.outcomeRewards, SendGoalClaimSuccess, SendGoalClaimFailure);
-			QuestReq _questReq = gtServices.instance.Quests;
-            _questReq.RestGoalClaim(restGoalClaim);
+			NetworkRestCenter.Instance.Execute(restGoalClaim);
 		}
 
 		private void SendGoalClaimFailure(AppProtos.Error restGoalClaimResponse)
 		{
-			CIELog.Error("Claim Goal Rest call request failed with error message: " + restGoalClaimResponse.message);
+			gtLogger.LogError("Claim Goal Rest call request failed with error message: " + restGoalClaimResponse.message);
 		}
 
 		/// <summary>
@@ -1118,7 +1117,7 @@ namespace pellaNo.Manager
 		/// </summary>
 		private void SendGoalClaimSuccess(QuestGoalClaimResponse restGoalClaimResponse, List<QuestRewardData> goalRewards)
 		{
-			if(restGoalClaimResponse.status == QuestGoalClaimResponse.Status.SUCCESS)
+			if(restGoalClaimResponse.status == QuestGoalClaimResponse.Status.Success)
 			{
 				// Validate the rewards granted by the multiworld server, this should pretty much match what the current active goal holds
 				ValidateRewardData(restGoalClaimResponse.awards, goalRewards);
@@ -1135,7 +1134,7 @@ namespace pellaNo.Manager
                 // Any status other than SUCCESS stops play through the error dialog and restart,
                 // since the client and server no longer agree.
                 NetworkErrorHandler.Instance.showErrorConfirmAndRestart( restGoalClaimResponse.GetType().Name, restGoalClaimResponse.status.ToString(), error);
-				CIELog.Error(error);
+				gtLogger.LogError(error);
 			}
 		}
 
@@ -1162,18 +1161,17 @@ namespace pellaNo.Manager
 
 			// Go and make our request
 			RestFinishQuest restFinishQuest = new RestFinishQuest(activeQuest.linkedQuest.questId, activeQuest.linkedQuest.filename, goalAwards, SendFinishQuestSuccess, SendFinishQuestFailure);
-			QuestReq _questReq = gtServices.instance.Quests;
-            _questReq.RestFinishQuest(restFinishQuest);
+			NetworkRestCenter.Instance.Execute(restFinishQuest);
 		}
 
 		private void SendFinishQuestFailure(AppProtos.Error restFinishQuestResponse)
 		{
-			CIELog.Error("Finish quest call request failed with error message: " + restFinishQuestResponse.message);
+			gtLogger.LogError("Finish quest call request failed with error message: " + restFinishQuestResponse.message);
 		}
 
 		private void SendFinishQuestSuccess(QuestCompleteResponse restFinishQuestResponse, List<QuestRewardData> clientAwards)
 		{
-			if(restFinishQuestResponse.status == QuestCompleteResponse.Status.SUCCESS)
+			if(restFinishQuestResponse.status == QuestCompleteResponse.Status.Success)
 			{
 				// Validate the rewards the server is says the user is getting with what the client handler has
 				ValidateRewardData(restFinishQuestResponse.awards, clientAwards);
@@ -1186,7 +1184,7 @@ namespace pellaNo.Manager
 			{
 				string error = "The finish quest response had a failure: " + restFinishQuestResponse.status;
                 NetworkErrorHandler.Instance.showErrorConfirmAndRestart( restFinishQuestResponse.GetType().Name, restFinishQuestResponse.status.ToString(), error);
-				CIELog.Error(error);
+				gtLogger.LogError(error);
 			}
 		}
 

@@ -25,8 +25,8 @@ using UnityEngine.UI;
 
 using gtEvent = pellaNo.gtEvent;
 
-using gtLogger = pellaNo.gtLogger;
-using gtHelpers = pellaNo.gtHelpers;
+using gtLogger = global::gtLogger;
+using gtHelpers = global::gtHelpers;
 
 using gtTweener = pellaNo.gtTweener;
 using gtTimer = pellaNo.gtTimer;
@@ -486,7 +486,7 @@ namespace pellaNo.Manager
                 long totalAmountTime = TickToMs(System.DateTime.Now.Ticks - segLoadingTime[0]);
                 if (totalAmountTime > 20000)
                 {
-                    CIELog.Warning(string.Format("Scene transition over 25 seconds: {0}ms Netword Wait {1}"
+                    gtLogger.LogWarning(string.Format("Scene transition over 25 seconds: {0}ms Netword Wait {1}"
                         + "load scene {2}ms Fade In {3}ms", totalAmountTime,
                         TickToMs(segLoadingTime[(int)SceneTransitioning.NETWORKDONE]),
                         TickToMs(segLoadingTime[(int)SceneTransitioning.LOADSCENEPOST]),
@@ -703,7 +703,7 @@ namespace pellaNo.Manager
                     } 
                 } else {
                     if (!Application.CanStreamedLevelBeLoaded (sceneName)) {
-                        CIELog.Error ("Can't load the new scene: "+sceneName+", its not in the build settings and doesn't have a scene bundle to d/l");
+                        gtLogger.LogError ("Can't load the new scene: "+sceneName+", its not in the build settings and doesn't have a scene bundle to d/l");
                         return;
                     }
                     Application.LoadLevel(sceneName);
@@ -1080,7 +1080,7 @@ namespace pellaNo.Manager
             }
             else
             {
-                CIELog.Error("Can't get location data for location you are trying to load into! Stopping execution.");
+                gtLogger.LogError("Can't get location data for location you are trying to load into! Stopping execution.");
                 return;
             }
 
@@ -1108,12 +1108,12 @@ namespace pellaNo.Manager
             gtStaticComponent<gtTaskManager>.Instance.SetDisplayedTaskRewards(new List<AppProtos.DisplayedTask>(), gtTaskManager.DisplayedTaskType.QuestTasks);
 
             RestTravelToLocation travelRequest = new RestTravelToLocation(locationId, SendTravelToLocationSuccess, SendTravelToLocationFailure);
-            RestManager.Instance.Client.SendRequest(travelRequest);
+            NetworkRestCenter.Instance.Execute(travelRequest);
         }
 
         private void SendTravelToLocationFailure(AppProtos.Error restTravelToLocationResponse)
         {
-            CIELog.Error("Travel To Location Rest call request failed with error message: " + restTravelToLocationResponse.message);
+            gtLogger.LogError("Travel To Location Rest call request failed with error message: " + restTravelToLocationResponse.message);
         }
 
         private void SendTravelToLocationSuccess(RestTravelToLocation restTravelToLocation)
@@ -1137,7 +1137,7 @@ namespace pellaNo.Manager
                 for (int i = 0; i < response.userBalances.Count; i++)
                 {
                     AppProtos.ItemAwarded balance = response.userBalances[i];
-                    if (balance.item.type == AppProtos.AwardableEnum.SOFT_CURRENCY)
+                    if (balance.item.type == AppProtos.AwardableEnum.Cash)
                     {
                         // The difference is client minus server. A positive value means the client
                         // showed more than the server holds. For example, a client at 500 and a
@@ -1145,7 +1145,7 @@ namespace pellaNo.Manager
                         // one wins.
                         softCurrencyDifference = (int)WELBEREXGameManager.Instance.Player.CurSoftCurrency - balance.item.quantity;
                     }
-                    if (balance.item.type == AppProtos.AwardableEnum.HARD_CURRENCY)
+                    if (balance.item.type == AppProtos.AwardableEnum.Gems)
                     {
                         hardCurrencyDifference = (int)WELBEREXGameManager.Instance.Player.CurHardCurrency - balance.item.quantity;
                     }
@@ -1169,12 +1169,12 @@ namespace pellaNo.Manager
                     {
                         itemName = location.locationName;
                         AppProtos.Cost cost = StaticDataManager.Instance.CostById[location.costId];
-                        if (cost.type == AppProtos.Cost.Type.SOFT_CURRENCY)
+                        if (cost.type == AppProtos.Cost.Type.SoftCurrency)
                         {
                             WELBEREXGameManager.Instance.LogSCExpenditure(string.Empty, itemName, cost.quantity, reason, extraInfo);
                             softCurrencyDifference -= cost.quantity;
                         }
-                        else if (cost.type == AppProtos.Cost.Type.HARD_CURRENCY)
+                        else if (cost.type == AppProtos.Cost.Type.HardCurrency)
                         {
                             WELBEREXGameManager.Instance.LogHCExpenditure(string.Empty, itemName, cost.quantity, reason, extraInfo);
                             hardCurrencyDifference -= cost.quantity;
@@ -1223,7 +1223,7 @@ namespace pellaNo.Manager
                 for (int i = 0; i < response.userBalances.Count; i++)
                 {
                     // The energy balance also drives the timer and uses the float quantity.
-                    if (response.userBalances[i].item.type == AppProtos.AwardableEnum.ENERGY)
+                    if (response.userBalances[i].item.type == AppProtos.AwardableEnum.Energy)
                     {
                         WELBEREXGameManager.Instance.UpdateTimer(response.userBalances[i].floatQuantity);
                     }
@@ -1244,7 +1244,7 @@ namespace pellaNo.Manager
 
             switch (response.status)
             {
-                case AppProtos.VisitLocationResponse.Status.SUCCESS:
+                case AppProtos.VisitLocationResponse.Status.Success:
                     {
                         gtStaticComponent<gtTaskManager>.Instance.saveNextLocationCostars(response.costars);
                         gtStaticComponent<gtTaskManager>.Instance.InstrumentPlacementTasks.Clear();
@@ -1280,9 +1280,9 @@ namespace pellaNo.Manager
                         break;
                     }
 
-                case AppProtos.VisitLocationResponse.Status.INSUFFICIENT_FUNDS:
-                case AppProtos.VisitLocationResponse.Status.LOCATION_LOCKED:
-                case AppProtos.VisitLocationResponse.Status.LOCATION_NOT_FOUND:
+                case AppProtos.VisitLocationResponse.Status.InsufficientSoftCurrency:
+                case AppProtos.VisitLocationResponse.Status.LocationIsLocked:
+                case AppProtos.VisitLocationResponse.Status.ProtoResponseMappingError:
                     {
                         // Go back to the location we are in.
                         LogLoadingTime(SceneTransitioning.FADEOUTDONE);
@@ -1300,7 +1300,7 @@ namespace pellaNo.Manager
                     {
                         string errorMessage = "User can't travel to this location due to: " + response.status.ToString();
                         NetworkErrorHandler.Instance.showErrorConfirmAndRestart(response.GetType().Name, response.status.ToString(), errorMessage);
-                        CIELog.Error(errorMessage);
+                        gtLogger.LogError(errorMessage);
                         break;
                     }
             }
@@ -1372,7 +1372,7 @@ namespace pellaNo.Manager
                 }
                 else
                 {
-                    CIELog.Error("Random NPC: dialogue with id: " + dialogueTree.id + " already exists.");
+                    gtLogger.LogError("Random NPC: dialogue with id: " + dialogueTree.id + " already exists.");
                 }
 
                 dialogueWindow.randomNpcDialogueType = randomNpc.dialogue.randomType;
@@ -2404,7 +2404,7 @@ namespace pellaNo.Manager
                                 }
                                 else
                                 {
-                                    CIELog.Error("Marker " + randomNpcs[i].randomNpcMarker + " not found in scene "+Application.loadedLevelName);
+                                    gtLogger.LogError("Marker " + randomNpcs[i].randomNpcMarker + " not found in scene "+Application.loadedLevelName);
                                 }
                         }
                     }
@@ -2706,7 +2706,7 @@ namespace pellaNo.Manager
 				}
                 else
                 {
-                    CIELog.Error("Failed to load "+additionalComponents[c].name
+                    gtLogger.LogError("Failed to load "+additionalComponents[c].name
                         +" component.");
                 }
 			}

@@ -69,7 +69,7 @@ namespace pellaNo.Manager
 			switch( type )
 			{
 				// fame
-			case AwardableEnum.AE_Fame:
+			case AwardableEnum.Fame:
 				{
 					WELBEREXGameManager.Instance.LogTCAquisition( "fame", amount, "fame", "game", source );
 					var curFame = WELBEREXGameManager.Instance.Player.CurFame + amount;
@@ -77,20 +77,20 @@ namespace pellaNo.Manager
 					break;
 				}
 				// energy cap increase
-			case AwardableEnum.AE_EnergyCap:
+			case AwardableEnum.EnergyCap:
 				{
 					WELBEREXGameManager.Instance.Player.IncreaseEnergyCap( amount );
 					break;
 				}
 				// body part
-			case AwardableEnum.AE_BodyPart:
+			case AwardableEnum.ItemBody:
 				{
 					AppProtos.RefItem inventoryItem = new AppProtos.RefItem();
 					// A refId of -1 is logged but still looked up; when no body item matches,
 					// nothing is added.
 					if( refId == -1 )
 					{
-						CIELog.Error( string.Format( "No refId was input for reward handler for '{0}'", type.ToString() ) );
+						gtLogger.LogError( string.Format( "No refId was input for reward handler for '{0}'", type.ToString() ) );
 					}
 					inventoryItem.referenceId = refId;
 					AppProtos.BodyItem outBodyPart = null;
@@ -109,9 +109,9 @@ namespace pellaNo.Manager
 					break;
 				}
 				// character set pack
-			case AwardableEnum.AE_CharacterSetPack:
+			case AwardableEnum.ItemFurniture:
 				{
-					CIELog.Error( string.Format( "Unimplemented special reward handler for '{0}'", type.ToString() ) );
+					gtLogger.LogError( string.Format( "Unimplemented special reward handler for '{0}'", type.ToString() ) );
 					break;
 				}
 				// else aquire a prefab
@@ -127,7 +127,7 @@ namespace pellaNo.Manager
 						int rewardAmount = amount;
 						// Town coins spawn one object per coin, so an amount of 7 makes seven
 						// objects worth 1 each. Large amounts mean as many instantiations.
-						if( type == AwardableEnum.AE_TownCoins && amount > 1 )
+						if( type == AwardableEnum.Cash && amount > 1 )
 						{
 							instantiations = amount;
 							rewardAmount = 1;
@@ -174,7 +174,7 @@ namespace pellaNo.Manager
 					}	// Have a prefab defined in code to load here
 					else
 					{
-						CIELog.Error( "Trying to generate a reward for \"" + type.ToString() + "\" without a prefab defined for it in the reward manager." );
+						gtLogger.LogError( "Trying to generate a reward for \"" + type.ToString() + "\" without a prefab defined for it in the reward manager." );
 					}
 					break;
 				}

@@ -178,7 +178,7 @@ namespace pellaNo.Manager
                     for (int j = 0; j < quest.goals.Count; ++j)
                     {
                         Goal goal = quest.goals[j];
-                        if (goal.type == Goal.Type.TASK)
+                        if (goal.type == Goal.Type.task)
                         {
                             // Goals whose scene has no static task list are skipped.
                             if (StaticDataManager.Instance.TasksFromSceneName.ContainsKey(goal.sceneName))
@@ -443,7 +443,7 @@ namespace pellaNo.Manager
                 // SetTaskDefinition, so a rejected task still has its Definition set.
                 if (registeredTasks[i].Definition.Id == task.Definition.Id)
                 {
-                    GALSAZOLog.Warning("Duplicate task found: " + task.Definition.Id);
+                    gtLogger.LogWarning("Duplicate task found: " + task.Definition.Id);
                     return null;
                 }
             }
@@ -721,14 +721,14 @@ namespace pellaNo.Manager
                             //Assert if we didn't get them
                             if (!hasReward)
                             {
-                                GALSAZODebug.Assert(false, "Award '" + reward.type + "' for taskID: " + taskCompleteAward.taskId.ToString() + ", and rewardId: " + reward.rewardId + ", Failed to be verified by the server!");
+                                CIEDebug.Assert(false, "Award '" + reward.type + "' for taskID: " + taskCompleteAward.taskId.ToString() + ", and rewardId: " + reward.rewardId + ", Failed to be verified by the server!");
                             }
                         }
 
                     }
                     else
                     {
-                        GALSAZOLog.Warning("Rest call returned a taskID " + taskCompleteAward.taskId.ToString() + "  that we are not aware we sent up. Something weird is going on here, investigate");
+                        gtLogger.LogWarning("Rest call returned a taskID " + taskCompleteAward.taskId.ToString() + "  that we are not aware we sent up. Something weird is going on here, investigate");
                     }
                 }
 
@@ -761,7 +761,7 @@ namespace pellaNo.Manager
                 string errorMessage = "User doesn't have enough resources to do what they did... Error: " + restTaskClickBatchResponse.status.ToString();
                 NetworkErrorHandler.Instance.showErrorConfirmAndRestart(restTaskClickBatchResponse.GetType().Name, restTaskClickBatchResponse.status.ToString(),
                     errorMessage);
-                GALSAZOLog.Error(errorMessage);
+                gtLogger.LogError(errorMessage);
             }
             else if (restTaskClickBatchResponse.status == TaskClickBatchResponse.Status.INVALID_USER_ID ||
                      restTaskClickBatchResponse.status == TaskClickBatchResponse.Status.TASK_ID_INVALID)
@@ -770,7 +770,7 @@ namespace pellaNo.Manager
                 string errorMessage = "Invalid data for one or more of the task clicks that were sent up. Error: " + restTaskClickBatchResponse.status.ToString();
                 NetworkErrorHandler.Instance.showErrorConfirmAndRestart(restTaskClickBatchResponse.GetType().Name, restTaskClickBatchResponse.status.ToString(),
                     errorMessage);
-                GALSAZOLog.Error(errorMessage);
+                gtLogger.LogError(errorMessage);
             }
             else
             {
@@ -778,7 +778,7 @@ namespace pellaNo.Manager
                 string errorMessage = "An error was returned by the task batch api call: " + restTaskClickBatchResponse.status.ToString();
                 NetworkErrorHandler.Instance.showErrorConfirmAndRestart(restTaskClickBatchResponse.GetType().Name, restTaskClickBatchResponse.status.ToString(),
                     errorMessage);
-                GALSAZOLog.Error(errorMessage);
+                gtLogger.LogError(errorMessage);
             }
         }
 
@@ -1310,7 +1310,7 @@ namespace pellaNo.Manager
                         }
                         catch (ArgumentException e)
                         {
-                            GALSAZODebug.Assert(false, string.Format("Error parsing task '{0}': events: {1}", filename, e.Message));
+                            CIEDebug.Assert(false, string.Format("Error parsing task '{0}': events: {1}", filename, e.Message));
                         }
                     }
                     else

@@ -1,4 +1,3 @@
-using pellaNo.FileManagement;
 using System.Collections.Generic;
 
 namespace pellaNo.Objects

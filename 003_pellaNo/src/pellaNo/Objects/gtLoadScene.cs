@@ -1,8 +1,6 @@
-using pellaNo.Camera;
 using pellaNo.Manager;
 using pellaNo.UI;
 using UnityEngine;
-using pellaNo.FileManagement;
 
 namespace pellaNo.Objects
 {

@@ -68,7 +68,7 @@ namespace pellaNo.Rendering
         {
             if (markers == null)
             {
-                CIELog.Error("Markers are not set, make sure to call Init!");
+                gtLogger.LogError("Markers are not set, make sure to call Init!");
                 return null;
             }
 

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using pellaNo.Objects;
-using pellaNo.Utils;
 
 namespace pellaNo.Rendering {
 public class gtSpriteRenderer : UnityEngine.MonoBehaviour {

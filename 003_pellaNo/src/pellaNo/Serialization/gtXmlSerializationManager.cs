@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using UnityEngine;
 using pellaNo.Manager;
-using pellaNo.Helper;
 
 namespace pellaNo.Serialization
 {

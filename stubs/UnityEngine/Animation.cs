@@ -1,0 +1,160 @@
+// Stand-in for the Unity engine: Animator and Animation. There are no clips: a state that is played is at its end at once.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum WrapMode
+	{
+		Default = 0,
+		Loop = 2
+	}
+
+	/// <summary>An animation clip.</summary>
+	public sealed class AnimationClip : Object
+	{
+		public float frameRate { get; set; } = 30f;
+		public bool legacy { get; set; } = true;
+		public WrapMode wrapMode { get; set; }
+		public float length { get; set; }
+
+		/// <summary>Poses the object at time; there are no curves to sample.</summary>
+		public void SampleAnimation(GameObject go, float time) { }
+	}
+
+	/// <summary>State of one clip in an Animation.</summary>
+	public sealed class AnimationState
+	{
+		public float speed { get; set; } = 1f;
+		public float normalizedTime { get; set; }
+		public float time { get; set; }
+		public float length { get; set; }
+	}
+
+	/// <summary>Legacy animation player.</summary>
+	public sealed class Animation : Behaviour, IEnumerable
+	{
+		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+		public AnimationClip clip { get; set; }
+		public bool playAutomatically { get; set; } = true;
+
+		/// <summary>False: without curves a clip ends as soon as it is played.</summary>
+		public bool isPlaying
+		{
+			get { return false; }
+		}
+
+		/// <summary>The state of the named clip.</summary>
+		public AnimationState this[string name]
+		{
+			get
+			{
+				AnimationState s;
+				if (!states.TryGetValue(name, out s))
+					states[name] = s = new AnimationState();
+				return s;
+			}
+		}
+
+		/// <summary>The states of the clips asked for so far.</summary>
+		public IEnumerator GetEnumerator()
+		{
+			return new List<AnimationState>(states.Values).GetEnumerator();
+		}
+
+		public bool Play()
+		{
+			return clip != null;
+		}
+
+		public bool Play(string animation)
+		{
+			return states.ContainsKey(animation) || (clip != null && clip.name == animation);
+		}
+	}
+
+	/// <summary>State of an Animator layer.</summary>
+	public struct AnimatorStateInfo
+	{
+		internal string stateName;
+
+		public int fullPathHash
+		{
+			get { return Animator.StringToHash("Base Layer." + stateName); }
+		}
+
+		/// <summary>At the end: there are no clips.</summary>
+		public float normalizedTime
+		{
+			get { return 1f; }
+		}
+
+		public bool IsName(string name)
+		{
+			return name == stateName || name == "Base Layer." + stateName;
+		}
+
+		public bool IsTag(string tag)
+		{
+			return false;
+		}
+	}
+
+	/// <summary>A clip playing in an Animator layer.</summary>
+	public struct AnimatorClipInfo
+	{
+		public AnimationClip clip { get; internal set; }
+	}
+
+	/// <summary>State machine player: keeps parameters and the state last played.</summary>
+	public sealed class Animator : Behaviour
+	{
+		readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
+		string state = string.Empty;
+
+		public float speed { get; set; } = 1f;
+
+		public int layerCount
+		{
+			get { return 1; }
+		}
+
+		/// <summary>Hash of a state or parameter name.</summary>
+		public static int StringToHash(string name)
+		{
+			unchecked
+			{
+				int hash = (int)2166136261;
+				foreach (char c in name)
+					hash = (hash ^ c) * 16777619;
+				return hash;
+			}
+		}
+
+		public void SetTrigger(string name) { parameters[StringToHash(name)] = true; }
+		public void SetTrigger(int id) { parameters[id] = true; }
+		public void SetInteger(string name, int value) { parameters[StringToHash(name)] = value; }
+		public void SetBool(string name, bool value) { parameters[StringToHash(name)] = value; }
+
+		public void Play(string stateName)
+		{
+			state = stateName;
+		}
+
+		public void Play(string stateName, int layer, float normalizedTime)
+		{
+			state = stateName;
+		}
+
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+		{
+			return new AnimatorStateInfo { stateName = state };
+		}
+
+		public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex)
+		{
+			return new AnimatorClipInfo[0];
+		}
+	}
+}

@@ -1,0 +1,122 @@
+// Stand-in for the Unity engine: what Instantiate copies (a GameObject tree with its components' saved fields).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	/// <summary>Copies objects for Instantiate. References inside the copied tree point at the copies.</summary>
+	internal static class Cloner
+	{
+		internal static Object Clone(Object original)
+		{
+			if (!Object.IsAlive(original))
+				throw new ArgumentException("The Object you want to instantiate is null.");
+			GameObject go = original as GameObject;
+			Component comp = original as Component;
+			if (go == null && comp == null)
+			{
+				Object copy = original.ShallowCopy();
+				copy.name = original.name + "(Clone)";
+				return copy;
+			}
+			GameObject source = go ?? comp.gameObject;
+			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
+			GameObject root = CopyTree(source, map);
+			root.name = source.name + "(Clone)";
+			foreach (KeyValuePair<Object, Object> pair in map)
+			{
+				if (pair.Key is Component)
+					CopyFields((Component)pair.Key, (Component)pair.Value, map);
+			}
+			if (root.activeInHierarchy)
+				EnginePlayer.ActivationChanged(root, true);
+			return go != null ? (Object)root : map[comp];
+		}
+
+		static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map)
+		{
+			GameObject copy = new GameObject(source.name);
+			copy.SetActiveRaw(source.activeSelf);
+			copy.layer = source.layer;
+			copy.tag = source.tag;
+			map[source] = copy;
+			foreach (Component c in source.components)
+			{
+				if (c.destroyed)
+					continue;
+				Component cc;
+				if (c is Transform)
+				{
+					if (c is RectTransform)
+						copy.ReplaceTransform((Transform)Activator.CreateInstance(c.GetType(), true));
+					cc = copy.transform;
+				}
+				else
+				{
+					cc = (Component)Activator.CreateInstance(c.GetType(), true);
+					copy.Attach(cc);
+				}
+				map[c] = cc;
+			}
+			foreach (Transform child in source.transform.children)
+			{
+				GameObject childCopy = CopyTree(child.gameObject, map);
+				childCopy.transform.ParentRaw(copy.transform);
+			}
+			return copy;
+		}
+
+		static bool Copied(FieldInfo f)
+		{
+			if (f.IsStatic || f.IsInitOnly || f.IsNotSerialized)
+				return false;
+			Type d = f.DeclaringType;
+			if (d == typeof(Object) || d == typeof(Component) || d == typeof(MonoBehaviour))
+				return false;
+			if (d == typeof(Transform))
+				return f.FieldType != typeof(Transform);
+			if (d.Assembly == typeof(Object).Assembly)
+				return true;
+			return f.IsPublic || f.IsDefined(typeof(SerializeField), true);
+		}
+
+		static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
+		{
+			for (Type t = from.GetType(); t != null && t != typeof(Object); t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (Copied(f))
+						f.SetValue(to, Remap(f.GetValue(from), map));
+				}
+			}
+		}
+
+		static object Remap(object value, Dictionary<Object, Object> map)
+		{
+			Object o = value as Object;
+			Object mapped;
+			if (!ReferenceEquals(o, null))
+				return map.TryGetValue(o, out mapped) ? mapped : o;
+			Array array = value as Array;
+			if (array != null && typeof(Object).IsAssignableFrom(array.GetType().GetElementType()))
+			{
+				Array copy = (Array)array.Clone();
+				for (int i = 0; i < copy.Length; i++)
+					copy.SetValue(Remap(copy.GetValue(i), map), i);
+				return copy;
+			}
+			IList list = value as IList;
+			if (list != null && value.GetType().IsGenericType && typeof(Object).IsAssignableFrom(value.GetType().GetGenericArguments()[0]))
+			{
+				IList copy = (IList)Activator.CreateInstance(value.GetType());
+				foreach (object item in list)
+					copy.Add(Remap(item, map));
+				return copy;
+			}
+			return value;
+		}
+	}
+}

@@ -1,4 +1,0 @@
-// Stand-in for the Unity engine (assembly UnityEngine).
-namespace UnityEngine
-{
-}
