@@ -628,7 +628,7 @@ public class AddTaskBubble : Bubble
         else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.InsufficientHardCurrency)
         {
             RemoveInstrumentObject();
-            OfferWallMenu menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.HardCurrency);
+            OfferWallMenu menu = OfferWallMenu.Create(true, Cost.Type.HardCurrency);
 
             MenuManager.Instance.OpenMenu(menu);
             WELBEREXGameManager.Instance.LogItemRecommendation();
@@ -636,7 +636,7 @@ public class AddTaskBubble : Bubble
         else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.InsufficientSoftCurrency)
         {
             RemoveInstrumentObject();
-            OfferWallMenu menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.SoftCurrency);
+            OfferWallMenu menu = OfferWallMenu.Create(true, Cost.Type.SoftCurrency);
 
             MenuManager.Instance.OpenMenu(menu);
             WELBEREXGameManager.Instance.LogItemRecommendation();
@@ -655,7 +655,7 @@ public class AddTaskBubble : Bubble
         for (int i = 0; i < spis.Items.Count; i++)
         {
             FurnitureItem purchasedItem = null;
-            if (StaticDataManager.Instance.FurnitureItemDict.TryGetValue(spis.Items[i].ReferenceId, out purchasedItem))
+            if (StaticDataManager.Instance.FurnitureItemDict.TryGetValue(spis.Items[i].referenceId, out purchasedItem))
             {
                 // Ownership is checked by texture bundle, not by item id, so two furniture items
                 // sharing the same art count as the same owned instrument.
@@ -680,7 +680,7 @@ public class AddTaskBubble : Bubble
             SinglePlaceableItemSet spis = WELBEREXGameManager.Instance.Player.Instruments[i];
             // Each instrument set is matched by the category of its first item only, so every set
             // the player owns must contain at least one item.
-            if (furnitureCategory == spis.Items[0].ItemCategoryId)
+            if (furnitureCategory == spis.Items[0].itemCategoryId)
             {
                 return spis; // spis per instrument
             }
@@ -698,7 +698,7 @@ public class AddTaskBubble : Bubble
         // update the spis's currently selected item
         for (int i = 0; i < spis.Items.Count; ++i)
         {
-            if (newSelectedItem.referenceId == spis.Items[i].ReferenceId)
+            if (newSelectedItem.referenceId == spis.Items[i].referenceId)
             {
                 spis.SelectedIndex = i;
                 break;
@@ -711,7 +711,7 @@ public class AddTaskBubble : Bubble
         {
             RefItem selectedItem = spis.Items[spis.SelectedIndex]; // Update this one
 
-            AppProtos.RefItem refItem = new AppProtos.RefItem { itemCategoryId = selectedItem.ItemCategoryId, referenceId = selectedItem.ReferenceId };
+            AppProtos.RefItem refItem = new AppProtos.RefItem { itemCategoryId = selectedItem.itemCategoryId, referenceId = selectedItem.referenceId };
             List<AppProtos.RefItem> itemList = new List<AppProtos.RefItem> { refItem };
 
             RestUpdateFurniture restUpdate = new RestUpdateFurniture(itemList, Task.Definition.Id, OnInstrumentUpdateSuccess, OnFurnitureUpdateFailure);
@@ -921,7 +921,7 @@ public class AddTaskBubble : Bubble
         return del;
     }
 
-    private TwoChoicePopup _insufficientCurrencyPopup;
+    private TwoDecisionBox _insufficientCurrencyPopup;
 
     public void PreviewFurnitureCustomization(BtnAddFurniture argBtn)
     {
@@ -969,13 +969,13 @@ public class AddTaskBubble : Bubble
                         ImageCacheManager.Instance.RemoveRequest(OnFurnitureDownloaded);
                     }
                 }
-                else if (item.ReferenceId != _selectedFurnitureItem.id) // currently selected item before preview.
+                else if (item.referenceId != _selectedFurnitureItem.id) // currently selected item before preview.
                 {
                     ImageCacheManager.Instance.RemoveRequest(OnFurnitureDownloaded);
 
                     // restore the selected item before preview.
-                    StaticDataManager.Instance.FurnitureItemDict.TryGetValue(item.ReferenceId, out _selectedFurnitureItem);
-                    ShowSavedFurniture((uint)item.ReferenceId);
+                    StaticDataManager.Instance.FurnitureItemDict.TryGetValue(item.referenceId, out _selectedFurnitureItem);
+                    ShowSavedFurniture((uint)item.referenceId);
                 }
                 // The preview selection is cleared after every removal, so a later remove call
                 // does nothing until a new preview sets it again.
@@ -1009,13 +1009,13 @@ public class AddTaskBubble : Bubble
                     ImageCacheManager.Instance.RemoveRequest(OnFurnitureDownloaded);
                 }
             }
-            else if (refItem.ReferenceId != _selectedFurnitureItem.id) // currently selected item before preview.
+            else if (refItem.referenceId != _selectedFurnitureItem.id) // currently selected item before preview.
             {
                 ImageCacheManager.Instance.RemoveRequest(OnFurnitureDownloaded);
 
                 // restore the selected item before preview.
-                StaticDataManager.Instance.FurnitureItemDict.TryGetValue(refItem.ReferenceId, out _selectedFurnitureItem);
-                ShowSavedFurniture((uint)refItem.ReferenceId);
+                StaticDataManager.Instance.FurnitureItemDict.TryGetValue(refItem.referenceId, out _selectedFurnitureItem);
+                ShowSavedFurniture((uint)refItem.referenceId);
             }
             _selectedFurnitureItem = null;
         }
@@ -1056,11 +1056,11 @@ public class AddTaskBubble : Bubble
                 // CanAffordFurniture, which checks hard currency first.
                 if (StaticDataManager.Instance.FurnitureItemDict[refItem.referenceId].hardCurrencyValue != 0)
                 {
-                    menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.HardCurrency);
+                    menu = OfferWallMenu.Create(true, Cost.Type.HardCurrency);
                 }
                 else
                 {
-                    menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.SoftCurrency);
+                    menu = OfferWallMenu.Create(true, Cost.Type.SoftCurrency);
                 }
 
                 MenuManager.Instance.OpenMenu(menu);
@@ -1155,7 +1155,7 @@ public class AddTaskBubble : Bubble
         else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.InsufficientHardCurrency)
         {
             RemoveFurnitureObject();
-            OfferWallMenu menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.HardCurrency);
+            OfferWallMenu menu = OfferWallMenu.Create(true, Cost.Type.HardCurrency);
 
             MenuManager.Instance.OpenMenu(menu);
             WELBEREXGameManager.Instance.LogItemRecommendation();
@@ -1163,7 +1163,7 @@ public class AddTaskBubble : Bubble
         else if (argReply.PayloadReply.status == FurniturePurchaseResponse.Status.InsufficientSoftCurrency)
         {
             RemoveFurnitureObject();
-            OfferWallMenu menu = OfferWallMenu.Create(isHardCost: true, targetCurrency: Cost.Type.SoftCurrency);
+            OfferWallMenu menu = OfferWallMenu.Create(true, Cost.Type.SoftCurrency);
 
             MenuManager.Instance.OpenMenu(menu);
             WELBEREXGameManager.Instance.LogItemRecommendation();
@@ -1281,7 +1281,7 @@ public class AddTaskBubble : Bubble
         if (spis.SelectedIndex != -1)
         {
             RefItem item = spis.Items[spis.SelectedIndex];
-            ShowSavedFurniture((uint)item.ReferenceId);
+            ShowSavedFurniture((uint)item.referenceId);
         }
         else
         {

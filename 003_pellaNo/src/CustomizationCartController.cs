@@ -66,7 +66,7 @@ public class CustomizationCartController : MonoBehaviour
 	private uint costGem;
 	private uint costCoin;
 	private CheckoutController _currentCheckoutController;
-	private TwoChoicePopup _insufficientCurrencyPopup; // For dynamic popup
+	private TwoDecisionBox _insufficientCurrencyPopup; // For dynamic popup
 
 	private bool _updateColors;
 

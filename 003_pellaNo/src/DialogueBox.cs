@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using AppProtos;
+using Cost = AppProtos.Cost;
 using pellaNo;
 using pellaNo.GameSystems;
 using pellaNo.Manager;

@@ -53,7 +53,7 @@ public class FreebiesPane : Menu
             return null;
         }
         instance = Instantiate(prefab) as FreebiesPane;
-        instance.transform.parent = Objects.Ui.MenuRoot;
+        instance.transform.parent = gtSingleton<UiManager>.Instance.MenuRoot;
         instance.transform.localPosition = new Vector3(0f, -225f, 0f);
         instance.transform.localScale = Vector3.one;
 
@@ -128,7 +128,7 @@ public class FreebiesPane : Menu
             RestAwardVideo req = new RestAwardVideo(_rewardRequestType,
                                                     OnVideoAwardSuccess,
                                                     OnVideoAwardError);
-            A.q.Sender.Send(req);
+            NetworkRestCenter.Instance.Execute(req);
         }
 
         // Prefetches the next video whatever the outcome of this one.
@@ -182,7 +182,7 @@ public class FreebiesPane : Menu
     private void OnCloseOfferWallRewardPopup ()
     {
         RestOfferWallPayout req = new RestOfferWallPayout(OnOfferWallPayoutSuccess);
-        A.q.Sender.Send(req);
+        NetworkRestCenter.Instance.Execute(req);
     }
 
     private void OnOfferWallPayoutSuccess(GetOfferWallPaymentsResponse reply)

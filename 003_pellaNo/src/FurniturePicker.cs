@@ -157,7 +157,7 @@ public class FurniturePicker : Picker
             bool isEquipped = false;
             if (refItem != null)
             {
-                if (item.id == refItem.ReferenceId)
+                if (item.id == refItem.referenceId)
                 {
                     isEquipped = true;
                 }
@@ -281,7 +281,7 @@ public class FurniturePicker : Picker
         {
             for (int j = 0; j < inventories[i].Items.Count; j++)
             {
-                if (inventories[i].Items[j].ReferenceId == argFurnitureRefId)
+                if (inventories[i].Items[j].referenceId == argFurnitureRefId)
                 {
                     return true;
                 }

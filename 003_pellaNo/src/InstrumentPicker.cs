@@ -139,7 +139,7 @@ public class InstrumentPicker : Picker
 			for(int i = 0; i < WELBEREXGameManager.Instance.Player.Instruments.Count; i++)
 			{
 				SinglePlaceableItemSet playerFurniture = WELBEREXGameManager.Instance.Player.Instruments[i];
-				if(playerFurniture.Items[0].ItemCategoryId == furnitureCategory)
+				if(playerFurniture.Items[0].itemCategoryId == furnitureCategory)
 				{
 					playerFurnitureCatIdx = i;
 					refFurniture = WELBEREXGameManager.Instance.Player.Instruments[i].Items[playerFurniture.SelectedIndex];
@@ -149,7 +149,7 @@ public class InstrumentPicker : Picker
 
 
 			bool equipped = false;
-			if((refFurniture != null) && (item.id == refFurniture.ReferenceId))
+			if((refFurniture != null) && (item.id == refFurniture.referenceId))
 			{
 				equipped = true;
 			}
@@ -283,7 +283,7 @@ public class InstrumentPicker : Picker
 		List<RefItem> items = WELBEREXGameManager.Instance.Player.Instruments[currIdx].Items;
 		for(int i = 0; i < items.Count; i++)
 		{
-			if(items[i].ReferenceId == argFurnitureRefId)
+			if(items[i].referenceId == argFurnitureRefId)
 			{
 				return true;
 			}

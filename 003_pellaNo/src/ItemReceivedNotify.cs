@@ -42,9 +42,9 @@ public class ItemReceivedNotify : Window
         }
 
         ItemReceivedNotify instance = Instantiate(prefab) as ItemReceivedNotify;
-        instance.transform.parent = Objects.Ui.WindowRoot;
+        instance.transform.parent = gtSingleton<UiManager>.Instance.WindowRoot;
         instance.transform.localScale = Vector3.one;
-        instance.transform.localPosition = Objects.Hud.PhoneHud.transform.localPosition;
+        instance.transform.localPosition = gtSingleton<HudManager>.Instance.PhoneHud.transform.localPosition;
         // Body text is set here so both overloads share it.
         instance.bodyLabel.text = Localization.Get("LOC_UI_CLOTHING_NOTIFICATION");
         return instance;

@@ -43,7 +43,7 @@ public class LevelUpBox : Window
         }
 
         LevelUpBox instance = Instantiate(prefab) as LevelUpBox;
-        instance.transform.parent = Objects.Ui.WindowRoot;
+        instance.transform.parent = gtSingleton<UiManager>.Instance.WindowRoot;
         instance.transform.localScale = Vector3.one;
         instance.transform.localPosition = Vector3.zero;
         instance.Init(levelAward, btnCallback);

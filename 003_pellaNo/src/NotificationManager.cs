@@ -172,10 +172,9 @@ public class NotificationManager : gtSingleton<NotificationManager>
         {
             NotificationObj obj = queuedNotifications.Peek();
             SetDepthToTop(obj);
-            // The variable names are swapped relative to the Guids they check, but together they
-            // mean: do not show while the phone or store menu is active, unless forced.
-            bool storeMenuIsActive = gtSingleton<MenuManager>.Instance.InActiveMenus(PhoneMenu.Guid);
-            bool phoneMenuIsActive = gtSingleton<MenuManager>.Instance.InActiveMenus(StoreMenu.Guid);
+            // Do not show while the phone or store menu is active, unless forced.
+            bool storeMenuIsActive = gtSingleton<MenuManager>.Instance.InActiveMenus(StoreMenu.Guid);
+            bool phoneMenuIsActive = gtSingleton<MenuManager>.Instance.InActiveMenus(PhoneMenu.Guid);
             // A blocked head notification stays queued without becoming active, and the next call
             // to ShowNextNotification retries it.
             if(!storeMenuIsActive && !phoneMenuIsActive || obj.force)

@@ -722,7 +722,7 @@ public class OptionsMenu : Menu
         {
             var facebook = new RestFacebookUpdate(SocialManager.Instance.Facebook.FBAccessToken, AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked,
                                                     OnFacebookUpdateSuccess, OnFacebookUpdateFailure);
-            CIEApplication.SharedInstance.MessageCenter.AddToLayer(facebook);
+            NetworkRestCenter.Instance.Execute(facebook);
         }
         else if (type == pellaNo.Social.gtFacebook.EFBResponseType.LoginFailure)
         {
@@ -762,7 +762,7 @@ public class OptionsMenu : Menu
     void OnGetFriendsAfterOnFacebookConflictUpdateSuccess(List<string> facebookIds)
     {
         var friendsAdd = new RestFriendsSocialNetworkAdd(null, facebookIds, OnUpdateServerFriendsAfterOnGetFriendsAfterOnFacebookConflictUpdateSuccess, null);
-        CIEApplication.SharedInstance.MessageCenter.AddToLayer(friendsAdd);
+        NetworkRestCenter.Instance.Execute(friendsAdd);
     }
 
     void OnUpdateServerFriendsAfterOnGetFriendsAfterOnFacebookConflictUpdateSuccess(AppProtos.GetSocialDataResponse socialDataResponse)
@@ -806,7 +806,7 @@ public class OptionsMenu : Menu
     void OnGetFriendsAfterOnFacebookUpdateSuccess(List<string> facebookIds)
     {
         var friendsAdd = new RestFriendsSocialNetworkAdd(null, facebookIds, OnUpdateServerFriendsAfterOnGetFriendsAfterOnFacebookUpdateSuccess, null);
-        CIEApplication.SharedInstance.MessageCenter.AddToLayer(friendsAdd);
+        NetworkRestCenter.Instance.Execute(friendsAdd);
     }
 
     void OnUpdateServerFriendsAfterOnGetFriendsAfterOnFacebookUpdateSuccess(AppProtos.GetSocialDataResponse socialDataResponse)
@@ -906,13 +906,13 @@ public class OptionsMenu : Menu
         {
             var fbUpdate = new RestFacebookUpdate(SocialManager.Instance.Facebook.FBAccessToken, userSyncType,
                                                         fbSuccess, OnFacebookUpdateFailure);
-            CIEApplication.SharedInstance.MessageCenter.AddToLayer(fbUpdate);
+            NetworkRestCenter.Instance.Execute(fbUpdate);
         }
         else
         {
             var gpUpdate = new RestGooglePlayUpdate(SocialManager.Instance.UserId, SocialManager.Instance.UserName, userSyncType, 
                                                         gpSuccess, OnGooglePlayUpdateFailure);
-            CIEApplication.SharedInstance.MessageCenter.AddToLayer(gpUpdate);
+            NetworkRestCenter.Instance.Execute(gpUpdate);
         }
     }
 
@@ -1025,7 +1025,7 @@ public class OptionsMenu : Menu
     void OnGetFriendsAfterOnSocialUpdateSuccess(List<string> socialIds)
 	{
 		var friendsAdd = new RestFriendsSocialNetworkAdd (socialIds, null, OnUpdateServerFriendsAfterOnGetFriendsAfterOnSocialUpdateSuccess, null);
-		CIEApplication.SharedInstance.MessageCenter.AddToLayer (friendsAdd);
+		NetworkRestCenter.Instance.Execute(friendsAdd);
 	}
 
     void OnUpdateServerFriendsAfterOnGetFriendsAfterOnSocialUpdateSuccess(AppProtos.GetSocialDataResponse socialDataResponse)
@@ -1039,7 +1039,7 @@ public class OptionsMenu : Menu
 	void OnGetFriendsAfterOnSocialConflictUpdateSuccess(List<string> socialIds)
 	{
 		var friendsAdd = new RestFriendsSocialNetworkAdd (socialIds, null, OnUpdateServerFriendsAfterOnGetFriendsAfterOnSocialConflictUpdateSuccess, null);
-		CIEApplication.SharedInstance.MessageCenter.AddToLayer (friendsAdd);
+		NetworkRestCenter.Instance.Execute(friendsAdd);
 	}
 
     void OnUpdateServerFriendsAfterOnGetFriendsAfterOnSocialConflictUpdateSuccess(AppProtos.GetSocialDataResponse socialDataResponse)
@@ -1102,7 +1102,7 @@ public class OptionsMenu : Menu
         {
             var gpUpdate = new RestGooglePlayUpdate(SocialManager.Instance.UserId, SocialManager.Instance.UserName, AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked,
                                                         OnGooglePlayUpdateSuccess, OnGooglePlayUpdateFailure);
-            CIEApplication.SharedInstance.MessageCenter.AddToLayer(gpUpdate);
+            NetworkRestCenter.Instance.Execute(gpUpdate);
         }
     }
 

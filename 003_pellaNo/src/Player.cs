@@ -87,6 +87,7 @@ public class Player
 		// send login events that have occurred since last login
 		WELBEREXGameManager.Instance.LogLogin( loginData.User );
 
+		WELBEREXTutorialManager.Instance.LoadTutorialProgress( loginData.User );
 		WELBEREXInterstitialAdManager.Instance.IsTutorialFinished = WELBEREXTutorialManager.Instance.IsTutorialFinished();
 		WELBEREXInterstitialAdManager.Instance.HasPlayerMonetized = loginData.User.monetizer;
 	}

@@ -46,14 +46,10 @@ public class QuestImporter : gtStaticComponent<QuestImporter>
 
 	private void ImportQuestData()
 	{
-		// An empty folder skips the static table import as well, not just the JSON files.
-		if (string.IsNullOrEmpty(JSONFolder))
-		{
-			return;
-		}
-
-		TextAsset[] jsonAssets;
-		gtFileManager.LoadAllTextFilesFromResource(JSONFolder, out jsonAssets);
+		// An empty folder skips only the JSON files; the static tables are imported either way.
+		TextAsset[] jsonAssets = new TextAsset[0];
+		if (!string.IsNullOrEmpty(JSONFolder))
+			gtFileManager.LoadAllTextFilesFromResource(JSONFolder, out jsonAssets);
 
 		if (jsonAssets == null)
 		{

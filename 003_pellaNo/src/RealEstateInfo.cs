@@ -1,5 +1,6 @@
 using UnityEngine;
 using AppProtos;
+using Cost = AppProtos.Cost;
 using pellaNo.GameSystems;
 using pellaNo;
 using pellaNo.Collections;

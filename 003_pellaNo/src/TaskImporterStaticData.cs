@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
 using AppProtos;
+using Cost = AppProtos.Cost;
 
 using pellaNo;
 using pellaNo.GameSystems;

@@ -4,7 +4,7 @@ using pellaNo;
 using pellaNo.GameSystems;
 using pellaNo.Manager;
 
-public class TutorialManager : MonoBehaviour
+public class WELBEREXTutorialManager : MonoBehaviour
 {
 	public enum TutorialTask : int {
 		NULL = 0,
@@ -166,7 +166,8 @@ public class TutorialManager : MonoBehaviour
 	NavigationButton clearMusicManagementExit;
 
 	//Set at Awake
-	public static TutorialManager Instance { get; set; }
+	public static WELBEREXTutorialManager Instance { get { if (instance == null) new GameObject("TutorialManager").AddComponent<WELBEREXTutorialManager>(); return instance; } set { instance = value; } }
+	static WELBEREXTutorialManager instance;
 
 	TutorialTask currentTask;
 	Window currentWindow;
@@ -1023,6 +1024,169 @@ public class TutorialManager : MonoBehaviour
 	{
 		// Both NULL, meaning not loaded yet, and EndTutorial count as not in progress.
 		return currentTask != TutorialTask.NULL && currentTask != TutorialTask.EndTutorial;
+	}
+
+	/// <summary>
+	/// The HUD parts that the tutorial unlocks step by step.
+	/// </summary>
+	public enum eTutorialUiType
+	{
+		UI_PrivomexVision,
+		UI_Phone,
+		UI_CurrentQuest,
+	}
+
+	public bool IsTutorialFinished()
+	{
+		return currentTask == TutorialTask.EndTutorial;
+	}
+
+	/// <summary>
+	/// Whether the tutorial still keeps a phone app closed.
+	/// </summary>
+	public bool IsAppLocked(BtnOpenMenu.eMenuType menuType)
+	{
+		switch (menuType)
+		{
+			case BtnOpenMenu.eMenuType.Quests:
+				return IsQuestsAppDisabled();
+			case BtnOpenMenu.eMenuType.Contacts:
+				return IsContactsAppDisabled();
+			case BtnOpenMenu.eMenuType.Travel:
+				return IsTravelAppDisabled();
+			case BtnOpenMenu.eMenuType.Closet:
+				return IsClosetAppDisabled();
+			default:
+				return AreOtherAppsDisabled();
+		}
+	}
+
+	/// <summary>
+	/// Whether the tutorial still keeps a HUD part closed.
+	/// </summary>
+	public bool IsUiItemLocked(eTutorialUiType uiType)
+	{
+		switch (uiType)
+		{
+			case eTutorialUiType.UI_PrivomexVision:
+				return IsPrivomexVisionDisabled();
+			case eTutorialUiType.UI_Phone:
+				return IsPhoneDisabled();
+			default:
+				return IsCurrentQuestDisabled();
+		}
+	}
+
+	public bool IsFirstTimeInCloset()
+	{
+		return IsInCloset();
+	}
+
+	/// <summary>
+	/// Shows or hides the HUDs the tutorial controls, as the current step allows.
+	/// </summary>
+	public void UpdateUI()
+	{
+		SetHudEnabled(PhoneHud.Instance, !IsPhoneDisabled());
+		SetHudEnabled(PrivomexVisionHud.Instance, !IsPrivomexVisionDisabled());
+		SetHudEnabled(QuestHud.Instance, !IsCurrentQuestDisabled());
+	}
+
+	private static void SetHudEnabled(Hud hud, bool enable)
+	{
+		if (hud != null && hud.IsEnabled != enable)
+		{
+			if (enable)
+			{
+				hud.Enable();
+			}
+			else
+			{
+				hud.Disable();
+			}
+		}
+	}
+
+	/// <summary>
+	/// A dialogue or quest set a variable: a step waiting for one of the DIALOG_TRIGGER variables
+	/// moves on to the step that the trigger names.
+	/// </summary>
+	public void OnVariableChange()
+	{
+		if (IsTalkingToRuby() && IsTriggerSet(DIALOG_TRIGGER_IS_TALKING_TO_RUBY_2_EXPLAIN_CHARM))
+			ExplainCharm();
+		else if (IsTalkingToRuby() && IsTriggerSet(DIALOG_TRIGGER_IS_TALKING_TO_RUBY_2_PUT_ON_BREAK))
+			PutOnBreak();
+		else if (IsExplainingCharm() && IsTriggerSet(DIALOG_TRIGGER_IS_EXPLAINING_CHARM_2_PUT_ON_BREAK_1))
+			PutOnBreak();
+		else if (IsPutOnBreak() && IsTriggerSet(DIALOG_TRIGGER_IS_PUT_ON_BREAK_2_EXPLAIN_QUEST_COMPLETION))
+			ExplainQuestCompletion();
+		else if (IsTalkingToRubyAfterChanging() && IsTriggerSet(DIALOG_TRIGGER_IS_TALKING_TO_RUBY_AFTER_CHANGING_2_PAN_TO_PRIVOMEX))
+			PanToPrivomex();
+		else if (IsPanningFromPrivomex() && IsTriggerSet(DIALOG_TRIGGER_IS_PANNING_FROM_PRIVOMEX_2_SING_FOR_PRIVOMEX))
+			SingForPrivomex();
+		else if (IsSingingForPrivomex() && IsTriggerSet(DIALOG_TRIGGER_IS_SINGING_FOR_PRIVOMEX_2_FINISH_SINGING_FOR_PRIVOMEX))
+			FinishSingingForPrivomex();
+		else if (DidEnterMomsGarage() && IsTriggerSet(DIALOG_TRIGGER_DID_ENTER_MOMS_GARAGE_2_START_RECORDING))
+			StartRecording();
+		else if (DidMakeCall() && IsTriggerSet(DIALOG_TRIGGER_DID_MAKE_CALL_2_EXPLAIN_TRAVEL_APP))
+			ExplainTravelApp();
+		else if (DidEnterClearMusicManagement() && IsTriggerSet(DIALOG_TRIGGER_DID_ENTER_CLEAR_MUSIC_MANAGEMENT_2_FINISH_TALKING_TO_SIMONE))
+			FinishTalkingToSimone();
+		else if (IsTalkingAboutPrivomexVision() && IsTriggerSet(DIALOG_TRIGGER_IS_TALKING_ABOUT_PRIVOMEX_VISION_2_POINT_OUT_DISABLING_PRIVOMEX_VISION_1))
+			PointOutDisablingPrivomexVision();
+	}
+
+	private static bool IsTriggerSet(string trigger)
+	{
+		return gtVariableTable.GetValue(trigger) != 0;
+	}
+
+	/// <summary>
+	/// The player leaves a location: the steps that wait for leaving the closet, the coffee shop,
+	/// the garage or the management office move on.
+	/// </summary>
+	public void OnExitLocation()
+	{
+		if (HasChangedOutfit())
+			ExitCloset();
+		else if (IsSingingForPrivomexFinished())
+			ExitCoffeeShop();
+		else if (IsPointingOutGarageExit())
+			ExitMomsGarage();
+		else if (DidFinishTalkingToSimone())
+			ExitClearMusicManagement();
+	}
+
+	/// <summary>
+	/// A new location finished loading: a saved step is rebuilt, and the steps that wait for
+	/// arriving there move on.
+	/// </summary>
+	public void OnLocationChanged(uint locationId)
+	{
+		RestoreTutorialState();
+		if (WentToCloset())
+			ArriveInTheCloset();
+		else if (DidGoToWeHo())
+			ArriveAtWeHo();
+	}
+
+	/// <summary>
+	/// The player swiped the scene camera toward Ruby.
+	/// </summary>
+	public void OnCameraMove()
+	{
+		if (IsSwipingToRuby())
+			PointOutRuby();
+	}
+
+	/// <summary>
+	/// The player tapped what the tutorial arrow pointed at: its prompt and animation go.
+	/// </summary>
+	public void OnArrowTargetClicked()
+	{
+		CloseCurrentPrompt();
+		DestroyCurrentAnimation();
 	}
 
 	/// <summary>
@@ -2293,7 +2457,7 @@ public class TutorialManager : MonoBehaviour
 
 		if ( loadedUser.tutorialComplete ) {
 			// Set the tutorial as complete and ignore the values from the database.
-			lastSavedTask = currentTask = TutorialManager.TutorialTask.EndTutorial;
+			lastSavedTask = currentTask = TutorialTask.EndTutorial;
 			WELBEREXGameManager.SaveLastTutorialStepCompleted("100");
 		} else {
 			uint tutorialProgress = (uint)loadedUser.tutorialProgress;

@@ -174,7 +174,7 @@ public class UiManager : gtSingleton<UiManager>
     // Helper function to determine if UI is showing that would prevent player input.
     public bool IsModalWindowOpen()
     {
-        MenuWindow menuWidget = gtSingleton<MenuManager>.Instance.GetTopMenu();
+        Menu menuWidget = gtSingleton<MenuManager>.Instance.GetTopMenu();
         // Counts only a modal top menu or a modal top notification; pickers are ignored, unlike in
         // IsWindowOpen.
         if ((menuWidget != null && menuWidget.IsModal) ||
@@ -189,7 +189,7 @@ public class UiManager : gtSingleton<UiManager>
     // Helper function to determine if UI is showing that would prevent player input.
     public bool IsWindowOpen()
     {
-        MenuWindow menuWidget = gtSingleton<MenuManager>.Instance.GetTopMenu();
+        Menu menuWidget = gtSingleton<MenuManager>.Instance.GetTopMenu();
         // Any open menu, notification or picker counts here, modal or not.
         if (menuWidget != null ||
             (gtSingleton<NotificationManager>.Instance.GetTopNotification() != null) ||

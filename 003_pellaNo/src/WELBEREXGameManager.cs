@@ -9,6 +9,7 @@ using pellaNo.Manager;
 using pellaNo.Objects;
 using pellaNo.Web;
 using AppProtos;
+using Cost = AppProtos.Cost;
 using Notifications;
 using gtObjects = pellaNo.Objects;
 

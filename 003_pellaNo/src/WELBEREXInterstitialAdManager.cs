@@ -74,6 +74,7 @@ public sealed class WELBEREXInterstitialAdManager
                     {
                          gtLogger.LogError("Log interstitial finish failed: " + error.ToString());
                     });
+               NetworkRestCenter.Instance.Execute(finish);
           }
      }
 

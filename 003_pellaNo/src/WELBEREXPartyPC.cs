@@ -130,7 +130,7 @@ public class WELBEREXPartyPC : WELBEREXProjectController
 
         // The location loads without waiting for the server reply; an unsuccessful status shows an
         // error and restart prompt afterwards.
-        new RestSetTheme(curProject.projectDef.projectId, themeInfo.id,
+        NetworkRestCenter.Instance.Execute(new RestSetTheme(curProject.projectDef.projectId, themeInfo.id,
             delegate(ProjectSelectThemeResponse reply)
             {
                 if (reply.status != ProjectSelectThemeResponse.Status.Success)
@@ -140,7 +140,7 @@ public class WELBEREXPartyPC : WELBEREXProjectController
                     gtLogger.LogError(errorMsg);
                 }
             },
-            null); // doing nothing if there's a failure.
+            null)); // doing nothing if there's a failure.
 
         HudManager.Instance.ProjectHud.SetProjectTitle(Localization.Get(currentThemeInfo.displayName) + " " + Localization.Get("LOC_UI_CONCERT"));
         LoadProjectLocation(curProject, themeInfo);

@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using pellaNo.UI;
 using pellaNo.Objects;
 using pellaNo.Serialization;
-using pellaNo.Localization;
 using pellaNo.GameSystems;
 using pellaNo.Manager;
 using AppProtos;

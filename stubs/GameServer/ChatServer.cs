@@ -10,7 +10,7 @@ namespace GameServer
 
 		partial void StartOtherListeners()
 		{
-			int port = _chat.Start(IPAddress.Loopback, 0);
+			int port = _chat.Start(IPAddress.Loopback, ChatPort);
 			Content.SetChatServerUrl("http://127.0.0.1:" + port + "/edgeServer");
 			Log("GameServer: chat relay on 127.0.0.1:" + port);
 		}

@@ -54,15 +54,3 @@ namespace UnityEngine
 		}
 	}
 }
-
-namespace AOT
-{
-	/// <summary>Marks a static method called back from native code; no effect here.</summary>
-	[AttributeUsage(AttributeTargets.Method)]
-	public sealed class MonoPInvokeCallbackAttribute : Attribute
-	{
-		public MonoPInvokeCallbackAttribute(Type type)
-		{
-		}
-	}
-}

@@ -68,6 +68,36 @@ namespace UnityEngine
 			return copy;
 		}
 
+		/// <summary>
+		/// As the engine's serializer does for a new component or ScriptableObject: saved fields that are null get an
+		/// empty array, an empty List, or a new instance of a [Serializable] class (and so on inside it, a few levels deep).
+		/// </summary>
+		internal static void FillSerializedFields(object target, int depth = 0)
+		{
+			if (depth > 7)
+				return;
+			for (Type t = target.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.GetValue(target) != null)
+						continue;
+					Type ft = f.FieldType;
+					if (ft.IsArray && ft.GetArrayRank() == 1)
+						f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+						f.SetValue(target, Activator.CreateInstance(ft));
+					else if (ft.IsClass && !ft.IsAbstract && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string)
+						&& !typeof(Delegate).IsAssignableFrom(ft) && ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+					{
+						object value = Activator.CreateInstance(ft, true);
+						f.SetValue(target, value);
+						FillSerializedFields(value, depth + 1);
+					}
+				}
+			}
+		}
+
 		static bool Copied(FieldInfo f)
 		{
 			if (f.IsStatic || f.IsInitOnly || f.IsNotSerialized)

@@ -73,13 +73,22 @@ namespace UnityEngine
 
 		static IEnumerable<string> FindDefaultResources()
 		{
-			for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+			List<string> starts = new List<string> { AppContext.BaseDirectory, Directory.GetCurrentDirectory() };
+			foreach (AssemblyMetadataAttribute meta in typeof(EnginePlayer).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>())
 			{
-				string candidate = Path.Combine(d.FullName, "003_pellaNo", "Resources");
-				if (Directory.Exists(candidate))
+				if (meta.Key == "SourceRoot")
+					starts.Add(meta.Value);
+			}
+			foreach (string start in starts)
+			{
+				for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
 				{
-					yield return candidate;
-					yield break;
+					string candidate = Path.Combine(d.FullName, "003_pellaNo", "Resources");
+					if (Directory.Exists(candidate))
+					{
+						yield return candidate;
+						yield break;
+					}
 				}
 			}
 		}

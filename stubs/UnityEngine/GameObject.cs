@@ -128,6 +128,7 @@ namespace UnityEngine
 				}
 			}
 			Component c = (Component)Activator.CreateInstance(componentType, true);
+			Cloner.FillSerializedFields(c);
 			Attach(c);
 			if (activeInHierarchy)
 				EnginePlayer.Awaken(c);

@@ -12,8 +12,10 @@ namespace UnityEngine
 
 		internal static void BeginFrame()
 		{
-			lastFrameTime = frameTime;
-			frameTime = (float)clock.Elapsed.TotalSeconds;
+			float now = (float)clock.Elapsed.TotalSeconds;
+			// The first frame counts as one frame at 30 per second.
+			lastFrameTime = frameCount == 0 ? now - 1f / 30f : frameTime;
+			frameTime = now;
 			frameCount++;
 		}
 

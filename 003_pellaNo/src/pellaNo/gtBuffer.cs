@@ -121,7 +121,7 @@ public class gtBuffer
         return;
     }
 
-    public static BlErrorCode CopyBuffer(gtBuffer src, gtBuffer dst, int size)
+    public static BlErrorCode CopyBuffer(gtBuffer src, gtBuffer dst, int size = 0)
     {
         // A size below 1 copies the whole source from the start and ignores the read cursor.
         int readIndex = src.currentIndex;

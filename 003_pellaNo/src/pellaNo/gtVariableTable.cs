@@ -47,6 +47,18 @@ namespace pellaNo
 				
 				return BlErrorCode.kSuccess;
 			}
+
+			public BlErrorCode SerializeOut(gtBuffer buffer)
+			{
+				buffer.AppendValue(Values.Count);
+				foreach (var pair in Values)
+				{
+					buffer.AppendValue(pair.Key);
+					buffer.AppendValue(pair.Value);
+				}
+
+				return BlErrorCode.kSuccess;
+			}
 		}
 		
 		#region Member Variables (Private)

@@ -171,7 +171,6 @@ namespace SimpleJSON
 		{
 			return GetEnumerator();
 		}
-
 	}
 
 	/// <summary>A JSON array: children by index.</summary>
@@ -208,7 +207,6 @@ namespace SimpleJSON
 		{
 			return GetEnumerator();
 		}
-
 	}
 
 	/// <summary>Parses JSON text into a tree.</summary>

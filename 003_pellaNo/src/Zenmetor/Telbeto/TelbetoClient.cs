@@ -177,8 +177,8 @@ namespace zenmetor.Telbeto
 
 		/// <summary>
 		/// Runs on the game's thread once a frame: hands each line received to its message or to
-		/// the room-message callbacks, then fails the requests that can't be answered any more
-		/// (not sent, timed out, or cut off by a lost connection), then reports the lost connection.
+		/// the room-message callbacks, reports a lost connection, then fails the requests that can't
+		/// be answered any more (not sent, timed out, or cut off by the lost connection).
 		/// </summary>
 		public void Think()
 		{
@@ -209,10 +209,26 @@ namespace zenmetor.Telbeto
 				Run(delegate { Dispatch(line); });
 			}
 
-			double now = _clock.Elapsed.TotalSeconds;
-			foreach (int id in new List<int>(_pending.Keys))
+			// Requests sent from here on (e.g. a new Login from the disconnect callback) go on a new
+			// connection and are not failed with the lost one.
+			List<int> waiting = new List<int>(_pending.Keys);
+			if (lostDescription != null)
 			{
-				Pending pending = _pending[id];
+				Log("Telbeto: " + lostReason + ": " + lostDescription, LogLevel.LOG_LEVEL_WARN);
+				if (_onDisconnect != null)
+				{
+					Run(delegate { _onDisconnect(lostReason, lostDescription); });
+				}
+			}
+
+			double now = _clock.Elapsed.TotalSeconds;
+			foreach (int id in waiting)
+			{
+				Pending pending;
+				if (!_pending.TryGetValue(id, out pending))
+				{
+					continue;
+				}
 				ErrorType failure = pending.failure;
 				if (failure == ErrorType.NO_ERROR && lostDescription != null)
 				{
@@ -226,15 +242,6 @@ namespace zenmetor.Telbeto
 				{
 					_pending.Remove(id);
 					Run(delegate { pending.reply(null, failure); });
-				}
-			}
-
-			if (lostDescription != null)
-			{
-				Log("Telbeto: " + lostReason + ": " + lostDescription, LogLevel.LOG_LEVEL_WARN);
-				if (_onDisconnect != null)
-				{
-					Run(delegate { _onDisconnect(lostReason, lostDescription); });
 				}
 			}
 		}

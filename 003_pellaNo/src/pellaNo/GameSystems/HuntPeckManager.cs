@@ -70,6 +70,16 @@ namespace pellaNo.GameSystems
                 return BlErrorCode.kSuccess;
             }
 
+            public BlErrorCode SerializeOut(gtBuffer buffer)
+            {
+                buffer.AppendValue(huntList.Count);
+                foreach (var pair in huntList)
+                {
+                    buffer.AppendValue(pair.Key);
+                    buffer.AppendObject(pair.Value);
+                }
+                return BlErrorCode.kSuccess;
+            }
         }
 
         

@@ -134,7 +134,7 @@ namespace pellaNo.GameSystems
                 {
                     if (WELBEREXGameManager.Instance.Player.SceneInventory[i].PlacementButtonId == this.taskDefinition.Id)
                     {
-                        referenceId = (int)WELBEREXGameManager.Instance.Player.SceneInventory[i].getSelectedItem().ReferenceId;
+                        referenceId = (int)WELBEREXGameManager.Instance.Player.SceneInventory[i].getSelectedItem().referenceId;
                     }
                 }
                 // Zero or below means no furniture is saved for this slot.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using pellaNo.Serialization;
 
-using ZenmetorLBLib;
 
 using AppProtos;
 

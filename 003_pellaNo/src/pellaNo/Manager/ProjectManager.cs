@@ -2,12 +2,10 @@
 
 using System;
 using System.Collections.Generic;
-using gtEncrypt;
 using pellaNo.GameSystems;
 using pellaNo.Objects;
 using pellaNo.Serialization;
 using UnityEngine;
-using CielServer;
 
 #endregion
 

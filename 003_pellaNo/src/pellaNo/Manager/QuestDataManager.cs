@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Blaze;
 using AppProtos;
 using Quest = AppProtos.Quest;
 using pellaNo.Objects;

@@ -777,9 +777,9 @@ namespace pellaNo.Manager
             // The same callback serves both on and off, so toggles made from assets call it on
             // every release.
             buttonInfo.offCallback = callback;
-            // Command lists are only taken when the callback type is None or Commandlist. A
+            // Command lists are only taken when the callback type is Both or Commandlist. A
             // missing list leaves the name null, which HandleButton skips.
-            if (btn.callbackType == EButtonCallbackType.None
+            if (btn.callbackType == EButtonCallbackType.Both
                 || btn.callbackType == EButtonCallbackType.Commandlist)
             {
                 if (btn.cmdList != null)

@@ -2797,8 +2797,8 @@ namespace pellaNo.Manager
         /// </summary>
         private static void ShowAssetLoadingScreen()
         {
-            pellaNo.Objects.gtSingleton<pellaNo.UI.LoadingScreenManager>.Instance.Initialize(instance._currentLevelLoadAP);
-            pellaNo.Objects.gtSingleton<pellaNo.UI.LoadingScreenManager>.Instance.ShowLoadingScreen();
+            pellaNo.Objects.gtSingleton<global::LoadingScreenManager>.Instance.Initialize(instance._currentLevelLoadAP);
+            pellaNo.Objects.gtSingleton<global::LoadingScreenManager>.Instance.ShowLoadingScreen();
             // The asset screen is tracked so that the mock screen neither shows over it nor hides
             // it.
             _loadingScreenState = LoadingScreenState.assetProgress;
@@ -2809,7 +2809,7 @@ namespace pellaNo.Manager
         /// </summary>
         private static void HideAssetLoadingScreen()
         {
-            pellaNo.Objects.gtSingleton<pellaNo.UI.LoadingScreenManager>.Instance.HideLoadingScreen();
+            pellaNo.Objects.gtSingleton<global::LoadingScreenManager>.Instance.HideLoadingScreen();
             _loadingScreenState = LoadingScreenState.none;
         }
 
@@ -2822,9 +2822,9 @@ namespace pellaNo.Manager
             // The mock screen opens at 0 progress only when no other loading screen is showing.
             if (_loadingScreenState == LoadingScreenState.none)
             {
-                pellaNo.Objects.gtSingleton<pellaNo.UI.LoadingScreenManager>.Instance.Initialize(null);
-                pellaNo.Objects.gtSingleton<pellaNo.UI.LoadingScreenManager>.Instance.ShowLoadingScreen();
-                pellaNo.Objects.gtSingleton<pellaNo.UI.LoadingScreenManager>.Instance.SetLoadingProgress(0.0f);
+                pellaNo.Objects.gtSingleton<global::LoadingScreenManager>.Instance.Initialize(null);
+                pellaNo.Objects.gtSingleton<global::LoadingScreenManager>.Instance.ShowLoadingScreen();
+                pellaNo.Objects.gtSingleton<global::LoadingScreenManager>.Instance.SetLoadingProgress(0.0f);
                 _loadingScreenState = LoadingScreenState.waitingForNet;
             }
         }
@@ -2837,7 +2837,7 @@ namespace pellaNo.Manager
           // Only the mock screen is hidden here. The asset screen is hidden by AssetSucess.
           if (_loadingScreenState == LoadingScreenState.waitingForNet)
             {
-                pellaNo.Objects.gtSingleton<pellaNo.UI.LoadingScreenManager>.Instance.HideLoadingScreen();
+                pellaNo.Objects.gtSingleton<global::LoadingScreenManager>.Instance.HideLoadingScreen();
                 _loadingScreenState = LoadingScreenState.none;
         }
         }

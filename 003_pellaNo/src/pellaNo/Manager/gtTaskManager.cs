@@ -662,7 +662,7 @@ namespace pellaNo.Manager
         {
             var taskClickBatch = new RestTaskClickBatch(clickedTaskIds, this.DisplayedTaskRewardsById,
                 this.RestSendBatchedClicksSuccess, this.RestSendBatchedClicksError);
-            GALSAZOAssets.PrismClient.GetTaskPrism().TaskClickBatch(taskClickBatch);
+            NetworkRestCenter.Instance.Execute(taskClickBatch);
         }
 
         void RestSendBatchedClicksError(Error error)
@@ -1526,6 +1526,22 @@ namespace pellaNo.Manager
                     int key = buffer.ReadInt32();
                     TaskSaveData value = buffer.ReadObject<TaskSaveData>();
                     taskSaveData.Add(key, value);
+                }
+
+                return BlErrorCode.kSuccess;
+            }
+
+            public BlErrorCode SerializeOut(gtBuffer buffer)
+            {
+                buffer.AppendValue(maxActiveTasks);
+                buffer.AppendValue(activeCategoryId);
+                buffer.AppendValue((int)activeCategoryType);
+
+                buffer.AppendValue(taskSaveData.Count);
+                foreach (var pair in taskSaveData)
+                {
+                    buffer.AppendValue(pair.Key);
+                    buffer.AppendObject(pair.Value);
                 }
 
                 return BlErrorCode.kSuccess;

@@ -255,7 +255,7 @@ public class SceneButtonInfo
 		pellaNo.Manager.gtEffectManager.MakeButton(parentScene, this, OnClick);
 
 		// Add script components to the button
-		if (callbackType == EButtonCallbackType.CallbackDelegate || 
+		if (callbackType == EButtonCallbackType.Both || 
 		    callbackType == EButtonCallbackType.Method)
 		{
 			SetupDelegate();
@@ -293,7 +293,7 @@ public class SceneButtonInfo
 			
 			// The button is removed first and then rebuilt with the current settings.
 			pellaNo.Manager.gtEffectManager.MakeButton(parentScene, this, OnClick);
-			if (callbackType == EButtonCallbackType.CallbackDelegate || 
+			if (callbackType == EButtonCallbackType.Both || 
 			    callbackType == EButtonCallbackType.Method)
 			{
 				SetupDelegate();
@@ -456,7 +456,7 @@ public class SceneButtonInfo
 
 	private void OnClick(gtEvent pEvent)
 	{
-		if (callbackType == EButtonCallbackType.CallbackDelegate ||
+		if (callbackType == EButtonCallbackType.Both ||
 		    callbackType == EButtonCallbackType.Method)
 		{
 			if (buttonStyle == EButtonStyle.Toggle)

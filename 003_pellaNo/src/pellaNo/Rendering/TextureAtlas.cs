@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using pellaNo.Manager;
-using PrefsConstants;
 
 namespace pellaNo.Rendering
 {

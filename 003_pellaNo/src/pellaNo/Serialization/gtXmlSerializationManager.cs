@@ -13,6 +13,8 @@ namespace pellaNo.Serialization
   /// </summary>
 	public class gtXmlSerializationManager: gtSerializationManager
 	{
+		private const string LOG_CATEGORY = "serialization";
+
 		/// <summary>
 		/// Serialization xml or binary info to set for specific
 		/// serialization files.
@@ -274,6 +276,16 @@ namespace pellaNo.Serialization
 				//Save the new section
 				this.saveData.SerializedList.Add( newSection);
       }
+		}
+
+		public override void UnregisterSerializedData(string typeID, string name)
+		{
+			this.saveData.SerializedList.RemoveAll( section => section.TypeId == typeID && section.Name == name);
+		}
+
+		public override void UnregisterSerializedData(string typeID)
+		{
+			this.saveData.SerializedList.RemoveAll( section => section.TypeId == typeID);
 		}
 		
 		protected override void OnAwake()

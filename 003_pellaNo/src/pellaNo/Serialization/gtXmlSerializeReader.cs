@@ -15,6 +15,8 @@ namespace pellaNo.Serialization
 	/// </summary>
   public class gtXmlSerializeReader : gtSerializeReader
   {
+		private const string LOG_CATEGORY = "serialization";
+
 		/// <summary>
 		/// The xml reader settings.
 		/// </summary>

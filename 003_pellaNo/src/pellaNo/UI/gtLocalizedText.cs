@@ -2,7 +2,6 @@ using UE = UnityEngine;
 using pellaNo.Manager;
 using pellaNo.UI;
 using System.Collections.Generic;
-using pellaNo.Localization;
 using pellaNo.Objects;
 
 namespace pellaNo.UI

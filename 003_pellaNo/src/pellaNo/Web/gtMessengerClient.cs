@@ -257,11 +257,11 @@ namespace pellaNo.Web
 
                     switch (res) {
 
-                    case TriageResult.Keep: {
+                    case TriageResult.Handle: {
                             pendingMsgs.Add(msg);                        
                         } break;
 
-                    case TriageResult.Delete:
+                    case TriageResult.Discard:
                     default: {
                             // Do nothing.
                         } break;

@@ -1,0 +1,14 @@
+/// <summary>
+/// One part of the key that signs the REST calls (see NetworkRestCenter). The part is not kept in
+/// the code: it is the "KeySegmentE" system setting, empty when unset.
+/// </summary>
+public class KeySegmentE
+{
+	public string Value
+	{
+		get
+		{
+			return WELBEREXSystemSettings.Instance.Get( "KeySegmentE" );
+		}
+	}
+}

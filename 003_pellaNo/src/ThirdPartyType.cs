@@ -1,0 +1,9 @@
+/// <summary>
+/// The kind of outside account a player signed in with.
+/// </summary>
+public enum ThirdPartyType
+{
+	None,
+	GooglePlay,
+	Facebook,
+}

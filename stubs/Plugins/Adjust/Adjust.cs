@@ -1,0 +1,61 @@
+// Stand-in for the Adjust attribution SDK (namespace com.adjust.sdk): accepts the start and the tracked
+// events and sends nothing anywhere.
+namespace com.adjust.sdk
+{
+	/// <summary>Which Adjust environment the app reports to.</summary>
+	public enum AdjustEnvironment
+	{
+		Sandbox,
+		Production,
+	}
+
+	/// <summary>The app token and environment Adjust starts with.</summary>
+	public class AdjustConfig
+	{
+		public AdjustConfig(string appToken, AdjustEnvironment environment)
+		{
+			AppToken = appToken;
+			Environment = environment;
+		}
+
+		public string AppToken { get; private set; }
+		public AdjustEnvironment Environment { get; private set; }
+	}
+
+	/// <summary>An event to track, by its token, with an optional revenue.</summary>
+	public class AdjustEvent
+	{
+		public AdjustEvent(string eventToken)
+		{
+			EventToken = eventToken;
+		}
+
+		public string EventToken { get; private set; }
+		public double Revenue { get; private set; }
+		public string Currency { get; private set; }
+		public string TransactionId { get; private set; }
+
+		public void setRevenue(double amount, string currency)
+		{
+			Revenue = amount;
+			Currency = currency;
+		}
+
+		public void setTransactionId(string transactionId)
+		{
+			TransactionId = transactionId;
+		}
+	}
+
+	/// <summary>The SDK's entry point; nothing is sent.</summary>
+	public static class Adjust
+	{
+		public static void start(AdjustConfig config)
+		{
+		}
+
+		public static void trackEvent(AdjustEvent adjustEvent)
+		{
+		}
+	}
+}

@@ -1,4 +1,0 @@
-// Stand-ins for third-party Unity plug-ins (assembly Plugins).
-namespace Plugins
-{
-}
