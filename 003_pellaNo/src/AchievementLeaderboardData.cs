@@ -101,7 +101,7 @@ public static class AchievementLeaderboardData
 
 	/// <summary>
 	/// Reports every rank achievement at or below the current league at 100 percent on each call.
-	/// For example, a player in SOUND_HOT gets bronze, silver and gold. This relies on SONG_LEAGUE
+	/// For example, a player in Gold gets bronze, silver and gold. This relies on FameLeague
 	/// values rising with rank.
 	/// </summary>
 	public static void CheckForCompletedAchievements()
@@ -111,27 +111,27 @@ public static class AchievementLeaderboardData
 		// Without a current league nothing is reported.
 		if(WELBEREXGameManager.Instance != null && WELBEREXGameManager.Instance.Player != null && WELBEREXGameManager.Instance.Player.CurLeague != null)
 		{
-			if(WELBEREXGameManager.Instance.Player.CurLeague.type >= SONG_LEAGUE.BEATWET)
+			if(WELBEREXGameManager.Instance.Player.CurLeague.type >= AppProtos.FameLeague.Bronze)
 			{
 				achieveIDs.Add(AchievementLeaderboardData.GetAchieveIdCode ("WELREVIOPOP_BRONZE_AGE"));
 			}
 			
-			if(WELBEREXGameManager.Instance.Player.CurLeague.type >= SONG_LEAGUE.CAN_GET_SICK)
+			if(WELBEREXGameManager.Instance.Player.CurLeague.type >= AppProtos.FameLeague.Silver)
 			{
 				achieveIDs.Add(AchievementLeaderboardData.GetAchieveIdCode ("WELREVIOPOP_SILVER_LINING"));
 			}
 			
-			if(WELBEREXGameManager.Instance.Player.CurLeague.type >= SONG_LEAGUE.SOUND_HOT)
+			if(WELBEREXGameManager.Instance.Player.CurLeague.type >= AppProtos.FameLeague.Gold)
 			{
 				achieveIDs.Add(AchievementLeaderboardData.GetAchieveIdCode ("WELREVIOPOP_GOLD_STANDARD"));
 			}
 			
-			if(WELBEREXGameManager.Instance.Player.CurLeague.type >= SONG_LEAGUE.SUPER_BALLIN)
+			if(WELBEREXGameManager.Instance.Player.CurLeague.type >= AppProtos.FameLeague.Platinum)
 			{
 				achieveIDs.Add(AchievementLeaderboardData.GetAchieveIdCode ("WELREVIOPOP_PLATINUM_BLOND"));
 			}
 			
-			if(WELBEREXGameManager.Instance.Player.CurLeague.type >= SONG_LEAGUE.ONE_OF_A_KIND)
+			if(WELBEREXGameManager.Instance.Player.CurLeague.type >= AppProtos.FameLeague.Diamond)
 			{
 				achieveIDs.Add(AchievementLeaderboardData.GetAchieveIdCode ("WELREVIOPOP_BRIGHT_DIAMOND"));
 			}		

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 
 using pellaNo.GameSystems;
+using Task = pellaNo.GameSystems.Task;
 using pellaNo.Manager;
 using pellaNo.Objects;
 

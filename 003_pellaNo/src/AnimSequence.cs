@@ -39,7 +39,7 @@ public class AnimSequence : MonoBehaviour {
 	/// Does nothing but warn while a sequence runs unless forceStop is set; forceStop ends the
 	/// current run first and fires its done callback.
 	/// </summary>
-	public void Play(bool forward, bool forceStop, float speed = 1f, float timeBetweenAnims = 1f, bool loop = false)
+	public void Play(bool forward, bool forceStop = false, float speed = 1f, float timeBetweenAnims = 1f, bool loop = false)
 	{
 		if(clipSeqCo != null) 
 		{

@@ -274,16 +274,16 @@ public class AvatarCreationMenu : Menu
 		SocialManager.Instance.Facebook.Login(OnFacebookConnected);
 	}
 
-    private void OnFacebookConnected( EFBResponseType type, IResult result )
+    private void OnFacebookConnected( gtFacebook.EFBResponseType type, IResult result )
     {
-        if ( type == EFBResponseType.LoginComplete )
+        if ( type == gtFacebook.EFBResponseType.LoginComplete )
         {
 			// Discovery sync first asks the server whether this Facebook account already owns
 			// another save.
 			RestFacebookUpdate request = new RestFacebookUpdate(SocialManager.Instance.Facebook.FBAccessToken, UpdateSocialNetworkOauthRequest.UserSyncType.LinkIfNoOtherUserIsLinked, OnFacebookUpdateSuccess, OnFacebookUpdateFailure);
 			NetworkRestCenter.Instance.Execute(request);
         }
-        else if ( type == EFBResponseType.LoginFailure )
+        else if ( type == gtFacebook.EFBResponseType.LoginFailure )
         {
             SocialManager.Instance.Facebook.Logout();
         }

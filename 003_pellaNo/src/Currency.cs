@@ -1,4 +1,3 @@
-using PlayerPrefName;
 using UnityEngine;
 
 public class Currency : MonoBehaviour

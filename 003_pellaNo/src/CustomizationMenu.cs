@@ -68,7 +68,22 @@ public class CustomizationMenu : Menu
 		skin = 45,
 		eyeBrows = 46,
 		eyeColor = 47,
-        lipColor = 134
+        lipColor = 134,
+        // Colour sub-categories: each colours the items of the sub-category it names.
+        BodyColor = skin,
+        skinColor = skin,
+        HairColor = hair,
+        hairColor = hair,
+        Hair = hair,
+        EyeShadowColor = eyeShadow,
+        eyeShadowColor = eyeShadow,
+        EyeColor = eyeColor,
+        Eyes = eyes,
+        LipColor = lipColor,
+        Lipstick = lipColor,
+        EyebrowColor = eyeBrows,
+        EyelashColor = 135,
+        Tattoos = tattoo
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using PlayerPrefName;
 using AppProtos;
 
 [Obsolete("TODO: Delete. Seems like we're not using a dropdown for language select.", true)]

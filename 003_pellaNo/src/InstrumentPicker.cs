@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using pellaNo.GameSystems;
+using Task = pellaNo.GameSystems.Task;
 using AppProtos;
 using pellaNo.Objects;
 

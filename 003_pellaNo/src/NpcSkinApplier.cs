@@ -7,7 +7,6 @@ using pellaNo.Rendering;
 #pragma warning disable 618
 
 
-using UnityZenmetorLBSchema;
 
 /// <summary>
 /// Dresses an NPC from static data by NPCID, or from an Npc object built from a friend's public

@@ -1,6 +1,5 @@
 using UnityEngine;
 using AppProtos;
-using ZenmetorLBCore;
 
 /// <summary>
 /// Represents a tab button in the UI_options window

@@ -1212,7 +1212,7 @@ public class Player
 			int itemRefId = inventoryList[0];
 			BodyItem bodyItem = StaticDataManager.Instance.BodyItem[itemRefId];
 			ItemCategory itemCategory = StaticDataManager.Instance.ItemCategory[(int)bodyItem.itemCategoryId];
-			if(itemCategory.id == (uint)ItemSubCategory.Body)
+			if(itemCategory.id == (uint)CustomizationMenu.SubCategories.skin)
 			{
 
 			}
@@ -1253,16 +1253,16 @@ public class Player
 			}
 		}
 
-		SetSkinColor( GetRandomColor( (int)ItemSubCategory.Skin ) );
-		SetHairColor( GetRandomColor( (int)ItemSubCategory.Hair ) );
-		SetEyeColor( GetRandomColor( (int)ItemSubCategory.EyeColor ) );
+		SetSkinColor( GetRandomColor( (int)CustomizationMenu.SubCategories.BodyColor ) );
+		SetHairColor( GetRandomColor( (int)CustomizationMenu.SubCategories.HairColor ) );
+		SetEyeColor( GetRandomColor( (int)CustomizationMenu.SubCategories.EyeColor ) );
 
 		// Lip and eyeshadow colors are randomised only for female players. Otherwise the previous
 		// values remain.
 		if ( Gender == eGender.Female )
 		{
-			SetLipColor( GetRandomColor( (int)ItemSubCategory.Lip ) );
-			SetEyeShadowColor( GetRandomColor( (int)ItemSubCategory.EyeShadow ) );
+			SetLipColor( GetRandomColor( (int)CustomizationMenu.SubCategories.LipColor ) );
+			SetEyeShadowColor( GetRandomColor( (int)CustomizationMenu.SubCategories.EyeShadowColor ) );
 		}
 
 		SetupEquippedItems( argCallback );

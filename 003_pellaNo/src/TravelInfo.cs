@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using AppProtos;
+using Location = AppProtos.Location;
 using pellaNo;
 using pellaNo.Collections;
 using pellaNo.GameSystems;

@@ -8,7 +8,6 @@ using pellaNo.Manager;
 using pellaNo.Objects;
 using pellaNo.GameSystems;
 using AppProtos;
-using Net;
 
 public class WELBEREXConcertPC : WELBEREXProjectController {
     private ThemeMenu themeMenu;

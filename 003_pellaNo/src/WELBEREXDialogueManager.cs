@@ -2,7 +2,6 @@ using pellaNo.Manager;
 using pellaNo.UI;
 using pellaNo.Objects;
 using UnityEngine;
-using App.Shared.GameSystems.QuestSystem;
 
 /// <summary>
 /// A static component for notifying the client that dialogue is available. This can be triggered on map load, for example.

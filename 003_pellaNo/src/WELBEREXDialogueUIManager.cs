@@ -1,12 +1,11 @@
 using System.Collections.Generic;
 using AppProtos;
 using pellaNo.GameSystems;
+using Task = pellaNo.GameSystems.Task;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using UnityEngine;
-using App.Shared.GameSystems.QuestSystem;
 using AppProtoSerializers;
-using App.Shared.SideEffects;
 
 /// <summary>
 /// Links DialogueDataManager callbacks to player currencies, rewards and quest events, and tracks

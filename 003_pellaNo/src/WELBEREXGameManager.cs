@@ -5,6 +5,7 @@ using System.IO;
 using UnityEngine;
 using pellaNo;
 using pellaNo.GameSystems;
+using Task = pellaNo.GameSystems.Task;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using pellaNo.Web;
@@ -189,7 +190,7 @@ public class WELBEREXGameManager : gtGameManager
                     ProjectInstance project = ProjectManager.Instance.CurrActiveProject;
                     // Only projects at or beyond the Recording stage get progress reminders. Times
                     // are in seconds, measured against gtTimer.CurrentRealTime.
-                    if (project != null && project.basicData.stage >= (int)ProjectStage.Recording)
+                    if (project != null && project.basicData.stage >= (int)EProjectStage.Working)
                     {
                         double timeEnd = project.basicData.stageStartedTime + project.basicData.workingStageDuration;
                         double timeLeft = timeEnd - gtTimer.CurrentRealTime;

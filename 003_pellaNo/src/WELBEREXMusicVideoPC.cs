@@ -6,7 +6,6 @@ using pellaNo;
 using pellaNo.Objects;
 using pellaNo.Manager;
 using pellaNo.GameSystems;
-using Loader;
 using AppProtos;
 using LZ4Sharp;
 using gtProjectManager = pellaNo.Objects.gtStaticComponent<pellaNo.Manager.ProjectManager>;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using AppProtos;
 
-using callaza.Data;
 
 using pellaNo;
 using pellaNo.Objects;

@@ -6,6 +6,7 @@ using pellaNo.UI;
 using pellaNo.Objects;
 using pellaNo.Serialization;
 using pellaNo.GameSystems;
+using Task = pellaNo.GameSystems.Task;
 using pellaNo.Manager;
 using AppProtos;
 

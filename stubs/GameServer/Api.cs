@@ -33,7 +33,13 @@ namespace GameServer
 			Post<ProgressTutorialRequest>("/api/quest/tutorial/progress", r => Session(r.payloadSecurity, (me, users) => ProgressTutorial(me, r)));
 			Post<AvatarPurchaseRequest>("/api/avatar/purchase", r => Session(r.payloadSecurity, (me, users) => PurchaseAvatar(me, r)));
 			Post<ReportPlayerRequest>("/api/report/player", r => Session(r.payloadSecurity, (me, users) => ReportPlayer(me, users, r)));
+			RegisterGameApi();
 		}
+
+		/// <summary>
+		/// The calls of the game's other Rest* classes register here, in a file of their own.
+		/// </summary>
+		partial void RegisterGameApi();
 
 		#region Session
 		/// <summary>
@@ -381,7 +387,8 @@ namespace GameServer
 		private object FinishQuest(UserRecord me, QuestCompleteRequest request)
 		{
 			QuestCompleteResponse reply = new QuestCompleteResponse();
-			if (!Content.Table<Quest>("Quests").Any(q => q.id == request.questId))
+			Quest q = Content.Table<Quest>("Quests").Find(quest => quest.id == request.questId);
+			if (q == null)
 			{
 				reply.status = QuestCompleteResponse.Status.FailedNotVerified;
 				return reply;
@@ -389,6 +396,8 @@ namespace GameServer
 			if (!me.User.completedQuests.Contains(request.questId))
 				me.User.completedQuests.Add(request.questId);
 			reply.status = QuestCompleteResponse.Status.Success;
+			if (q.success != null)
+				reply.awards.AddRange(Award(me.User, q.success.rewards, reply.levelAwards));
 			return reply;
 		}
 

@@ -32,11 +32,17 @@ namespace UnityEngine
 		bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera);
 	}
 
-	public sealed class GUIStyle
+	public sealed class GUIStyleState
 	{
+		public Texture2D background { get; set; }
 	}
 
-	public sealed class GUISkin : Object
+	public sealed class GUIStyle
+	{
+		public GUIStyleState normal { get; set; } = new GUIStyleState();
+	}
+
+	public sealed class GUISkin : ScriptableObject
 	{
 		public GUIStyle box { get; set; } = new GUIStyle();
 	}

@@ -176,6 +176,9 @@ namespace UnityEngine
 		{
 		}
 
+		/// <summary>Pixels are not kept.</summary>
+		public void SetPixel(int x, int y, Color color) { }
+
 		public void Apply() { }
 		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
 

@@ -121,6 +121,14 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
+		/// <summary>An engine built-in asset: a blank one of the type asked for (e.g. the Arial font).</summary>
+		public static Object GetBuiltinResource(Type type, string path)
+		{
+			Object asset = (Object)Activator.CreateInstance(type, true);
+			asset.name = Path.GetFileNameWithoutExtension(path);
+			return asset;
+		}
+
 		/// <summary>Nothing to unload; returns a finished operation.</summary>
 		public static AsyncOperation UnloadUnusedAssets()
 		{

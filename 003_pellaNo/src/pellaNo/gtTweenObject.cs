@@ -516,7 +516,7 @@ namespace pellaNo
             return this;
         }
 
-        public gtTweenObject WithCallback(TweenCallbackFunction tweenCb, object userData)
+        public gtTweenObject WithCallback(TweenCallbackFunction tweenCb, object userData = null)
         {
             tweenCallback	= tweenCb;
             callbackData	= userData;

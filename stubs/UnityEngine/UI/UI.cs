@@ -69,6 +69,12 @@ namespace UnityEngine.UI
 		{
 			get { return value.Length * fontSize * 0.5f; }
 		}
+
+		/// <summary>Height of the text: one font size a line.</summary>
+		public virtual float preferredHeight
+		{
+			get { return value.Split('\n').Length * fontSize; }
+		}
 	}
 
 	/// <summary>A sprite drawn as a UI element.</summary>

@@ -6,10 +6,10 @@ namespace pellaNo.GameSystems
 {
 	public class TaskCurrency
 	{
-		private Cost.Type name;
+		private AppProtos.Cost.Type name;
 		private int amount;
 
-		public Cost.Type Name
+		public AppProtos.Cost.Type Name
 		{
 			get { return name; }
 			set { name = value; }

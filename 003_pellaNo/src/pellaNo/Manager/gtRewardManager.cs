@@ -56,7 +56,7 @@ namespace pellaNo.Manager
 		/// <summary>
 		/// An amount of zero grants nothing and only logs a warning.
 		/// </summary>
-		public virtual void GenerateReward( Vector2 position, AwardableEnum type, int amount, int refId, string source )
+		public virtual void GenerateReward( Vector2 position, AwardableEnum type, int amount, int refId = -1, string source = null )
 		{
 			// check for 0 amount early out here, caller should be smart about this though
 			if( amount == 0 )

@@ -20,7 +20,7 @@ namespace pellaNo.Manager
 	{
 		private const string stringManagerAssetName = "StringManager";
 		private gtHashTable<string> stringHash = null;
-		public StringManagerInfo managerInfo;
+		public StringManagerInfo managerInfo = new StringManagerInfo();
 		
 		/// <summary>
 		/// Both indexers return null and log an error when the string is missing.

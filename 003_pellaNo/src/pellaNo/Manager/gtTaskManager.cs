@@ -1431,7 +1431,7 @@ namespace pellaNo.Manager
                 TaskCurrency currencyObject = new TaskCurrency();
                 // Keys are numeric strings turned into Cost.Type values. The amounts go through
                 // Convert.ToInt32.
-                currencyObject.Name = (Cost.Type)StringX.IntValue(entry.Key);
+                currencyObject.Name = (AppProtos.Cost.Type)StringX.IntValue(entry.Key);
                 currencyObject.Amount = Convert.ToInt32(entry.Value);
                 currency.Add(currencyObject);
             }

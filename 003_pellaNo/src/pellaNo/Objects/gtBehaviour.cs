@@ -111,7 +111,7 @@ public class gtBehaviour : MonoBehaviour, IGtTweenable
 		}
 	}
 	
-	public void AddCallback(Enum type, gtEventHandler.CallbackFunction func, object userData)
+	public void AddCallback(Enum type, gtEventHandler.CallbackFunction func, object userData = null)
 	{
 		this.EventHandler.AddCallback(type, func, userData, true);
 	}

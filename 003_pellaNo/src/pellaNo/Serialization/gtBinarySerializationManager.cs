@@ -558,7 +558,7 @@ namespace pellaNo.Serialization
                     }
                     else
                     {
-                        outObject= section.ObjectData = new T();
+                        outObject= (T)(section.ObjectData = new T());
                     }
                 }
                 else

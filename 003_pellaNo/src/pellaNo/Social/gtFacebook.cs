@@ -185,7 +185,7 @@ namespace pellaNo.Social
                         }
 
                         // Get this user's facebook name.
-                        Utilities.TryGetValue(result.ResultDictionary, "name", out _name);
+                        Utilities.ObjectExtensions.TryGetValue(result.ResultDictionary, "name", out _name);
                     }
 
 					m_callback(EFBResponseType.LoginComplete, result);
