@@ -8,6 +8,7 @@ using pellaNo.Manager;
 using pellaNo.Objects;
 
 using AppProtos;
+using Cost = AppProtos.Cost;
 
 public class AddTaskBubble : Bubble
 {

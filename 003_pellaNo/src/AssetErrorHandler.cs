@@ -16,7 +16,7 @@ public static class AssetErrorHandler
 		switch (error)
 		{
 		    // Low storage offers only Quit, with no retry.
-		    case AssetManager.ErrorCodeType.diskSpace:
+		    case AssetManager.ErrorCodeType.NOT_ENOUGH_SPACE:
 				string errorTitle = Localization.Get("LOC_UI_LOW_STORAGE_SPACE");
 		        string errorMessage = Localization.Format("LOC_UI_LOW_STORAGE_SPACE_MSG", DiskSpaceCheck.MinSpaceNeededMB);
 				string confirmButtonLabel = Localization.Get("LOC_UI_QUIT");
@@ -43,7 +43,7 @@ public static class AssetErrorHandler
 					pellaNo.Objects.gtSingleton<NotificationManager>.Instance.QueueNotification(confirmBox, true);
 				}
 			    break;
-		    case AssetManager.ErrorCodeType.unableToContactServer:
+		    case AssetManager.ErrorCodeType.DOWNLOAD_ERROR:
 				string errTitle = Localization.Get("LOC_UI_CONNECTION_ERROR");
 				string errMessage = Localization.Get("LOC_UI_CONNECTION_ERROR_MSG");
 				string confirmLabel = Localization.Get("LOC_UI_OK");	
@@ -102,7 +102,7 @@ public static class AssetErrorHandler
 					pellaNo.Objects.gtSingleton<NotificationManager>.Instance.QueueNotification(confirmBox, true);
 				}
 				break;
-		    case AssetManager.ErrorCodeType.restartRequired:
+		    case AssetManager.ErrorCodeType.CRC_MISMATCH:
 				string restartTitle = Localization.Get("LOC_UI_RESTART");
 				string restartMessage = Localization.Get("LOC_UI_RESTART_FOR_NEW_DATA");
 				if (pellaNo.Objects.gtSingleton<UIBoot>.Exists())

@@ -30,7 +30,7 @@ public class CinematicTransition : MonoBehaviour
         // request.
         if (this._isInitialized && (this._currentAP != null))
         {
-            AssetProcessWWW _www = this._currentAP._wwwCall;
+            WWW _www = this._currentAP._wwwCall;
             if (_www != null)
             {
                 this.progressBar.fillAmount = _www.progress * 0.78f;

@@ -1085,8 +1085,8 @@ public class CustomizationMenu : Menu
 
         // Locked items are listed by unlock value in ascending order, so the nearest unlock comes
         // first.
-        famePurchase = famePurchase.SortByField(i => i.BodyItem.unlockValue);
-        levelPurchase = levelPurchase.SortByField(i => i.BodyItem.unlockValue);
+        famePurchase = famePurchase.SortByField(i => (int)i.BodyItem.unlockValue, false);
+        levelPurchase = levelPurchase.SortByField(i => (int)i.BodyItem.unlockValue, false);
         viewableItems.Clear();
 
         for (int i = 0; i < levelPurchase.Count;i++)
@@ -1503,7 +1503,7 @@ public class CustomizationMenu : Menu
                         ItemStateUpdateData itemStateUpdateData = new ItemStateUpdateData();
                         itemStateUpdateData.itemCategoryId = _currentSubCategory;
                         itemStateUpdateData.itemRefId = equippedItemId;
-                        cartController.RemoveEquipItem(itemStateUpdateData);
+                        cartController.RemoveEquipItem(itemStateUpdateData, false);
                     }
                 }
             }

@@ -231,6 +231,13 @@ public class DialogueBox : Window {
     }
 
     /// <summary>
+    /// Sets all data, keeping the current showOptionsImmediate.
+    /// </summary>
+    public void SetData(DialogueNodeData dialogueData, Npc npc) {
+        SetData(dialogueData, npc, showOptionsImmediate);
+    }
+
+    /// <summary>
     /// Sets all data and initializes the dialogue box.
     /// </summary>
     /// <param name="showOptionsImmediate">When true shows all options immediately.</param>
@@ -769,7 +776,7 @@ public class DialogueBox : Window {
             // did this come from a boss battle?
             if (restDialogueConfirm.PayloadReply.leaderboardPosition != null) {
                 WELBEREXGameManager.Instance.Player.SetArtistLeaderboardRank(restDialogueConfirm.PayloadReply.leaderboardPosition.rank);
-                WELBEREXGameManager.Instance.Player.SetNumFans(restDialogueConfirm.PayloadReply.leaderboardPosition.fanCount);
+                WELBEREXGameManager.Instance.Player.SetNumFans((long)restDialogueConfirm.PayloadReply.leaderboardPosition.fanCount);
                 WELBEREXGameManager.Instance.Player.SetFame(restDialogueConfirm.PayloadReply.leaderboardPosition.fame);
                 }
 

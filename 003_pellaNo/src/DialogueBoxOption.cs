@@ -1,4 +1,5 @@
 using pellaNo.Manager;
+using pellaNo;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -35,7 +35,7 @@ public class GoalInfo : MonoBehaviour
 
     private bool IsGoalAvailable(ActiveGoal goal)
     {
-        if (goal.currentStatus == GoalStatus.InProgress)
+        if (goal.currentStatus == GoalStatus.Incomplete)
         {
         }
         return false;

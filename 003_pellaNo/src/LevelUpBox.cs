@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using AppProtos;
+using pellaNo;
 using pellaNo.Objects;
 using pellaNo.Manager;
 using UnityEngine;

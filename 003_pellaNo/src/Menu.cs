@@ -1,4 +1,5 @@
 using UnityEngine;
+using pellaNo.Objects;
 
 /// <summary>
 /// Base for menus that the MenuManager tracks by Guid; pausing only flips IsPaused here, and

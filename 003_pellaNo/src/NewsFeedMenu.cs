@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using AppProtos;
 using UnityEngine;
+using pellaNo.Objects;
 
 public class NewsFeedMenu : Menu
 {

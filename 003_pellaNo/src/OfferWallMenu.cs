@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using AppProtos;
 using UnityEngine;
+using pellaNo.Objects;
 
 public class OfferWallMenu : Menu
 {

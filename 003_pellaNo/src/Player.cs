@@ -222,8 +222,10 @@ public class Player
 
 	public enum eGender
 	{
+		None = 0,
 		Male = 1,
 		Female = 2,
+		Unisex = 3,
 	}
 
 	public eGender Gender
@@ -605,11 +607,11 @@ public class Player
 			// in ascending xp order. Stopping on an exact match keeps the first row with that xp.
 			// If CurExperience is below every threshold, curLevel stays null and the second loop
 			// throws on curLevel.level.
-			if ( CurExperience >= StaticDataManager.Instance.PlayerLevel[index].xp )
+			if ( CurExperience >= (long)StaticDataManager.Instance.PlayerLevel[index].xp )
 			{
 				curLevel = StaticDataManager.Instance.PlayerLevel[index];
 
-				if ( CurExperience == StaticDataManager.Instance.PlayerLevel[index].xp )
+				if ( CurExperience == (long)StaticDataManager.Instance.PlayerLevel[index].xp )
 				{
 					break;
 				}

@@ -124,7 +124,7 @@ public class PlayerLoginValues
 
         // Non-empty stringValue entries are stored as strings; all others are stored as their
         // integerValue.
-        pellaNo.gtVariableTable.Create();
+        pellaNo.gtVariableTable.Create(new pellaNo.VariableTableInfo());
         for (int i = 0; i < user.userVariables.Count; ++i)
         {
 
@@ -221,7 +221,7 @@ public class PlayerLoginValues
         ErrorPlatform.SharedInstance.SetAccountID(user.id);
 
         // store the user variables for the game.
-        pellaNo.gtVariableTable.Create();
+        pellaNo.gtVariableTable.Create(new pellaNo.VariableTableInfo());
         for (int i = 0; i < user.userVariables.Count; ++i)
         {
 

@@ -25,6 +25,21 @@ public class PromptBox : Window
 		return result;
 	}
 
+	/// <summary>
+	/// A prompt with a header and body, placed at the tutorial marker's position.
+	/// </summary>
+	public static PromptBox Create(string header, string body, TutorialMarker marker)
+	{
+		PromptBox result = Create();
+		if (result != null)
+		{
+			result.headerLabel.text = header;
+			result.Init(body);
+			result.transform.position = marker.getPosition();
+		}
+		return result;
+	}
+
 	void CloseCompleteCallback()
 	{
 		// Detached from the window root first so it is no longer counted as a child while

@@ -1,6 +1,7 @@
 using UnityEngine;
 using AppProtos;
 using Cost = AppProtos.Cost;
+using Location = AppProtos.Location;
 using pellaNo.GameSystems;
 using pellaNo;
 using pellaNo.Collections;
@@ -24,7 +25,7 @@ public class RealEstateInfo : MonoBehaviour
         Location propertyLocation = property.locations[0];
 
         // we need the root location for the name so we grab that here.
-		Location realLocation = Location.GetRootLocation(propertyLocation.locationId);
+		Location realLocation = pellaNo.GameSystems.Location.GetRootLocation(propertyLocation.locationId);
 
 		// realLocation is dereferenced here before the null check below, so that check only guards
 		// the price and travel section.

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using AppProtos;
+using Cost = AppProtos.Cost;
 using Location = AppProtos.Location;
 using pellaNo;
 using pellaNo.Collections;
@@ -22,7 +23,7 @@ public class TravelInfo : MonoBehaviour
         headerLbl.text = Localization.Get(loc.locationName);
 
         string description = string.Empty;
-        List<Location> children = Location.GetChildrenLocations(loc.locationId);
+        List<Location> children = pellaNo.GameSystems.Location.GetChildrenLocations(loc.locationId);
         HashSet<string> locNames = new HashSet<string>();
         if (children.Count > 0)
         {

@@ -166,7 +166,19 @@ public class WELBEREXTutorialManager : MonoBehaviour
 	NavigationButton clearMusicManagementExit;
 
 	//Set at Awake
-	public static WELBEREXTutorialManager Instance { get { if (instance == null) new GameObject("TutorialManager").AddComponent<WELBEREXTutorialManager>(); return instance; } set { instance = value; } }
+	// Nothing places the manager in a scene, so the first use creates it.
+	public static WELBEREXTutorialManager Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				new GameObject("TutorialManager").AddComponent<WELBEREXTutorialManager>();
+			}
+			return instance;
+		}
+		set { instance = value; }
+	}
 	static WELBEREXTutorialManager instance;
 
 	TutorialTask currentTask;
@@ -183,7 +195,7 @@ public class WELBEREXTutorialManager : MonoBehaviour
 	{
 		// Only the first instance becomes the singleton and survives scene loads. Later copies
 		// stay in their scene and go on receiving Unity messages.
-		if (Instance == null) 
+		if (instance == null) 
 		{
 			Instance = this;
 			DontDestroyOnLoad (this);
@@ -1015,7 +1027,7 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			currentTask = tutorialTask;
 
 			if (!resuming && tutorialStepComplete != 0) {
-				WELBEREXGameManager.LogTutorialStepComplete(tutorialStepComplete);
+				WELBEREXGameManager.LogStepComplete(true, "tutorial", tutorialStepComplete);
 			}
 		}
 	}
@@ -1206,7 +1218,7 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			// tutorialStepComplete at 0 for ArriveAtSantaBarbara.
 			if (DidReturnToNormal () || IsExplainingDisablePrivomexVision ()) {
 				StartTask (TutorialTask.ArriveAtSantaBarbara);
-				WELBEREXGameManager.LogTutorialStepComplete(40);
+				WELBEREXGameManager.LogStepComplete(true, "tutorial", 40);
 			}
 		}
 
@@ -2470,7 +2482,7 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			else if (tutorialProgress == 0) {
 				//Do not send tutorial completed to Analytics (like in case of ERR_TUTORIAL)
 				WELBEREXGameManager.ClearAnalyticsSave();
-				WELBEREXGameManager.LogTutorialStepComplete(1);
+				WELBEREXGameManager.LogStepComplete(true, "tutorial", 1);
 			}
 			SetTutorialProgress (tutorialProgress);
 		}

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using AppProtos;
+using Cost = AppProtos.Cost;
 using pellaNo.GameSystems;
 using Task = pellaNo.GameSystems.Task;
 using pellaNo.Manager;

@@ -1266,7 +1266,7 @@ public class WELBEREXGameManager : gtGameManager
     private void OnSave(gtEvent pEvent)
     {
         // Re-arms a five-second timer with this same handler, so saving repeats once started.
-        gtTimer.AddDelay(5000.0D, gtHelpers.Hash("save_timer"), this, OnSave, null, 5000.0D);
+        gtTimer.AddDelay(5000.0D, gtHelpers.Hash("save_timer"), this, OnSave, null, 5000.0D, false);
     }
 
     ///

@@ -206,7 +206,7 @@ public class WELBEREXMusicVideoPC : WELBEREXProjectController
 		
 		InitProjectNPC(auditionEndNPC);
 
-		dialogueBubble = DialogueBubble.Create(new EventDelegate(new EventDelegate.Callback(DialogueBubbleClickedCb)), auditionEndNPC.transform);
+		dialogueBubble = DialogueBubble.Create(new EventDelegate(new EventDelegate.Callback(DialogueBubbleClickedCb)), auditionEndNPC.transform, true);
         dialogueBubble.Open();
 	}
 	

@@ -6,6 +6,7 @@ using pellaNo.Manager;
 using pellaNo.GameSystems;
 using UnityEngine;
 using AppProtos;
+using Cost = AppProtos.Cost;
 using gtProjectManager = pellaNo.Objects.gtStaticComponent<pellaNo.Manager.ProjectManager>;
 
 /// <summary>
@@ -187,7 +188,7 @@ public class WELBEREXNavBtnOptions : NavButtonOptions
         for (; locIndex < navButton.targetLocationNames.Length; ++locIndex)
         {
             string curTargetName = navButton.targetLocationNames[locIndex];
-            pellaNo.GameSystems.ProjectInstance project = gtProjectManager.Instance.GetProjectInstanceForEntrance(gtHelpers.Hash(curTargetName));
+            pellaNo.GameSystems.ProjectInstance project = gtProjectManager.Instance.GetProjectInstanceForEntrance(gtHelpers.Hash(curTargetName), null);
             if (project != null)
             {
                 found = true;

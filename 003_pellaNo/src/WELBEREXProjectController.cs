@@ -8,6 +8,7 @@ using pellaNo.Manager;
 using pellaNo.GameSystems;
 using pellaNo.Rendering;
 using AppProtos;
+using Task = AppProtos.Task;
 
 /// <summary>
 /// Game-specific project controller: presents rewards and news posts for finished gigs, logs

@@ -2,6 +2,7 @@ using UnityEngine;
 using pellaNo;
 using pellaNo.UI;
 using pellaNo.GameSystems;
+using pellaNo.Objects;
 
 /// <summary>
 /// HUD meter that shows the active gig's performance rating and the current location.

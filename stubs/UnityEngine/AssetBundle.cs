@@ -1,7 +1,7 @@
-// Stand-in for the Unity engine: AssetBundle. The stand-in never makes one (WWW.assetBundle is null).
+// Stand-in for the Unity engine: AssetBundle. A downloaded bundle holds no assets: the stand-in cannot read real ones.
 namespace UnityEngine
 {
-	/// <summary>A downloaded bundle of assets.</summary>
+	/// <summary>A downloaded bundle of assets (empty here).</summary>
 	public class AssetBundle : Object
 	{
 		public Object mainAsset { get; internal set; }

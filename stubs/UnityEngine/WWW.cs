@@ -19,6 +19,7 @@ namespace UnityEngine
 		string failure;
 		byte[] body = new byte[0];
 		Dictionary<string, string> headers = new Dictionary<string, string>();
+		AssetBundle bundle;
 
 		/// <summary>GET of url.</summary>
 		public WWW(string url) : this(url, null, null)
@@ -141,10 +142,15 @@ namespace UnityEngine
 			get { return done ? headers : new Dictionary<string, string>(); }
 		}
 
-		/// <summary>Always null: the stand-in cannot make asset bundles.</summary>
+		/// <summary>After a download without error, a bundle with no assets (the stand-in cannot read real ones); else null.</summary>
 		public AssetBundle assetBundle
 		{
-			get { return null; }
+			get
+			{
+				if (bundle == null && done && failure == null)
+					bundle = new AssetBundle { name = requestUrl };
+				return done && failure == null ? bundle : null;
+			}
 		}
 
 		public void Dispose()

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using UnityEngine;
 
 /// <summary>
@@ -162,7 +163,7 @@ public class EventDelegate
 		}
 		catch (TargetInvocationException e)
 		{
-			throw e.InnerException;
+			ExceptionDispatchInfo.Capture(e.InnerException).Throw();
 		}
 		return true;
 	}

@@ -32,6 +32,9 @@ public class UIWidget : UIRect
 	Color mColor = Color.white;
 	Pivot mPivot = Pivot.Center;
 
+	/// <summary>Draw order among the widgets of a panel.</summary>
+	public int depth;
+
 	/// <summary>Which side keeps the aspect ratio.</summary>
 	public AspectRatioSource keepAspectRatio = AspectRatioSource.Free;
 

@@ -112,7 +112,7 @@ namespace pellaNo.GameSystems
 
             if (gtStaticComponent<AudioManager>.Exists())
             {
-                Sound sound = gtStaticComponent<AudioManager>.Instance.GetSoundFromName(AudioClipName);
+                AppProtos.Sound sound = gtStaticComponent<AudioManager>.Instance.GetSoundFromName(AudioClipName);
                 gtStaticComponent<AudioManager>.Instance.Play(sound, transform.position);
             }
         }

@@ -36,7 +36,7 @@ namespace pellaNo.GameSystems
 		{
 			if (m_projectManager.CurrActiveProject != null)
 			{
-				if (m_projectManager.CurrActiveProject.basicData.stage == (int)StageEnum.Performance)
+				if (m_projectManager.CurrActiveProject.basicData.stage == (int)EProjectStage.Working)
 				{
 					// If the forced cosmetic note count is enabled, skill note count is forced to the value set in GameConstants csv data.
 					if (StaticDataManager.Instance.GameConstants.isForcedCosmeticNoteCountEnabled == (int)BooleanEnum.True)

@@ -462,6 +462,14 @@ namespace pellaNo.GameSystems
         public static readonly int kProjectInstance_ShowSlots = 8;
         public static readonly int kProjectInstance_MaxTaxGroups = 16;
 
+        // Project states (EProjectState values) that a project restored from the server waits in.
+        public static readonly int kState_WaitForWriteSong = (int)EProjectState.SongTypeSelect;
+        public static readonly int kState_WaitForPickConcertTheme = (int)EProjectState.ThemeSelect;
+        public static readonly int kState_WaitForConcertSuccess = (int)EProjectState.FurniturePlace;
+        public static readonly int kState_WaitForPickVideoTheme = (int)EProjectState.ThemeSelect;
+        public static readonly int kState_WaitForMusicVideoSuccess = (int)EProjectState.FurniturePlace;
+        public static readonly int kState_WaitForOpen = (int)EProjectState.Task;
+
         public ProjectInstanceBasicData basicData;
         public SProjectDef projectDef;
         public int[] instanceVarsLoc;

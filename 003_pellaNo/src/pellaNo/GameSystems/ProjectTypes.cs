@@ -7,6 +7,10 @@ namespace pellaNo.GameSystems
 		All = 0,
 		Sequential,
 		Random,
+		/// <summary>
+		/// A group whose tasks are not shown.
+		/// </summary>
+		Hidden,
 		Count
 	}
 
@@ -23,6 +27,10 @@ namespace pellaNo.GameSystems
 	/// </summary>
 	public enum EProjectStage {
 		None = 0,
+		/// <summary>
+		/// Just created: no stage has started yet.
+		/// </summary>
+		Creation = None,
 		Pending,
 		Audition,
 		Working,
@@ -31,13 +39,21 @@ namespace pellaNo.GameSystems
 		Count
 	}
 
+	/// <summary>
+	/// The project controllers name a fresh project's state NotStarted or Init, and the song
+	/// recording's song choice SongGenSelect.
+	/// </summary>
 	public enum EProjectState {
 		None = 0,
+		NotStarted = None,
+		Init = None,
 		SongTypeSelect,
 		SongSelect,
+		SongGenSelect = SongSelect,
 		ThemeSelect,
 		FurniturePlace,
-		Task
+		Task,
+		Completed
 	}
 
 	public enum EProjectTimeType {

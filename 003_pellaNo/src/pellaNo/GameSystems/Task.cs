@@ -313,10 +313,10 @@ namespace pellaNo.GameSystems
 			
             // Variable changes are applied before quest events, so event handlers see the updated
             // values.
-            foreach(Pair<string,int> varChange in Definition.VarChanges){
+            foreach(TaskVarChange varChange in Definition.VarChanges){
                 WELBEREXTaskEventHandler.VariableChange(varChange);
             }
-            foreach(Pair<string,int> varEvent in Definition.Events){
+            foreach(TaskEvent varEvent in Definition.Events){
                 WELBEREXTaskEventHandler.QuestEvent(varEvent);
             }
             if(HuntAndPeck != null) HuntAndPeck.PlayAnimation();

@@ -386,7 +386,7 @@ namespace pellaNo.Manager
             // whatever values they already hold.
             for( int i = 0; i < projectDef.numTaskGroups; ++i )
             {
-                if( projectDef.pTaskGroups[i].displayType != EProjectTaskGroupType.EProjectTaskGroupType_Hidden )
+                if( projectDef.pTaskGroups[i].displayType != EProjectGroupDisplayType.Hidden )
                 {
                     for( int slot = 0; slot < ProjectInstance.kProjectInstance_ShowSlots; ++slot )
                     {
@@ -1107,7 +1107,7 @@ namespace pellaNo.Manager
             for( int i = 0; i < projectInstance.projectDef.numTaskGroups; ++i )
             {
                 SProjectTaskGroup taskGroup = projectInstance.projectDef.pTaskGroups[i];
-                if( taskGroup.displayType == EProjectTaskGroupType.EProjectTaskGroupType_Hidden )
+                if( taskGroup.displayType == EProjectGroupDisplayType.Hidden )
                 {
                     continue;
                 }

@@ -25,8 +25,6 @@ using UnityEngine.UI;
 
 using gtEvent = pellaNo.gtEvent;
 
-using gtLogger = global::gtLogger;
-using gtHelpers = global::gtHelpers;
 
 using gtTweener = pellaNo.gtTweener;
 using gtTimer = pellaNo.gtTimer;
@@ -745,7 +743,7 @@ namespace pellaNo.Manager
             // The asset loading screen is hidden before finishing, so no progress screen stays up
             // into the fade-in.
             HideAssetLoadingScreen();
-            ChangeSceneFinish(((Web.SceneProcess)asset).Name);
+            ChangeSceneFinish(((SceneProcess)asset).Name);
             // The previous level's bundle is unloaded only after the new scene has finished. The
             // new one is kept so the next load can release it.
             if (instance._lastLevelLoadAP != null) {

@@ -16,6 +16,14 @@ public static class DictionaryExtension
 	}
 
 	/// <summary>
+	/// The keys as a new list, in the dictionary's order.
+	/// </summary>
+	public static List<TKey> KeysAsList<TKey, TValue>(this Dictionary<TKey, TValue> dictionary)
+	{
+		return new List<TKey>(dictionary.Keys);
+	}
+
+	/// <summary>
 	/// The values as a new list, in the dictionary's order.
 	/// </summary>
 	public static List<TValue> ValuesAsList<TKey, TValue>(this Dictionary<TKey, TValue> dictionary)

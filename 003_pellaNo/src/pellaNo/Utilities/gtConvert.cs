@@ -3,7 +3,7 @@ namespace pellaNo.Utilities {
 	using System.Collections.Generic;
 	using System.Runtime.InteropServices;
 	using UnityEngine;
-	public class gtConvert {
+	public static class gtConvert {
 
 		//--------------------------------------------------------------------------------------
 		// Converts a string to the appropriate color
@@ -65,7 +65,7 @@ namespace pellaNo.Utilities {
 
 		//--------------------------------------------------------------------------------------
 		// Returns a json_parser value. If it does not exist, it returns the default value.
-		public static T ConvertJsonValue<T>(Dictionary<string, object> parsedJson, string key,
+		public static T ConvertJsonValue<T>(this Dictionary<string, object> parsedJson, string key,
 		                                    [Optional] T defaultVal) {
 			// If the key is missing and no default is passed, the result is default(T).
 			if (!parsedJson.ContainsKey(key)) {
