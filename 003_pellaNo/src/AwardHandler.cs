@@ -163,8 +163,8 @@ public class AwardHandler
         // durables or energy stay in the list for the caller.
         for(int i = (questRewardData.Count - 1); i >= 0; i--)
         {
-            if(questRewardData[i].rewardType == AwardableEnum.Cash ||
-               questRewardData[i].rewardType == AwardableEnum.Gems ||
+            if(questRewardData[i].rewardType == AwardableEnum.ItemBody ||
+               questRewardData[i].rewardType == AwardableEnum.ItemFurniture ||
                questRewardData[i].rewardType == AwardableEnum.Energy)
             {
                 if(questRewardData[i].rewardType == AwardableEnum.Energy)
@@ -299,8 +299,8 @@ public class AwardHandler
         // notice for C is queued before A's, and only [B] is left.
         for(int i = awards.Count - 1; i >= 0; i--)
         {
-            if(awards[i].item.type == AwardableEnum.Cash ||
-               awards[i].item.type == AwardableEnum.Gems)
+            if(awards[i].item.type == AwardableEnum.ItemBody ||
+               awards[i].item.type == AwardableEnum.ItemFurniture)
             {
                 QueueItemReceivedNotification(awards[i]);
                 awards.RemoveAt(i);

@@ -91,7 +91,8 @@ public class GALSAZOLanguageSelection
 	/// </summary>
 	public void CreateGALSAZOLanguageDictionaryAndLoad(string language)
 	{
-		string path = LocalStorageUtil.GetRawPersistentDataPath() + language + ".bytes";
+		// The boot writes the downloaded file there (LocalStorageUtil.GetRawPersistentDataPath()).
+		string path = Application.persistentDataPath + "/" + language + ".bytes";
 		List<List<string>> table = File.Exists(path) ? gtCSV.GetCSVData(path) : null;
 		if (table == null)
 		{

@@ -1,6 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using ProtoBuf;
 using AppProtos;
 using UnityEngine;
@@ -60,4 +63,120 @@ public sealed class NetworkRestCenter
 	private string secretKey = "SECRET_KEY_PLACEHOLDER";
 	private const int CALL_QUEUE_CAPACITY = 5;
 	private Queue<NetworkRestCall> callQueue = new Queue<NetworkRestCall>(CALL_QUEUE_CAPACITY);
+
+	/// <summary>
+	/// The REST root: "http://" and the host set on WELBEREXNetworkManager.
+	/// </summary>
+	public string SERVER_URL
+	{
+		get
+		{
+			return "http://" + Network.WELBEREXNetworkManager.Instance.host;
+		}
+	}
+
+	/// <summary>
+	/// Queues the call. Calls run one at a time in the order queued: an idle worker takes the call
+	/// at once, otherwise the next worker released takes it.
+	/// </summary>
+	public void Execute(NetworkRestCall restCall)
+	{
+		callQueue.Enqueue(restCall);
+		AllocateNextCall();
+	}
+
+	/// <summary>
+	/// Called by a worker once it is back on the idle list.
+	/// </summary>
+	public void OnWorkerReleased()
+	{
+		AllocateNextCall();
+	}
+
+	private void AllocateNextCall()
+	{
+		if (callQueue.Count > 0 && idleWorkers.Count > 0)
+		{
+			NetworkRestWorker worker = idleWorkers[0];
+			idleWorkers.RemoveAt(0);
+			busyWorkers.Add(worker);
+			worker.Allocate(callQueue.Dequeue());
+		}
+	}
+
+	/// <summary>
+	/// A queued or running call of this type, or null when there is none.
+	/// </summary>
+	public NetworkRestCall FindActiveRequest(Type callType)
+	{
+		foreach (NetworkRestCall restCall in callQueue)
+		{
+			if (restCall.GetType() == callType)
+				return restCall;
+		}
+		for (int i = 0; i < busyWorkers.Count; i++)
+		{
+			if (busyWorkers[i].RestCall != null && busyWorkers[i].RestCall.GetType() == callType)
+				return busyWorkers[i].RestCall;
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Drops the queued calls and stops the running ones, whose callbacks are then never called.
+	/// </summary>
+	public void RemoveAllRequests()
+	{
+		callQueue.Clear();
+		foreach (NetworkRestWorker worker in busyWorkers.ToArray())
+		{
+			worker.Abort();
+			worker.StopAllCoroutines();
+			worker.Release();
+		}
+	}
+
+	/// <summary>
+	/// Lowercase hex of the HMAC-SHA256 of the whole stream, whatever its position, keyed with the
+	/// UTF-8 bytes of the secret key. Requests carry it in their "hash" header, replies in "HASH".
+	/// </summary>
+	public string Hash(ref MemoryStream stream)
+	{
+		byte[] hash;
+		using (HMACSHA256 hmac = new HMACSHA256(Encoding.UTF8.GetBytes(secretKey)))
+		{
+			hash = hmac.ComputeHash(stream.ToArray());
+		}
+
+		StringBuilder hex = new StringBuilder(hash.Length * 2);
+		for (int i = 0; i < hash.Length; i++)
+		{
+			hex.Append(hash[i].ToString("x2"));
+		}
+		return hex.ToString();
+	}
+
+	/// <summary>
+	/// The payload security for a request: a copy of the last one the server sent, sent back as it
+	/// came, or an empty one before any.
+	/// </summary>
+	public PayloadSecurity CreateNewPayloadSecurity()
+	{
+		PayloadSecurity newPayloadSecurity = new PayloadSecurity();
+		if (payloadSecurity != null)
+		{
+			newPayloadSecurity.userId = payloadSecurity.userId;
+			newPayloadSecurity.sessionKey = payloadSecurity.sessionKey;
+			newPayloadSecurity.syncSeq = payloadSecurity.syncSeq;
+		}
+		return newPayloadSecurity;
+	}
+
+	/// <summary>
+	/// Keeps the payload security of a reply for the next requests; null forgets it.
+	/// </summary>
+	public void UpdatePayloadSecurity(PayloadSecurity newPayloadSecurity)
+	{
+		payloadSecurity = newPayloadSecurity;
+	}
 }

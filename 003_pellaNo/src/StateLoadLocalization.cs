@@ -92,7 +92,7 @@ public class StateLoadLocalization : State
 
     private bool IsLocalizationFileExist()
     {
-        string localizationFileName = "Localization/" + languageSet;
+        string localizationFileName = LocalStorageUtil.GetRawPersistentDataPath() + languageSet + ".bytes";
 		return  File.Exists(localizationFileName);
     }
 

@@ -78,10 +78,11 @@ namespace UnityEngine
 	public struct AnimatorStateInfo
 	{
 		internal string stateName;
+		internal int stateHash;
 
 		public int fullPathHash
 		{
-			get { return Animator.StringToHash("Base Layer." + stateName); }
+			get { return stateHash; }
 		}
 
 		/// <summary>At the end: there are no clips.</summary>
@@ -112,6 +113,7 @@ namespace UnityEngine
 	{
 		readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
 		string state = string.Empty;
+		int stateHash = StringToHash("Base Layer.");
 
 		public float speed { get; set; } = 1f;
 
@@ -135,21 +137,33 @@ namespace UnityEngine
 		public void SetTrigger(string name) { parameters[StringToHash(name)] = true; }
 		public void SetTrigger(int id) { parameters[id] = true; }
 		public void SetInteger(string name, int value) { parameters[StringToHash(name)] = value; }
+		public void SetInteger(int id, int value) { parameters[id] = value; }
 		public void SetBool(string name, bool value) { parameters[StringToHash(name)] = value; }
 
 		public void Play(string stateName)
 		{
-			state = stateName;
+			Play(stateName, 0, 0f);
 		}
 
 		public void Play(string stateName, int layer, float normalizedTime)
 		{
 			state = stateName;
+			stateHash = StringToHash("Base Layer." + stateName);
+		}
+
+		/// <summary>Plays the state with this full path hash (as fullPathHash gives it).</summary>
+		public void Play(int stateNameHash, int layer, float normalizedTime)
+		{
+			if (stateNameHash != stateHash)
+			{
+				state = string.Empty;
+				stateHash = stateNameHash;
+			}
 		}
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
-			return new AnimatorStateInfo { stateName = state };
+			return new AnimatorStateInfo { stateName = state, stateHash = stateHash };
 		}
 
 		public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex)

@@ -119,31 +119,55 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (Copied(f))
-						f.SetValue(to, Remap(f.GetValue(from), map));
+						f.SetValue(to, Remap(f.GetValue(from), map, 0));
 				}
 			}
 		}
 
-		static object Remap(object value, Dictionary<Object, Object> map)
+		/// <summary>
+		/// A saved value as the engine's serializer copies it: engine objects inside the copied tree become their copies,
+		/// arrays, lists and [Serializable] classes are copied (a few levels deep), anything else is shared.
+		/// </summary>
+		static object Remap(object value, Dictionary<Object, Object> map, int depth)
 		{
+			if (value == null || depth > 7)
+				return value;
 			Object o = value as Object;
 			Object mapped;
 			if (!ReferenceEquals(o, null))
 				return map.TryGetValue(o, out mapped) ? mapped : o;
+			Type type = value.GetType();
 			Array array = value as Array;
-			if (array != null && typeof(Object).IsAssignableFrom(array.GetType().GetElementType()))
+			if (array != null)
 			{
+				if (array.Rank != 1)
+					return value;
 				Array copy = (Array)array.Clone();
 				for (int i = 0; i < copy.Length; i++)
-					copy.SetValue(Remap(copy.GetValue(i), map), i);
+					copy.SetValue(Remap(copy.GetValue(i), map, depth + 1), i);
 				return copy;
 			}
-			IList list = value as IList;
-			if (list != null && value.GetType().IsGenericType && typeof(Object).IsAssignableFrom(value.GetType().GetGenericArguments()[0]))
+			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
 			{
-				IList copy = (IList)Activator.CreateInstance(value.GetType());
-				foreach (object item in list)
-					copy.Add(Remap(item, map));
+				IList copy = (IList)Activator.CreateInstance(type);
+				foreach (object item in (IList)value)
+					copy.Add(Remap(item, map, depth + 1));
+				return copy;
+			}
+			if (type.IsClass && type.IsSerializable && type != typeof(string) && !typeof(Delegate).IsAssignableFrom(type) && type.Assembly != typeof(object).Assembly)
+			{
+				// Fields marked [NonSerialized] and delegates are not saved: the copy keeps what its constructor gives them.
+				object copy = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+					? Activator.CreateInstance(type, true)
+					: System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
+				for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
+				{
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						if (!f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+							f.SetValue(copy, Remap(f.GetValue(value), map, depth + 1));
+					}
+				}
 				return copy;
 			}
 			return value;

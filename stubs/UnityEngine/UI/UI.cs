@@ -82,6 +82,9 @@ namespace UnityEngine.UI
 	{
 		public Sprite sprite { get; set; }
 
+		/// <summary>How much of a filled image shows, 0..1.</summary>
+		public float fillAmount { get; set; } = 1f;
+
 		public override Texture mainTexture
 		{
 			get { return sprite != null ? sprite.texture : null; }

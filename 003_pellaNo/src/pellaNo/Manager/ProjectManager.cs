@@ -1522,7 +1522,7 @@ namespace pellaNo.Manager
                 switch( projectDef.projectType )
                 {
                     case EProjectType.Professional:
-                        type = typeof( WELBEREXProfessionalPC );
+                        type = typeof( WELBEREXPartyPC );
                         break;
                     case EProjectType.SongRecord:
                         type = typeof( WELBEREXSongRecordingPC );
