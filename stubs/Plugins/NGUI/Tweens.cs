@@ -35,12 +35,6 @@ public abstract class UITweener : MonoBehaviour
 	float mFactor;
 	float mDirection = 1f;
 
-	/// <summary>Where the tween is, 0 at the start to 1 at the end.</summary>
-	public float tweenFactor
-	{
-		get { return mFactor; }
-	}
-
 	void Update()
 	{
 		mFactor += (duration > 0f ? Time.deltaTime / duration : 1f) * mDirection;

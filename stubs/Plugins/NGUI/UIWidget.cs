@@ -97,7 +97,7 @@ public class UIWidget : UIRect
 	}
 
 	/// <summary>Where the pivot sits in the rectangle: (0,0) bottom left to (1,1) top right.</summary>
-	public Vector2 pivotOffset
+	Vector2 pivotOffset
 	{
 		get
 		{
@@ -176,9 +176,6 @@ public abstract class UIBasicSprite : UIWidget
 /// <summary>A sprite of an atlas, named by spriteName.</summary>
 public class UISprite : UIBasicSprite
 {
-	/// <summary>The atlas the sprite is taken from.</summary>
-	public UIAtlas atlas;
-
 	/// <summary>The name of the sprite in the atlas.</summary>
 	public string spriteName;
 }

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using AppProtos;
+using UnityEngine;
+using pellaNo.Manager;
+
+/// <summary>
+/// Claims one step of a quest goal. The goal's rewards as the client knows them are not sent; they
+/// come back beside the reply so the caller can compare them with the server's awards.
+/// </summary>
+public sealed class RestGoalClaim : NetworkRestCall
+{
+    public delegate void Success( QuestGoalClaimResponse response, List<QuestRewardData> goalRewards );
+    public delegate void Failure( Error error );
+
+    private QuestGoalClaimRequest _payloadSent = null;
+    private QuestGoalClaimResponse _payloadReply = null;
+    private Success _success = null;
+    private Failure _failure = null;
+    private List<QuestRewardData> _goalRewards;
+
+    public RestGoalClaim(int goalId, int questId, List<QuestRewardData> goalRewards, Success successDelegate, Failure failureDelegate)
+    {
+        _payloadSent = new QuestGoalClaimRequest();
+        _payloadSent.goalId = goalId;
+        _payloadSent.questId = questId;
+        _goalRewards = goalRewards;
+        _success = successDelegate;
+        _failure = failureDelegate;
+    }
+
+    public override WWW Send()
+    {
+        // A new payload security is made on every send, including retries, before serializing, so
+        // the hash covers it.
+        _payloadSent.payloadSecurity = HashManager.Instance.CreateNewPayloadSecurity();
+        MemoryStream stream = new MemoryStream();
+        StaticDataManager.Instance.MySerializer.Serialize(stream, _payloadSent);
+        CreateHTTPHeader(ref stream);
+
+        _wwwRequest = new WWW(HashManager.Instance.SERVER_URL + "/api/quest/goal/claim", stream.ToArray(), _httpHeader);
+        return _wwwRequest;
+    }
+
+    public override void NetworkDone( NetworkRestWorker worker )
+    {
+        // If the server returns a 500 or other internal server error, www returns error not null
+        if( !String.IsNullOrEmpty( _wwwRequest.error))
+        {
+            if(_retries > 0)
+            {
+                _retries--;
+                worker.Retry(2);
+                return;
+            }
+            else if (NetworkErrorHandler.Instance.IsConnectionError(_wwwRequest))
+            {
+                worker.Retry(-1);
+                return;
+            }
+            else
+            {
+                HandleError();
+            }
+        }
+        else
+        {
+            MemoryStream stream = new MemoryStream(_wwwRequest.bytes);
+            _payloadReply = (QuestGoalClaimResponse)StaticDataManager.Instance.MySerializer.Deserialize(stream, null, typeof(QuestGoalClaimResponse));
+
+            // Only a reply with a matching hash updates the payload security
+            // and reaches the success delegate.
+            if (VerifyHash(ref stream))
+            {
+                HashManager.Instance.UpdatePayloadSecurity(_payloadReply.payloadSecurity);
+                if (_success != null)
+                {
+                    _success(_payloadReply, _goalRewards);
+                }
+            }
+        }
+        // Reached on every path that does not retry, so the worker is released once per finished
+        // call.
+        worker.Release();
+    }
+}

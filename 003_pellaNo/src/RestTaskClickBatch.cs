@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using AppProtos;
+using UnityEngine;
+
+/// <summary>
+/// Sends the task clicks gathered since the last batch, one task id per click. The rewards the
+/// client displayed for those tasks come back beside the reply so the caller can check them.
+/// </summary>
+public sealed class RestTaskClickBatch : NetworkRestCall
+{
+    public delegate void Success( TaskClickBatchResponse response, Dictionary<int, DisplayedTask> taskRewardsById );
+    public delegate void Failure( Error error );
+
+    private TaskClickBatchRequest _payloadSent = null;
+    private TaskClickBatchResponse _payloadReply = null;
+    private Success _success = null;
+    private Failure _failure = null;
+    private Dictionary<int, DisplayedTask> _taskRewardsById;
+
+    public RestTaskClickBatch(List<int> taskIds, Dictionary<int, DisplayedTask> taskRewardsById, Success successDelegate, Failure failureDelegate)
+    {
+        _payloadSent = new TaskClickBatchRequest();
+        _payloadSent.taskIds.AddRange(taskIds);
+        _taskRewardsById = taskRewardsById;
+        _success = successDelegate;
+        _failure = failureDelegate;
+    }
+
+    public override WWW Send()
+    {
+        // A new payload security is made on every send, including retries, before serializing, so
+        // the hash covers it.
+        _payloadSent.payloadSecurity = HashManager.Instance.CreateNewPayloadSecurity();
+        MemoryStream stream = new MemoryStream();
+        StaticDataManager.Instance.MySerializer.Serialize(stream, _payloadSent);
+        CreateHTTPHeader(ref stream);
+
+        _wwwRequest = new WWW(HashManager.Instance.SERVER_URL + "/api/task/click/batch", stream.ToArray(), _httpHeader);
+        return _wwwRequest;
+    }
+
+    public override void NetworkDone( NetworkRestWorker worker )
+    {
+        // If the server returns a 500 or other internal server error, www returns error not null
+        if( !String.IsNullOrEmpty( _wwwRequest.error))
+        {
+            if(_retries > 0)
+            {
+                _retries--;
+                worker.Retry(2);
+                return;
+            }
+            else if (NetworkErrorHandler.Instance.IsConnectionError(_wwwRequest))
+            {
+                worker.Retry(-1);
+                return;
+            }
+            else
+            {
+                HandleError();
+            }
+        }
+        else
+        {
+            MemoryStream stream = new MemoryStream(_wwwRequest.bytes);
+            _payloadReply = (TaskClickBatchResponse)StaticDataManager.Instance.MySerializer.Deserialize(stream, null, typeof(TaskClickBatchResponse));
+
+            // Only a reply with a matching hash updates the payload security
+            // and reaches the success delegate.
+            if (VerifyHash(ref stream))
+            {
+                HashManager.Instance.UpdatePayloadSecurity(_payloadReply.payloadSecurity);
+                if (_success != null)
+                {
+                    _success(_payloadReply, _taskRewardsById);
+                }
+            }
+        }
+        // Reached on every path that does not retry, so the worker is released once per finished
+        // call.
+        worker.Release();
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using AppProtos;
+using UnityEngine;
+
+/// <summary>
+/// Tells the server the player travels to a location. The reply carries what the new location holds
+/// (tasks, costars, NPCs, placed items) and the balances after any travel cost; the caller applies it.
+/// </summary>
+public sealed class RestTravelToLocation : NetworkRestCall
+{
+    public delegate void Success( RestTravelToLocation restTravelToLocation );
+    public delegate void Failure( Error error );
+
+    private VisitLocationRequest _payloadSent = null;
+    private VisitLocationResponse _payloadReply = null;
+    private Success _success = null;
+    private Failure _failure = null;
+
+    public RestTravelToLocation(int locationId, Success successDelegate, Failure failureDelegate)
+    {
+        _payloadSent = new VisitLocationRequest();
+        _payloadSent.locationId = locationId;
+        _success = successDelegate;
+        _failure = failureDelegate;
+    }
+
+    public VisitLocationRequest GetRequest()
+    {
+        return _payloadSent;
+    }
+
+    public VisitLocationResponse GetReply()
+    {
+        return _payloadReply;
+    }
+
+    public override WWW Send()
+    {
+        // A new payload security is made on every send, including retries, before serializing, so
+        // the hash covers it.
+        _payloadSent.payloadSecurity = HashManager.Instance.CreateNewPayloadSecurity();
+        MemoryStream stream = new MemoryStream();
+        StaticDataManager.Instance.MySerializer.Serialize(stream, _payloadSent);
+        CreateHTTPHeader(ref stream);
+
+        _wwwRequest = new WWW(HashManager.Instance.SERVER_URL + "/api/location/visit", stream.ToArray(), _httpHeader);
+        return _wwwRequest;
+    }
+
+    public override void NetworkDone( NetworkRestWorker worker )
+    {
+        // If the server returns a 500 or other internal server error, www returns error not null
+        if( !String.IsNullOrEmpty( _wwwRequest.error))
+        {
+            if(_retries > 0)
+            {
+                _retries--;
+                worker.Retry(2);
+                return;
+            }
+            else if (NetworkErrorHandler.Instance.IsConnectionError(_wwwRequest))
+            {
+                worker.Retry(-1);
+                return;
+            }
+            else
+            {
+                HandleError();
+            }
+        }
+        else
+        {
+            MemoryStream stream = new MemoryStream(_wwwRequest.bytes);
+            _payloadReply = (VisitLocationResponse)StaticDataManager.Instance.MySerializer.Deserialize(stream, null, typeof(VisitLocationResponse));
+
+            // Only a reply with a matching hash updates the payload security
+            // and reaches the success delegate.
+            if (VerifyHash(ref stream))
+            {
+                HashManager.Instance.UpdatePayloadSecurity(_payloadReply.payloadSecurity);
+                if (_success != null)
+                {
+                    _success(this);
+                }
+            }
+        }
+        // Reached on every path that does not retry, so the worker is released once per finished
+        // call.
+        worker.Release();
+    }
+}
