@@ -110,6 +110,7 @@ namespace GameServer
 					me = NewUser(request, users.Count + 1);
 					users.Add(me);
 				}
+				Log("GameServer: login of " + (reply.status == UserLoginResponse.Status.NewUserCreated ? "new" : "existing") + " user " + me.User.id + " (" + me.User.username + ")");
 				me.User.gameVersion = request.gameVersion;
 				me.SessionKey = Guid.NewGuid().ToString("N");
 				me.SyncSeq = 1;

@@ -10,7 +10,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The engine as the game runs through it: the game's coroutine-driven asset download over real HTTP.
+/// The engine as the game runs through it: the game's coroutine-driven downloads over real HTTP.
 /// </summary>
 public class EngineTests
 {
@@ -44,6 +44,48 @@ public class EngineTests
 		}
 	}
 
+	/// <summary>
+	/// Boot.DownloadZip (the localization zip of StateLoadLocalization) yields a WWW in a coroutine: the bytes
+	/// of a 200 reach the success callback, a 404 reaches the failure callback with the url and the status.
+	/// </summary>
+	[Fact]
+	public void BootDownloadZipCallsSuccessOrFailure()
+	{
+		TestEngine.Prepare();
+		int port = FreePort();
+		using (HttpListener listener = new HttpListener())
+		{
+			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			listener.Start();
+			ThreadPool.QueueUserWorkItem(_ => Serve(listener));
+			GameObject go = new GameObject("Boot");
+			Boot boot = go.AddComponent<DownloadOnlyBoot>();
+
+			byte[] received = null;
+			string failedUrl = null, failure = null;
+			boot.DownloadZip("http://127.0.0.1:" + port + "/bundles/hud.unity3d", b => received = b, (u, e) => failure = e);
+			Assert.True(EnginePlayer.RunUntil(() => received != null || failure != null, 2000));
+			Assert.Equal("bundle bytes", Encoding.ASCII.GetString(received));
+
+			received = null;
+			boot.DownloadZip("http://127.0.0.1:" + port + "/locale.zip", b => received = b, (u, e) => { failedUrl = u; failure = e; });
+			Assert.True(EnginePlayer.RunUntil(() => received != null || failure != null, 2000));
+			Assert.Null(received);
+			Assert.EndsWith("/locale.zip", failedUrl);
+			Assert.StartsWith("404", failure);
+			UnityEngine.Object.DestroyImmediate(go);
+			listener.Stop();
+		}
+	}
+
+	/// <summary>Boot without its Awake, so that no second boot state machine starts beside the BootTests' one.</summary>
+	class DownloadOnlyBoot : Boot
+	{
+		void Awake()
+		{
+		}
+	}
+
 	/// <summary>Loads url (download only) and runs frames until a callback came; asserts which one.</summary>
 	static AssetProcess Load(string url, bool success)
 	{
@@ -65,22 +107,21 @@ public class EngineTests
 
 	static void Serve(HttpListener listener)
 	{
-		while (listener.IsListening)
+		try
 		{
-			HttpListenerContext context;
-			try
+			while (listener.IsListening)
 			{
-				context = listener.GetContext();
+				HttpListenerContext context = listener.GetContext();
+				bool found = context.Request.Url.AbsolutePath == "/bundles/hud.unity3d";
+				byte[] body = Encoding.ASCII.GetBytes(found ? "bundle bytes" : "not found");
+				context.Response.StatusCode = found ? 200 : 404;
+				context.Response.OutputStream.Write(body, 0, body.Length);
+				context.Response.Close();
 			}
-			catch (Exception)
-			{
-				return;
-			}
-			bool found = context.Request.Url.AbsolutePath == "/bundles/hud.unity3d";
-			byte[] body = Encoding.ASCII.GetBytes(found ? "bundle bytes" : "not found");
-			context.Response.StatusCode = found ? 200 : 404;
-			context.Response.OutputStream.Write(body, 0, body.Length);
-			context.Response.Close();
+		}
+		catch (Exception)
+		{
+			// The listener was stopped.
 		}
 	}
 }

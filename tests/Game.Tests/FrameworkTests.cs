@@ -1,13 +1,83 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using pellaNo;
+using pellaNo.GameSystems;
+using pellaNo.gtDebug;
+using pellaNo.Manager;
+using pellaNo.Objects;
+using pellaNo.Serialization;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The game's own framework (pellaNo and the language selection).
+/// The game's own framework (pellaNo): the binary save, the hashed string table and the debug
+/// console, as the game manager sets them up.
 /// </summary>
 public class FrameworkTests
 {
+	[Fact]
+	public void BinarySaveOfTwoSectionsLoadsBack()
+	{
+		TestEngine.Prepare();
+		gtBufferManager.Create();
+		string saveFile = "framework-" + Guid.NewGuid().ToString("N") + ".sav";
+
+		// The serialization manager is one per game: the same one saves and loads back.
+		gtBinarySerializationManager manager = gtBinarySerializationManager.CreateSerializationManager();
+		manager.Init(saveFile, 10, 0, ESaveMethod.kLocalFile);
+		gtVariableTable.SSaveData variables;
+		manager.RegisterSerializedData(gtVariableTable.kVariableTableTypeId, gtVariableTable.kVariableTableName, gtVariableTable.kVariableTableVersion, out variables);
+		variables.Values["coins".Hash()] = 250;
+		HuntPeckManager.SSaveData hunts;
+		manager.RegisterSerializedData("HPSD", "hunts", 1, out hunts);
+		hunts.HuntList[7] = new SHuntSaveData { NextAvailable = 1234 };
+		Assert.Equal(BlErrorCode.kSuccess, manager.Save());
+		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, saveFile)));
+		variables.Values["coins".Hash()] = 0;
+
+		Assert.Equal(BlErrorCode.kSuccess, manager.Load());
+		gtVariableTable.SSaveData variablesBack;
+		manager.RegisterSerializedData(gtVariableTable.kVariableTableTypeId, gtVariableTable.kVariableTableName, gtVariableTable.kVariableTableVersion, out variablesBack);
+		HuntPeckManager.SSaveData huntsBack;
+		manager.RegisterSerializedData("HPSD", "hunts", 1, out huntsBack);
+		Assert.Equal(250, variablesBack.Values["coins".Hash()]);
+		Assert.Equal(1234u, huntsBack.HuntList[7].NextAvailable);
+		// A section saved under another version goes to the conflict handler, which gets the saved section.
+		gtSerializeSection conflict = null;
+		HuntPeckManager.SSaveData newer;
+		manager.RegisterSerializedData("HPSD", "hunts", 2, out newer, (gtSerializationEvent e, out HuntPeckManager.SSaveData data) => { conflict = e.Section; data = new HuntPeckManager.SSaveData(); });
+		Assert.Equal(1, conflict.Version);
+		UnityEngine.Object.DestroyImmediate(manager.gameObject);
+	}
+
+	[Fact]
+	public void StringTableIsKeyedByHash()
+	{
+		TestEngine.Prepare();
+		// The manager loads the strings shipped under Resources/GameContent/Strings, keyed by the hash of their ids.
+		gtStringManager strings = gtScriptableObject<gtStringManager>.Create();
+		Assert.Equal("Cancel", strings[gtHelpers.Hash("cancel_text")]);
+		strings.AddString("LOC_Greeting", "Hello");
+		Assert.Equal("Hello", strings[gtHelpers.Hash("LOC_Greeting")]);
+		// Keys keep their case, and the hash gives its text back.
+		Assert.False(strings.ContainsKey("loc_greeting"));
+		Assert.Equal("LOC_Greeting", gtHelpers.UnHash(gtHelpers.Hash("LOC_Greeting")));
+		Assert.Null(strings.GetString("LOC_Missing"));
+	}
+
+	[Fact]
+	public void DebugCommandRunsThroughTheConsoleInterpreter()
+	{
+		TestEngine.Prepare();
+		gtScriptableObject<gtStringManager>.Create();
+		gtVariableTable.Create(new VariableTableInfo());
+
+		Assert.Equal("Incorrect usage. setvar <variable> <value>", gtDebugConsole.Submit("setvar coins"));
+		Assert.Equal("ERROR: Unrecognized value type \"many\"", gtDebugConsole.Submit("setvar coins many"));
+		Assert.StartsWith("Unknown command \"nosuch\"", gtDebugConsole.Submit("nosuch 1"));
+	}
+
 	[Fact]
 	public void DownloadedLanguageFileBuildsTheNguiDictionary()
 	{

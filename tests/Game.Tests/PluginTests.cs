@@ -17,7 +17,6 @@ public class PluginTests
 	public void TattooSlotClickHandsItsSubcategoryToTheHandler()
 	{
 		TestEngine.Prepare();
-		EnginePlayer.Reset();
 		CustomizationTattooController controller = new GameObject("Tattoos").AddComponent<CustomizationTattooController>();
 		controller.btnBicepL = Slot(controller);
 		controller.btnBicepR = Slot(controller);
@@ -37,7 +36,8 @@ public class PluginTests
 		controller.btnThighL.btnTattooItem.gameObject.SendMessage("OnClick");
 		Assert.Equal(new[] { 15 }, handler.picked);
 		Assert.Same(controller.btnThighL, controller.GetTattooBtn(15));
-		EnginePlayer.Reset();
+		Object.DestroyImmediate(controller.gameObject);
+		Object.DestroyImmediate(handler.gameObject);
 	}
 
 	/// <summary>A slot as the prefab has it: the button with its collider, backgrounds, check mark and label.</summary>
@@ -49,10 +49,17 @@ public class PluginTests
 		slot.btnTattooItem = go.AddComponent<UIButton>();
 		slot.itemCollider = go.AddComponent<BoxCollider>();
 		slot.sprDefaultBg = go.AddComponent<UISprite>();
-		slot.sprSelectedBg = new GameObject("Selected").AddComponent<UISprite>();
-		slot.sprCheckmark = new GameObject("Check").AddComponent<UISprite>();
-		slot.lblTattooSlot = new GameObject("Label").AddComponent<UILabel>();
+		slot.sprSelectedBg = Child<UISprite>(go);
+		slot.sprCheckmark = Child<UISprite>(go);
+		slot.lblTattooSlot = Child<UILabel>(go);
 		return slot;
+	}
+
+	static T Child<T>(GameObject parent) where T : Component
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.transform.parent = parent.transform;
+		return go.AddComponent<T>();
 	}
 
 	/// <summary>Stands where the customization menu takes the slot clicks.</summary>

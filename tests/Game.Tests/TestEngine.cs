@@ -32,10 +32,7 @@ public static class TestEngine
 			EnginePlayer.DataFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Application.persistentDataPath);
 
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			Host = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
+			Host = "127.0.0.1:" + FreePortPair();
 
 			string a = Segment(), b = Segment(), c = Segment(), e = Segment(), f = Segment();
 			Key = a + c + b + f + e;
@@ -44,6 +41,33 @@ public static class TestEngine
 				"ServerURL=" + Host,
 				"KeySegmentA=" + a, "KeySegmentB=" + b, "KeySegmentC=" + c, "KeySegmentE=" + e, "KeySegmentF=" + f,
 			});
+		}
+	}
+
+	/// <summary>
+	/// A free port whose next port is free too: the server stand-in serves chat on port + 1.
+	/// </summary>
+	static int FreePortPair()
+	{
+		while (true)
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			try
+			{
+				TcpListener next = new TcpListener(IPAddress.Loopback, port + 1);
+				next.Start();
+				next.Stop();
+				return port;
+			}
+			catch (SocketException)
+			{
+			}
+			finally
+			{
+				probe.Stop();
+			}
 		}
 	}
 

@@ -14,12 +14,7 @@ namespace com.adjust.sdk
 	{
 		public AdjustConfig(string appToken, AdjustEnvironment environment)
 		{
-			AppToken = appToken;
-			Environment = environment;
 		}
-
-		public string AppToken { get; private set; }
-		public AdjustEnvironment Environment { get; private set; }
 	}
 
 	/// <summary>An event to track, by its token, with an optional revenue.</summary>
@@ -27,23 +22,14 @@ namespace com.adjust.sdk
 	{
 		public AdjustEvent(string eventToken)
 		{
-			EventToken = eventToken;
 		}
-
-		public string EventToken { get; private set; }
-		public double Revenue { get; private set; }
-		public string Currency { get; private set; }
-		public string TransactionId { get; private set; }
 
 		public void setRevenue(double amount, string currency)
 		{
-			Revenue = amount;
-			Currency = currency;
 		}
 
 		public void setTransactionId(string transactionId)
 		{
-			TransactionId = transactionId;
 		}
 	}
 

@@ -17,8 +17,6 @@ namespace Facebook.Unity
 	public enum HttpMethod
 	{
 		GET,
-		POST,
-		DELETE,
 	}
 
 	/// <summary>The result of a request.</summary>

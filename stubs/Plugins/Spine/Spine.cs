@@ -244,25 +244,17 @@ namespace Spine
 		}
 	}
 
-	/// <summary>The animation tracks of a skeleton: what each track plays now and what it plays next.</summary>
+	/// <summary>The animation tracks of a skeleton (nothing is animated here).</summary>
 	public class AnimationState
 	{
-		readonly Dictionary<int, List<string>> tracks = new Dictionary<int, List<string>>();
-
-		/// <summary>Plays the animation on the track at once, dropping what was queued.</summary>
+		/// <summary>Plays the animation on the track at once.</summary>
 		public void SetAnimation(int trackIndex, string animationName, bool loop)
 		{
-			tracks[trackIndex] = new List<string> { animationName };
 		}
 
 		/// <summary>Queues the animation on the track after the current one.</summary>
 		public void AddAnimation(int trackIndex, string animationName, bool loop, float delay)
 		{
-			if (!tracks.ContainsKey(trackIndex))
-			{
-				tracks[trackIndex] = new List<string>();
-			}
-			tracks[trackIndex].Add(animationName);
 		}
 	}
 }

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
+using pellaNo.Web;
+
 namespace pellaNo.Manager
 {
 	/// <summary>
@@ -10,7 +12,36 @@ namespace pellaNo.Manager
 	/// </summary>
 	public static class AssetBundleManager
 	{
-		private static List<AssetBundle> bundles = new List<AssetBundle>();
+		private class SBundle
+		{
+			public gtBundleDef def;
+			public AssetBundle bundle;
+		}
+
+		private static List<SBundle> bundles = new List<SBundle>();
+
+		/// <summary>
+		/// A bundle already added under the url replaces the earlier one.
+		/// </summary>
+		public static void AddBundle(gtBundleDef bundleDef, AssetBundle bundle)
+		{
+			if (bundleDef == null || bundle == null)
+			{
+				return;
+			}
+			SBundle old = bundles.Find(b => b.def.url == bundleDef.url);
+			if (old != null)
+			{
+				old.bundle.Unload(false);
+				bundles.Remove(old);
+			}
+			bundles.Add(new SBundle { def = bundleDef, bundle = bundle });
+		}
+
+		public static bool HasBundle(string url, int version)
+		{
+			return bundles.Exists(b => b.def.url == url && b.def.version == version);
+		}
 
 		/// <summary>
 		/// The asset of that name and type from the bundles, or null.
@@ -19,7 +50,7 @@ namespace pellaNo.Manager
 		{
 			for (int i = bundles.Count - 1; i >= 0; --i)
 			{
-				T asset = bundles[i].LoadAsset(name) as T;
+				T asset = bundles[i].bundle.LoadAsset(name) as T;
 				if (asset != null)
 				{
 					return asset;
@@ -32,7 +63,7 @@ namespace pellaNo.Manager
 		{
 			for (int i = 0; i < bundles.Count; ++i)
 			{
-				bundles[i].Unload(false);
+				bundles[i].bundle.Unload(false);
 			}
 			bundles.Clear();
 		}

@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using AppProtos;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The boot state machines and the REST sender, run on the engine stand-in against an HTTP
+/// listener on TestEngine.Host.
+/// </summary>
+public class BootTests
+{
+	sealed class Reply
+	{
+		public int Status = 200;
+		public byte[] Body = new byte[0];
+		public string Hash;
+	}
+
+	sealed class Request
+	{
+		public string Path;
+		public byte[] Body;
+		public string Hash;
+	}
+
+	/// <summary>Answers each request with what the handler returns and records the requests in order.</summary>
+	sealed class LocalServer : IDisposable
+	{
+		readonly HttpListener listener = new HttpListener();
+		readonly Func<Request, Reply> handler;
+		readonly List<Request> requests = new List<Request>();
+
+		public LocalServer(Func<Request, Reply> handler)
+		{
+			this.handler = handler;
+			listener.Prefixes.Add("http://" + TestEngine.Host + "/");
+			listener.Start();
+			new Thread(Serve) { IsBackground = true }.Start();
+		}
+
+		public List<Request> Requests
+		{
+			get { lock (requests) return requests.ToList(); }
+		}
+
+		void Serve()
+		{
+			while (true)
+			{
+				HttpListenerContext context;
+				try { context = listener.GetContext(); }
+				catch (Exception) { return; }
+				// Each request is taken as it arrives, so requests sent together are all seen.
+				ThreadPool.QueueUserWorkItem(_ => Answer(context));
+			}
+		}
+
+		void Answer(HttpListenerContext context)
+		{
+			MemoryStream body = new MemoryStream();
+			context.Request.InputStream.CopyTo(body);
+			Request request = new Request { Path = context.Request.Url.AbsolutePath, Body = body.ToArray(), Hash = context.Request.Headers["hash"] };
+			lock (requests) requests.Add(request);
+
+			Reply reply = handler(request);
+			context.Response.StatusCode = reply.Status;
+			if (reply.Hash != null)
+				context.Response.Headers["HASH"] = reply.Hash;
+			context.Response.OutputStream.Write(reply.Body, 0, reply.Body.Length);
+			context.Response.Close();
+		}
+
+		public void Dispose()
+		{
+			listener.Close();
+		}
+	}
+
+	static string Sign(string key, byte[] body)
+	{
+		return Convert.ToHexString(HMACSHA256.HashData(Encoding.UTF8.GetBytes(key), body)).ToLowerInvariant();
+	}
+
+	static Reply Signed(object message, string key)
+	{
+		MemoryStream body = new MemoryStream();
+		StaticDataManager.Instance.MySerializer.Serialize(body, message);
+		return new Reply { Body = body.ToArray(), Hash = Sign(key, body.ToArray()) };
+	}
+
+	[Fact]
+	public void BootFSMWalksItsStatesUpToTheStaticDataDownload()
+	{
+		TestEngine.Prepare();
+		string staticDataUrl = "http://" + TestEngine.Host + "/static/data.zip";
+		using (LocalServer server = new LocalServer(request =>
+		{
+			if (request.Path != "/api/init")
+				return new Reply { Status = 404 };
+			InitResponse init = new InitResponse();
+			init.staticDataUrl = staticDataUrl;
+			init.staticVersion = "boot-test";
+			init.assetBaseUrl = "http://" + TestEngine.Host + "/assets/";
+			return Signed(init, TestEngine.Key);
+		}))
+		{
+			// An earlier boot in this process may have loaded the static data already, or left
+			// calls behind.
+			StaticDataManager.Instance.IsDone = false;
+			NetworkRestCenter.Instance.RemoveAllRequests();
+			pellaNo.Objects.gtSingleton<UIBoot>.Create();
+			// Plugin, Authenticate and Start switch as soon as they ask; the init reply moves the
+			// machine through SplashScreen and Ui to Download, which fetches the static data.
+			new BootFSM(null);
+
+			Assert.True(EnginePlayer.RunUntil(() => server.Requests.Count >= 2, 600));
+			Assert.Equal(new[] { "/api/init", "/static/data.zip" }, server.Requests.Take(2).Select(r => r.Path));
+		}
+	}
+
+	[Fact]
+	public void StaticDataFailureIsReportedWithoutTheMachineBeingUpdated()
+	{
+		TestEngine.Prepare();
+		using (LocalServer server = new LocalServer(request => new Reply { Status = 404 }))
+		{
+			int succeeded = 0;
+			int failed = 0;
+			StaticDataManager.Instance.DownloadStaticData("http://" + TestEngine.Host + "/missing.zip", "never-stored", () => succeeded++, () => failed++);
+
+			Assert.True(EnginePlayer.RunUntil(() => failed > 0, 600));
+			Assert.Equal(0, succeeded);
+		}
+	}
+
+	[Fact]
+	public void RestCallsRunOneAtATimeAndOnlySignedRepliesAreAccepted()
+	{
+		TestEngine.Prepare();
+		ManualResetEventSlim releaseFirst = new ManualResetEventSlim(false);
+		int calls = 0;
+		using (LocalServer server = new LocalServer(request =>
+		{
+			int call = Interlocked.Increment(ref calls);
+			if (call == 1)
+				releaseFirst.Wait(20000);
+			GetSongLeaderboardResponse response = new GetSongLeaderboardResponse();
+			response.ranks.Add(new SongLeaderboardPosition { id = "song" + call });
+			// The second reply is signed with another key.
+			return Signed(response, call == 2 ? TestEngine.Key + "x" : TestEngine.Key);
+		}))
+		{
+			NetworkRestCenter.Instance.RemoveAllRequests();
+			Network.WELBEREXNetworkManager.Instance.host = TestEngine.Host;
+			List<string> accepted = new List<string>();
+			for (int i = 0; i < 3; i++)
+				NetworkRestCenter.Instance.Execute(new RestGetSongLeaderboardEntries(r => accepted.Add(r.PayloadReply.ranks[0].id), null));
+
+			// While the first reply is held back, the queued calls wait.
+			Assert.True(EnginePlayer.RunUntil(() => server.Requests.Count == 1, 600));
+			EnginePlayer.RunUntil(() => false, 20);
+			Assert.Single(server.Requests);
+
+			releaseFirst.Set();
+			Assert.True(EnginePlayer.RunUntil(() => accepted.Count == 2, 600));
+			Assert.Equal(new[] { "song1", "song3" }, accepted);
+			Assert.All(server.Requests, r => Assert.Equal(Sign(TestEngine.Key, r.Body), r.Hash));
+		}
+	}
+}
