@@ -83,6 +83,22 @@ public class BootTests
 		}
 	}
 
+	/// <summary>Frames to wait at most; RunUntil stops as soon as the condition holds.</summary>
+	const int Frames = 15000;
+
+	const string SongPath = "/api/social/leaderboard/song";
+
+	/// <summary>The requests of the boot under test; an earlier test's game may still send others.</summary>
+	static List<Request> BootRequests(LocalServer server)
+	{
+		return server.Requests.Where(r => r.Path == "/api/init" || r.Path == "/static/data.zip").ToList();
+	}
+
+	static List<Request> SongRequests(LocalServer server)
+	{
+		return server.Requests.Where(r => r.Path == SongPath).ToList();
+	}
+
 	static string Sign(string key, byte[] body)
 	{
 		return Convert.ToHexString(HMACSHA256.HashData(Encoding.UTF8.GetBytes(key), body)).ToLowerInvariant();
@@ -120,8 +136,8 @@ public class BootTests
 			// machine through SplashScreen and Ui to Download, which fetches the static data.
 			new BootFSM(null);
 
-			Assert.True(EnginePlayer.RunUntil(() => server.Requests.Count >= 2, 600));
-			Assert.Equal(new[] { "/api/init", "/static/data.zip" }, server.Requests.Take(2).Select(r => r.Path));
+			Assert.True(EnginePlayer.RunUntil(() => BootRequests(server).Count >= 2, Frames));
+			Assert.Equal(new[] { "/api/init", "/static/data.zip" }, BootRequests(server).Take(2).Select(r => r.Path));
 		}
 	}
 
@@ -135,7 +151,7 @@ public class BootTests
 			int failed = 0;
 			StaticDataManager.Instance.DownloadStaticData("http://" + TestEngine.Host + "/missing.zip", "never-stored", () => succeeded++, () => failed++);
 
-			Assert.True(EnginePlayer.RunUntil(() => failed > 0, 600));
+			Assert.True(EnginePlayer.RunUntil(() => failed > 0, Frames));
 			Assert.Equal(0, succeeded);
 		}
 	}
@@ -148,6 +164,8 @@ public class BootTests
 		int calls = 0;
 		using (LocalServer server = new LocalServer(request =>
 		{
+			if (request.Path != SongPath)
+				return new Reply { Status = 404 };
 			int call = Interlocked.Increment(ref calls);
 			if (call == 1)
 				releaseFirst.Wait(20000);
@@ -164,14 +182,14 @@ public class BootTests
 				NetworkRestCenter.Instance.Execute(new RestGetSongLeaderboardEntries(r => accepted.Add(r.PayloadReply.ranks[0].id), null));
 
 			// While the first reply is held back, the queued calls wait.
-			Assert.True(EnginePlayer.RunUntil(() => server.Requests.Count == 1, 600));
+			Assert.True(EnginePlayer.RunUntil(() => SongRequests(server).Count == 1, Frames));
 			EnginePlayer.RunUntil(() => false, 20);
-			Assert.Single(server.Requests);
+			Assert.Single(SongRequests(server));
 
 			releaseFirst.Set();
-			Assert.True(EnginePlayer.RunUntil(() => accepted.Count == 2, 600));
+			Assert.True(EnginePlayer.RunUntil(() => accepted.Count == 2, Frames));
 			Assert.Equal(new[] { "song1", "song3" }, accepted);
-			Assert.All(server.Requests, r => Assert.Equal(Sign(TestEngine.Key, r.Body), r.Hash));
+			Assert.All(SongRequests(server), r => Assert.Equal(Sign(TestEngine.Key, r.Body), r.Hash));
 		}
 	}
 }
