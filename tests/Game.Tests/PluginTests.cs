@@ -1,4 +1,6 @@
-using System.Collections.Generic;
+using System;
+using System.Reflection;
+using pellaNo.Objects;
 using UnityEngine;
 using Xunit;
 
@@ -6,70 +8,70 @@ using Xunit;
 /// The NGUI stand-in as the game wires it: a click on a button runs the handler that the game put on the
 /// button's onClick list through EventDelegate.
 /// </summary>
-public class PluginTests
+public class PluginTests : IDisposable
 {
+	const string rootPath = "Prefabs/UI/UiRoot";
+	const string phonePath = "Prefabs/UI/Menus/PhoneMenu";
+
+	/// <summary>The prefabs and the UI root made here are taken back, as MenuTests does.</summary>
+	public void Dispose()
+	{
+		EnginePlayer.Prefabs.Remove(rootPath);
+		EnginePlayer.Prefabs.Remove(phonePath);
+		if (gtSingleton<UiManager>.Exists() && gtSingleton<UiManager>.Instance.UiRoot2d != null)
+		{
+			UnityEngine.Object.DestroyImmediate(gtSingleton<UiManager>.Instance.UiRoot2d.gameObject);
+		}
+	}
+
 	/// <summary>
-	/// CustomizationTattooController binds every tattoo slot button by name to its target's handler, with the
-	/// slot's subcategory id as the argument. The slots start disabled (their colliders off), so NGUI's click
-	/// message does nothing; once enabled, a click on the left thigh hands its id to the handler.
+	/// PhoneMenu's Awake puts its close handler on the back button's onClick list; NGUI's click message on
+	/// the button closes the open phone through MenuManager.
 	/// </summary>
 	[Fact]
-	public void TattooSlotClickHandsItsSubcategoryToTheHandler()
+	public void PhoneBackButtonClickClosesThePhone()
 	{
 		TestEngine.Prepare();
-		CustomizationTattooController controller = new GameObject("Tattoos").AddComponent<CustomizationTattooController>();
-		controller.btnBicepL = Slot(controller);
-		controller.btnBicepR = Slot(controller);
-		controller.btnForearmL = Slot(controller);
-		controller.btnForearmR = Slot(controller);
-		controller.btnThighL = Slot(controller);
-		controller.btnThighR = Slot(controller);
-		controller.btnCalfL = Slot(controller);
-		controller.btnCalfR = Slot(controller);
-		SlotHandler handler = new GameObject("Menu").AddComponent<SlotHandler>();
-
-		controller.Initialize(new List<uint> { 11, 12, 13, 14, 15, 16, 17, 18 }, handler, "OnTattooSlotSelected");
-		controller.btnThighL.btnTattooItem.gameObject.SendMessage("OnClick");
-		Assert.Empty(handler.picked);
-
-		controller.EnableAll(true);
-		controller.btnThighL.btnTattooItem.gameObject.SendMessage("OnClick");
-		Assert.Equal(new[] { 15 }, handler.picked);
-		Assert.Same(controller.btnThighL, controller.GetTattooBtn(15));
-		Object.DestroyImmediate(controller.gameObject);
-		Object.DestroyImmediate(handler.gameObject);
-	}
-
-	/// <summary>A slot as the prefab has it: the button with its collider, backgrounds, check mark and label.</summary>
-	static BtnTattooSlot Slot(CustomizationTattooController controller)
-	{
-		GameObject go = new GameObject("Slot");
-		go.transform.parent = controller.transform;
-		BtnTattooSlot slot = go.AddComponent<BtnTattooSlot>();
-		slot.btnTattooItem = go.AddComponent<UIButton>();
-		slot.itemCollider = go.AddComponent<BoxCollider>();
-		slot.sprDefaultBg = go.AddComponent<UISprite>();
-		slot.sprSelectedBg = Child<UISprite>(go);
-		slot.sprCheckmark = Child<UISprite>(go);
-		slot.lblTattooSlot = Child<UILabel>(go);
-		return slot;
-	}
-
-	static T Child<T>(GameObject parent) where T : Component
-	{
-		GameObject go = new GameObject(typeof(T).Name);
-		go.transform.parent = parent.transform;
-		return go.AddComponent<T>();
-	}
-
-	/// <summary>Stands where the customization menu takes the slot clicks.</summary>
-	class SlotHandler : MonoBehaviour
-	{
-		public readonly List<int> picked = new List<int>();
-
-		void OnTattooSlotSelected(int subCategory)
+		if (gtSingleton<UiManager>.Exists() && gtSingleton<UiManager>.Instance.UiRoot2d != null)
 		{
-			picked.Add(subCategory);
+			UnityEngine.Object.DestroyImmediate(gtSingleton<UiManager>.Instance.UiRoot2d.gameObject);
 		}
+		GameObject root = Inactive("UiRoot");
+		root.AddComponent<UIRoot>();
+		GameObject menuRoot = new GameObject("Menus");
+		menuRoot.transform.parent = root.transform;
+		menuRoot.AddComponent<UIPanel>();
+		EnginePlayer.Prefabs[rootPath] = root;
+		Renew<UiManager>();
+		Renew<MenuManager>();
+		Renew<NotificationManager>();
+
+		PhoneMenu prefab = Inactive("PhoneMenu").AddComponent<PhoneMenu>();
+		GameObject back = new GameObject("backBtn");
+		back.transform.parent = prefab.transform;
+		typeof(Menu).GetField("backBtn", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(prefab, back.AddComponent<UIButton>());
+		EnginePlayer.Prefabs[phonePath] = prefab;
+		MenuManager menus = gtSingleton<MenuManager>.Instance;
+		PhoneMenu phone = PhoneMenu.Create();
+		Assert.True(menus.OpenMenu(phone));
+
+		phone.transform.FindChild("backBtn").gameObject.SendMessage("OnClick");
+
+		Assert.Null(menus.GetTopMenu());
+		Assert.False(phone.IsOpen);
+		Assert.False(phone.gameObject.activeSelf);
+	}
+
+	static void Renew<T>() where T : gtSingleton<T>, new()
+	{
+		typeof(gtSingleton<T>).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+		gtSingleton<T>.Create();
+	}
+
+	static GameObject Inactive(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		return go;
 	}
 }
