@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using AppProtos;
 using GameServer;
 using pellaNo.Manager;
@@ -13,7 +15,7 @@ using Xunit;
 /// <summary>
 /// The game's REST calls sent through NetworkRestCenter to the server stand-in, on the engine
 /// stand-in. Each test starts the server on TestEngine.Host with static data that holds one quest and
-/// one travel destination, and a player already logged in.
+/// one travel destination and one body item for sale, and a player already logged in.
 /// </summary>
 public class RestTests : IDisposable
 {
@@ -23,6 +25,9 @@ public class RestTests : IDisposable
 	const int DestinationId = 2;
 	const int TravelCost = 40;
 	const int QuestRewardCash = 75;
+	const int BodyItemId = 7101;
+	const int BodyCategoryId = 7102;
+	const int BodyItemPrice = 120;
 
 	readonly string root = Path.Combine(Path.GetTempPath(), "rest-tests-" + Guid.NewGuid().ToString("N"));
 	readonly Server server;
@@ -71,8 +76,8 @@ public class RestTests : IDisposable
 	}
 
 	/// <summary>
-	/// The repository's static data with a quest whose goal and success both pay cash, and a second
-	/// location that costs soft currency to enter.
+	/// The repository's static data with a quest whose goal and success both pay cash, a second
+	/// location that costs soft currency to enter, and a purchasable body item.
 	/// </summary>
 	void WriteStaticData()
 	{
@@ -94,6 +99,7 @@ public class RestTests : IDisposable
 		quest["goals"] = new JArray(goal);
 		quest["success"] = new JObject { ["outcomeId"] = 2, ["rewards"] = new JArray(reward.DeepClone()) };
 		((JArray)staticData["Quests"]).Add(quest);
+		((JArray)staticData["BodyItems"]).Add(JObject.FromObject(new { id = BodyItemId, itemCategoryId = BodyCategoryId, softCurrencyValue = BodyItemPrice, isPurchasable = true }));
 		File.WriteAllText(Path.Combine(data, "StaticData.json"), staticData.ToString());
 	}
 
@@ -170,5 +176,53 @@ public class RestTests : IDisposable
 		User user = ServerUser();
 		Assert.Contains(QuestId, user.completedQuests);
 		Assert.Equal(500 + 2 * QuestRewardCash, user.softCurrency);
+	}
+
+	/// <summary>
+	/// A customization purchase (RestPurchaseCustomization, as CustomizationCartController sends
+	/// it): the server takes the item's price and adds it to the inventory, and the reply sets the
+	/// client's balance, inventory and equipped items. The game manager, its player and the HUD's
+	/// progress bar are put in place as the login and the scene would leave them.
+	/// </summary>
+	[Fact]
+	public void CustomizationPurchaseTakesCurrencyAndAddsTheItem()
+	{
+		FieldInfo managerInstance = typeof(gtGameManager).GetField("managerInstance", BindingFlags.Static | BindingFlags.NonPublic);
+		FieldInfo hudInstance = typeof(gtSingleton<HudManager>).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic);
+		GameObject scene = new GameObject("Scene");
+		scene.SetActive(false);
+		try
+		{
+			WELBEREXGameManager manager = scene.AddComponent<WELBEREXGameManager>();
+			managerInstance.SetValue(null, manager);
+			HudManager hud = (HudManager)RuntimeHelpers.GetUninitializedObject(typeof(HudManager));
+			typeof(HudManager).GetProperty("ProgressHud").SetValue(hud, scene.AddComponent<ProgressHud>());
+			hudInstance.SetValue(null, hud);
+			Player player = (Player)RuntimeHelpers.GetUninitializedObject(typeof(Player));
+			manager.Player = player;
+			player.Inventory = new Dictionary<int, List<int>>();
+			player.EquippedBodyItems = new Dictionary<int, int>();
+			player.SetSoftCurrency(500);
+			player.SetHardCurrency(10);
+
+			Type purchaseType = typeof(NetworkRestCall).Assembly.GetType("RestPurchaseCustomization");
+			List<RefItem> items = new List<RefItem> { new RefItem { referenceId = BodyItemId, itemCategoryId = BodyCategoryId } };
+			NetworkRestCall purchase = (NetworkRestCall)Activator.CreateInstance(purchaseType, items, 0, 0, 0, 0, 0, null, null);
+			NetworkRestCenter.Instance.Execute(purchase);
+			RunUntil(() => NetworkRestCenter.Instance.FindActiveRequest(purchaseType) == null);
+
+			Assert.Equal(500 - BodyItemPrice, ServerUser().softCurrency);
+			Assert.Equal(500 - BodyItemPrice, player.CurSoftCurrency);
+			Assert.Equal(10, player.CurHardCurrency);
+			Assert.Equal((long)BodyItemPrice, purchaseType.GetProperty("softCurrencySpent").GetValue(purchase));
+			Assert.Contains(BodyItemId, player.Inventory[BodyCategoryId]);
+			Assert.Equal(BodyItemId, player.EquippedBodyItems[BodyCategoryId]);
+		}
+		finally
+		{
+			managerInstance.SetValue(null, null);
+			hudInstance.SetValue(null, null);
+			UnityEngine.Object.DestroyImmediate(scene);
+		}
 	}
 }
