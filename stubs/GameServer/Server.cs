@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using AppProtos;
@@ -153,7 +154,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Files under /content/: static/&lt;version&gt;.zip, locale/&lt;file&gt;.zip and
-		/// assets/movies/*.mp4. Movies are blank placeholders (an empty MP4 header box).
+		/// assets/movies/*.mp4 and the locations' bundles. Movies are blank placeholders (an empty MP4
+		/// header box), location bundles empty ones.
 		/// </summary>
 		private HttpReply HandleContent(string path)
 		{
@@ -164,6 +166,8 @@ namespace GameServer
 				body = Content.LocaleZip;
 			else if (path.StartsWith(ContentPath + "assets/movies/") && path.EndsWith(".mp4"))
 				body = new byte[] { 0, 0, 0, 16, (byte)'f', (byte)'t', (byte)'y', (byte)'p', (byte)'i', (byte)'s', (byte)'o', (byte)'m', 0, 0, 2, 0 };
+			else if (Content.Table<Location>("Locations").Any(l => l.s3Asset != null && path == ContentPath + "assets/" + l.s3Asset.location))
+				body = new byte[0];
 			if (body == null)
 				return new HttpReply { Status = 404 };
 			return new HttpReply { Body = body };

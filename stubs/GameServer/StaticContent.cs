@@ -32,6 +32,7 @@ namespace GameServer
 		private readonly MySerializer _serializer;
 		private readonly Dictionary<string, IList> _tables = new Dictionary<string, IList>();
 		private string _sourceVersion;
+		private string _sourceText;
 
 		public GameConstants GameConstants { get; private set; }
 
@@ -71,19 +72,20 @@ namespace GameServer
 
 		/// <summary>
 		/// Points the client's chat at the server's chat relay (GameConstants.telbeToChatServerUrl).
-		/// The static version gets a suffix from the URL, so a client that cached other data
-		/// downloads it again, and one that cached this URL keeps it.
+		/// The static version gets a suffix from the URL and the data, so a client that cached other
+		/// data downloads it again, and one that cached these keeps them.
 		/// </summary>
 		public void SetChatServerUrl(string url)
 		{
 			GameConstants.telbeToChatServerUrl = url;
-			GameConstants.staticDataVersion = _sourceVersion + "-" + Convert.ToHexString(SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(url)), 0, 4).ToLowerInvariant();
+			GameConstants.staticDataVersion = _sourceVersion + "-" + Convert.ToHexString(SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(url + _sourceText)), 0, 4).ToLowerInvariant();
 			BuildZip();
 		}
 
 		private void ReadStaticData(string dataSourceFile)
 		{
-			JObject source = JObject.Parse(File.ReadAllText(dataSourceFile));
+			_sourceText = File.ReadAllText(dataSourceFile);
+			JObject source = JObject.Parse(_sourceText);
 			JsonSerializer json = JsonSerializer.Create(JsonSettings);
 			foreach (JProperty file in source.Properties())
 			{

@@ -62,6 +62,12 @@ namespace UnityEngine
 		/// <summary>Fired by Application.LoadLevel with the level's name.</summary>
 		public static event Action<string> LevelLoadRequested;
 
+		/// <summary>
+		/// Fired when a level loads, after the old scene's objects are gone and before OnLevelWasLoaded:
+		/// no scene files exist, so the host makes the level's objects here.
+		/// </summary>
+		public static event Action<string> LevelLoaded;
+
 		/// <summary>The platform Application.platform reports.</summary>
 		internal static RuntimePlatform Platform = RuntimePlatform.Android;
 
@@ -567,6 +573,9 @@ namespace UnityEngine
 				LoadedLevel = index;
 			}
 			op.isDone = true;
+			Action<string> loaded = LevelLoaded;
+			if (loaded != null)
+				loaded(name);
 			foreach (MonoBehaviour mb in LiveBehaviours())
 			{
 				if (IsRunning(mb))

@@ -122,10 +122,13 @@ namespace UnityEngine
 			return (T)Cloner.Clone(original);
 		}
 
-		/// <summary>All live, active objects of the type.</summary>
+		/// <summary>All live, active objects of the type, in an array of that type (so callers may cast it).</summary>
 		public static Object[] FindObjectsOfType(Type type)
 		{
-			return EnginePlayer.FindAll(type).ToArray();
+			List<Object> all = EnginePlayer.FindAll(type);
+			Object[] found = (Object[])Array.CreateInstance(type, all.Count);
+			all.CopyTo(found);
+			return found;
 		}
 
 		/// <summary>All live, active objects of the type.</summary>

@@ -25,10 +25,10 @@ namespace UnityEngine
 			if (prefab != null)
 			{
 				GameObject go = prefab as GameObject ?? ((Component)prefab).gameObject;
-				if (systemTypeInstance.IsInstanceOfType(prefab))
-					return prefab;
 				if (systemTypeInstance.IsInstanceOfType(go))
 					return go;
+				if (systemTypeInstance.IsInstanceOfType(prefab))
+					return prefab;
 				return go.GetComponent(systemTypeInstance);
 			}
 			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))

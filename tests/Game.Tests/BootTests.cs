@@ -127,8 +127,9 @@ public class BootTests
 			return Signed(init, TestEngine.Key);
 		}))
 		{
-			// An earlier boot in this process may have loaded the static data already, or left
-			// calls behind.
+			// An earlier boot in this process may have loaded the static data already (kept for
+			// later boots: the game loads it once a process), or left calls behind.
+			bool loaded = StaticDataManager.Instance.IsDone;
 			StaticDataManager.Instance.IsDone = false;
 			NetworkRestCenter.Instance.RemoveAllRequests();
 			pellaNo.Objects.gtSingleton<UIBoot>.Create();
@@ -138,6 +139,7 @@ public class BootTests
 
 			Assert.True(EnginePlayer.RunUntil(() => BootRequests(server).Count >= 2, Frames));
 			Assert.Equal(new[] { "/api/init", "/static/data.zip" }, BootRequests(server).Take(2).Select(r => r.Path));
+			StaticDataManager.Instance.IsDone = loaded;
 		}
 	}
 

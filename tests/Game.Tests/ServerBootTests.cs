@@ -21,7 +21,7 @@ public class ServerBootTests
 		options.SettingsFile = Path.Combine(Application.persistentDataPath, "system_settings.txt");
 		options.DataFolder = Path.Combine(EnginePlayer.DataFolder, "server");
 		options.Log = null;
-		EnginePlayer.ResourcesFolders = new List<string> { Path.Combine(options.RepositoryRoot, "003_pellaNo", "Resources") };
+		options.Root = TestEngine.DataRoot;
 		Server server = new Server(options);
 		server.Start();
 		string level = null;
