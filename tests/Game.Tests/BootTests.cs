@@ -70,11 +70,18 @@ public class BootTests
 			lock (requests) requests.Add(request);
 
 			Reply reply = handler(request);
-			context.Response.StatusCode = reply.Status;
-			if (reply.Hash != null)
-				context.Response.Headers["HASH"] = reply.Hash;
-			context.Response.OutputStream.Write(reply.Body, 0, reply.Body.Length);
-			context.Response.Close();
+			try
+			{
+				context.Response.StatusCode = reply.Status;
+				if (reply.Hash != null)
+					context.Response.Headers["HASH"] = reply.Hash;
+				context.Response.OutputStream.Write(reply.Body, 0, reply.Body.Length);
+				context.Response.Close();
+			}
+			catch (ObjectDisposedException)
+			{
+				// The test ended and closed the listener while this request was answered.
+			}
 		}
 
 		public void Dispose()
