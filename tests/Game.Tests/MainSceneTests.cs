@@ -7,7 +7,6 @@ using AppProtos;
 using GameServer;
 using pellaNo.Manager;
 using pellaNo.Objects;
-using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -15,13 +14,13 @@ using Xunit;
 /// The game as a returning player meets it: the server stand-in holds a finalized player at the
 /// apartment, the Boot component logs in, and the main scene's game manager starts up and travels
 /// to the last saved location. The engine's part is done here: the scenes' objects (the game
-/// manager with its component prefabs, a Location in each location scene) and the prefabs the
-/// game loads (UI root, HUDs, loading screen, character) are made in code with every component
-/// field filled, as no scene or prefab files ship.
+/// manager with its component prefabs; a location scene's level root, camera and Location) and
+/// the prefabs the game loads (UI root, HUDs, loading screen, character, level-up box) are made
+/// in code with every component field filled, as no scene or prefab files ship.
 /// </summary>
 public sealed class MainScene : IDisposable
 {
-	readonly string users = Path.Combine(Path.GetTempPath(), "main-scene-" + Guid.NewGuid().ToString("N"));
+	readonly string userFolder = Path.Combine(Path.GetTempPath(), "main-scene-" + Guid.NewGuid().ToString("N"));
 	readonly List<string> prefabPaths = new List<string>();
 	public readonly Server Server;
 
@@ -32,7 +31,7 @@ public sealed class MainScene : IDisposable
 		{
 			Port = int.Parse(TestEngine.Host.Split(':')[1]),
 			SettingsFile = Path.Combine(Application.persistentDataPath, "system_settings.txt"),
-			DataFolder = users,
+			DataFolder = userFolder,
 			Root = TestEngine.DataRoot,
 			Log = null,
 		});
