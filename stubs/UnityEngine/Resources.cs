@@ -16,7 +16,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The prefab at path (EnginePlayer.Prefabs, else a placeholder "path.prefab" file naming one component type a line),
+		/// The prefab at path (EnginePlayer.Prefabs, else the placeholder file "path.prefab", see PrefabReader),
 		/// as the GameObject or its component of the type asked; else the file at path as a TextAsset when the type accepts one; else null.
 		/// </summary>
 		public static Object Load(string path, Type systemTypeInstance)
@@ -64,34 +64,7 @@ namespace UnityEngine
 				string file = Path.Combine(folder, path + ".prefab");
 				if (!File.Exists(file))
 					continue;
-				GameObject go = new GameObject(Path.GetFileName(path));
-				go.MakeAsset();
-				foreach (string line in File.ReadAllLines(file))
-				{
-					string typeName = line.Trim();
-					if (typeName.Length == 0 || typeName.StartsWith("#"))
-						continue;
-					Type type = FindType(typeName);
-					if (type == null)
-						Debug.LogWarning("Prefab " + path + ": no type " + typeName);
-					else
-						go.AddComponent(type);
-				}
-				EnginePlayer.Prefabs[path] = go;
-				return go;
-			}
-			return null;
-		}
-
-		static Type FindType(string name)
-		{
-			foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-			{
-				foreach (Type t in a.GetTypes())
-				{
-					if ((t.FullName == name || t.Name == name) && typeof(Component).IsAssignableFrom(t))
-						return t;
-				}
+				return PrefabReader.Read(path, file);
 			}
 			return null;
 		}
