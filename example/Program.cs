@@ -43,6 +43,8 @@ namespace Example
 			Console.WriteLine(reached
 				? "Example: the game asked to load \"loadscene\"; boot is done."
 				: "Example: boot did not reach \"loadscene\" within " + maxFrames + " frames.");
+			Phone.RunUntilIdle();
+			Phone.Run(Console.In);
 			server.Stop();
 			return reached ? 0 : 1;
 		}

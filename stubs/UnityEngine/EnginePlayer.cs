@@ -77,6 +77,27 @@ namespace UnityEngine
 		/// <summary>Index of the level loaded last.</summary>
 		internal static int LoadedLevel;
 
+		/// <summary>Seconds each frame adds to Time.time when above 0 (a fixed step); at 0 frames follow real time.</summary>
+		public static float FrameStep;
+
+		/// <summary>True while a level asked for has not loaded yet.</summary>
+		public static bool LevelPending
+		{
+			get { return pendingLevel != null; }
+		}
+
+		/// <summary>True while a coroutine waits on a WWW that is not done.</summary>
+		public static bool WaitingForWWW
+		{
+			get { return coroutines.Exists(co => !co.finished && co.waitFor is WWW && !((WWW)co.waitFor).isDone); }
+		}
+
+		/// <summary>True while a coroutine waits on WaitForSeconds or an Invoke is pending.</summary>
+		public static bool WaitingForTime
+		{
+			get { return invokes.Count > 0 || coroutines.Exists(co => !co.finished && co.waitFor is WaitForSeconds); }
+		}
+
 		static IEnumerable<string> FindDefaultResources()
 		{
 			List<string> starts = new List<string> { AppContext.BaseDirectory, Directory.GetCurrentDirectory() };

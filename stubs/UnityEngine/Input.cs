@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: Input. There is no touch screen, mouse or keyboard: nothing is ever pressed.
+// Stand-in for the Unity engine: Input. There is no touch screen, mouse or keyboard: nothing is pressed but the key
+// the host presses (PressKey), as a phone's back key.
 namespace UnityEngine
 {
 	public enum TouchPhase
@@ -31,7 +32,17 @@ namespace UnityEngine
 			return default(Touch);
 		}
 
-		public static bool GetKeyUp(KeyCode key) { return false; }
+		static KeyCode pressedKey;
+		static int pressedFrame = -1;
+
+		/// <summary>Host API: presses and lets go of the key, so GetKeyUp reports it during the next frame only.</summary>
+		public static void PressKey(KeyCode key)
+		{
+			pressedKey = key;
+			pressedFrame = Time.frameCount + 1;
+		}
+
+		public static bool GetKeyUp(KeyCode key) { return key == pressedKey && Time.frameCount == pressedFrame; }
 		public static bool GetMouseButton(int button) { return false; }
 		public static bool GetMouseButtonDown(int button) { return false; }
 		public static bool GetMouseButtonUp(int button) { return false; }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Time, real time read at the start of each frame.
+// Stand-in for the Unity engine: Time, real time read at the start of each frame (or a fixed step a frame, set by the host).
 using System.Diagnostics;
 
 namespace UnityEngine
@@ -9,13 +9,15 @@ namespace UnityEngine
 		static readonly Stopwatch clock = Stopwatch.StartNew();
 		static float frameTime;
 		static float lastFrameTime;
+		static double lastRealTime;
 
 		internal static void BeginFrame()
 		{
-			float now = (float)clock.Elapsed.TotalSeconds;
-			// The first frame counts as one frame at 30 per second.
-			lastFrameTime = frameCount == 0 ? now - 1f / 30f : frameTime;
-			frameTime = now;
+			double now = clock.Elapsed.TotalSeconds;
+			// The first frame counts as one frame at 30 per second; a later one adds the host's fixed step, or else the real time passed.
+			lastFrameTime = frameCount == 0 ? (float)now - 1f / 30f : frameTime;
+			frameTime = frameCount == 0 ? (float)now : frameTime + (EnginePlayer.FrameStep > 0f ? EnginePlayer.FrameStep : (float)(now - lastRealTime));
+			lastRealTime = now;
 			frameCount++;
 		}
 

@@ -1,6 +1,6 @@
 // Stand-in for NGUI's clickable controls: UIButtonColor, UIButton, UIToggle and UIInput.
 // A click arrives as NGUI's "OnClick" message (GameObject.SendMessage("OnClick")) and runs the control's
-// EventDelegate list.
+// EventDelegate list; an input's Submit runs its onSubmit list.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -169,10 +169,13 @@ public class UIToggle : MonoBehaviour
 	}
 }
 
-/// <summary>A text entry box.</summary>
+/// <summary>A text entry box: submitting it runs the onSubmit list.</summary>
 public class UIInput : MonoBehaviour
 {
 	string mValue = string.Empty;
+
+	/// <summary>What submitting the text runs.</summary>
+	public List<EventDelegate> onSubmit = new List<EventDelegate>();
 
 	/// <summary>Most characters kept; 0 for any number.</summary>
 	public int characterLimit;
@@ -188,6 +191,15 @@ public class UIInput : MonoBehaviour
 			{
 				mValue = mValue.Substring(0, characterLimit);
 			}
+		}
+	}
+
+	/// <summary>Submits the text (as the Enter key does): runs the onSubmit list while the input is active.</summary>
+	public void Submit()
+	{
+		if (gameObject.activeInHierarchy)
+		{
+			EventDelegate.Execute(onSubmit);
 		}
 	}
 }
