@@ -15,8 +15,12 @@
 //   itemPrefab = Prefabs/UI/Menus/Items/X  a field of the root's components ("a/b/field" for a child's) set to the prefab
 //                                          at that Resources path: its GameObject or its component of the field's type
 //   maxItems = 4                           a plain value: int, float, bool, "string", enum member name
-// Beyond the contract (kept minimal): "->" may also follow a root line or a child line whose own other components hold
-// the handler: the search for the handler starts at the object itself (skipping the control) before its parent.
+// Beyond the contract (kept minimal, each a superset of it):
+// - a child whose parent has no component with a field of its name is bound on the nearest ancestor that has one, so a
+//   button can sit inside the object that shows or hides it ("settingsGo/settingsBtn: UIButton" binds the root's
+//   settingsBtn when settingsGo holds no such field);
+// - "->" may also follow a root line or a child line whose own other components hold the handler: the search for the
+//   handler starts at the object itself (skipping the control) before its parent.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -155,11 +159,16 @@ namespace UnityEngine
 			return parent;
 		}
 
-		/// <summary>Sets the field of that name on the object's first component that has it to the child (or its component).</summary>
+		/// <summary>
+		/// Sets the field of that name to the child (or its component): on the parent's first component that has it, else on
+		/// the nearest ancestor's.
+		/// </summary>
 		static void Bind(GameObject parent, string field, int index, GameObject child)
 		{
-			Component owner;
-			FieldInfo f = FindField(parent, field, out owner);
+			Component owner = null;
+			FieldInfo f = null;
+			for (Transform t = parent.transform; t != null && f == null; t = t.parent)
+				f = FindField(t.gameObject, field, out owner);
 			if (f == null)
 				return;
 			Type type = ElementType(f.FieldType, index);
