@@ -11,7 +11,9 @@
 //   panel (inactive): UIPanel              the child starts inactive
 //   okButton: UIButton -> OnOk             also wires the control's EventDelegate list (onClick, onChange, onSubmit, else
 //   toggle: UIToggle -> OnToggle(false)    its first one) to the public method of that name on the nearest component
-//                                          from the parent up to the root; literal arguments true/false, numbers, "strings"
+//                                          from the parent up to the root; literal arguments true/false, numbers, "strings",
+//                                          enum member names, and (beyond the contract) for a parameter of an engine object
+//                                          type the path of an object from the prefab's root ("btnSongs")
 //   itemPrefab = Prefabs/UI/Menus/Items/X  a field of the root's components ("a/b/field" for a child's) set to the prefab
 //                                          at that Resources path: its GameObject or its component of the field's type
 //   maxItems = 4                           a plain value: int, float, bool, "string", enum member name
@@ -19,6 +21,7 @@
 // - a child whose parent has no component with a field of its name is bound on the nearest ancestor that has one, so a
 //   button can sit inside the object that shows or hides it ("settingsGo/settingsBtn: UIButton" binds the root's
 //   settingsBtn when settingsGo holds no such field);
+// - an Animation gets a blank clip named after its object (no art: the clip has no curves);
 // - "->" may also follow a root line or a child line whose own other components hold the handler: the search for the
 //   handler starts at the object itself (skipping the control) before its parent.
 using System;
@@ -80,11 +83,17 @@ namespace UnityEngine
 			GameObject go = Child(root, left, false);
 			if (inactive)
 				go.SetActiveRaw(false);
-			AddComponents(go, right);
 			int slash = left.LastIndexOf('/');
 			int index;
 			string field = Segment(left.Substring(slash + 1), out index);
-			Bind(go.transform.parent.gameObject, field, index, go);
+			try
+			{
+				AddComponents(go, right);
+			}
+			finally
+			{
+				Bind(go.transform.parent.gameObject, field, index, go);
+			}
 		}
 
 		/// <summary>Adds "A, B -> Handler(args)" to the object.</summary>
@@ -106,7 +115,11 @@ namespace UnityEngine
 				Type type = FindType(typeName);
 				if (type == null)
 					throw new ArgumentException("no type " + typeName);
-				added.Add(go.GetComponent(type) ?? go.AddComponent(type));
+				Component c = go.GetComponent(type) ?? go.AddComponent(type);
+				Animation animation = c as Animation;
+				if (animation != null && animation.clip == null)
+					animation.clip = new AnimationClip { name = go.name };
+				added.Add(c);
 			}
 			if (handler != null)
 				Wire(go, added, handler);
@@ -327,7 +340,8 @@ namespace UnityEngine
 			{
 				object p = parameters.GetValue(i);
 				Type expected = (Type)p.GetType().GetField("expectedType").GetValue(p);
-				p.GetType().GetField("value").SetValue(p, Convert(args[i], expected));
+				object value = typeof(Object).IsAssignableFrom(expected) ? Reference(go, (string)args[i], expected) : Convert(args[i], expected);
+				p.GetType().GetField("value").SetValue(p, value);
 			}
 			IList list = (IList)listField.GetValue(control);
 			if (list == null)
@@ -336,6 +350,27 @@ namespace UnityEngine
 				listField.SetValue(control, list);
 			}
 			list.Add(del);
+		}
+
+		/// <summary>The object at the path from the prefab's root, or its component of the type.</summary>
+		static object Reference(GameObject from, string path, Type type)
+		{
+			Transform t = from.transform;
+			while (t.parent != null)
+				t = t.parent;
+			foreach (string name in path.Split('/'))
+			{
+				Transform found = null;
+				foreach (Transform child in t.children)
+				{
+					if (child.gameObject.name == name)
+						found = child;
+				}
+				if (found == null)
+					throw new ArgumentException("no object " + path);
+				t = found;
+			}
+			return type.IsInstanceOfType(t.gameObject) ? t.gameObject : (object)t.gameObject.GetComponent(type);
 		}
 
 		/// <summary>The control's list of EventDelegates: onClick, onChange or onSubmit, else its first one.</summary>
