@@ -1,11 +1,13 @@
 // The host example: it does the engine's part and no more. It sets the data folder, writes the
 // game's settings file (server address and key segments) when it is absent, starts the server
 // stand-in in this process, creates the GameObject "Boot" with the game's Boot component and runs
-// frames until the game asks to load "loadscene" (or a frame limit), printing what the game logs.
+// frames until the game asks to load "loadscene" (or a frame limit), printing what the game logs;
+// then it goes on into the main scene, making each level's objects as the game loads it (Levels).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
+using pellaNo.Manager;
 using UnityEngine;
 
 namespace Example
@@ -14,13 +16,14 @@ namespace Example
 	{
 		/// <summary>
 		/// Options: --data &lt;folder&gt; (the device's files and the server's users; kept between
-		/// runs), --port N (used when the settings file is written), --frames N.
+		/// runs), --port N (used when the settings file is written), --frames N (the most frames the
+		/// boot, and then the way into the game, may take).
 		/// </summary>
 		public static int Main(string[] args)
 		{
 			string dataFolder = Path.Combine(Path.GetTempPath(), "game-example");
 			int port = 5151;
-			int maxFrames = 3000;
+			int maxFrames = 20000;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
 				switch (args[i])
@@ -37,14 +40,39 @@ namespace Example
 
 			string level = null;
 			EnginePlayer.LevelLoadRequested += name => level = name;
+			EnginePlayer.LevelLoaded += Levels.Make;
 			new GameObject("Boot").AddComponent<Boot>();
 			bool reached = EnginePlayer.RunUntil(() => level == "loadscene", maxFrames);
 
 			Console.WriteLine(reached
 				? "Example: the game asked to load \"loadscene\"; boot is done."
 				: "Example: boot did not reach \"loadscene\" within " + maxFrames + " frames.");
+			if (!reached)
+			{
+				server.Stop();
+				return 1;
+			}
+
+			// Into the main scene: the phone's part (Phone.RunUntilIdle(), then Phone.Run(Console.In))
+			// takes the place of this run of frames.
+			int settled = 0;
+			bool playing = EnginePlayer.RunUntil(() => (settled = InGame() ? settled + 1 : 0) > 30, maxFrames);
+			Console.WriteLine(playing
+				? "Example: in level \"" + Application.loadedLevelName + "\"."
+				: "Example: still in level \"" + Application.loadedLevelName + "\" after " + maxFrames + " frames.");
 			server.Stop();
-			return reached ? 0 : 1;
+			return 0;
+		}
+
+		/// <summary>
+		/// The game has left the load and opening scenes and is in a level: the manager has loaded
+		/// and no scene change is under way (the example waits for 30 such frames in a row).
+		/// </summary>
+		static bool InGame()
+		{
+			string level = Application.loadedLevelName;
+			return level != "loadscene" && level != "OpeningScene" && gtGameManager.instance != null
+				&& !gtGameManager.instance.IsLoading && !FadeManager.Instance.isSceneTransition;
 		}
 
 		/// <summary>

@@ -1,0 +1,166 @@
+// The levels' scene objects: no scene files exist, so when the game loads a level the host makes the
+// objects of that level's scene whose scripts the code runs or looks up, as the engine would from the
+// scene, with just the fields the code reads set. The UI prefabs the game loads by Resources path ship
+// as placeholder files under 003_pellaNo/Resources and are not made here.
+using System;
+using System.Collections.Generic;
+using pellaNo.GameSystems;
+using pellaNo.Manager;
+using pellaNo.Objects;
+using UnityEngine;
+
+namespace Example
+{
+	/// <summary>
+	/// Makes a level's objects when the game loads it (subscribe Make to EnginePlayer.LevelLoaded):
+	/// "loadscene" holds the game manager and the load scene script; every other level holds its level
+	/// root with the markers, the scene camera and its Location, a static-data location one Task a task
+	/// of its scene, and "OpeningScene", "start_screen" and "DressingRoom" their entry scripts.
+	/// </summary>
+	public static class Levels
+	{
+		/// <summary>Path under which the game manager's component prefabs are registered.</summary>
+		const string ScenePrefabs = "Scene/";
+
+		/// <summary>Makes the objects of the level that was just loaded.</summary>
+		public static void Make(string level)
+		{
+			if (level == "loadscene")
+			{
+				MakeLoadScene();
+				return;
+			}
+			Transform markers = MakeLocation(level);
+			switch (level)
+			{
+				case "OpeningScene":
+					WELBEREXOpeningCutScene cutScene = new GameObject("OpeningCutScene").AddComponent<WELBEREXOpeningCutScene>();
+					cutScene.m_Npc = Npc("Npc", markers);
+					cutScene.m_Privomex = Npc("Privomex", markers);
+					break;
+				case "start_screen":
+					GameObject avatarMarker = new GameObject("AvatarMarker");
+					avatarMarker.transform.parent = markers;
+					new GameObject("StartScreen").AddComponent<WELBEREXStartScreen>().avatarMarker = avatarMarker.transform;
+					break;
+				case "DressingRoom":
+					MakeDressingRoom();
+					break;
+			}
+		}
+
+		/// <summary>
+		/// The game manager (its component prefabs and fade object set as in the scene's inspector)
+		/// and the load scene script that moves on once the manager has loaded.
+		/// </summary>
+		static void MakeLoadScene()
+		{
+			GameObject go = Inactive("GameManager");
+			WELBEREXGameManager manager = go.AddComponent<WELBEREXGameManager>();
+			manager.networkManager = Prefab<pellaNo.Web.gtNetworkManager>();
+			// The update check goes to the game's server, which the settings name.
+			manager.networkManager.debugServer.hostServer = WELBEREXSystemSettings.Instance.ServerURL;
+			manager.networkManager.liveServer.hostServer = WELBEREXSystemSettings.Instance.ServerURL;
+			manager.audioManager = Prefab<AudioManager>();
+			manager.questImporter = Prefab<QuestImporter>();
+			manager.taskManager = Prefab<gtTaskManager>();
+
+			WELBEREXRewardManager rewards = Prefab<WELBEREXRewardManager>();
+			rewards.rewardObjectPrefabs = new gtRewardManager.RewardPrefabInfo[0];
+			ProjectManager projects = Prefab<ProjectManager>();
+			projects.projectImporter = new SProjectImporter();
+			PrefabContainer container = Prefab<PrefabContainer>();
+			container.notificationIcon = Inactive("NotificationIcon");
+			EnginePlayer.Prefabs[ScenePrefabs + "NotificationIcon"] = container.notificationIcon;
+			Resources.Load(ScenePrefabs + "NotificationIcon");
+			manager.additionalComponents = new gtComponent[] { rewards, Prefab<gtCommandBufferManager>(), projects, container, Prefab<WELBEREXQuestUIPrefabHolder>() };
+
+			manager.transitionInfo = new gtGameManager.STransitionInfo();
+			pellaNo.UI.gtTransitionObject fade = Prefab<pellaNo.UI.gtTransitionObject>();
+			fade.image = Child("image", fade.transform).AddComponent<pellaNo.UI.gtImage>();
+			manager.transitionInfo.transitionObject = fade;
+
+			go.AddComponent<WELBEREXProjectLoadScene>();
+			go.SetActive(true);
+		}
+
+		/// <summary>
+		/// The objects every game level has: the level root with its markers (one a marker that a
+		/// task of the scene names), the scene camera and the Location, and one Task a static-data
+		/// task of the scene. Returns the markers' parent.
+		/// </summary>
+		static Transform MakeLocation(string level)
+		{
+			GameObject root = new GameObject("Level");
+			Transform markers = Child("3 - Markers", root.transform).transform;
+			List<AppProtos.Task> tasks;
+			if (!StaticDataManager.Instance.TasksFromSceneName.TryGetValue(level, out tasks))
+				tasks = new List<AppProtos.Task>();
+			foreach (AppProtos.Task task in tasks)
+			{
+				if (!string.IsNullOrEmpty(task.addType) && !string.IsNullOrEmpty(task.addParam) && Array.IndexOf(new[] { "friend", "date", "furniture", "prop", "instrument" }, task.addType) >= 0)
+					Child(task.addParam, markers).AddComponent<Marker>().markerName = task.addParam;
+			}
+
+			GameObject camera = new GameObject("SceneCamera");
+			camera.tag = "MainCamera";
+			camera.AddComponent<Camera>();
+			camera.AddComponent<SceneCamera>();
+			new GameObject("Location").AddComponent<Location>();
+
+			foreach (AppProtos.Task task in tasks)
+				Child(task.uniqueId, root.transform).AddComponent<pellaNo.GameSystems.Task>().TaskDefinitionId = task.uniqueId;
+			return markers;
+		}
+
+		/// <summary>A character of the cut scene: the NPC component the dialogue box reads its name and offset from.</summary>
+		static GameObject Npc(string name, Transform markers)
+		{
+			GameObject npc = Child(name, markers);
+			npc.AddComponent<KPPNPCComponent>().NPC_Name = name;
+			Child(name, npc.transform);
+			return npc;
+		}
+
+		/// <summary>
+		/// The closet: the customize screen manager with its tab controller (aimed at the player's
+		/// character) and the three tab parents it hides.
+		/// </summary>
+		static void MakeDressingRoom()
+		{
+			GameObject go = Inactive("CustomizeScreen");
+			WELBEREXCustomizeScreenManager screen = go.AddComponent<WELBEREXCustomizeScreenManager>();
+			screen.TabControl = Child("TabControl", go.transform);
+			screen.TabControl.AddComponent<WELBEREXTabController>().targetPlayer = screen.TabControl.AddComponent<WELBEREXPlayerCharacterComponent>();
+			screen.HairTabParent = Child("HairTab", go.transform);
+			screen.PantsTabParent = Child("PantsTab", go.transform);
+			screen.TopsTabParent = Child("TopsTab", go.transform);
+			go.SetActive(true);
+		}
+
+		/// <summary>
+		/// A component prefab of the game manager's inspector: made inactive, registered and loaded
+		/// once, which makes it an asset outside the scene for the manager to instantiate.
+		/// </summary>
+		static T Prefab<T>() where T : Component
+		{
+			T prefab = Inactive(typeof(T).Name).AddComponent<T>();
+			EnginePlayer.Prefabs[ScenePrefabs + typeof(T).Name] = prefab;
+			return Resources.Load<T>(ScenePrefabs + typeof(T).Name);
+		}
+
+		static GameObject Inactive(string name)
+		{
+			GameObject go = new GameObject(name);
+			go.SetActive(false);
+			return go;
+		}
+
+		static GameObject Child(string name, Transform parent)
+		{
+			GameObject go = new GameObject(name);
+			go.transform.parent = parent;
+			return go;
+		}
+	}
+}
