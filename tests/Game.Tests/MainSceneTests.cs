@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using AppProtos;
 using GameServer;
 using pellaNo.Manager;
@@ -13,15 +12,12 @@ using Xunit;
 /// <summary>
 /// The game as a returning player meets it: the server stand-in holds a finalized player at the
 /// apartment, the Boot component logs in, and the main scene's game manager starts up and travels
-/// to the last saved location. The engine's part is done here: the scenes' objects (the game
-/// manager with its component prefabs; a location scene's level root, camera and Location) and
-/// the prefabs the game loads (UI root, HUDs, loading screen, character, level-up box) are made
-/// in code with every component field filled, as no scene or prefab files ship.
+/// to the last saved location. The levels' objects come from the example (Example.Levels) and
+/// the prefabs from the shipped placeholder files, as in the program.
 /// </summary>
 public sealed class MainScene : IDisposable
 {
 	readonly string userFolder = Path.Combine(Path.GetTempPath(), "main-scene-" + Guid.NewGuid().ToString("N"));
-	readonly List<string> prefabPaths = new List<string>();
 	public readonly Server Server;
 
 	public MainScene()
@@ -54,19 +50,16 @@ public sealed class MainScene : IDisposable
 		// Calls another test left behind (e.g. waiting on a connection alert) would hold the worker.
 		NetworkRestCenter.Instance.RemoveAllRequests();
 
-		MakePrefabs();
-		EnginePlayer.LevelLoaded += MakeScene;
+		EnginePlayer.LevelLoaded += Example.Levels.Make;
 		new GameObject("Boot").AddComponent<Boot>();
 		Assert.True(EnginePlayer.RunUntil(() => Application.loadedLevelName == "apartment" && FadeManager.Instance.isSceneTransition == false, 30000), "the game did not reach the saved location");
 	}
 
 	public void Dispose()
 	{
-		EnginePlayer.LevelLoaded -= MakeScene;
+		EnginePlayer.LevelLoaded -= Example.Levels.Make;
 		// The game stops with its manager; the other tests make their own.
 		UnityEngine.Object.DestroyImmediate(gtGameManager.instance.gameObject);
-		foreach (string path in prefabPaths)
-			EnginePlayer.Prefabs.Remove(path);
 		NetworkRestCenter.Instance.RemoveAllRequests();
 		Server.Stop();
 	}
@@ -84,119 +77,6 @@ public sealed class MainScene : IDisposable
 	{
 		gtGameManager.StartSceneTransition(scene);
 		Assert.True(EnginePlayer.RunUntil(() => Application.loadedLevelName == scene && FadeManager.Instance.isSceneTransition == false, 30000), "no scene change to " + scene);
-	}
-
-	void MakePrefabs()
-	{
-		GameObject uiRoot = Inactive("UiRoot");
-		uiRoot.AddComponent<UIRoot>();
-		foreach (string name in new[] { "Hud", "Menus", "Windows" })
-		{
-			GameObject child = new GameObject(name);
-			child.transform.parent = uiRoot.transform;
-			child.AddComponent<UIPanel>();
-		}
-		Register("Prefabs/UI/UiRoot", uiRoot);
-		foreach (Type hud in new[] { typeof(ProgressHud), typeof(PhoneHud), typeof(PrivomexVisionHud), typeof(TopChartsHud), typeof(ProjectHud), typeof(InspirationHud), typeof(QuestHud), typeof(NewsHud) })
-		{
-			Component prefab = Prefab(hud, "Prefabs/UI/Hud/" + hud.Name);
-			prefab.gameObject.AddComponent<UIWidget>();
-			Register("Prefabs/UI/Hud/Short/" + hud.Name + "Short", prefab);
-		}
-		Prefab(typeof(CharacterSkinApplier), "Prefabs/PC_Male_Mecanim");
-		Prefab(typeof(CharacterSkinApplier), "Prefabs/PC_Female_Mecanim");
-		Prefab(typeof(LoadingScreenMenu), "Prefabs/UI/LoadingScreenHD");
-		Prefab(typeof(LoadingScreenMenu), "Prefabs/UI/LoadingScreenSD");
-		Prefab(typeof(LevelUpBox), "Prefabs/UI/Windows/LevelUpBox").gameObject.AddComponent<AnimSequence>();
-	}
-
-	/// <summary>
-	/// The objects of the level: "loadscene" holds the game manager (its component prefabs and
-	/// fade set as in the scene) with the load scene script; a location scene holds its level
-	/// root, camera and Location.
-	/// </summary>
-	void MakeScene(string level)
-	{
-		if (level != "loadscene")
-		{
-			GameObject levelRoot = new GameObject("Level");
-			new GameObject("3 - Markers").transform.parent = levelRoot.transform;
-			GameObject camera = new GameObject("SceneCamera");
-			camera.tag = "MainCamera";
-			camera.AddComponent<Camera>();
-			camera.AddComponent<pellaNo.Objects.SceneCamera>();
-			new GameObject("Location").AddComponent<pellaNo.GameSystems.Location>();
-			return;
-		}
-		GameObject go = Inactive("GameManager");
-		WELBEREXGameManager manager = go.AddComponent<WELBEREXGameManager>();
-		manager.networkManager = (pellaNo.Web.gtNetworkManager)Prefab(typeof(pellaNo.Web.gtNetworkManager), "Scene/gtNetworkManager");
-		manager.audioManager = (AudioManager)Prefab(typeof(AudioManager), "Scene/AudioManager");
-		manager.questImporter = (QuestImporter)Prefab(typeof(QuestImporter), "Scene/QuestImporter");
-		manager.taskManager = (gtTaskManager)Prefab(typeof(gtTaskManager), "Scene/gtTaskManager");
-		manager.additionalComponents = new[] { typeof(WELBEREXRewardManager), typeof(gtCommandBufferManager), typeof(ProjectManager), typeof(PrefabContainer), typeof(WELBEREXDialogueManager), typeof(WELBEREXQuestUIPrefabHolder) }
-			.Select(type => (gtComponent)Prefab(type, "Scene/" + type.Name)).ToArray();
-		manager.transitionInfo = new gtGameManager.STransitionInfo();
-		manager.transitionInfo.transitionObject = (pellaNo.UI.gtTransitionObject)Prefab(typeof(pellaNo.UI.gtTransitionObject), "Scene/gtTransitionObject");
-		go.AddComponent<WELBEREXProjectLoadScene>();
-		go.SetActive(true);
-	}
-
-	static GameObject Inactive(string name)
-	{
-		GameObject go = new GameObject(name);
-		go.SetActive(false);
-		return go;
-	}
-
-	/// <summary>Registers the prefab and loads it once, which takes it out of the scene.</summary>
-	void Register(string path, UnityEngine.Object prefab)
-	{
-		EnginePlayer.Prefabs[path] = prefab;
-		prefabPaths.Add(path);
-		Resources.Load(path);
-	}
-
-	/// <summary>A prefab asset of one game component whose component fields are filled.</summary>
-	Component Prefab(Type type, string path)
-	{
-		Component prefab = Inactive(type.Name).AddComponent(type);
-		Fill(prefab, 2);
-		Register(path, prefab);
-		return (Component)Resources.Load(path, type);
-	}
-
-	/// <summary>
-	/// Gives every empty GameObject, Transform or component field of the game's own class a child
-	/// holding one, as a prefab made in the editor would, and every empty list an empty one, as
-	/// the engine loads them; text gets the built-in font.
-	/// </summary>
-	static void Fill(Component owner, int depth)
-	{
-		for (Type t = owner.GetType(); t != null && t.Assembly == typeof(Boot).Assembly; t = t.BaseType)
-		{
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-			{
-				if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(owner) == null)
-					f.SetValue(owner, Activator.CreateInstance(f.FieldType));
-				UnityEngine.Object value = f.GetValue(owner) as UnityEngine.Object;
-				bool isComponent = typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract;
-				if (value != null || !(isComponent || f.FieldType == typeof(GameObject)) || depth == 0)
-					continue;
-				GameObject child = new GameObject(f.Name);
-				child.transform.parent = owner.transform;
-				if (f.FieldType == typeof(GameObject))
-				{
-					f.SetValue(owner, child);
-					continue;
-				}
-				Component c = f.FieldType == typeof(Transform) ? child.transform : child.AddComponent(f.FieldType);
-				if (c is UnityEngine.UI.Text text)
-					text.font = (Font)Resources.GetBuiltinResource(typeof(Font), "Arial.ttf");
-				f.SetValue(owner, c);
-				Fill(c, depth - 1);
-			}
-		}
 	}
 }
 
