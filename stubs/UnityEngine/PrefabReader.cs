@@ -173,18 +173,23 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Sets the field of that name to the child (or its component): on the parent's first component that has it, else on
-		/// the nearest ancestor's.
+		/// Sets the engine-object field of that name to the child (or its component): on the parent's first component that
+		/// has it, else on the nearest ancestor's.
 		/// </summary>
 		static void Bind(GameObject parent, string field, int index, GameObject child)
 		{
 			Component owner = null;
 			FieldInfo f = null;
-			for (Transform t = parent.transform; t != null && f == null; t = t.parent)
+			Type type = null;
+			for (Transform t = parent.transform; t != null && type == null; t = t.parent)
+			{
 				f = FindField(t.gameObject, field, out owner);
-			if (f == null)
+				type = f != null && (index < 0 || f.FieldType.IsArray || f.FieldType.IsGenericType) ? ElementType(f.FieldType, index) : null;
+				if (type != null && !typeof(Object).IsAssignableFrom(type))
+					type = null;
+			}
+			if (type == null)
 				return;
-			Type type = ElementType(f.FieldType, index);
 			object value = type.IsInstanceOfType(child) ? child : (object)child.GetComponent(type);
 			if (value == null)
 				Debug.LogWarning("Prefab: " + child.name + " has no " + type.Name + " for " + owner.GetType().Name + "." + field);
@@ -225,7 +230,7 @@ namespace UnityEngine
 		{
 			foreach (Component c in go.components)
 			{
-				for (Type t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+				for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
 				{
 					FieldInfo f = t.GetField(name, FieldFlags | BindingFlags.DeclaredOnly);
 					if (f != null)
