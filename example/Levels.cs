@@ -14,8 +14,9 @@ namespace Example
 	/// <summary>
 	/// Makes a level's objects when the game loads it (subscribe Make to EnginePlayer.LevelLoaded):
 	/// "loadscene" holds the game manager and the load scene script; every other level holds its level
-	/// root with the markers, the scene camera and its Location, a static-data location one Task a task
-	/// of its scene, and "OpeningScene", "start_screen" and "DressingRoom" their entry scripts.
+	/// root with the markers, the scene camera and its Location, one Task a static-data task of the
+	/// scene and the characters its dialogues and auditions name, and "OpeningScene", "start_screen"
+	/// and "DressingRoom" their entry scripts.
 	/// </summary>
 	public static class Levels
 	{
@@ -35,8 +36,8 @@ namespace Example
 			{
 				case "OpeningScene":
 					WELBEREXOpeningCutScene cutScene = new GameObject("OpeningCutScene").AddComponent<WELBEREXOpeningCutScene>();
-					cutScene.m_Npc = Npc("Npc", markers);
-					cutScene.m_Privomex = Npc("Privomex", markers);
+					cutScene.m_Npc = Npc("Npc", "Npc", "Npc", markers);
+					cutScene.m_Privomex = Npc("Privomex", "Privomex", "Privomex", markers);
 					break;
 				case "start_screen":
 					GameObject avatarMarker = new GameObject("AvatarMarker");
@@ -86,8 +87,8 @@ namespace Example
 
 		/// <summary>
 		/// The objects every game level has: the level root with its markers (one a marker that a
-		/// task of the scene names), the scene camera and the Location, and one Task a static-data
-		/// task of the scene. Returns the markers' parent.
+		/// task of the scene names), the scene camera and the Location, one Task a static-data task
+		/// of the scene, and its characters. Returns the markers' parent.
 		/// </summary>
 		static Transform MakeLocation(string level)
 		{
@@ -110,15 +111,41 @@ namespace Example
 
 			foreach (AppProtos.Task task in tasks)
 				Child(task.uniqueId, root.transform).AddComponent<pellaNo.GameSystems.Task>().TaskDefinitionId = task.uniqueId;
+
+			// The characters: one with a dialogue window at each anchor a dialogue of the scene
+			// names, and the one an audition of the scene talks through.
+			foreach (AppProtos.Dialogue dialogue in StaticDataManager.Instance.Dialogues ?? new List<AppProtos.Dialogue>())
+			{
+				if (dialogue.location != level || dialogue.call || dialogue.feed || string.IsNullOrEmpty(dialogue.anchor) || root.transform.FindChild(dialogue.anchor) != null)
+					continue;
+				AppProtos.Npc data;
+				StaticDataManager.Instance.NpcById.TryGetValue((int)dialogue.npcId, out data);
+				string uniqueId = string.IsNullOrEmpty(dialogue.entity) ? dialogue.anchor : dialogue.entity;
+				Npc(dialogue.anchor, uniqueId, data != null ? data.displayName : uniqueId, root.transform).AddComponent<WELBEREXDialogueWindow>();
+			}
+			foreach (AppProtos.Project project in StaticDataManager.Instance.Project ?? new List<AppProtos.Project>())
+			{
+				AppProtos.AuditionScene audition = project.auditionScene;
+				if (audition != null && audition.scene == level && audition.projectAuditionChat != null && !string.IsNullOrEmpty(audition.projectAuditionChat.projectNpcName)
+					&& root.transform.FindChild(audition.projectAuditionChat.projectNpcName) == null)
+					Npc(audition.projectAuditionChat.projectNpcName, audition.projectAuditionChat.projectNpcName, audition.projectAuditionChat.projectNpcName, root.transform);
+			}
 			return markers;
 		}
 
-		/// <summary>A character of the cut scene: the NPC component the dialogue box reads its name and offset from.</summary>
-		static GameObject Npc(string name, Transform markers)
+		/// <summary>
+		/// A character: the NPC component that the dialogue boxes read the name and offset from and
+		/// the project controllers find it by (NPCUniqueId), with its same-named graphics child.
+		/// </summary>
+		static GameObject Npc(string name, string uniqueId, string displayName, Transform parent)
 		{
-			GameObject npc = Child(name, markers);
-			npc.AddComponent<KPPNPCComponent>().NPC_Name = name;
+			GameObject npc = Inactive(name);
+			npc.transform.parent = parent;
+			KPPNPCComponent component = npc.AddComponent<KPPNPCComponent>();
+			component.NPCUniqueId = uniqueId;
+			component.NPC_Name = displayName;
 			Child(name, npc.transform);
+			npc.SetActive(true);
 			return npc;
 		}
 
