@@ -17,6 +17,7 @@
 //   itemPrefab = Prefabs/UI/Menus/Items/X  a field of the root's components ("a/b/field" for a child's) set to the prefab
 //                                          at that Resources path: its GameObject or its component of the field's type
 //   maxItems = 4                           a plain value: int, float, bool, "string", enum member name
+//   colliderMale = toggleMale              (beyond the contract) an object field set to an object of this prefab, by its path
 // Beyond the contract (kept minimal, each a superset of it):
 // - a child whose parent has no component with a field of its name is bound on the nearest ancestor that has one, so a
 //   button can sit inside the object that shows or hides it ("settingsGo/settingsBtn: UIButton" binds the root's
@@ -217,9 +218,8 @@ namespace UnityEngine
 			object value;
 			if (typeof(Object).IsAssignableFrom(type))
 			{
-				value = Resources.Load(right, type);
-				if (value == null)
-					throw new ArgumentException("no prefab " + right);
+				// A Resources path names a prefab; else the path of an object of this prefab.
+				value = Resources.Load(right, type) ?? Reference(root, right, type);
 			}
 			else
 				value = Convert(Literal(right), type);
