@@ -117,6 +117,8 @@ namespace GameServer
 
 				reply.payloadSecurity = Payload(me);
 				reply.users.Add(me.User);
+				ulong now = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+				reply.orderPackages.AddRange(Content.Table<OrderPackage>("OrderPackages").Where(p => (p.startDate == 0 || p.startDate <= now) && (p.endDate == 0 || p.endDate > now)));
 				reply.localeFile = BaseUrl + "content/locale/" + Content.LocaleName + ".zip";
 				reply.localeVersion = Content.LocaleVersion;
 				reply.localeValidThrough = 0;
@@ -128,8 +130,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A new player: not finalized (the client starts the avatar creation), at location 0,
-		/// wearing the body items the static data marks as equipped by default.
+		/// A new player: not finalized (the client starts the avatar creation), at the first location
+		/// of the static data, owning the body items it marks as equipped by default and wearing
+		/// those of the player's gender.
 		/// </summary>
 		private UserRecord NewUser(UserLoginRequest request, int number)
 		{
@@ -143,12 +146,14 @@ namespace GameServer
 			user.friendCap = (int)Content.GameConstants.friendLimit;
 			user.gender = 1;
 			user.finalized = false;
-			user.locationId = 0;
+			Location start = Content.Table<Location>("Locations").FirstOrDefault();
+			user.locationId = start != null ? (int)start.locationId : 0;
 			user.energyLastRegenerationUpdateDate = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 			foreach (BodyItem item in Content.Table<BodyItem>("BodyItems").Where(b => b.isDefaultEquipped))
 			{
 				AddToInventory(user, (int)item.itemCategoryId, (int)item.id);
-				Equip(user, (int)item.itemCategoryId, (int)item.id);
+				if (item.genderId == user.gender || item.genderId == 3)
+					Equip(user, (int)item.itemCategoryId, (int)item.id);
 			}
 			return new UserRecord { UnityId = request.unityId, GooglePlayId = request.googlePlayId, User = user };
 		}
@@ -271,6 +276,7 @@ namespace GameServer
 				reply.npcContact.username = npc.displayName;
 				reply.npcContact.fame = npc.fame;
 				reply.npcContact.genderId = npc.genderId;
+				reply.npcContact.skills.AddRange(npc.skills);
 			}
 			return reply;
 		}
@@ -318,15 +324,33 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Store receipts cannot be checked here, so a paid purchase is refused; the static data
-		/// holds no order packages for the others.
+		/// A package sold through an app store needs its receipt checked, which cannot be done
+		/// here, so it is refused; one bought with hard currency costs its hardCurrencyCost and adds
+		/// its contents.
 		/// </summary>
 		private object BuyOrderPackage(UserRecord me, BuyOrderPackageRequest request)
 		{
 			BuyOrderPackageResponse reply = new BuyOrderPackageResponse();
-			bool store = request.biller == BuyOrderPackageRequest.Biller.iTunes || request.biller == BuyOrderPackageRequest.Biller.GooglePlay
-				|| request.biller == BuyOrderPackageRequest.Biller.Amazon || request.biller == BuyOrderPackageRequest.Biller.Facebook;
-			reply.status = store ? BuyOrderPackageResponse.Status.ValidationError : BuyOrderPackageResponse.Status.PackageNotFound;
+			OrderPackage package = Content.Table<OrderPackage>("OrderPackages").Find(p => p.id == request.orderPackageId);
+			if (package == null)
+				reply.status = BuyOrderPackageResponse.Status.PackageNotFound;
+			else if (!string.IsNullOrEmpty(package.appStoreId))
+				reply.status = BuyOrderPackageResponse.Status.ValidationError;
+			else if (!Pay(me.User, Cost.Type.HardCurrency, package.hardCurrencyCost))
+				reply.status = BuyOrderPackageResponse.Status.InsufficientHardCurrency;
+			else
+			{
+				foreach (OrderPackageContent content in package.items)
+				{
+					switch (content.type)
+					{
+						case OrderPackageContent.Type.SoftCurrency: me.User.softCurrency += content.quantity; break;
+						case OrderPackageContent.Type.HardCurrency: me.User.hardCurrency += content.quantity; break;
+						case OrderPackageContent.Type.Energy: me.User.energy += content.quantity; break;
+					}
+				}
+				reply.status = BuyOrderPackageResponse.Status.Success;
+			}
 			reply.softCurrencyBalance = (ulong)me.User.softCurrency;
 			reply.hardCurrencyBalance = (ulong)me.User.hardCurrency;
 			reply.energyBalance = me.User.energy;
@@ -375,7 +399,10 @@ namespace GameServer
 		private object ConfirmDialogue(ChooseDialogueNodeUserResponseRequest request)
 		{
 			ChooseDialogueNodeUserResponseResponse reply = new ChooseDialogueNodeUserResponseResponse();
-			DialogueNode node = Content.Table<Dialogue>("Dialogues").SelectMany(d => d.rootDialogueNodes).FirstOrDefault(n => n.id == request.dialogueNodeId);
+			IEnumerable<Dialogue> dialogues = Content.Table<Dialogue>("Dialogues")
+				.Concat(Content.Table<QuestLine>("QuestLines").Select(l => l.dialogue))
+				.Concat(Content.Table<RandomNpc>("RandomNpcs").Select(n => n.dialogue));
+			DialogueNode node = Nodes(dialogues.SelectMany(d => d.rootDialogueNodes)).FirstOrDefault(n => n.id == request.dialogueNodeId);
 			if (node == null)
 				reply.status = ChooseDialogueNodeUserResponseResponse.Status.InvalidDialogueNodeId;
 			else if (!request.cancelDialogue && (request.responseIndex < 0 || request.responseIndex >= node.responses.Count))
@@ -383,6 +410,19 @@ namespace GameServer
 			else
 				reply.status = ChooseDialogueNodeUserResponseResponse.Status.Success;
 			return reply;
+		}
+
+		/// <summary>
+		/// The nodes and every node their responses lead to.
+		/// </summary>
+		private static IEnumerable<DialogueNode> Nodes(IEnumerable<DialogueNode> nodes)
+		{
+			foreach (DialogueNode node in nodes)
+			{
+				yield return node;
+				foreach (DialogueNode next in Nodes(node.responses.Where(r => r.nextNode != null).Select(r => r.nextNode)))
+					yield return next;
+			}
 		}
 
 		private object FinishQuest(UserRecord me, QuestCompleteRequest request)
@@ -487,15 +527,24 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// One item is worn per category; a new one replaces the old.
+		/// One item is worn per equip slot, and a new one replaces the old. The slot is the item's
+		/// category when that is a body-equip category, else its parent (e.g. every top shares the
+		/// tops slot), as the client keys the worn items.
 		/// </summary>
-		private static void Equip(User user, int categoryId, int itemId)
+		private void Equip(User user, int categoryId, int itemId)
 		{
-			user.equippedBodyItems.RemoveAll(e => e.bodyEquipCategoryId == categoryId);
+			int slot = EquipSlot(categoryId);
+			user.equippedBodyItems.RemoveAll(e => e.bodyEquipCategoryId == slot);
 			EquippedBodyItem equipped = new EquippedBodyItem();
-			equipped.bodyEquipCategoryId = categoryId;
+			equipped.bodyEquipCategoryId = slot;
 			equipped.refId = itemId;
 			user.equippedBodyItems.Add(equipped);
+		}
+
+		private int EquipSlot(int categoryId)
+		{
+			ItemCategory category = Content.Table<ItemCategory>("ItemCategorys").Find(c => c.id == categoryId);
+			return category == null || category.bodyEquipCategory ? categoryId : (int)category.parentId;
 		}
 		#endregion
 	}

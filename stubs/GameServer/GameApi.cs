@@ -40,7 +40,8 @@ namespace GameServer
 		#region Player
 		/// <summary>
 		/// Travel costs the location's cost when the player is elsewhere; a location above the
-		/// player's level is refused. The reply holds the balances and what the location shows.
+		/// player's level is refused. The reply holds the balances and what the location shows,
+		/// with the random NPCs whose dialogue is set in that scene.
 		/// </summary>
 		private object VisitLocation(UserRecord me, List<UserRecord> users, VisitLocationRequest request)
 		{
@@ -61,6 +62,7 @@ namespace GameServer
 				foreach (Task task in Content.Table<Task>("Tasks").Where(t => t.sceneName == location.asset))
 					reply.tasks.Add(Displayed(me.User, task));
 				reply.locationInventory.AddRange(PlacedSets(me.User, (uint)request.locationId));
+				reply.npcs.AddRange(Content.Table<RandomNpc>("RandomNpcs").Where(n => n.dialogue != null && n.dialogue.location == location.asset));
 			}
 			reply.userBalances.AddRange(Balances(me.User));
 			reply.userInspirationBalances.AddRange(me.User.inspiration);
@@ -145,6 +147,7 @@ namespace GameServer
 				contact.username = npc.displayName;
 				contact.fame = npc.fame;
 				contact.genderId = npc.genderId;
+				contact.skills.AddRange(npc.skills);
 				reply.npcContacts.Add(contact);
 			}
 			return reply;
@@ -245,17 +248,22 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Quest lines of the static data that the player has neither finished nor started.
+		/// The server's quest lines (a quest of the static data and the dialogue that offers it)
+		/// whose quest the player has neither finished nor started.
 		/// </summary>
 		private object RandomQuests(UserRecord me)
 		{
 			GetRandomQuestsResponse reply = new GetRandomQuestsResponse();
 			reply.status = GetRandomQuestsResponse.Status.Success;
-			foreach (Quest quest in Content.Table<Quest>("Quests").Where(q => !q.ignoreForRandomQuest
-				&& !me.User.completedQuests.Contains((int)q.id) && !me.User.quests.Any(u => u.id == q.id)))
+			foreach (QuestLine offer in Content.Table<QuestLine>("QuestLines"))
 			{
+				Quest quest = Content.Table<Quest>("Quests").Find(q => offer.quest != null && q.id == offer.quest.id);
+				if (quest == null || quest.ignoreForRandomQuest || me.User.completedQuests.Contains((int)quest.id) || me.User.quests.Any(u => u.id == quest.id))
+					continue;
 				QuestLine line = new QuestLine();
 				line.quest = quest;
+				line.dialogue = offer.dialogue;
+				line.project = offer.project;
 				reply.quests.Add(line);
 			}
 			return reply;
@@ -515,7 +523,7 @@ namespace GameServer
 					if (change.state == ItemStateUpdateData.State.W)
 						Equip(me.User, change.itemCategoryId, change.itemRefId);
 					else
-						me.User.equippedBodyItems.RemoveAll(e => e.bodyEquipCategoryId == change.itemCategoryId && e.refId == change.itemRefId);
+						me.User.equippedBodyItems.RemoveAll(e => e.bodyEquipCategoryId == EquipSlot(change.itemCategoryId) && e.refId == change.itemRefId);
 				}
 				me.User.hairColor = request.hairColor;
 				me.User.skinColor = request.skinColor;

@@ -1,8 +1,9 @@
 // Stand-in for the game's server (not the game's code): builds what the server hands out as files.
 // The static data comes from the JSON source 003_pellaNo/Data/StaticData.json and is turned into
 // the .dat files the client's StaticDataSerializer reads (a 4-byte header, then Fixed32
-// length-prefixed protobuf items) and zipped; the localization zip holds one CSV file from
-// 003_pellaNo/Resources/Localization.
+// length-prefixed protobuf items) and zipped; OrderPackages, QuestLines and RandomNpcs are the
+// server's own lists, which reach the client in replies and stay out of the zip. The localization
+// zip holds one CSV file from 003_pellaNo/Resources/Localization.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,6 +29,12 @@ namespace GameServer
 			Converters = { new StringEnumConverter() },
 			NullValueHandling = NullValueHandling.Ignore,
 		};
+
+		/// <summary>
+		/// Lists of the data source that only the server reads (store packages, random quest lines
+		/// and random NPCs, which reach the client in replies); they are not put into the zip.
+		/// </summary>
+		private static readonly string[] ServerTables = { "OrderPackages", "QuestLines", "RandomNpcs" };
 
 		private readonly MySerializer _serializer;
 		private readonly Dictionary<string, IList> _tables = new Dictionary<string, IList>();
@@ -113,6 +120,8 @@ namespace GameServer
 			{
 				foreach (KeyValuePair<string, IList> table in _tables)
 				{
+					if (Array.IndexOf(ServerTables, table.Key) >= 0)
+						continue;
 					using (Stream entry = zip.CreateEntry(table.Key + ".dat").Open())
 						entry.Write(WriteDat(table.Value.GetType().GetGenericArguments()[0], table.Value));
 				}

@@ -57,7 +57,7 @@ public sealed class MainScene : IDisposable
 		MakePrefabs();
 		EnginePlayer.LevelLoaded += MakeScene;
 		new GameObject("Boot").AddComponent<Boot>();
-		Assert.True(EnginePlayer.RunUntil(() => Application.loadedLevelName == "apartment" && FadeManager.Instance.isSceneTransition == false, 30000), "the game did not reach the saved location");
+		Assert.True(EnginePlayer.RunUntil(() => Application.loadedLevelName == TestEngine.ApartmentScene && FadeManager.Instance.isSceneTransition == false, 30000), "the game did not reach the saved location");
 	}
 
 	public void Dispose()
@@ -220,13 +220,13 @@ public class MainSceneTests : IClassFixture<MainScene>
 	public void SceneChangeTellsTheServerTheNewLocation()
 	{
 		long cash = game.ServerUser().softCurrency;
-		game.Travel("club");
+		game.Travel(TestEngine.ClubScene);
 
 		Assert.Equal(TestEngine.ClubId, game.ServerUser().locationId);
 		Assert.Equal(cash - TestEngine.TravelCost, game.ServerUser().softCurrency);
 		Assert.Equal(cash - TestEngine.TravelCost, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
-		Assert.Equal("club", Application.loadedLevelName);
-		Assert.Equal("club", gtGameManager.currentLocation.SceneName);
+		Assert.Equal(TestEngine.ClubScene, Application.loadedLevelName);
+		Assert.Equal(TestEngine.ClubScene, gtGameManager.currentLocation.SceneName);
 	}
 
 	/// <summary>
@@ -241,11 +241,11 @@ public class MainSceneTests : IClassFixture<MainScene>
 		QuestDataManager.Instance.StartQuest(TestEngine.QuestName.Hash());
 		ActiveQuest quest = QuestDataManager.Instance.GetActiveQuests().Single(q => q.linkedQuest.questId == TestEngine.QuestId);
 		Assert.Equal(GoalStatus.Incomplete, quest.activeGoals[0].currentStatus);
-		game.Travel("club");
+		game.Travel(TestEngine.ClubScene);
 		Assert.Equal(GoalStatus.Incomplete, quest.activeGoals[0].currentStatus);
 		long cash = game.ServerUser().softCurrency;
 
-		game.Travel("apartment");
+		game.Travel(TestEngine.ApartmentScene);
 		Assert.Equal(GoalStatus.Complete, quest.activeGoals[0].currentStatus);
 		Assert.True(quest.linkedQuest.questSucceeded);
 		Type finishQuest = typeof(NetworkRestCall).Assembly.GetType("RestFinishQuest");
