@@ -67,7 +67,11 @@ namespace Example
 			manager.taskManager = Prefab<gtTaskManager>();
 
 			WELBEREXRewardManager rewards = Prefab<WELBEREXRewardManager>();
-			rewards.rewardObjectPrefabs = new gtRewardManager.RewardPrefabInfo[0];
+			// One floating reward (a blank placeholder with a blank sound) for each type the manager spawns rather than pays at once.
+			WELBEREXRewardObject floating = Resources.Load<WELBEREXRewardObject>("Prefabs/Rewards/RewardObject");
+			floating.triggerSound = new AudioClip { name = "Blank" };
+			AppProtos.AwardableEnum[] spawned = { AppProtos.AwardableEnum.Cash, AppProtos.AwardableEnum.Gems, AppProtos.AwardableEnum.XP, AppProtos.AwardableEnum.Energy, AppProtos.AwardableEnum.ProjectPoints, AppProtos.AwardableEnum.InspirationLove, AppProtos.AwardableEnum.InspirationAdventure, AppProtos.AwardableEnum.InspirationRage, AppProtos.AwardableEnum.InspirationPower, AppProtos.AwardableEnum.InspirationBeauty, AppProtos.AwardableEnum.InspirationMagic, AppProtos.AwardableEnum.InspirationFun };
+			rewards.rewardObjectPrefabs = Array.ConvertAll(spawned, type => new gtRewardManager.RewardPrefabInfo { rewardType = type, rewardPrefab = floating, minCount = 1 });
 			ProjectManager projects = Prefab<ProjectManager>();
 			projects.projectImporter = new SProjectImporter();
 			PrefabContainer container = Prefab<PrefabContainer>();

@@ -29,7 +29,7 @@ namespace Example
 
 		/// <summary>
 		/// Reads commands one a line until the end of input: "tap &lt;path&gt;", "type &lt;path&gt; &lt;text&gt;", "back",
-		/// "screen"; blank lines and "#" comments are skipped. Each command is echoed, played, and followed by RunUntilIdle.
+		/// "screen", "wait &lt;seconds&gt;"; blank lines and "#" comments are skipped. Each command is echoed, played, and followed by RunUntilIdle.
 		/// </summary>
 		public static void Run(TextReader input)
 		{
@@ -59,8 +59,11 @@ namespace Example
 					case "screen":
 						Console.Write(Screen());
 						break;
+					case "wait":
+						Wait(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
+						break;
 					default:
-						Console.WriteLine("Phone: unknown command \"" + command + "\" (tap <path>, type <path> <text>, back, screen)");
+						Console.WriteLine("Phone: unknown command \"" + command + "\" (tap <path>, type <path> <text>, back, screen, wait <seconds>)");
 						break;
 				}
 				if (!RunUntilIdle())
@@ -120,10 +123,27 @@ namespace Example
 		}
 
 		/// <summary>
+		/// Lets the game run for that many seconds of real time, a frame every thirtieth of a second, as a
+		/// phone left alone does: the game's own polls (an incoming call, a feed) count real time.
+		/// </summary>
+		public static void Wait(float seconds)
+		{
+			float savedStep = EnginePlayer.FrameStep;
+			EnginePlayer.FrameStep = FrameStep;
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			while (clock.Elapsed.TotalSeconds < seconds)
+			{
+				EnginePlayer.RunFrame();
+				Thread.Sleep((int)(FrameStep * 1000));
+			}
+			EnginePlayer.FrameStep = savedStep;
+		}
+
+		/// <summary>
 		/// What is shown: each active child of an active UI root (the children of its Hud, Menus and Windows
 		/// objects in their place) and each active window outside the UI roots (a bubble, a dialogue over a
-		/// character), each with the text of its labels and the paths of its buttons, toggles, inputs and
-		/// other touchable objects.
+		/// character) and each floating reward, each with the text of its labels and the paths of its buttons,
+		/// toggles, inputs and other touchable objects.
 		/// </summary>
 		public static string Screen()
 		{
@@ -151,6 +171,10 @@ namespace Example
 				{
 					PrintWindow(text, window.transform);
 				}
+			}
+			foreach (pellaNo.Rendering.RewardObject reward in Object.FindObjectsOfType<pellaNo.Rendering.RewardObject>())
+			{
+				PrintWindow(text, reward.transform);
 			}
 			return text.Length > 0 ? text.ToString() : "(nothing shown)" + Environment.NewLine;
 		}
@@ -234,9 +258,10 @@ namespace Example
 			{
 				return t.gameObject;
 			}
-			foreach (Transform child in ActiveChildren(t))
+			List<Transform> children = ActiveChildren(t);
+			foreach (Transform child in children)
 			{
-				if (child.name == names[index])
+				if (child.name == names[index] || NameOf(child, children) == names[index])
 				{
 					GameObject found = Find(child, names, index + 1);
 					if (found != null)
@@ -276,7 +301,18 @@ namespace Example
 
 		static string PathOf(Transform t)
 		{
-			return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+			return t.parent == null ? t.name : PathOf(t.parent) + "/" + NameOf(t, ActiveChildren(t.parent));
+		}
+
+		/// <summary>
+		/// The name of an object in a path: among active siblings of the same name (a grid's rows), the second
+		/// and later get their place among them, "name[1]", "name[2]" …, so that each can be tapped.
+		/// </summary>
+		static string NameOf(Transform t, List<Transform> siblings)
+		{
+			List<Transform> same = siblings.FindAll(s => s.name == t.name);
+			int place = same.IndexOf(t);
+			return place > 0 ? t.name + "[" + place + "]" : t.name;
 		}
 
 		static void PrintWindow(StringBuilder text, Transform window)
