@@ -13,7 +13,7 @@ namespace Example
 {
 	/// <summary>
 	/// Makes a level's objects when the game loads it (subscribe Make to EnginePlayer.LevelLoaded):
-	/// "loadscene" holds the game manager and the load scene script; every other level holds its level
+	/// "BootScene" (which a restart loads) holds Boot, "loadscene" the game manager and the load scene script; every other level holds its level
 	/// root with the markers, the scene camera and its Location, one Task a static-data task of the
 	/// scene and the characters its dialogues and auditions name, and "OpeningScene", "start_screen"
 	/// and "DressingRoom" their entry scripts.
@@ -29,6 +29,12 @@ namespace Example
 			if (level == "loadscene")
 			{
 				MakeLoadScene();
+				return;
+			}
+			if (level == "BootScene")
+			{
+				// The game's restart loads the boot scene: its one object, Boot, starts the boot again.
+				new GameObject("Boot").AddComponent<Boot>();
 				return;
 			}
 			Transform markers = MakeLocation(level);
@@ -85,7 +91,8 @@ namespace Example
 			fade.image = Child("image", fade.transform).AddComponent<pellaNo.UI.gtImage>();
 			manager.transitionInfo.transitionObject = fade;
 
-			go.AddComponent<WELBEREXProjectLoadScene>();
+			// On its own object: at a restart the game destroys this scene's (duplicate) manager with its object.
+			new GameObject("LoadScene").AddComponent<WELBEREXProjectLoadScene>();
 			go.SetActive(true);
 		}
 

@@ -801,7 +801,7 @@ public class WELBEREXGameManager : gtGameManager
         AssetManager.Instance.ClearAllAssets();
         NetworkRestCenter.Instance.RemoveAllRequests();
 
-        gtGameManager.instance.Restart();
+        gtGameManager.instance.Restart(true);
     }
 
     private void SuccessLogin(RestLogin restLogin)
