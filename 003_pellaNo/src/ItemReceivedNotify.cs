@@ -50,13 +50,12 @@ public class ItemReceivedNotify : Window
         return instance;
     }
 
-    /// <summary>
-    /// This overload marks itself initialised without storing the callback or loading an image.
-    /// </summary>
     private void Init(ItemAwarded item, EventDelegate del)
     {
         if (!IsInitialized)
         {
+            GetDurableImage(item.item.type, item.item.refId);
+            Setup(del);
             IsInitialized = true;
         }
     }

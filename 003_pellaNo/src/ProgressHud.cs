@@ -102,11 +102,11 @@ public class ProgressHud : Hud {
         }));
 
         softCurrencyHudObject.SetButtonCallback(new EventDelegate(() => {
-            LoadStore(OrderPackageContent.Type.HardCurrency);
+            LoadStore(OrderPackageContent.Type.SoftCurrency);
         }));
 
         hardCurrencyHudObject.SetButtonCallback(new EventDelegate(() => {
-            LoadStore(OrderPackageContent.Type.SoftCurrency);
+            LoadStore(OrderPackageContent.Type.HardCurrency);
         }));
     }
 

@@ -125,8 +125,30 @@ namespace GameServer
 				reply.fameLeaderboardPosition = FamePosition(me, users);
 				reply.fameRank = reply.fameLeaderboardPosition.rank;
 				reply.videosWatchedToday = me.VideoDay == Today ? me.VideosWatchedToday : 0;
+				reply.leagueAward = LeagueReached(me);
 				return reply;
 			});
+		}
+
+		/// <summary>
+		/// The leagues above the lowest that the player's fame has reached since the one last told
+		/// (UserRecord.League), one LevelAward each (its level the league's id), then the next
+		/// league's; null when none was reached. The leagues hold no outcomes, so the awards are bare.
+		/// </summary>
+		private LeagueAward LeagueReached(UserRecord me)
+		{
+			List<LeaderboardLeague> leagues = Content.Table<LeaderboardLeague>("LeaderboardLeagues").OrderBy(l => l.minPoints).ToList();
+			LeaderboardLeague told = leagues.Find(l => l.id == me.League);
+			LeagueAward award = new LeagueAward();
+			foreach (LeaderboardLeague league in leagues.Skip(1).Where(l => l.minPoints <= me.User.fame && (told == null || l.minPoints > told.minPoints)))
+				award.awards.Add(new LevelAward { level = (int)league.id });
+			if (award.awards.Count == 0)
+				return null;
+			me.League = award.awards[award.awards.Count - 1].level;
+			LeaderboardLeague next = leagues.Find(l => l.minPoints > me.User.fame);
+			if (next != null)
+				award.nextAward = new LevelAward { level = (int)next.id };
+			return award;
 		}
 
 		/// <summary>

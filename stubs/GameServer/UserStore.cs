@@ -22,6 +22,8 @@ namespace GameServer
 		public string GameCenterId;
 		public string VideoDay;
 		public int VideosWatchedToday;
+		/// <summary>The league (id) the player was last told of reaching.</summary>
+		public int League;
 		public User User;
 	}
 
