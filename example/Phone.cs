@@ -29,7 +29,7 @@ namespace Example
 
 		/// <summary>
 		/// Reads commands one a line until the end of input: "tap &lt;path&gt;", "type &lt;path&gt; &lt;text&gt;", "back",
-		/// "screen", "wait &lt;seconds&gt;"; blank lines and "#" comments are skipped. Each command is echoed, played, and followed by RunUntilIdle.
+		/// "screen", "wait &lt;seconds&gt;", "pause", "resume"; blank lines and "#" comments are skipped. Each command is echoed, played, and followed by RunUntilIdle.
 		/// </summary>
 		public static void Run(TextReader input)
 		{
@@ -62,8 +62,14 @@ namespace Example
 					case "wait":
 						Wait(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
 						break;
+					case "pause":
+						Focus(false);
+						break;
+					case "resume":
+						Focus(true);
+						break;
 					default:
-						Console.WriteLine("Phone: unknown command \"" + command + "\" (tap <path>, type <path> <text>, back, screen, wait <seconds>)");
+						Console.WriteLine("Phone: unknown command \"" + command + "\" (tap <path>, type <path> <text>, back, screen, wait <seconds>, pause, resume)");
 						break;
 				}
 				if (!RunUntilIdle())
@@ -120,6 +126,19 @@ namespace Example
 		public static void Back()
 		{
 			Input.PressKey(KeyCode.Escape);
+		}
+
+		/// <summary>
+		/// The player leaves the game for the phone's home screen (false) or comes back to it (true): every active
+		/// object gets OnApplicationFocus and OnApplicationPause, as the engine sends them. Runs no frame.
+		/// </summary>
+		public static void Focus(bool focus)
+		{
+			foreach (GameObject go in Object.FindObjectsOfType<GameObject>())
+			{
+				go.SendMessage("OnApplicationFocus", focus);
+				go.SendMessage("OnApplicationPause", !focus);
+			}
 		}
 
 		/// <summary>

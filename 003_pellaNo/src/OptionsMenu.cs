@@ -624,6 +624,7 @@ public class OptionsMenu : Menu
 
     public void OnDebugMenuClicked()
     {
+        pellaNo.gtDebug.gtDebugConsole.Display();
     }
 
     void CloseDebugMenu()

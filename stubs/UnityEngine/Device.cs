@@ -13,11 +13,22 @@ namespace UnityEngine
 			this.className = className;
 		}
 
-		public void Call(string methodName, params object[] args) { }
+		public void Call(string methodName, params object[] args)
+		{
+			Given(methodName, args);
+		}
 
 		public T Call<T>(string methodName, params object[] args)
 		{
+			Given(methodName, args);
 			return Answer<T>(methodName);
+		}
+
+		/// <summary>Logs what a plug-in is asked to do (its getters aside), as there is no device to do it.</summary>
+		void Given(string name, object[] args)
+		{
+			if (!name.StartsWith("get"))
+				Console.WriteLine("AndroidJavaObject " + className + ": " + name + "(" + string.Join(", ", args) + ")");
 		}
 
 		internal T Answer<T>(string name)

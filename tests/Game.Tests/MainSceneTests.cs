@@ -57,11 +57,21 @@ public sealed class MainScene : IDisposable
 
 	public void Dispose()
 	{
+		StopGame();
+		Server.Stop();
+	}
+
+	/// <summary>
+	/// Stops the game: its restart takes down the UI, the menus and the manager's components, the
+	/// boot scene it asks for loads empty, and the manager goes; the next test boots a new game.
+	/// </summary>
+	public static void StopGame()
+	{
 		EnginePlayer.LevelLoaded -= Example.Levels.Make;
-		// The game stops with its manager; the other tests make their own.
+		WELBEREXGameManager.Instance.Restart();
+		EnginePlayer.RunFrame();
 		UnityEngine.Object.DestroyImmediate(gtGameManager.instance.gameObject);
 		NetworkRestCenter.Instance.RemoveAllRequests();
-		Server.Stop();
 	}
 
 	public User ServerUser()

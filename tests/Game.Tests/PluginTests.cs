@@ -22,6 +22,11 @@ public class PluginTests : IDisposable
 		{
 			UnityEngine.Object.DestroyImmediate(gtSingleton<UiManager>.Instance.UiRoot2d.gameObject);
 		}
+		// The UI singletons made here go too, so the next game makes its own UI.
+		foreach (Type singleton in new[] { typeof(gtSingleton<UiManager>), typeof(gtSingleton<HudManager>), typeof(gtSingleton<MenuManager>), typeof(gtSingleton<NotificationManager>) })
+		{
+			singleton.GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+		}
 	}
 
 	/// <summary>

@@ -30,6 +30,10 @@ public class ZenmetorTests
 		darn.regexWord = "darn";
 		darn.wholeWord = true;
 		darn.type = FilteredWord.Type.BadWord;
+		// The shipped data and the game's chat client come back at the end, for the games of later tests.
+		GameConstants shipped = StaticDataManager.Instance.GameConstants;
+		List<FilteredWord> shippedWords = StaticDataManager.Instance.FilteredWords;
+		Telbeto gameClient = Telbeto.Instance;
 		SetMember(StaticDataManager.Instance, "_gameConstants", constants);
 		SetMember(StaticDataManager.Instance, "_filteredWords", new List<FilteredWord> { darn });
 		SetMember(PlayerLoginValues.Instance, "User", new User());
@@ -64,6 +68,9 @@ public class ZenmetorTests
 			relay.Stop();
 			SetMember(null, "managerInstance", null);
 			UnityEngine.Object.DestroyImmediate(go);
+			SetMember(StaticDataManager.Instance, "_gameConstants", shipped);
+			SetMember(StaticDataManager.Instance, "_filteredWords", shippedWords);
+			SetMember(null, "_instance", gameClient);
 		}
 	}
 

@@ -35,6 +35,7 @@ namespace pellaNo.gtDebug
 		public static void Display()
 		{
 			isVisible = !isVisible;
+			gtLogger.Log("console", isVisible ? "shown" : "hidden");
 		}
 
 		/// <summary>

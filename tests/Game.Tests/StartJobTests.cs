@@ -1,0 +1,280 @@
+using System;
+using System.IO;
+using System.Linq;
+using AppProtos;
+using Example;
+using GameServer;
+using pellaNo.Manager;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The game as a new player meets it: the server stand-in holds no user, the Boot component logs
+/// in a new one, and the game goes through the opening scene to the start screen's avatar menu.
+/// </summary>
+public sealed class NewPlayer : IDisposable
+{
+	readonly string userFolder = Path.Combine(Path.GetTempPath(), "new-player-" + Guid.NewGuid().ToString("N"));
+	public readonly Server Server;
+
+	public NewPlayer()
+	{
+		TestEngine.Prepare();
+		Server = new Server(new ServerOptions
+		{
+			Port = int.Parse(TestEngine.Host.Split(':')[1]),
+			SettingsFile = Path.Combine(Application.persistentDataPath, "system_settings.txt"),
+			DataFolder = userFolder,
+			Root = TestEngine.DataRoot,
+			Log = null,
+		});
+		Server.Start();
+		NetworkRestCenter.Instance.RemoveAllRequests();
+
+		EnginePlayer.LevelLoaded += Levels.Make;
+		new GameObject("Boot").AddComponent<Boot>();
+		Assert.True(EnginePlayer.RunUntil(() => GameObject.Find(StartJobTests.AvatarMenu) != null, 30000), "no avatar menu on the start screen");
+		Phone.RunUntilIdle();
+	}
+
+	public void Dispose()
+	{
+		MainScene.StopGame();
+		Server.Stop();
+	}
+}
+
+/// <summary>
+/// A new player's start (J3/J4), played on the phone.
+/// </summary>
+public class StartJobTests : IClassFixture<NewPlayer>
+{
+	public const string AvatarMenu = "UiRoot(Clone)/Menus/AvatarCreationMenu(Clone)";
+	const string Box = "UiRoot(Clone)/Windows/ConfirmationBox(Clone)";
+	readonly NewPlayer game;
+
+	public StartJobTests(NewPlayer game)
+	{
+		this.game = game;
+	}
+
+	static void Name(string name)
+	{
+		Phone.Type(AvatarMenu + "/inputName", name);
+		Phone.Tap(AvatarMenu + "/btnComplete");
+		Phone.RunUntilIdle();
+	}
+
+	/// <summary>
+	/// A name too short by GameConstants is refused on the phone, one with a filtered word by the
+	/// server: each shows its message, the boxes one after another (J24), and the menu stays. A good
+	/// name with the female toggle goes to the server (stored, finalized) and the player's first
+	/// location loads with its HUDs and global chat started.
+	/// </summary>
+	[Fact]
+	public void NewPlayerNamesTheAvatarAndStartsAtTheFirstLocation()
+	{
+		Name("Jo");
+		Name("Admin Star");
+		string screen = Phone.Screen();
+		Assert.True(screen.Contains(string.Format(Localization.Get("LOC_NAME_TOO_SHORT"), 3)), screen);
+		Assert.DoesNotContain(Localization.Get("LOC_NAME_CONTAINS_RESTRICTED_WORD"), screen);
+		Phone.Tap(Box + "/confirmBtn");
+		Phone.RunUntilIdle();
+		Assert.Contains(Localization.Get("LOC_NAME_CONTAINS_RESTRICTED_WORD"), Phone.Screen());
+		Phone.Tap(Box + "/confirmBtn");
+		Phone.RunUntilIdle();
+		Assert.NotNull(GameObject.Find(AvatarMenu));
+		Assert.False(game.Server.Users.Change(users => users.Single().User.finalized));
+
+		Phone.Tap(AvatarMenu + "/toggleFemale");
+		Name("Jane Star");
+
+		User user = game.Server.Users.Change(users => users.Single().User);
+		Assert.True(user.finalized);
+		Assert.Equal("Jane Star", user.username);
+		Assert.Equal((int)AvatarGender.FEMALE, user.gender);
+		Assert.Equal(TestEngine.ApartmentScene, Application.loadedLevelName);
+		Assert.Null(GameObject.Find(AvatarMenu));
+		Assert.Contains("UiRoot(Clone)/Hud/ProgressHud(Clone)", Phone.Screen());
+		Assert.True(EnginePlayer.RunUntil(() => { System.Threading.Thread.Sleep(1); return ChatManager.Instance.IsGlobalChatAvailiable(); }, 3000), "not in the global chat room");
+	}
+}
+
+/// <summary>
+/// A returning player's game (the MainScene fixture): the HUDs, the options menu (J22).
+/// </summary>
+public class ReturningPlayerTests : IClassFixture<MainScene>
+{
+	const string Hud = "UiRoot(Clone)/Hud/ProgressHud(Clone)";
+	const string Options = "UiRoot(Clone)/Menus/OptionsMenu(Clone)";
+	readonly MainScene game;
+
+	public ReturningPlayerTests(MainScene game)
+	{
+		this.game = game;
+		Phone.RunUntilIdle();
+	}
+
+	static string Label(string path)
+	{
+		return GameObject.Find(Hud + "/" + path + "/label").GetComponent<UILabel>().text;
+	}
+
+	static void Play(params string[] taps)
+	{
+		foreach (string path in taps)
+		{
+			Assert.True(Phone.Tap(path), path + "\n" + Phone.Screen());
+			Phone.RunUntilIdle();
+		}
+	}
+
+	/// <summary>The progress HUD shows the server's balances, energy and the level at the saved location.</summary>
+	[Fact]
+	public void ReturningPlayerSeesTheServersBalances()
+	{
+		User user = game.ServerUser();
+		Assert.Equal(TestEngine.ApartmentScene, Application.loadedLevelName);
+		Assert.Equal(user.softCurrency.ToString(), Label("softCurrencyHudObject"));
+		Assert.Equal(user.hardCurrency.ToString(), Label("hardCurrencyHudObject"));
+		Assert.Equal(((int)user.energy).ToString(), Label("energyHudObject"));
+		Assert.EndsWith(" " + pellaNo.gtVariableTable.GetValue("player_level"), Label("experienceHudObject"));
+	}
+
+	/// <summary>
+	/// Settings → OptionsMenu: the toggles turn sound and music off in the audio manager and keep
+	/// all three in PlayerPrefs; the debug menu button opens the debug console; the social
+	/// buttons, with nobody signed in, link nothing.
+	/// </summary>
+	[Fact]
+	public void OptionsAreKeptAndTheDebugConsoleOpens()
+	{
+		string settings = Options + "/btnSettings/content/";
+		Play(Hud + "/settingsGo/settingsBtn", settings + "toggleSound", settings + "toggleMusic", settings + "toggleNotifications");
+		Assert.False(pellaNo.Objects.gtStaticComponent<AudioManager>.Instance.IsSFXOn);
+		Assert.False(pellaNo.Objects.gtStaticComponent<AudioManager>.Instance.IsMusicOn);
+		Assert.Equal(0, PlayerPrefs.GetInt("sfx") + PlayerPrefs.GetInt("music") + PlayerPrefs.GetInt("notifications"));
+
+		bool console = pellaNo.gtDebug.gtDebugConsole.IsVisible;
+		Play(Options + "/btnAbout/btnSelect", Options + "/btnAbout/content/btnDebugMenu");
+		Assert.NotEqual(console, pellaNo.gtDebug.gtDebugConsole.IsVisible);
+
+		Play(Options + "/btnSocial/btnSelect", Options + "/btnSocial/content/btnFBLogin/button", Options + "/btnSocial/content/btnGameCenter/button");
+		Assert.Equal(string.Empty, game.Server.Users.Change(users => users.Single(u => u.User.id == "returning-player").GooglePlayId) ?? string.Empty);
+		Play(Options + "/btnSettings/btnSelect", settings + "toggleSound", settings + "toggleMusic", settings + "toggleNotifications", Options + "/closeButtonAnim/backBtn");
+		Assert.True(pellaNo.Objects.gtStaticComponent<AudioManager>.Instance.IsSFXOn);
+		Assert.Null(GameObject.Find(Options));
+	}
+
+	/// <summary>
+	/// A language chosen and confirmed is saved and the game restarts: the boot runs again, loads
+	/// that language and comes back to the saved location.
+	/// </summary>
+	[Fact]
+	public void LanguageChoiceRestartsTheGameInThatLanguage()
+	{
+		string language = Options + "/btnLanguage/content/";
+		Play(Hud + "/settingsGo/settingsBtn", Options + "/btnLanguage/btnSelect", language + "gridLanguages/LanguageSelectItem(Clone)[1]/btnSelect", language + "btnChangeLanguage", "UiRoot(Clone)/Windows/DecisionConfirmationBox(Clone)/btnConfirm");
+		try
+		{
+			Assert.True(EnginePlayer.RunUntil(() => Application.loadedLevelName == TestEngine.ApartmentScene && !FadeManager.Instance.isSceneTransition, 30000), "no restart back to the saved location");
+			Assert.Equal("Spanish", Localization.language);
+			Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Spanish.bytes")));
+			Assert.NotNull(GameObject.Find(Hud));
+		}
+		finally
+		{
+			GALSAZOLanguageSelection.SharedInstance.SetPlayerPrefLanguage("English");
+			GALSAZOLanguageSelection.SharedInstance.CreateGALSAZOLanguageDictionaryAndLoad("English");
+		}
+	}
+}
+
+/// <summary>
+/// The returning player's game leaving and coming back (J23) and its main loop (J27).
+/// </summary>
+public class MainLoopTests : IClassFixture<MainScene>
+{
+	readonly MainScene game;
+
+	public MainLoopTests(MainScene game)
+	{
+		this.game = game;
+		Phone.RunUntilIdle();
+	}
+
+	/// <summary>The player spends energy on a task of the apartment.</summary>
+	static Player SpendEnergy()
+	{
+		Player player = WELBEREXGameManager.Instance.Player;
+		Phone.RunUntilIdle();
+		for (int i = 0; i < 3 && player.CurEnergy == player.MaxEnergy; i++)
+		{
+			Phone.Tap("Level/water_plants/TaskBubble(Clone)/button");
+			Phone.RunUntilIdle();
+		}
+		Assert.True(player.CurEnergy < player.MaxEnergy, "no energy spent");
+		return player;
+	}
+
+	/// <summary>
+	/// Leaving the game schedules the day reminders and, with energy short, the energy-full one,
+	/// through the notification plug-in; coming back cancels them all.
+	/// </summary>
+	[Fact]
+	public void LeavingSchedulesRemindersAndComingBackCancelsThem()
+	{
+		SpendEnergy();
+		StringWriter plugin = new StringWriter();
+		TextWriter output = Console.Out;
+		Console.SetOut(plugin);
+		try
+		{
+			Phone.Focus(false);
+			string scheduled = PlayerPrefs.GetString("NotificationsIDs");
+			foreach (string key in new[] { "1_day", "3_day", "7_day", "14_day", "30_day", "energy" })
+			{
+				Assert.Contains("\"" + key + "\"", scheduled);
+			}
+			Assert.DoesNotContain("cancelNotificationAll", plugin.ToString().Split("scheduleNotification").Last());
+			Phone.Focus(true);
+			Assert.EndsWith("cancelNotificationAll()", plugin.ToString().Trim());
+		}
+		finally
+		{
+			Console.SetOut(output);
+		}
+		Phone.RunUntilIdle();
+	}
+
+	/// <summary>
+	/// Spent energy comes back as the game's clock passes the regeneration interval; coming back
+	/// to the game after the refresh interval sends RestUserRefresh, which the server answers, and
+	/// the game logs in again (a new session).
+	/// </summary>
+	[Fact]
+	public void EnergyRefillsAndTheSessionIsRefreshed()
+	{
+		Player player = SpendEnergy();
+		// The clicks go to the server (which takes the energy) as the game leaves and comes back.
+		Phone.Focus(false);
+		Phone.Focus(true);
+		Phone.RunUntilIdle();
+		string session = game.Server.Users.Change(users => users.Single(u => u.User.id == "returning-player").SessionKey);
+		int minutes = StaticDataManager.Instance.GameConstants.energyRegenerationRateIntervalInMinutes * (player.MaxEnergy - player.CurEnergy);
+		gtHelpers.SetTimeOffset(minutes * 60 + 1);
+		try
+		{
+			Assert.True(EnginePlayer.RunUntil(() => player.CurEnergy == player.MaxEnergy, 100), "no energy refilled");
+			Phone.Focus(false);
+			Phone.Focus(true);
+			Phone.RunUntilIdle();
+		}
+		finally
+		{
+			gtHelpers.SetTimeOffset(0);
+		}
+		Assert.NotEqual(session, game.Server.Users.Change(users => users.Single(u => u.User.id == "returning-player").SessionKey));
+	}
+}
