@@ -81,9 +81,19 @@ public sealed class MainScene : IDisposable
 }
 
 /// <summary>
+/// The test classes that play the one running game (a second boot in the process finds the
+/// game's static state of the first).
+/// </summary>
+[CollectionDefinition("MainScene")]
+public class MainSceneCollection : ICollectionFixture<MainScene>
+{
+}
+
+/// <summary>
 /// Jobs of the running game against the server stand-in: scene changes, quests and purchases.
 /// </summary>
-public class MainSceneTests : IClassFixture<MainScene>
+[Collection("MainScene")]
+public class MainSceneTests
 {
 	readonly MainScene game;
 
