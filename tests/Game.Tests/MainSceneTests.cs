@@ -52,7 +52,7 @@ public sealed class MainScene : IDisposable
 
 		EnginePlayer.LevelLoaded += Example.Levels.Make;
 		new GameObject("Boot").AddComponent<Boot>();
-		Assert.True(EnginePlayer.RunUntil(() => Application.loadedLevelName == TestEngine.ApartmentScene && FadeManager.Instance.isSceneTransition == false, 30000), "the game did not reach the saved location");
+		Assert.True(EnginePlayer.RunUntil(() => gtGameManager.instance != null && Application.loadedLevelName == TestEngine.ApartmentScene && FadeManager.Instance.isSceneTransition == false, 30000), "the game did not reach the saved location");
 	}
 
 	public void Dispose()
