@@ -60,6 +60,7 @@ namespace GameServer
 					throw new ApiException(401, Error.ErrorMessage.BadAuthentication, "bad session key");
 				if (me.SyncSeq != security.syncSeq)
 					throw new ApiException(409, Error.ErrorMessage.WrongSyncSeq, "syncSeq " + security.syncSeq + ", expected " + me.SyncSeq);
+				Regenerate(me.User);
 				object reply = handler(me, users);
 				me.SyncSeq++;
 				reply.GetType().GetProperty("payloadSecurity").SetValue(reply, Payload(me));
@@ -112,6 +113,7 @@ namespace GameServer
 				}
 				Log("GameServer: login of " + (reply.status == UserLoginResponse.Status.NewUserCreated ? "new" : "existing") + " user " + me.User.id + " (" + me.User.username + ")");
 				me.User.gameVersion = request.gameVersion;
+				Regenerate(me.User);
 				me.SessionKey = Guid.NewGuid().ToString("N");
 				me.SyncSeq = 1;
 

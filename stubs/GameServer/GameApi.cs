@@ -71,6 +71,24 @@ namespace GameServer
 			return reply;
 		}
 
+		/// <summary>
+		/// Energy comes back at GameConstants' rate: each whole interval since the last regeneration adds
+		/// its energy, up to the cap. A full player's clock starts again now, so spending starts a new interval.
+		/// </summary>
+		private void Regenerate(User user)
+		{
+			long interval = Content.GameConstants.energyRegenerationRateIntervalInMinutes * 60000L;
+			long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+			if (user.energy >= user.energyCap || interval <= 0)
+			{
+				user.energyLastRegenerationUpdateDate = now;
+				return;
+			}
+			long intervals = (now - user.energyLastRegenerationUpdateDate) / interval;
+			user.energy = Math.Min(user.energyCap, user.energy + intervals * Content.GameConstants.energyRegenerationRatePerInterval);
+			user.energyLastRegenerationUpdateDate += intervals * interval;
+		}
+
 		private object UserRefresh()
 		{
 			UserRefreshResponse reply = new UserRefreshResponse();

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: device-only calls. They do nothing, or answer as an Android device with room to spare.
+// Stand-in for the Unity engine: device-only calls. They do nothing (a Java plug-in call is logged), or answer as an Android device with room to spare.
 using System;
 
 namespace UnityEngine
