@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Net.Sockets;
+using System.Text;
+using AppProtos;
+using Example;
+using GameServer;
+using pellaNo.Manager;
+using pellaNo.Objects;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A player past the tutorial, booted as the program does it (MainScene's way) against a server
+/// stand-in that holds them and another player. Ringing also gives the player a manager's call due (its
+/// variable), a welcome feed due and a news item ready to claim.
+/// </summary>
+public abstract class PhonePlayer : IDisposable
+{
+	public const string Id = "phone-player";
+	public const string RivalId = "rival";
+	public const string Phone = "UiRoot(Clone)/Menus/PhoneMenu(Clone)";
+	public const string PhoneButton = "UiRoot(Clone)/Hud/PhoneHud(Clone)/smartPhoneBtn";
+	readonly string userFolder = Path.Combine(Path.GetTempPath(), "phone-player-" + Guid.NewGuid().ToString("N"));
+	public readonly Server Server;
+
+	protected PhonePlayer(bool ringing)
+	{
+		TestEngine.Prepare();
+		Server = new Server(new ServerOptions
+		{
+			Port = int.Parse(TestEngine.Host.Split(':')[1]),
+			SettingsFile = Path.Combine(Application.persistentDataPath, "system_settings.txt"),
+			DataFolder = userFolder,
+			Root = TestEngine.DataRoot,
+			Log = null,
+		});
+		Server.Start();
+		long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		Server.Users.Change(users =>
+		{
+			User user = new User { id = Id, username = "Jane Star", softCurrency = 500, hardCurrency = 10, energy = 10, energyCap = 10, gender = 1, finalized = true, locationId = 1, tutorialComplete = true };
+			User rival = new User { id = RivalId, username = "Rival Rae", fame = 40, xp = TestEngine.QuestRewardXp, gender = 2, finalized = true };
+			if (ringing)
+			{
+				user.userVariables.Add(new UserVariable { key = "call_from_manager", integerValue = 1 });
+				user.userVariables.Add(new UserVariable { key = "feed_welcome", integerValue = 1 });
+				user.newsfeedData.Add(new UserNewsfeedData { newsOutletId = 1, projectId = 1, message = "A new voice on the charts!", dateClaimable = (ulong)now, fame = 5, type = NewsOutletMessage.Type.ProjectGood });
+			}
+			users.Add(new UserRecord { UnityId = SystemInfo.deviceUniqueIdentifier, User = user });
+			users.Add(new UserRecord { UnityId = "another-device", User = rival });
+			return users.Count;
+		});
+		NetworkRestCenter.Instance.RemoveAllRequests();
+		Forget();
+
+		EnginePlayer.LevelLoaded += Levels.Make;
+		new GameObject("Boot").AddComponent<Boot>();
+		Assert.True(EnginePlayer.RunUntil(() => gtSingleton<HudManager>.Exists() && Application.loadedLevelName == TestEngine.ApartmentScene && FadeManager.Instance.isSceneTransition == false, 30000), "the game did not reach the saved location");
+		Example.Phone.RunUntilIdle();
+	}
+
+	public void Dispose()
+	{
+		EnginePlayer.LevelLoaded -= Levels.Make;
+		UnityEngine.Object.DestroyImmediate(gtGameManager.instance.gameObject);
+		NetworkRestCenter.Instance.RemoveAllRequests();
+		Server.Stop();
+		Forget();
+		// The next game's boot is awaited in its own level: this one's is left.
+		Application.LoadLevel("loadscene");
+		EnginePlayer.RunUntil(() => Application.loadedLevelName == "loadscene", 100);
+	}
+
+	/// <summary>
+	/// Forgets the UI singletons, whose objects are gone with the last game, so a boot makes its own, and the
+	/// quests the quest managers hold from the last game's login and play, so they read this one's.
+	/// </summary>
+	static void Forget()
+	{
+		if (QuestDataManager.Exists())
+		{
+			typeof(QuestDataManager).GetField("m_saveData", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(QuestDataManager.Instance, null);
+		}
+		if (WELBEREXQuestUIManager.Exists())
+		{
+			((List<ActiveQuest>)typeof(WELBEREXQuestUIManager).GetField("m_completedQuests", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(WELBEREXQuestUIManager.Instance)).Clear();
+		}
+		foreach (Type ui in new[] { typeof(UiManager), typeof(HudManager), typeof(MenuManager), typeof(NotificationManager) })
+		{
+			typeof(gtSingleton<>).MakeGenericType(ui).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+		}
+	}
+
+	public User ServerUser(string id = Id)
+	{
+		return Server.Users.Change(users => users.Single(u => u.User.id == id).User);
+	}
+
+	/// <summary>Taps the path (it must be there) and runs the game until it is idle.</summary>
+	public static void Tap(string path)
+	{
+		Assert.True(Example.Phone.Tap(path), path);
+		Example.Phone.RunUntilIdle();
+	}
+
+	public static void Back()
+	{
+		Example.Phone.Back();
+		Example.Phone.RunUntilIdle();
+	}
+
+	/// <summary>The phone menu, when it is open.</summary>
+	public static PhoneMenu OpenPhone()
+	{
+		PhoneMenu phone = (PhoneMenu)gtSingleton<MenuManager>.Instance.GetMenu(PhoneMenu.Guid);
+		return phone != null && phone.IsOpen ? phone : null;
+	}
+}
+
+public sealed class QuietPhone : PhonePlayer
+{
+	public QuietPhone() : base(false)
+	{
+	}
+}
+
+public sealed class RingingPhone : PhonePlayer
+{
+	public RingingPhone() : base(true)
+	{
+	}
+}
+
+/// <summary>
+/// The phone's jobs played by taps as a player plays them: the hub and its apps, contacts and the
+/// date, the quests app, travel, chat and the charts.
+/// </summary>
+public class PhoneJobTests : IClassFixture<QuietPhone>
+{
+	const string Phone = PhonePlayer.Phone;
+	readonly QuietPhone game;
+
+	public PhoneJobTests(QuietPhone game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>
+	/// J15 hub: the phone button opens PhoneMenu; each app button opens its menu in the phone
+	/// and the back key returns to the hub, then closes the phone.
+	/// </summary>
+	[Fact]
+	public void PhoneHubOpensEachAppAndBackReturnsToIt()
+	{
+		PhonePlayer.Tap(PhonePlayer.PhoneButton);
+		PhoneMenu phone = PhonePlayer.OpenPhone();
+		Assert.NotNull(phone);
+		foreach (var app in new (string button, Type menu)[] { ("appQuests", typeof(QuestsMenu)), ("appContacts", typeof(ContactsMenu)), ("appTravel", typeof(TravelMenu)), ("appLeaderboards", typeof(LeaderboardsMenu)), ("appNewsFeed", typeof(NewsFeedMenu)), ("appChat", typeof(ChatMenu)) })
+		{
+			PhonePlayer.Tap(Phone + "/root/" + app.button + "/button");
+			Assert.IsType(app.menu, phone.TopSubMenu);
+			Assert.True(phone.TopSubMenu.IsOpen);
+			PhonePlayer.Back();
+			Assert.Null(phone.TopSubMenu);
+			Assert.Same(phone, gtSingleton<MenuManager>.Instance.GetTopMenu());
+		}
+		PhonePlayer.Back();
+		Assert.Null(PhonePlayer.OpenPhone());
+	}
+
+	/// <summary>
+	/// J15 contacts: the contacts app lists the NPC contacts the server answers; a contact opens
+	/// its info page.
+	/// </summary>
+	[Fact]
+	public void ContactsListOpensInfo()
+	{
+		PhonePlayer.Tap(PhonePlayer.PhoneButton);
+		PhonePlayer.Tap(Phone + "/root/appContacts/button");
+		string grid = Phone + "/menuPanel/ContactsMenu(Clone)/gridPanel/grid/";
+		Assert.Contains("\"Barista Ben\"", Example.Phone.Screen());
+		PhonePlayer.Tap(grid + "BtnContact(Clone)[1]");
+		ContactInfoMenu info = Assert.IsType<ContactInfoMenu>(PhonePlayer.OpenPhone().TopSubMenu);
+		Assert.Equal("Barista Ben", info.User.username);
+		Assert.True(info.IsNpc);
+		PhonePlayer.Back();
+		Assert.IsType<ContactsMenu>(PhonePlayer.OpenPhone().TopSubMenu);
+		PhonePlayer.Back();
+		Assert.Null(PhonePlayer.OpenPhone().TopSubMenu);
+		PhonePlayer.Back();
+		Assert.Null(PhonePlayer.OpenPhone());
+	}
+}
