@@ -15,12 +15,16 @@ using Xunit;
 
 /// <summary>
 /// A player past the tutorial, booted as the program does it (MainScene's way) against a server
-/// stand-in that holds them and another player. Ringing also gives the player a manager's call due (its
+/// stand-in that holds them with the Coffee Run quest on, and another player. Ringing also gives the player a manager's call due (its
 /// variable), a welcome feed due and a news item ready to claim.
 /// </summary>
 public abstract class PhonePlayer : IDisposable
 {
 	public const string Id = "phone-player";
+	/// <summary>The Coffee Run quest, whose goal is at the coffee shop, and a travel root with its first scene and cost.</summary>
+	public const int CoffeeRunId = 5;
+	public const string HollywoodScene = "WestHollywood_Exterior_normal";
+	public const int HollywoodCost = 100;
 	public const string RivalId = "rival";
 	public const string Phone = "UiRoot(Clone)/Menus/PhoneMenu(Clone)";
 	public const string PhoneButton = "UiRoot(Clone)/Hud/PhoneHud(Clone)/smartPhoneBtn";
@@ -43,6 +47,7 @@ public abstract class PhonePlayer : IDisposable
 		Server.Users.Change(users =>
 		{
 			User user = new User { id = Id, username = "Jane Star", softCurrency = 500, hardCurrency = 10, energy = 10, energyCap = 10, gender = 1, finalized = true, locationId = 1, tutorialComplete = true };
+			user.quests.Add(new UserQuest { id = CoffeeRunId, startDate = now, endDate = now + 86400000 });
 			User rival = new User { id = RivalId, username = "Rival Rae", fame = 40, xp = TestEngine.QuestRewardXp, gender = 2, finalized = true };
 			if (ringing)
 			{
@@ -93,6 +98,16 @@ public abstract class PhonePlayer : IDisposable
 		{
 			typeof(gtSingleton<>).MakeGenericType(ui).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		}
+	}
+
+	/// <summary>
+	/// Takes the player back to a scene between tests, as the travel menu does, and runs frames until the fade is over there.
+	/// </summary>
+	public void Travel(string scene)
+	{
+		gtGameManager.StartSceneTransition(scene);
+		Assert.True(EnginePlayer.RunUntil(() => Application.loadedLevelName == scene && !FadeManager.Instance.isSceneTransition, 30000), scene);
+		Example.Phone.RunUntilIdle();
 	}
 
 	public User ServerUser(string id = Id)
@@ -193,5 +208,47 @@ public class PhoneJobTests : IClassFixture<QuietPhone>
 		Assert.Null(PhonePlayer.OpenPhone().TopSubMenu);
 		PhonePlayer.Back();
 		Assert.Null(PhonePlayer.OpenPhone());
+	}
+
+	/// <summary>
+	/// J5 quests: the quest HUD opens the phone on the quests app, which lists the active quest and its
+	/// goal; the goal's travel button takes the player to the goal's location, paid on the server.
+	/// </summary>
+	[Fact]
+	public void QuestHudListsTheQuestAndGoSendsThePlayerToItsGoal()
+	{
+		PhonePlayer.Tap("UiRoot(Clone)/Hud/QuestHud(Clone)");
+		Assert.IsType<QuestsMenu>(PhonePlayer.OpenPhone().TopSubMenu);
+		string screen = Example.Phone.Screen();
+		Assert.Contains("\"Coffee Run\"", screen);
+		Assert.Contains("\"Order coffee twice (0/2)\"", screen);
+		PhonePlayer.Tap(Phone + "/menuPanel/QuestsMenu(Clone)/table/QuestInfo(Clone)/goalGrid/GoalInfo(Clone)/travelGo/travelBtn");
+		Assert.Equal(TestEngine.ClubScene, Application.loadedLevelName);
+		Assert.Equal(TestEngine.ClubId, game.ServerUser().locationId);
+		game.Travel(TestEngine.ApartmentScene);
+	}
+
+	/// <summary>
+	/// J10 travel: the travel app lists the travel roots; one the server refuses (the player can't pay)
+	/// leaves the player where they are; one they can pay loads its scene and its cost is taken.
+	/// </summary>
+	[Fact]
+	public void TravelAppTakesThePlayerWhereTheServerLetsThem()
+	{
+		string hollywood = Phone + "/menuPanel/TravelMenu(Clone)/table/TravelInfo7/travelBtn";
+		PhonePlayer.Tap(PhonePlayer.PhoneButton);
+		PhonePlayer.Tap(Phone + "/root/appTravel/button");
+		long cash = game.ServerUser().softCurrency;
+		game.Server.Users.Change(users => users.Single(u => u.User.id == PhonePlayer.Id).User.softCurrency = PhonePlayer.HollywoodCost - 1);
+		PhonePlayer.Tap(hollywood);
+		Assert.Equal(TestEngine.ApartmentScene, Application.loadedLevelName);
+		game.Server.Users.Change(users => users.Single(u => u.User.id == PhonePlayer.Id).User.softCurrency = cash);
+
+		PhonePlayer.Tap(PhonePlayer.PhoneButton);
+		PhonePlayer.Tap(Phone + "/root/appTravel/button");
+		PhonePlayer.Tap(hollywood);
+		Assert.Equal(PhonePlayer.HollywoodScene, Application.loadedLevelName);
+		Assert.Equal(cash - PhonePlayer.HollywoodCost, game.ServerUser().softCurrency);
+		game.Travel(TestEngine.ApartmentScene);
 	}
 }
