@@ -251,4 +251,25 @@ public class PhoneJobTests : IClassFixture<QuietPhone>
 		Assert.Equal(cash - PhonePlayer.HollywoodCost, game.ServerUser().softCurrency);
 		game.Travel(TestEngine.ApartmentScene);
 	}
+
+	/// <summary>
+	/// J17 charts: the top-charts HUD opens the leaderboards in the phone; the fame tab lists the server's
+	/// players by fame, and another player's entry opens their info page from the server's answer.
+	/// </summary>
+	[Fact]
+	public void TopChartsListThePlayersAndAnEntryOpensItsInfo()
+	{
+		string entries = Phone + "/menuPanel/LeaderboardsMenu(Clone)/btnArtists/content/scrollviewLeaderboard/gridLeaderboard/";
+		PhonePlayer.Tap("UiRoot(Clone)/Hud/TopChartsHud(Clone)");
+		string screen = Example.Phone.Screen();
+		Assert.True(screen.IndexOf("\"Rival Rae\"") < screen.IndexOf("\"Jane Star\""), screen);
+		PhonePlayer.Tap(entries + "LeaderboardSelectItem(Clone)/btnLeaderboard");
+		ContactInfoMenu info = Assert.IsType<ContactInfoMenu>(PhonePlayer.OpenPhone().TopSubMenu);
+		Assert.Equal(PhonePlayer.RivalId, info.User.userId);
+		Assert.False(info.IsNpc);
+		PhonePlayer.Back();
+		PhonePlayer.Back();
+		PhonePlayer.Back();
+		Assert.Null(PhonePlayer.OpenPhone());
+	}
 }
