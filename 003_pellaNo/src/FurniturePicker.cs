@@ -194,7 +194,7 @@ public class FurniturePicker : Picker
         BtnAddFurniture furnitureBtn = (BtnAddFurniture)itemOption;
         bool isOwned = furnitureBtn.IsOwned;
         FurnitureItem furniture = null;
-        StaticDataManager.Instance.FurnitureItemDict.TryGetValue((int)itemOption.ItemId, out furniture);
+        StaticDataManager.Instance.FurnitureItemDict.TryGetValue((int)(uint)itemOption.ItemId, out furniture);
 
         // Unowned shows a green buy button with a price; owned shows yellow equip, or grey and
         // disabled when already equipped.

@@ -202,7 +202,7 @@ public class InstrumentPicker : Picker
 
 
 		FurnitureItem furnitureItemDef = null;
-		StaticDataManager.Instance.FurnitureItemDict.TryGetValue((int)itemOption.ItemId, out furnitureItemDef);
+		StaticDataManager.Instance.FurnitureItemDict.TryGetValue((int)(uint)itemOption.ItemId, out furnitureItemDef);
 		// Unowned items show a green buy button priced in hard currency when it has a hard price,
 		// otherwise in soft currency.
 		if(isOwned == false)
@@ -252,7 +252,7 @@ public class InstrumentPicker : Picker
 		{
 			// The equip callback receives the selected item id as its first parameter and runs
 			// later from the choose button.
-			callback.parameters[0].value = (int)instrumentItem.ItemId;
+			callback.parameters[0].value = (int)(uint)instrumentItem.ItemId;
 		}
 
 		if(itemSelectedCB != null)

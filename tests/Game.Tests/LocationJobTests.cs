@@ -42,4 +42,26 @@ public class LocationJobTests : IClassFixture<MainScene>
 		Assert.Equal(cash + 10 + 20 + 50, user.softCurrency);
 		Assert.DoesNotContain("admire_clouds/TaskBubble", Phone.Screen());
 	}
+
+	/// <summary>
+	/// A furniture add-task: its bubble opens the FurniturePicker listing the static-data
+	/// furniture of its category; choosing one and placing it sends RestPurchaseFurniture, the
+	/// server takes the price, and the player's balance follows the reply.
+	/// </summary>
+	[Fact]
+	public void AFurnitureBubbleBuysThePickedItem()
+	{
+		const string picker = "Level/apartment_couch/FurniturePicker(Clone)";
+		long cash = game.ServerUser().softCurrency;
+		Assert.True(Phone.Tap("Level/apartment_couch/AddFurnitureTaskBubble(Clone)"));
+		Phone.RunUntilIdle();
+		Assert.Contains("\"Blue Couch\"", Phone.Screen());
+		Assert.True(Phone.Tap(picker + "/btnOptions0"));
+		Phone.RunUntilIdle();
+		Assert.True(Phone.Tap(picker + "/btnChooseItem"));
+		Phone.RunUntilIdle();
+
+		Assert.Equal(cash - 80, game.ServerUser().softCurrency);
+		Assert.Equal(cash - 80, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
+	}
 }
