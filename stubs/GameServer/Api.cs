@@ -28,7 +28,7 @@ namespace GameServer
 			Post<BuyOrderPackageRequest>("/api/order/package", r => Session(r.payloadSecurity, (me, users) => BuyOrderPackage(me, r)));
 			Post<ProjectCompleteRequest>("/api/quest/project/finish", r => Session(r.payloadSecurity, (me, users) => CompleteProject(me, users, r)));
 			Post<PlaceContactRequest>("/api/quest/project/costar", r => Session(r.payloadSecurity, (me, users) => PlaceContact(users, r)));
-			Post<ChooseDialogueNodeUserResponseRequest>("/api/quest/dialogue/response", r => Session(r.payloadSecurity, (me, users) => ConfirmDialogue(r)));
+			Post<ChooseDialogueNodeUserResponseRequest>("/api/quest/dialogue/response", r => Session(r.payloadSecurity, (me, users) => ConfirmDialogue(me, r)));
 			Post<QuestCompleteRequest>("/api/quest/finish", r => Session(r.payloadSecurity, (me, users) => FinishQuest(me, r)));
 			Post<ProgressTutorialRequest>("/api/quest/tutorial/progress", r => Session(r.payloadSecurity, (me, users) => ProgressTutorial(me, r)));
 			Post<AvatarPurchaseRequest>("/api/avatar/purchase", r => Session(r.payloadSecurity, (me, users) => PurchaseAvatar(me, r)));
@@ -396,7 +396,10 @@ namespace GameServer
 			return reply;
 		}
 
-		private object ConfirmDialogue(ChooseDialogueNodeUserResponseRequest request)
+		/// <summary>
+		/// A chosen response takes its costs (nothing when one is short) and pays its outcome's rewards.
+		/// </summary>
+		private object ConfirmDialogue(UserRecord me, ChooseDialogueNodeUserResponseRequest request)
 		{
 			ChooseDialogueNodeUserResponseResponse reply = new ChooseDialogueNodeUserResponseResponse();
 			IEnumerable<Dialogue> dialogues = Content.Table<Dialogue>("Dialogues")
@@ -407,8 +410,22 @@ namespace GameServer
 				reply.status = ChooseDialogueNodeUserResponseResponse.Status.InvalidDialogueNodeId;
 			else if (!request.cancelDialogue && (request.responseIndex < 0 || request.responseIndex >= node.responses.Count))
 				reply.status = ChooseDialogueNodeUserResponseResponse.Status.InvalidResponseIndex;
-			else
+			else if (request.cancelDialogue)
 				reply.status = ChooseDialogueNodeUserResponseResponse.Status.Success;
+			else
+			{
+				DialogueNodeUserResponse response = node.responses[request.responseIndex];
+				Cost shortCost = response.costs.FirstOrDefault(c => (c.type == Cost.Type.SoftCurrency ? me.User.softCurrency : c.type == Cost.Type.HardCurrency ? me.User.hardCurrency : c.type == Cost.Type.Energy ? me.User.energy : long.MaxValue) < c.quantity);
+				if (shortCost != null)
+					reply.status = shortCost.type == Cost.Type.SoftCurrency ? ChooseDialogueNodeUserResponseResponse.Status.InsufficientSoftCurrency : shortCost.type == Cost.Type.HardCurrency ? ChooseDialogueNodeUserResponseResponse.Status.InsufficientHardCurrency : ChooseDialogueNodeUserResponseResponse.Status.InsufficientEnergy;
+				else
+				{
+					response.costs.ForEach(c => Pay(me.User, c.type, c.quantity));
+					if (response.outcome != null)
+						Award(me.User, response.outcome.rewards, new List<LevelAward>());
+					reply.status = ChooseDialogueNodeUserResponseResponse.Status.Success;
+				}
+			}
 			return reply;
 		}
 

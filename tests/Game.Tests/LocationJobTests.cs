@@ -41,6 +41,7 @@ public class LocationJobTests : IClassFixture<MainScene>
 		Assert.Contains(1, user.completedQuests);
 		Assert.Equal(cash + 10 + 20 + 50, user.softCurrency);
 		Assert.DoesNotContain("admire_clouds/TaskBubble", Phone.Screen());
+		CloseBoxes();
 	}
 
 	/// <summary>
@@ -55,7 +56,7 @@ public class LocationJobTests : IClassFixture<MainScene>
 		long cash = game.ServerUser().softCurrency;
 		Assert.True(Phone.Tap("Level/apartment_couch/AddFurnitureTaskBubble(Clone)"));
 		Phone.RunUntilIdle();
-		Assert.Contains("\"Blue Couch\"", Phone.Screen());
+		Assert.Contains("button " + picker + "/btnOptions0", Phone.Screen());
 		Assert.True(Phone.Tap(picker + "/btnOptions0"));
 		Phone.RunUntilIdle();
 		Assert.True(Phone.Tap(picker + "/btnChooseItem"));
@@ -63,5 +64,46 @@ public class LocationJobTests : IClassFixture<MainScene>
 
 		Assert.Equal(cash - 80, game.ServerUser().softCurrency);
 		Assert.Equal(cash - 80, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
+	}
+
+	/// <summary>
+	/// An NPC's dialogue: its bubble opens the DialogueBox with the options; one the player can't
+	/// afford takes nothing (the game opens its "not enough" box and the offer wall); an affordable one
+	/// takes its cost on both sides (RestDialogueConfirm) and closes the box.
+	/// </summary>
+	[Fact]
+	public void ADialogueOptionTakesItsCostOrIsRefused()
+	{
+		const string options = "Level/3 - Markers/DefaultDialogueBox(Clone)/optionsGrid/DialogueBoxOption(Clone)";
+		game.Travel("SantaBarbara_RiseAndGrind_normal");
+		long cash = game.ServerUser().softCurrency, gems = game.ServerUser().hardCurrency;
+		Assert.True(Phone.Tap("Level/3 - Markers/DialogueBubble_ruby/dialogueBtn"));
+		Phone.RunUntilIdle();
+		Assert.True(Phone.Tap(options + "[1]/optionBtn"));
+		Phone.RunUntilIdle();
+		Assert.Equal(gems, WELBEREXGameManager.Instance.Player.CurHardCurrency);
+
+		Assert.True(Phone.Tap(options + "/optionBtn"));
+		Phone.RunUntilIdle();
+		Assert.Equal(cash - 10, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
+		Assert.Equal(cash - 10, game.ServerUser().softCurrency);
+		Assert.Equal(gems, game.ServerUser().hardCurrency);
+		Assert.DoesNotContain("DefaultDialogueBox", Phone.Screen());
+	}
+
+	/// <summary>
+	/// Taps the first button of each box shown (QuestCompletedNotify's Collect, LevelUpBox's OK …)
+	/// until none is left, so the next job's taps reach the level.
+	/// </summary>
+	static void CloseBoxes()
+	{
+		for (int i = 0; i < 5; i++)
+		{
+			string button = Phone.Screen().Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith("button UiRoot(Clone)/Windows/"));
+			if (button == null)
+				return;
+			Phone.Tap(button.Substring("button ".Length));
+			Phone.RunUntilIdle();
+		}
 	}
 }

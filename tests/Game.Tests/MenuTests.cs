@@ -29,6 +29,10 @@ public class MenuTests : IDisposable
 		{
 			UnityEngine.Object.DestroyImmediate(gtSingleton<UiManager>.Instance.UiRoot2d.gameObject);
 		}
+		// The next game made in the process makes its own UI.
+		Drop<UiManager>();
+		Drop<MenuManager>();
+		Drop<NotificationManager>();
 	}
 
 	/// <summary>
@@ -61,8 +65,13 @@ public class MenuTests : IDisposable
 
 	static void Renew<T>() where T : gtSingleton<T>, new()
 	{
-		typeof(gtSingleton<T>).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+		Drop<T>();
 		gtSingleton<T>.Create();
+	}
+
+	static void Drop<T>() where T : gtSingleton<T>, new()
+	{
+		typeof(gtSingleton<T>).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 	}
 
 	static GameObject Inactive(string name)
