@@ -82,10 +82,13 @@ public abstract class PhonePlayer : IDisposable
 
 	/// <summary>
 	/// Forgets the UI singletons, whose objects are gone with the last game, so a boot makes its own, and the
-	/// quests the quest managers hold from the last game's login and play, so they read this one's.
+	/// quests the quest managers hold from the last game's login and play, so they read this one's, and the
+	/// chat client connected to the last server's relay.
 	/// </summary>
 	static void Forget()
 	{
+		typeof(ChatManager).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+		typeof(zenmetor.Telbeto.Telbeto).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		if (QuestDataManager.Exists())
 		{
 			typeof(QuestDataManager).GetField("m_saveData", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(QuestDataManager.Instance, null);
@@ -268,6 +271,42 @@ public class PhoneJobTests : IClassFixture<QuietPhone>
 		Assert.Equal(PhonePlayer.RivalId, info.User.userId);
 		Assert.False(info.IsNpc);
 		PhonePlayer.Back();
+		PhonePlayer.Back();
+		PhonePlayer.Back();
+		Assert.Null(PhonePlayer.OpenPhone());
+	}
+
+	/// <summary>
+	/// J19 chat: a message typed in the chat app goes through the relay to the global room and comes back
+	/// censored; another member's message shows; muting that member hides their messages.
+	/// </summary>
+	[Fact]
+	public void ChatSendsCensoredShowsOthersAndMutes()
+	{
+		string chat = Phone + "/menuPanel/ChatMenu(Clone)";
+		PhonePlayer.Tap("UiRoot(Clone)/Hud/ProgressHud(Clone)/chatGo/chatBtn");
+		Assert.True(EnginePlayer.RunUntil(() => ChatManager.Instance.IsGlobalChatAvailiable(), 10000));
+		Assert.True(Example.Phone.Type(chat + "/input", "hello darn world"));
+		PhonePlayer.Tap(chat + "/sendBtn");
+		using (TcpClient rival = new TcpClient("127.0.0.1", game.Server.ChatPort))
+		{
+			StreamWriter say = new StreamWriter(rival.GetStream()) { AutoFlush = true };
+			string room = "welberex_global" + GALSAZOLanguageSelection.SharedInstance.GetCurrentPlayerPrefLanguage();
+			say.WriteLine("{\"type\":\"LoginRequest\",\"id\":1,\"body\":{\"playerId\":\"rival\"}}");
+			say.WriteLine("{\"type\":\"ChangeNickNameRequest\",\"id\":2,\"body\":{\"newNickName\":\"Rival Rae\"}}");
+			say.WriteLine("{\"type\":\"JoinManagedRoomRequest\",\"id\":3,\"body\":{\"roomName\":\"" + room + "\"}}");
+			say.WriteLine("{\"type\":\"SendRoomMessageRequest\",\"id\":4,\"body\":{\"roomName\":\"" + room + "\",\"message\":\"hi from Rae\"}}");
+			Assert.True(EnginePlayer.RunUntil(() => Example.Phone.Screen().Contains("hi from Rae"), 10000));
+			Example.Phone.RunUntilIdle();
+			string screen = Example.Phone.Screen();
+			Assert.Contains("\"hello **** world\"", screen);
+			Assert.Contains("\"Rival Rae\"", screen);
+
+			PhonePlayer.Tap(chat + "/table/ChatItemInfo(Clone)[1]");
+			PhonePlayer.Tap(chat + "/table/ChatItemInfo(Clone)[1]/btnMute");
+			Assert.DoesNotContain("hi from Rae", Example.Phone.Screen());
+			Assert.Contains("\"hello **** world\"", Example.Phone.Screen());
+		}
 		PhonePlayer.Back();
 		PhonePlayer.Back();
 		Assert.Null(PhonePlayer.OpenPhone());

@@ -30,6 +30,9 @@ public class ZenmetorTests
 		darn.regexWord = "darn";
 		darn.wholeWord = true;
 		darn.type = FilteredWord.Type.BadWord;
+		// The game's own constants and words go back at the end: a game booted later in this process keeps them.
+		GameConstants gameConstants = StaticDataManager.Instance.GameConstants;
+		List<FilteredWord> gameWords = StaticDataManager.Instance.FilteredWords;
 		SetMember(StaticDataManager.Instance, "_gameConstants", constants);
 		SetMember(StaticDataManager.Instance, "_filteredWords", new List<FilteredWord> { darn });
 		SetMember(PlayerLoginValues.Instance, "User", new User());
@@ -62,6 +65,8 @@ public class ZenmetorTests
 		finally
 		{
 			relay.Stop();
+			SetMember(StaticDataManager.Instance, "_gameConstants", gameConstants);
+			SetMember(StaticDataManager.Instance, "_filteredWords", gameWords);
 			SetMember(null, "managerInstance", null);
 			UnityEngine.Object.DestroyImmediate(go);
 		}
