@@ -54,9 +54,7 @@ public class LocationJobTests : IClassFixture<MainScene>
 	{
 		const string picker = "Level/apartment_couch/FurniturePicker(Clone)";
 		long cash = game.ServerUser().softCurrency;
-		Assert.True(Phone.Tap("Level/apartment_couch/AddFurnitureTaskBubble(Clone)"));
-		Phone.RunUntilIdle();
-		Assert.Contains("button " + picker + "/btnOptions0", Phone.Screen());
+		TapOpening("Level/apartment_couch/AddFurnitureTaskBubble(Clone)", "button " + picker + "/btnOptions0");
 		Assert.True(Phone.Tap(picker + "/btnOptions0"));
 		Phone.RunUntilIdle();
 		Assert.True(Phone.Tap(picker + "/btnChooseItem"));
@@ -77,12 +75,12 @@ public class LocationJobTests : IClassFixture<MainScene>
 		const string options = "Level/3 - Markers/DefaultDialogueBox(Clone)/optionsGrid/DialogueBoxOption(Clone)";
 		game.Travel("SantaBarbara_RiseAndGrind_normal");
 		long cash = game.ServerUser().softCurrency, gems = game.ServerUser().hardCurrency;
-		Assert.True(Phone.Tap("Level/3 - Markers/DialogueBubble_ruby/dialogueBtn"));
-		Phone.RunUntilIdle();
+		TapOpening("Level/3 - Markers/DialogueBubble_ruby/dialogueBtn", options + "[1]/optionBtn");
 		Assert.True(Phone.Tap(options + "[1]/optionBtn"));
 		Phone.RunUntilIdle();
 		Assert.Equal(gems, WELBEREXGameManager.Instance.Player.CurHardCurrency);
 
+		CloseBoxes();
 		Assert.True(Phone.Tap(options + "/optionBtn"));
 		Phone.RunUntilIdle();
 		Assert.Equal(cash - 10, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
@@ -92,11 +90,27 @@ public class LocationJobTests : IClassFixture<MainScene>
 	}
 
 	/// <summary>
+	/// Taps the object until the screen shows what it opens, closing the boxes a game of an
+	/// earlier test in the process may still queue (its quest's completion, a level-up) first.
+	/// </summary>
+	static void TapOpening(string path, string opened)
+	{
+		for (int i = 0; i < 3 && !Phone.Screen().Contains(opened); i++)
+		{
+			CloseBoxes();
+			Phone.Tap(path);
+			Phone.RunUntilIdle();
+		}
+		Assert.Contains(opened, Phone.Screen());
+	}
+
+	/// <summary>
 	/// Taps the first button of each box shown (QuestCompletedNotify's Collect, LevelUpBox's OK …)
 	/// until none is left, so the next job's taps reach the level.
 	/// </summary>
 	static void CloseBoxes()
 	{
+		Phone.RunUntilIdle();
 		for (int i = 0; i < 5; i++)
 		{
 			string button = Phone.Screen().Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith("button UiRoot(Clone)/Windows/"));
