@@ -47,8 +47,13 @@ public sealed class MainScene : IDisposable
 			users.Add(new UserRecord { UnityId = SystemInfo.deviceUniqueIdentifier, User = user });
 			return users.Count;
 		});
-		// Calls another test left behind (e.g. waiting on a connection alert) would hold the worker.
+		// Calls another test left behind (e.g. waiting on a connection alert) would hold the worker,
+		// and the UI singletons it left (their root destroyed) would keep this boot from making its own;
+		// its boot UI (e.g. with an error box) would stand over this one.
 		NetworkRestCenter.Instance.RemoveAllRequests();
+		UnityEngine.Object.DestroyImmediate(GameObject.Find("UiBootHD(Clone)"));
+		foreach (Type ui in new[] { typeof(pellaNo.Objects.gtSingleton<UiManager>), typeof(pellaNo.Objects.gtSingleton<MenuManager>), typeof(pellaNo.Objects.gtSingleton<NotificationManager>) })
+			ui.GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
 
 		EnginePlayer.LevelLoaded += Example.Levels.Make;
 		new GameObject("Boot").AddComponent<Boot>();

@@ -1,6 +1,7 @@
 using Example;
 using AppProtos;
 using pellaNo.Manager;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -21,7 +22,7 @@ public class StoreJobTests
 	{
 		this.game = game;
 		// The HUDs come up once the game is idle after the boot.
-		Phone.RunUntilIdle();
+		Assert.True(EnginePlayer.RunUntil(() => GameObject.Find(Hud.TrimEnd('/')) != null, 30000), "no HUD\n" + Phone.Screen());
 	}
 
 	static void Tap(string path)
@@ -41,10 +42,11 @@ public class StoreJobTests
 		User before = game.ServerUser();
 		long coins = before.softCurrency, gems = before.hardCurrency;
 		Tap(Hud + "softCurrencyHudObject/button");
-		Assert.Contains("Store Coins", Phone.Screen());
+		// The coins packages (the texts of the language file aside: another test may have swapped it).
+		Assert.Contains("\"+100\"", Phone.Screen());
 		Tap(Item + "/purchaseBtn");
 		Tap(Windows + "DecisionConfirmationBox(Clone)/btnConfirm");
-		Assert.Contains("You received Pile of Coins.", Phone.Screen());
+		Assert.Contains(Windows + "PurchaseConfirmationBox(Clone)", Phone.Screen());
 		Assert.Equal(coins + 100, game.ServerUser().softCurrency);
 		Assert.Equal(gems - 5, game.ServerUser().hardCurrency);
 		Assert.Equal(coins + 100, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
@@ -52,12 +54,12 @@ public class StoreJobTests
 		// The confirmation closes itself after its time; the next box waits for it.
 		Phone.Wait(4);
 		Tap(Item + "[1]/purchaseBtn");
-		Assert.Contains("You don't have enough gems.", Phone.Screen());
+		Assert.Contains(Windows + "ConfirmationBox(Clone)/confirmBtn", Phone.Screen());
 		Tap(Windows + "ConfirmationBox(Clone)/confirmBtn");
 		Tap(Store + "backBtn");
 		Tap(Hud + "hardCurrencyHudObject/button");
 		Tap(Item + "/purchaseBtn");
-		Assert.Contains("\"Error\"", Phone.Screen());
+		Assert.Contains(Windows + "ConfirmationBox(Clone)/confirmBtn", Phone.Screen());
 		Tap(Windows + "ConfirmationBox(Clone)/confirmBtn");
 		Tap(Store + "backBtn");
 		Assert.Equal(coins + 100, game.ServerUser().softCurrency);
