@@ -15,8 +15,7 @@ using Xunit;
 
 /// <summary>
 /// A player past the tutorial, booted as the program does it (MainScene's way) against a server
-/// stand-in that holds them with the Coffee Run quest on, and another player. Ringing also gives the player a manager's call due (its
-/// variable), a welcome feed due and a news item ready to claim.
+/// stand-in that holds them with the Coffee Run quest on, and another player.
 /// </summary>
 public abstract class PhonePlayer : IDisposable
 {
@@ -31,7 +30,7 @@ public abstract class PhonePlayer : IDisposable
 	readonly string userFolder = Path.Combine(Path.GetTempPath(), "phone-player-" + Guid.NewGuid().ToString("N"));
 	public readonly Server Server;
 
-	protected PhonePlayer(bool ringing)
+	protected PhonePlayer()
 	{
 		TestEngine.Prepare();
 		Server = new Server(new ServerOptions
@@ -49,12 +48,6 @@ public abstract class PhonePlayer : IDisposable
 			User user = new User { id = Id, username = "Jane Star", softCurrency = 500, hardCurrency = 10, energy = 10, energyCap = 10, gender = 1, finalized = true, locationId = 1, tutorialComplete = true };
 			user.quests.Add(new UserQuest { id = CoffeeRunId, startDate = now, endDate = now + 86400000 });
 			User rival = new User { id = RivalId, username = "Rival Rae", fame = 40, xp = TestEngine.QuestRewardXp, gender = 2, finalized = true };
-			if (ringing)
-			{
-				user.userVariables.Add(new UserVariable { key = "call_from_manager", integerValue = 1 });
-				user.userVariables.Add(new UserVariable { key = "feed_welcome", integerValue = 1 });
-				user.newsfeedData.Add(new UserNewsfeedData { newsOutletId = 1, projectId = 1, message = "A new voice on the charts!", dateClaimable = (ulong)now, fame = 5, type = NewsOutletMessage.Type.ProjectGood });
-			}
 			users.Add(new UserRecord { UnityId = SystemInfo.deviceUniqueIdentifier, User = user });
 			users.Add(new UserRecord { UnityId = "another-device", User = rival });
 			return users.Count;
@@ -141,14 +134,7 @@ public abstract class PhonePlayer : IDisposable
 
 public sealed class QuietPhone : PhonePlayer
 {
-	public QuietPhone() : base(false)
-	{
-	}
-}
-
-public sealed class RingingPhone : PhonePlayer
-{
-	public RingingPhone() : base(true)
+	public QuietPhone()
 	{
 	}
 }
