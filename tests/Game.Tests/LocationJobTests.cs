@@ -101,22 +101,28 @@ public class LocationJobTests : IClassFixture<MainScene>
 			Phone.Tap(path);
 			Phone.RunUntilIdle();
 		}
-		Assert.Contains(opened, Phone.Screen());
+		string screen = Phone.Screen();
+		Assert.True(screen.Contains(opened), screen);
 	}
 
 	/// <summary>
 	/// Taps the first button of each box shown (QuestCompletedNotify's Collect, LevelUpBox's OK …)
-	/// until none is left, so the next job's taps reach the level.
+	/// and backs out of each menu (the offer wall) until none is left, so the next job's taps reach
+	/// the level.
 	/// </summary>
 	static void CloseBoxes()
 	{
 		Phone.RunUntilIdle();
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < 8; i++)
 		{
-			string button = Phone.Screen().Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith("button UiRoot(Clone)/Windows/"));
-			if (button == null)
+			string[] lines = Phone.Screen().Split('\n').Select(l => l.Trim()).ToArray();
+			string button = lines.FirstOrDefault(l => l.StartsWith("button UiRoot(Clone)/Windows/"));
+			if (button != null)
+				Phone.Tap(button.Substring("button ".Length));
+			else if (lines.Any(l => l.StartsWith("UiRoot(Clone)/Menus/")))
+				Phone.Back();
+			else
 				return;
-			Phone.Tap(button.Substring("button ".Length));
 			Phone.RunUntilIdle();
 		}
 	}
