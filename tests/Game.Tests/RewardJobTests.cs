@@ -1,0 +1,51 @@
+using Example;
+using AppProtos;
+using pellaNo.Manager;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The rewards played through the phone by the returning player of the MainScene fixture, as
+/// README "Store, offer wall and videos, closet, rewards" runs them.
+/// </summary>
+public class RewardJobTests : IClassFixture<MainScene>
+{
+	const string Windows = "UiRoot(Clone)/Windows/";
+	const string Bubble = "Level/admire_clouds/TaskBubble(Clone)/button";
+
+	readonly MainScene game;
+
+	public RewardJobTests(MainScene game)
+	{
+		this.game = game;
+		Assert.True(EnginePlayer.RunUntil(() => GameObject.Find("UiRoot(Clone)/Hud/ProgressHud(Clone)") != null, 30000), "no HUD\n" + Phone.Screen());
+	}
+
+	/// <summary>
+	/// A task whose XP takes the player past a level gets a level award from the server's click
+	/// batch; LevelUpBox shows it (after any notice queued before it) and its button raises the Player's level.
+	/// </summary>
+	[Fact]
+	public void TaskXpPastALevelShowsLevelUpBox()
+	{
+		game.Server.Users.Change(users => users.Find(u => u.User.id == "returning-player").User.xp = 95);
+		for (int i = 0; i < 4 && !Phone.Screen().Contains(Windows + "LevelUpBox(Clone)"); i++)
+		{
+			Assert.True(Phone.Tap(Bubble), Phone.Screen());
+			Phone.RunUntilIdle();
+			if (Phone.Screen().Contains(Windows + "QuestCompletedNotify(Clone)/confirmBtn"))
+			{
+				Phone.Tap(Windows + "QuestCompletedNotify(Clone)/confirmBtn");
+				Phone.RunUntilIdle();
+			}
+		}
+		string screen = Phone.Screen();
+		Assert.Contains(Windows + "LevelUpBox(Clone)/confirmBtn", screen);
+		Assert.Contains("\"You reached level 2!\"", screen);
+		Assert.Equal(1, WELBEREXGameManager.Instance.Player.Level);
+		// Its button raises the Player's level.
+		Assert.True(Phone.Tap(Windows + "LevelUpBox(Clone)/confirmBtn"));
+		Phone.RunUntilIdle();
+		Assert.Equal(2, WELBEREXGameManager.Instance.Player.Level);
+	}
+}
