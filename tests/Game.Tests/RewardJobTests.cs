@@ -48,4 +48,22 @@ public class RewardJobTests : IClassFixture<MainScene>
 		Phone.RunUntilIdle();
 		Assert.Equal(2, WELBEREXGameManager.Instance.Player.Level);
 	}
+
+	/// <summary>
+	/// A completed task's coins float out of it as one reward object a coin; a tap pays one.
+	/// </summary>
+	[Fact]
+	public void TaskRewardsFloatAndPayWhenTapped()
+	{
+		const string Coin = "Level/3 - Markers/RewardObject(Clone)";
+		for (int i = 0; i < 3 && !Phone.Screen().Contains(Coin); i++)
+		{
+			Assert.True(Phone.Tap("Level/water_plants/TaskBubble(Clone)/button"), Phone.Screen());
+			Phone.RunUntilIdle();
+		}
+		long coins = WELBEREXGameManager.Instance.Player.CurSoftCurrency;
+		Assert.True(Phone.Tap(Coin), Phone.Screen());
+		Phone.RunUntilIdle();
+		Assert.Equal(coins + 1, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
+	}
 }
