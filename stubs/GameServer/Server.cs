@@ -154,8 +154,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Files under /content/: static/&lt;version&gt;.zip, locale/&lt;file&gt;.zip and
-		/// assets/movies/*.mp4 and the locations' bundles. Movies are blank placeholders (an empty MP4
-		/// header box), location bundles empty ones.
+		/// assets/movies/*.mp4, assets/textures/*.png and the locations' bundles. Movies are blank placeholders (an
+		/// empty MP4 header box), textures a blank 1x1 PNG header, location bundles empty ones.
 		/// </summary>
 		private HttpReply HandleContent(string path)
 		{
@@ -166,6 +166,8 @@ namespace GameServer
 				body = Content.LocaleZip;
 			else if (path.StartsWith(ContentPath + "assets/movies/") && path.EndsWith(".mp4"))
 				body = new byte[] { 0, 0, 0, 16, (byte)'f', (byte)'t', (byte)'y', (byte)'p', (byte)'i', (byte)'s', (byte)'o', (byte)'m', 0, 0, 2, 0 };
+			else if (path.StartsWith(ContentPath + "assets/textures/") && path.EndsWith(".png"))
+				body = new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 0, 1, 0, 0, 0, 1, 8, 6, 0, 0, 0 };
 			else if (Content.Table<Location>("Locations").Any(l => l.s3Asset != null && path == ContentPath + "assets/" + l.s3Asset.location))
 				body = new byte[0];
 			if (body == null)

@@ -18,6 +18,8 @@
 //                                          at that Resources path: its GameObject or its component of the field's type
 //   maxItems = 4                           a plain value: int, float, bool, "string", enum member name
 //   colliderMale = toggleMale              (beyond the contract) an object field set to an object of this prefab, by its path
+//   skeletonDataAsset = "Face, Hair"       (beyond the contract) a ScriptableObject field set to a placeholder asset made
+//                                          by the type's constructor from that text
 // Beyond the contract (kept minimal, each a superset of it):
 // - a child whose parent has no component with a field of its name is bound on the nearest ancestor that has one, so a
 //   button can sit inside the object that shows or hides it ("settingsGo/settingsBtn: UIButton" binds the root's
@@ -216,7 +218,9 @@ namespace UnityEngine
 				throw new ArgumentException("no field " + left);
 			Type type = ElementType(f.FieldType, index);
 			object value;
-			if (typeof(Object).IsAssignableFrom(type))
+			if (typeof(ScriptableObject).IsAssignableFrom(type) && right.StartsWith("\""))
+				value = Activator.CreateInstance(type, Literal(right));
+			else if (typeof(Object).IsAssignableFrom(type))
 			{
 				// A Resources path names a prefab; else the path of an object of this prefab.
 				value = Resources.Load(right, type) ?? Reference(root, right, type);

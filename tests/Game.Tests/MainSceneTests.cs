@@ -105,7 +105,7 @@ public class MainSceneCollection : ICollectionFixture<MainScene>
 }
 
 /// <summary>
-/// Jobs of the running game against the server stand-in: scene changes, quests and purchases.
+/// Jobs of the running game against the server stand-in: scene changes and quests.
 /// </summary>
 [Collection("MainScene")]
 public class MainSceneTests
@@ -161,28 +161,5 @@ public class MainSceneTests
 		Assert.Equal(cash + 2 * TestEngine.QuestRewardCash, user.softCurrency);
 		// The finish reply's level award reaches the player through the level-up box.
 		Assert.True(EnginePlayer.RunUntil(() => pellaNo.gtVariableTable.GetValue("player_level") == 2, 3000), "no level-up from the finish reply");
-	}
-
-	/// <summary>
-	/// A customization purchase (RestPurchaseCustomization, as CustomizationCartController sends
-	/// it): the server takes the item's price and adds it to the inventory, and the reply sets the
-	/// player's balance, inventory and equipped items.
-	/// </summary>
-	[Fact]
-	public void CustomizationPurchaseTakesCurrencyAndAddsTheItem()
-	{
-		Player player = WELBEREXGameManager.Instance.Player;
-		long cash = game.ServerUser().softCurrency;
-
-		Type purchaseType = typeof(NetworkRestCall).Assembly.GetType("RestPurchaseCustomization");
-		List<RefItem> items = new List<RefItem> { new RefItem { referenceId = TestEngine.BodyItemId, itemCategoryId = TestEngine.BodyCategoryId } };
-		NetworkRestCall purchase = (NetworkRestCall)Activator.CreateInstance(purchaseType, items, 0, 0, 0, 0, 0, null, null);
-		NetworkRestCenter.Instance.Execute(purchase);
-		Assert.True(EnginePlayer.RunUntil(() => NetworkRestCenter.Instance.FindActiveRequest(purchaseType) == null, 30000));
-
-		Assert.Equal(cash - TestEngine.BodyItemPrice, game.ServerUser().softCurrency);
-		Assert.Equal(cash - TestEngine.BodyItemPrice, player.CurSoftCurrency);
-		Assert.Contains(TestEngine.BodyItemId, player.Inventory[TestEngine.BodyCategoryId]);
-		Assert.Equal(TestEngine.BodyItemId, player.EquippedBodyItems[TestEngine.BodyCategoryId]);
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Spine runtime's engine side (spine-unity): the skeleton data asset, the components that
 // hold a skeleton (SkeletonRenderer, SkeletonAnimation, SkeletonAnimator), sprite attachments and the colour
-// helpers. The skeleton is built from the data asset on Awake; nothing is drawn.
+// helpers. The skeleton is built from the data asset on Awake; nothing is drawn. A placeholder prefab names the
+// asset's slots ("skeletonDataAsset = \"Face, Hair\"").
 using Spine;
 using UnityEngine;
 
@@ -12,6 +13,22 @@ public class SkeletonDataAsset : ScriptableObject
 
 	/// <summary>The data read from the asset's file, when there is one.</summary>
 	public SkeletonData skeletonData;
+
+	public SkeletonDataAsset()
+	{
+	}
+
+	/// <summary>A placeholder asset (no art): one slot per comma-separated name, each showing a blank attachment of its name.</summary>
+	public SkeletonDataAsset(string slotNames)
+	{
+		skeletonData = new SkeletonData { name = slotNames, hash = slotNames, defaultSkin = new Skin("default") };
+		foreach (string slotName in slotNames.Split(','))
+		{
+			SlotData slot = new SlotData(slotName.Trim()) { attachmentName = slotName.Trim() };
+			skeletonData.defaultSkin.AddAttachment(skeletonData.slots.Count, slot.name, new RegionAttachment(slot.name));
+			skeletonData.slots.Add(slot);
+		}
+	}
 
 	/// <summary>The skeleton data, or null when the asset has none.</summary>
 	public SkeletonData GetSkeletonData(bool quiet)

@@ -1,0 +1,61 @@
+using System.Linq;
+using pellaNo.Objects;
+using UnityEngine;
+using Xunit;
+
+/// <summary>A player past the tutorial (the phone's way), whose phone opens the closet.</summary>
+public sealed class ClosetPlayer : PhonePlayer
+{
+}
+
+/// <summary>
+/// J11 closet played by taps: the phone's closet app loads DressingRoom and CustomizationMenu, an item dresses the
+/// character and goes into the cart, "buy all" sends RestPurchaseCustomization.
+/// </summary>
+public class ClosetJobTests : IClassFixture<ClosetPlayer>
+{
+	const string Menu = "UiRoot(Clone)/Menus/CustomizationMenu(Clone)";
+	/// <summary>The static data's Flannel Shirt (150 coins), its category and the one it is worn under (tops).</summary>
+	const int ShirtId = 121, ShirtCategory = 25, Tops = 7, ShirtPrice = 150;
+	readonly ClosetPlayer game;
+
+	public ClosetJobTests(ClosetPlayer game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>
+	/// Short of coins on the server, buy all opens the offer wall and nothing is taken; with them, the server takes
+	/// the price and adds and equips the shirt, the player follows and the closet returns to the apartment.
+	/// </summary>
+	[Fact]
+	public void BuyAllTakesThePriceOrOpensTheOfferWall()
+	{
+		PhonePlayer.Tap(PhonePlayer.PhoneButton);
+		PhonePlayer.Tap(PhonePlayer.Phone + "/root/appCloset/button");
+		Assert.Equal("DressingRoom", Application.loadedLevelName);
+		PhonePlayer.Tap(Menu + "/btnTopsCat");
+		PhonePlayer.Tap(Menu + "/topsController/parentMaleButtons/customizeMaleCats1/btnSelect");
+		Spine.Slot shirt = WELBEREXGameManager.Instance.Player.PlayerCharacter.GetComponent<SkeletonRenderer>().skeleton.slots.Single(s => s.Data.Name == "Shirt");
+		Spine.Attachment worn = shirt.Attachment;
+		PhonePlayer.Tap(Menu + "/parentGridHeader/scrollHeader/gridHeader/20");
+		Assert.NotSame(worn, shirt.Attachment);
+
+		game.Server.Users.Change(users => game.ServerUser().softCurrency = ShirtPrice - 1);
+		PhonePlayer.Tap(Menu + "/cartController/parentCart/btnCheckout");
+		PhonePlayer.Tap(Menu + "/cartController/checkoutCont/parentCheckout/btnBuyAll");
+		Assert.Contains("OfferWallMenu(Clone)", Example.Phone.Screen());
+		Assert.Equal(ShirtPrice - 1, game.ServerUser().softCurrency);
+
+		game.Server.Users.Change(users => game.ServerUser().softCurrency = 500);
+		PhonePlayer.Back();
+		PhonePlayer.Tap(Menu + "/cartController/parentCart/btnCheckout");
+		PhonePlayer.Tap(Menu + "/cartController/checkoutCont/parentCheckout/btnBuyAll");
+		Player player = WELBEREXGameManager.Instance.Player;
+		Assert.Equal(500 - ShirtPrice, game.ServerUser().softCurrency);
+		Assert.Equal(500 - ShirtPrice, player.CurSoftCurrency);
+		Assert.Contains(ShirtId, player.Inventory[ShirtCategory]);
+		Assert.Equal(ShirtId, player.EquippedBodyItems[Tops]);
+		Assert.Equal(TestEngine.ApartmentScene, Application.loadedLevelName);
+	}
+}
