@@ -67,3 +67,53 @@ public class RewardJobTests : IClassFixture<MainScene>
 		Assert.Equal(coins + 1, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
 	}
 }
+
+/// <summary>
+/// The offer wall as the returning player of the MainScene fixture meets it, as README "Store,
+/// offer wall and videos, closet, rewards" runs it.
+/// </summary>
+public class OfferWallJobTests : IClassFixture<MainScene>
+{
+	const string Windows = "UiRoot(Clone)/Windows/";
+	const string Picker = "Level/apartment_couch/FurniturePicker(Clone)/";
+	const string Box = Windows + "TwoDecisionBox(Clone)/";
+
+	public OfferWallJobTests(MainScene game)
+	{
+		Assert.True(EnginePlayer.RunUntil(() => GameObject.Find("UiRoot(Clone)/Hud/ProgressHud(Clone)") != null, 30000), "no HUD\n" + Phone.Screen());
+	}
+
+	static void Tap(string path)
+	{
+		Assert.True(Phone.Tap(path), path + "\n" + Phone.Screen());
+		Phone.RunUntilIdle();
+	}
+
+	/// <summary>
+	/// A gem item the player can't pay opens the offer wall; "play video" asks the ad stand-in,
+	/// which has no ad, and the menu shows its failure and the watcher's close button.
+	/// </summary>
+	[Fact]
+	public void PlayVideoWithNoAdShowsTheFailure()
+	{
+		// The player's gems go on coins first (two packages of 5 gems).
+		Tap("UiRoot(Clone)/Hud/ProgressHud(Clone)/softCurrencyHudObject/button");
+		for (int i = 0; i < 2; i++)
+		{
+			Tap("UiRoot(Clone)/Menus/StoreMenu(Clone)/itemGridPanel/scrollView/itemGrid/BtnStoreItem(Clone)/purchaseBtn");
+			Tap(Windows + "DecisionConfirmationBox(Clone)/btnConfirm");
+			Phone.Wait(4);
+		}
+		Assert.Equal(0, WELBEREXGameManager.Instance.Player.CurHardCurrency);
+		Tap("UiRoot(Clone)/Menus/StoreMenu(Clone)/backBtn");
+
+		Tap("Level/apartment_couch/AddFurnitureTaskBubble(Clone)");
+		Tap(Picker + "btnOptions1");
+		Tap(Picker + "btnChooseItem");
+		Tap(Box + "btnChoice1");
+		Assert.Contains("\"Play Video\"", Phone.Screen());
+		Tap(Box + "btnChoice2");
+		Assert.Contains("button UiRoot(Clone)/Menus/OfferWallMenu(Clone)/parentVideos/btnCloseVideoWatcher", Phone.Screen());
+		Assert.True(GameObject.Find("UiRoot(Clone)/Menus/OfferWallMenu(Clone)/parentVideos/lblFailedToLoadVideo").GetComponent<UILabel>().enabled);
+	}
+}
