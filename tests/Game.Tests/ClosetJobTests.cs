@@ -59,3 +59,33 @@ public class ClosetJobTests : IClassFixture<ClosetPlayer>
 		Assert.Equal(TestEngine.ApartmentScene, Application.loadedLevelName);
 	}
 }
+
+/// <summary>J11 for a new player: the closet from the avatar menu, without its cart.</summary>
+public class NewPlayerClosetTests : IClassFixture<NewPlayer>
+{
+	const string Menu = "UiRoot(Clone)/Menus/CustomizationMenu(Clone)";
+
+	public NewPlayerClosetTests(NewPlayer game)
+	{
+	}
+
+	/// <summary>
+	/// Customize loads DressingRoom; a chosen shirt is worn (a priced one waits in the hidden cart, so the exit equips
+	/// nothing); the exit goes back to the previous level, the start screen, whose avatar menu comes back.
+	/// </summary>
+	[Fact]
+	public void CustomizeDressesTheNewPlayerAndExitReturnsToTheAvatarMenu()
+	{
+		PhonePlayer.Tap(StartJobTests.AvatarMenu + "/btnCustomize");
+		Assert.Equal("DressingRoom", Application.loadedLevelName);
+		PhonePlayer.Tap(Menu + "/btnTopsCat");
+		PhonePlayer.Tap(Menu + "/topsController/parentMaleButtons/customizeMaleCats1/btnSelect");
+		Spine.Slot shirt = WELBEREXGameManager.Instance.Player.PlayerCharacter.GetComponent<SkeletonRenderer>().skeleton.slots.Single(s => s.Data.Name == "Shirt");
+		Spine.Attachment worn = shirt.Attachment;
+		PhonePlayer.Tap(Menu + "/parentGridHeader/scrollHeader/gridHeader/20");
+		Assert.NotSame(worn, shirt.Attachment);
+		PhonePlayer.Tap(Menu + "/cartController/parentAvatarCreateExit/btnAvatarCreateExit");
+		Assert.Equal("start_screen", Application.loadedLevelName);
+		Assert.Contains(StartJobTests.AvatarMenu, Example.Phone.Screen());
+	}
+}
