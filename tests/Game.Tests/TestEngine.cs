@@ -27,10 +27,6 @@ public static class TestEngine
 	public const int QuestRewardCash = 75;
 	/// <summary>The XP of the quest's success: level 2's.</summary>
 	public const int QuestRewardXp = 100;
-	/// <summary>Purchasable sneakers, in the body-equip category of shoes.</summary>
-	public const int BodyItemId = 122;
-	public const int BodyCategoryId = 9;
-	public const int BodyItemPrice = 120;
 
 	static readonly object gate = new object();
 	static bool prepared;
