@@ -147,6 +147,20 @@ public class PhoneMenu : Menu
 	}
 
 	/// <summary>
+	/// The call button: answers the ringing call in the phone's call menu.
+	/// </summary>
+	public void OnPhoneCallClicked()
+	{
+		PhoneCallMenu call = PhoneCallMenu.Create();
+		if (call != null)
+		{
+			phoneCallBtn.SetActive(false);
+			gtSingleton<MenuManager>.Instance.OpenMenu(call);
+			IsCallInProgress = true;
+		}
+	}
+
+	/// <summary>
 	/// Shows or hides the badge of one app.
 	/// </summary>
 	public void SetNotificationIconActive(PhoneNotificationManager.AppType appType, bool active)

@@ -446,11 +446,28 @@ namespace GameServer
 				{
 					response.costs.ForEach(c => Pay(me.User, c.type, c.quantity));
 					if (response.outcome != null)
+					{
 						Award(me.User, response.outcome.rewards, new List<LevelAward>());
+						response.outcome.varChanges.ForEach(change => ChangeVariable(me.User, change));
+					}
 					reply.status = ChooseDialogueNodeUserResponseResponse.Status.Success;
 				}
 			}
 			return reply;
+		}
+
+		/// <summary>
+		/// Sets or increments the user's variable as an outcome's change says (the game reads them at login).
+		/// </summary>
+		private static void ChangeVariable(User user, VarChange change)
+		{
+			UserVariable variable = user.userVariables.Find(v => v.key == change.name);
+			if (variable == null)
+			{
+				variable = new UserVariable { key = change.name };
+				user.userVariables.Add(variable);
+			}
+			variable.integerValue = change.operation == VarChange.Operation.Set ? change.value : variable.integerValue + change.value;
 		}
 
 		/// <summary>

@@ -30,7 +30,7 @@ public abstract class PhonePlayer : IDisposable
 	readonly string userFolder = Path.Combine(Path.GetTempPath(), "phone-player-" + Guid.NewGuid().ToString("N"));
 	public readonly Server Server;
 
-	protected PhonePlayer()
+	protected PhonePlayer(Action<User> seed = null)
 	{
 		TestEngine.Prepare();
 		Server = new Server(new ServerOptions
@@ -48,6 +48,7 @@ public abstract class PhonePlayer : IDisposable
 			User user = new User { id = Id, username = "Jane Star", softCurrency = 500, hardCurrency = 10, energy = 10, energyCap = 10, gender = 1, finalized = true, locationId = 1, tutorialComplete = true };
 			user.quests.Add(new UserQuest { id = CoffeeRunId, startDate = now, endDate = now + 86400000 });
 			User rival = new User { id = RivalId, username = "Rival Rae", fame = 40, xp = TestEngine.QuestRewardXp, gender = 2, finalized = true };
+			seed?.Invoke(user);
 			users.Add(new UserRecord { UnityId = SystemInfo.deviceUniqueIdentifier, User = user });
 			users.Add(new UserRecord { UnityId = "another-device", User = rival });
 			return users.Count;

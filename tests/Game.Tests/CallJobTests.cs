@@ -1,0 +1,57 @@
+using System.Linq;
+using AppProtos;
+using pellaNo.Objects;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The phone player with the manager's call due (the variable its dialogue requires).
+/// </summary>
+public sealed class RingingPhone : PhonePlayer
+{
+	public RingingPhone() : base(user => user.userVariables.Add(new UserVariable { key = "call_from_manager", integerValue = 1 }))
+	{
+	}
+}
+
+/// <summary>
+/// Calls and texts played by taps as a player plays them.
+/// </summary>
+public class CallJobTests : IClassFixture<RingingPhone>
+{
+	const string Phone = PhonePlayer.Phone;
+	readonly RingingPhone game;
+
+	public CallJobTests(RingingPhone game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>
+	/// J15 calls: the poll rings the phone with the caller's popup; the phone button opens the phone with
+	/// its call button, which answers in the call menu; an answer gets its outcome (its quest, the
+	/// variable on the server), hangs up, and the answered call does not ring again.
+	/// </summary>
+	[Fact]
+	public void ACallRingsIsAnsweredAndItsAnswerGetsItsOutcome()
+	{
+		Assert.True(EnginePlayer.RunUntil(() => NotificationManager.Instance.GetTopNotification() is TextMessage, 10000), "no call rang");
+		Example.Phone.RunUntilIdle();
+		Assert.Contains("\"Simone\"", Example.Phone.Screen());
+		PhonePlayer.Tap(PhonePlayer.PhoneButton);
+		PhonePlayer.Tap(Phone + "/root/phoneCallBtn");
+		Assert.IsType<PhoneCallMenu>(PhonePlayer.OpenPhone().TopSubMenu);
+		Assert.Contains("\"I'll be right there!\"", Example.Phone.Screen());
+
+		PhonePlayer.Tap(Phone + "/menuPanel/PhoneCallMenu(Clone)/dialogueBox/optionsGrid/DialogueBoxOption(Clone)/optionBtn");
+		Assert.Equal(2, game.ServerUser().userVariables.Single(v => v.key == "call_from_manager").integerValue);
+		Assert.Null(PhonePlayer.OpenPhone().TopSubMenu);
+		Assert.False(gtSingleton<HudManager>.Instance.PhoneHud.IsDisplayingIncomingCall);
+		PhonePlayer.Tap(Phone + "/root/appQuests/button");
+		Assert.Contains("\"Meet the Manager\"", Example.Phone.Screen());
+		PhonePlayer.Back();
+		PhonePlayer.Back();
+		Example.Phone.Wait(3);
+		Assert.Null(NotificationManager.Instance.GetTopNotification());
+	}
+}
