@@ -55,3 +55,54 @@ public class CallJobTests : IClassFixture<RingingPhone>
 		Assert.Null(NotificationManager.Instance.GetTopNotification());
 	}
 }
+
+/// <summary>
+/// The phone player with the welcome feed due (its variable) and a news item ready to claim.
+/// </summary>
+public sealed class NewsPhone : PhonePlayer
+{
+	public NewsPhone() : base(user =>
+	{
+		user.userVariables.Add(new UserVariable { key = "feed_welcome", integerValue = 1 });
+		user.newsfeedData.Add(new UserNewsfeedData { newsOutletId = 1, projectId = 1, message = "A new voice on the charts!", fame = 5, type = NewsOutletMessage.Type.ProjectGood });
+	})
+	{
+	}
+}
+
+/// <summary>
+/// The news feed played by taps as a player plays it.
+/// </summary>
+public class NewsJobTests : IClassFixture<NewsPhone>
+{
+	readonly NewsPhone game;
+
+	public NewsJobTests(NewsPhone game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>
+	/// J16 news: the feed poll claims the news item and shows the due feed dialogue, each a feed message;
+	/// confirming them gives their fame and answers the dialogue on the server; the phone's news feed
+	/// lists the claimed item.
+	/// </summary>
+	[Fact]
+	public void TheFeedPollShowsTheNewsAndTheNewsFeedListsIt()
+	{
+		const string confirm = "UiRoot(Clone)/Windows/FeedMessage(Clone)/confirmBtn";
+		for (int shown = 0; shown < 2; shown++)
+		{
+			Assert.True(EnginePlayer.RunUntil(() => NotificationManager.Instance.GetTopNotification() is SocialMediaFeed, 10000), "no feed message");
+			Example.Phone.RunUntilIdle();
+			Assert.Contains("\"@poptweets\"", Example.Phone.Screen());
+			PhonePlayer.Tap(confirm);
+		}
+		Assert.Equal(2, game.ServerUser().userVariables.Single(v => v.key == "feed_welcome").integerValue);
+		Assert.Equal(5, WELBEREXGameManager.Instance.Player.CurFame);
+
+		PhonePlayer.Tap(PhonePlayer.PhoneButton);
+		PhonePlayer.Tap(PhonePlayer.Phone + "/root/appNewsFeed/button");
+		Assert.Contains("\"A new voice on the charts!\"", Example.Phone.Screen());
+	}
+}
