@@ -113,6 +113,8 @@ namespace Example
 				if (!string.IsNullOrEmpty(task.addType) && !string.IsNullOrEmpty(task.addParam) && Array.IndexOf(new[] { "friend", "date", "furniture", "prop", "instrument" }, task.addType) >= 0)
 					Child(task.addParam, markers).AddComponent<Marker>().markerName = task.addParam;
 			}
+			// The marker a random NPC the server sends for the scene stands at (gtGameManager finds it by name).
+			Child("random_npc_marker", markers).AddComponent<Marker>().markerName = "random_npc_marker";
 
 			GameObject camera = new GameObject("SceneCamera");
 			camera.tag = "MainCamera";
