@@ -34,12 +34,7 @@ public class ClosetJobTests : IClassFixture<ClosetPlayer>
 		PhonePlayer.Tap(PhonePlayer.PhoneButton);
 		PhonePlayer.Tap(PhonePlayer.Phone + "/root/appCloset/button");
 		Assert.Equal("DressingRoom", Application.loadedLevelName);
-		PhonePlayer.Tap(Menu + "/btnTopsCat");
-		PhonePlayer.Tap(Menu + "/topsController/parentMaleButtons/customizeMaleCats1/btnSelect");
-		Spine.Slot shirt = WELBEREXGameManager.Instance.Player.PlayerCharacter.GetComponent<SkeletonRenderer>().skeleton.slots.Single(s => s.Data.Name == "Shirt");
-		Spine.Attachment worn = shirt.Attachment;
-		PhonePlayer.Tap(Menu + "/parentGridHeader/scrollHeader/gridHeader/20");
-		Assert.NotSame(worn, shirt.Attachment);
+		ChooseTheShirt();
 
 		game.Server.Users.Change(users => game.ServerUser().softCurrency = ShirtPrice - 1);
 		PhonePlayer.Tap(Menu + "/cartController/parentCart/btnCheckout");
@@ -57,6 +52,17 @@ public class ClosetJobTests : IClassFixture<ClosetPlayer>
 		Assert.Contains(ShirtId, player.Inventory[ShirtCategory]);
 		Assert.Equal(ShirtId, player.EquippedBodyItems[Tops]);
 		Assert.Equal(TestEngine.ApartmentScene, Application.loadedLevelName);
+	}
+
+	/// <summary>Chooses the flannel shirt in the closet's tops: the character's Shirt slot changes its attachment.</summary>
+	internal static void ChooseTheShirt()
+	{
+		PhonePlayer.Tap(Menu + "/btnTopsCat");
+		PhonePlayer.Tap(Menu + "/topsController/parentMaleButtons/customizeMaleCats1/btnSelect");
+		Spine.Slot shirt = WELBEREXGameManager.Instance.Player.PlayerCharacter.GetComponent<SkeletonRenderer>().skeleton.slots.Single(s => s.Data.Name == "Shirt");
+		Spine.Attachment worn = shirt.Attachment;
+		PhonePlayer.Tap(Menu + "/parentGridHeader/scrollHeader/gridHeader/20");
+		Assert.NotSame(worn, shirt.Attachment);
 	}
 }
 
@@ -78,12 +84,7 @@ public class NewPlayerClosetTests : IClassFixture<NewPlayer>
 	{
 		PhonePlayer.Tap(StartJobTests.AvatarMenu + "/btnCustomize");
 		Assert.Equal("DressingRoom", Application.loadedLevelName);
-		PhonePlayer.Tap(Menu + "/btnTopsCat");
-		PhonePlayer.Tap(Menu + "/topsController/parentMaleButtons/customizeMaleCats1/btnSelect");
-		Spine.Slot shirt = WELBEREXGameManager.Instance.Player.PlayerCharacter.GetComponent<SkeletonRenderer>().skeleton.slots.Single(s => s.Data.Name == "Shirt");
-		Spine.Attachment worn = shirt.Attachment;
-		PhonePlayer.Tap(Menu + "/parentGridHeader/scrollHeader/gridHeader/20");
-		Assert.NotSame(worn, shirt.Attachment);
+		ClosetJobTests.ChooseTheShirt();
 		PhonePlayer.Tap(Menu + "/cartController/parentAvatarCreateExit/btnAvatarCreateExit");
 		Assert.Equal("start_screen", Application.loadedLevelName);
 		Assert.Contains(StartJobTests.AvatarMenu, Example.Phone.Screen());

@@ -17,21 +17,11 @@ using Xunit;
 /// </summary>
 public sealed class MainScene : IDisposable
 {
-	readonly string userFolder = Path.Combine(Path.GetTempPath(), "main-scene-" + Guid.NewGuid().ToString("N"));
 	public readonly Server Server;
 
 	public MainScene()
 	{
-		TestEngine.Prepare();
-		Server = new Server(new ServerOptions
-		{
-			Port = int.Parse(TestEngine.Host.Split(':')[1]),
-			SettingsFile = Path.Combine(Application.persistentDataPath, "system_settings.txt"),
-			DataFolder = userFolder,
-			Root = TestEngine.DataRoot,
-			Log = null,
-		});
-		Server.Start();
+		Server = TestEngine.StartServer("main-scene-");
 		Server.Users.Change(users =>
 		{
 			User user = new User();

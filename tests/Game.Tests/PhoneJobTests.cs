@@ -27,21 +27,11 @@ public abstract class PhonePlayer : IDisposable
 	public const string RivalId = "rival";
 	public const string Phone = "UiRoot(Clone)/Menus/PhoneMenu(Clone)";
 	public const string PhoneButton = "UiRoot(Clone)/Hud/PhoneHud(Clone)/smartPhoneBtn";
-	readonly string userFolder = Path.Combine(Path.GetTempPath(), "phone-player-" + Guid.NewGuid().ToString("N"));
 	public readonly Server Server;
 
 	protected PhonePlayer(Action<User> seed = null)
 	{
-		TestEngine.Prepare();
-		Server = new Server(new ServerOptions
-		{
-			Port = int.Parse(TestEngine.Host.Split(':')[1]),
-			SettingsFile = Path.Combine(Application.persistentDataPath, "system_settings.txt"),
-			DataFolder = userFolder,
-			Root = TestEngine.DataRoot,
-			Log = null,
-		});
-		Server.Start();
+		Server = TestEngine.StartServer("phone-player-");
 		long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 		Server.Users.Change(users =>
 		{

@@ -14,21 +14,11 @@ using Xunit;
 /// </summary>
 public sealed class NewPlayer : IDisposable
 {
-	readonly string userFolder = Path.Combine(Path.GetTempPath(), "new-player-" + Guid.NewGuid().ToString("N"));
 	public readonly Server Server;
 
 	public NewPlayer()
 	{
-		TestEngine.Prepare();
-		Server = new Server(new ServerOptions
-		{
-			Port = int.Parse(TestEngine.Host.Split(':')[1]),
-			SettingsFile = Path.Combine(Application.persistentDataPath, "system_settings.txt"),
-			DataFolder = userFolder,
-			Root = TestEngine.DataRoot,
-			Log = null,
-		});
-		Server.Start();
+		Server = TestEngine.StartServer("new-player-");
 		NetworkRestCenter.Instance.RemoveAllRequests();
 
 		EnginePlayer.LevelLoaded += Levels.Make;

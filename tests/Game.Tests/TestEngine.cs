@@ -40,6 +40,25 @@ public static class TestEngine
 	/// <summary>The signing key: KeySegmentA + C + B + F + E.</summary>
 	public static string Key { get; private set; }
 
+	/// <summary>
+	/// Prepares the engine and starts a server stand-in on Host, serving the shipped data, with its users in a
+	/// new folder whose name starts with the prefix.
+	/// </summary>
+	public static Server StartServer(string prefix)
+	{
+		Prepare();
+		Server server = new Server(new ServerOptions
+		{
+			Port = int.Parse(Host.Split(':')[1]),
+			SettingsFile = Path.Combine(Application.persistentDataPath, "system_settings.txt"),
+			DataFolder = Path.Combine(Path.GetTempPath(), prefix + Guid.NewGuid().ToString("N")),
+			Root = DataRoot,
+			Log = null,
+		});
+		server.Start();
+		return server;
+	}
+
 	public static void Prepare()
 	{
 		lock (gate)
