@@ -53,6 +53,11 @@ namespace Example
 				case "DressingRoom":
 					MakeDressingRoom();
 					break;
+				case "SantaBarbara_Apartment_normal":
+					// Where a new player starts: the markers the tutorial's first prompts and arrows stand at (found by name).
+					foreach (string marker in new[] { "santaBarbaraPlayerMarker", "santaBarbaraBubblePromptMarker", "santaBarbaraBubbleArrowMarker", "santaBarbaraCoffeeSwipeMarker" })
+						Child(marker, markers).AddComponent<TutorialMarker>();
+					break;
 			}
 		}
 

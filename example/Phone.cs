@@ -161,7 +161,7 @@ namespace Example
 		/// <summary>
 		/// What is shown: each active child of an active UI root (the children of its Hud, Menus and Windows
 		/// objects in their place) and each active window outside the UI roots (a bubble, a dialogue over a
-		/// character) and each floating reward, each with the text of its labels and the paths of its buttons,
+		/// character), each floating reward and each tutorial arrow, each with the text of its labels and the paths of its buttons,
 		/// toggles, inputs and other touchable objects.
 		/// </summary>
 		public static string Screen()
@@ -194,6 +194,10 @@ namespace Example
 			foreach (pellaNo.Rendering.RewardObject reward in Object.FindObjectsOfType<pellaNo.Rendering.RewardObject>())
 			{
 				PrintWindow(text, reward.transform);
+			}
+			foreach (TutorialAnimation arrow in Object.FindObjectsOfType<TutorialAnimation>())
+			{
+				PrintWindow(text, arrow.transform);
 			}
 			return text.Length > 0 ? text.ToString() : "(nothing shown)" + Environment.NewLine;
 		}

@@ -208,7 +208,7 @@ public class WELBEREXTutorialManager : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
-	
+		SaveTutorialProgress ();
 	}
 
 	void StartTask(TutorialTask tutorialTask, bool resuming = false) 
@@ -1171,12 +1171,14 @@ public class WELBEREXTutorialManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A new location finished loading: a saved step is rebuilt, and the steps that wait for
-	/// arriving there move on.
+	/// A new location finished loading: a saved step is rebuilt, a new player's tutorial starts, and
+	/// the steps that wait for arriving there move on.
 	/// </summary>
 	public void OnLocationChanged(uint locationId)
 	{
 		RestoreTutorialState();
+		ReadyTutorial();
+		StartTutorialForNewUser();
 		if (WentToCloset())
 			ArriveInTheCloset();
 		else if (DidGoToWeHo())

@@ -124,6 +124,8 @@ public class WELBEREXRewardObject : RewardObject
         // Unregisters from the reward manager before destroying, so the manager never holds a
         // destroyed object.
         gtRewardManager.Instance.RemoveRewardObject(this);
+        if (WELBEREXTutorialManager.Instance.IsExplainingTappingFlowers() && gtRewardManager.Instance.ActiveRewardCount() == 0)
+            WELBEREXTutorialManager.Instance.ExplainInspiration();
         Destroy(gameObject);
     }
 }

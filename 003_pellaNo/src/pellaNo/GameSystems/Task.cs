@@ -181,6 +181,8 @@ namespace pellaNo.GameSystems
                         // The lambda reads the field, which is assigned just below before any
                         // activation can complete.
                         WELBEREXGameManager.SaveLastClickedTask(taskBubble.Task.TaskDefinitionId);
+                        if (WELBEREXTutorialManager.Instance.IsRequestingBubbleTap())
+                            WELBEREXTutorialManager.Instance.ExplainTapBubble();
                     });
                     taskBubble = _taskBubble;
 				}
@@ -334,6 +336,8 @@ namespace pellaNo.GameSystems
                 gtSingleton<QuestDataManager>.Instance.GoalProgressCheck(gtHelpers.Hash("task"),Definition.TaskIdHash,0,0);
             taskCompleteCallback(this);
             taskBubble.CompleteTask();
+            if (WELBEREXTutorialManager.Instance.IsExplainingTappingBubble())
+                WELBEREXTutorialManager.Instance.ExplainTapFlowers();
         }
 
 

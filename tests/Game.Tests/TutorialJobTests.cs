@@ -1,0 +1,101 @@
+using System.Linq;
+using AppProtos;
+using Example;
+using Xunit;
+using Step = WELBEREXTutorialManager.TutorialTask;
+
+/// <summary>
+/// A new player's tutorial (J21) played on the phone: each step's prompt and arrow, and its progress on the server.
+/// </summary>
+public class TutorialJobTests : IClassFixture<NewPlayer>
+{
+	const string Prompt = "UiRoot(Clone)/Windows/PromptBox(Clone)";
+	const string Bubble = "Level/admire_clouds/TaskBubble(Clone)/button";
+	const string Reward = "Level/3 - Markers/RewardObject(Clone)";
+	readonly NewPlayer game;
+
+	public TutorialJobTests(NewPlayer game)
+	{
+		this.game = game;
+	}
+
+	int Saved()
+	{
+		return game.Server.Users.Change(users => users.Single().User.tutorialProgress);
+	}
+
+	/// <summary>
+	/// Arriving, the tutorial asks for a bubble tap (prompt and arrow); the first tap explains the bubble, the
+	/// task's end the rewards, the last reward collected inspiration, whose Next asks for the swipe to the
+	/// coffee shop. Each step is saved on the server.
+	/// </summary>
+	[Fact]
+	public void ANewPlayersTutorialRunsItsFirstStepsAndSavesThem()
+	{
+		Phone.Type(StartJobTests.AvatarMenu + "/inputName", "Jane Star");
+		Phone.Tap(StartJobTests.AvatarMenu + "/btnComplete");
+		Phone.RunUntilIdle();
+		string screen = Phone.Screen();
+		Assert.Contains(Prompt + "\n  \"Welcome!\"", screen.Replace("\r", ""));
+		Assert.Contains("Level/3 - Markers/TutorialArrowRight(Clone)", screen);
+		Assert.Equal((int)Step.RequestBubbleTap, Saved());
+
+		PhonePlayer.Tap(Bubble);
+		Assert.Contains("\"Keep tapping the bubble to finish the action.\"", Phone.Screen());
+		Assert.DoesNotContain("TutorialArrowRight", Phone.Screen());
+		Assert.Equal((int)Step.ExplainTapBubble, Saved());
+
+		for (int i = 0; i < 3; i++)
+			PhonePlayer.Tap(Bubble);
+		Assert.Contains("\"Tap the rewards to collect them.\"", Phone.Screen());
+		Assert.Equal((int)Step.ExplainTapFlowers, Saved());
+
+		for (int i = 0; i < 20 && Phone.Screen().Contains(Reward); i++)
+			PhonePlayer.Tap(Reward);
+		Assert.Contains("\"Actions give you inspiration. Inspiration decides what kind of songs you write.\"", Phone.Screen());
+		PhonePlayer.Tap("UiRoot(Clone)/Windows/ConfirmationBox(Clone)/confirmBtn");
+		screen = Phone.Screen();
+		Assert.Contains("\"Swipe to look around the street.\"", screen);
+		Assert.Contains("Level/3 - Markers/RainbowSwipe(Clone)", screen);
+		Assert.Equal((int)Step.SwipeToCoffeeShop, Saved());
+	}
+}
+
+/// <summary>A player whose tutorial the server holds at the swipe to the coffee shop.</summary>
+public sealed class TutorialAtTheSwipe : PhonePlayer
+{
+	public TutorialAtTheSwipe() : base(user =>
+	{
+		user.tutorialComplete = false;
+		user.tutorialProgress = (int)Step.SwipeToCoffeeShop;
+	})
+	{
+	}
+}
+
+/// <summary>
+/// A second run goes on from the saved step (J21).
+/// </summary>
+public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
+{
+	readonly TutorialAtTheSwipe game;
+
+	public TutorialResumeJobTests(TutorialAtTheSwipe game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>
+	/// Saved at the swipe and loaded anywhere but the street, the tutorial takes the player as in the coffee
+	/// shop and goes on to the phone: the phone HUD shows with its prompt and arrow, and that step is saved.
+	/// </summary>
+	[Fact]
+	public void ASecondRunGoesOnFromTheSavedStep()
+	{
+		string screen = Phone.Screen();
+		Assert.Contains("UiRoot(Clone)/Hud/PhoneHud(Clone)/smartPhoneBtn", screen);
+		Assert.Contains("\"Your phone holds your quests, contacts, closet and travel apps.\"", screen);
+		Assert.Contains("UiRoot(Clone)/Hud/PhoneHud(Clone)/TutorialArrowDown(Clone)", screen);
+		Assert.Equal((int)Step.ExplainPhone, game.ServerUser().tutorialProgress);
+	}
+}
