@@ -487,13 +487,16 @@ namespace GameServer
 		{
 			QuestCompleteResponse reply = new QuestCompleteResponse();
 			Quest q = Content.Table<Quest>("Quests").Find(quest => quest.id == request.questId);
-			if (q == null)
+			if (q == null || me.User.completedQuests.Contains(request.questId))
 			{
 				reply.status = QuestCompleteResponse.Status.FailedNotVerified;
 				return reply;
 			}
-			if (!me.User.completedQuests.Contains(request.questId))
-				me.User.completedQuests.Add(request.questId);
+			me.User.completedQuests.Add(request.questId);
+			me.User.quests.RemoveAll(quest => quest.id == request.questId);
+			// The tasks of its task goals are the finished quest's now, no longer goal tasks.
+			foreach (Goal goal in q.goals.Where(g => g.type == Goal.Type.task))
+				me.User.goalTasks.RemoveAll(d => Content.Table<Task>("Tasks").Any(t => t.id == d.taskId && t.uniqueId == goal.value1));
 			reply.status = QuestCompleteResponse.Status.Success;
 			if (q.success != null)
 				reply.awards.AddRange(Award(me.User, q.success.rewards, reply.levelAwards));

@@ -37,7 +37,7 @@ public class LocationJobTests : IClassFixture<MainScene>
 		}
 
 		User user = game.ServerUser();
-		Assert.Contains(user.goalTasks, t => t.taskId == 1 && t.dateLastCompleted > 0);
+		Assert.DoesNotContain(user.goalTasks, t => t.taskId == 1);
 		Assert.Contains(1, user.completedQuests);
 		Assert.Equal(cash + 10 + 20 + 50, user.softCurrency);
 		Assert.DoesNotContain("admire_clouds/TaskBubble", Phone.Screen());
