@@ -162,7 +162,7 @@ namespace Example
 		/// What is shown: each active child of an active UI root (the children of its Hud, Menus and Windows
 		/// objects in their place) and each active window outside the UI roots (a bubble, a dialogue over a
 		/// character) and each floating reward, each with the text of its labels and the paths of its buttons,
-		/// toggles, inputs and other touchable objects.
+		/// toggles, inputs, other touchable objects and badges.
 		/// </summary>
 		public static string Screen()
 		{
@@ -340,7 +340,7 @@ namespace Example
 			PrintContent(text, window);
 		}
 
-		/// <summary>One line for each shown label and each control of the object and the active objects under it.</summary>
+		/// <summary>One line for each shown label, each control and each badge of the object and the active objects under it.</summary>
 		static void PrintContent(StringBuilder text, Transform t)
 		{
 			GameObject go = t.gameObject;
@@ -369,6 +369,11 @@ namespace Example
 			else if (HasClickHandler(go))
 			{
 				text.Append("  tap ").Append(PathOf(t)).AppendLine(off);
+			}
+			else if (go.name.StartsWith("notificationIcon", StringComparison.OrdinalIgnoreCase))
+			{
+				// A badge (the scene's notification icon, a phone app's badge) is blank art: its path shows it.
+				text.Append("  badge ").Append(PathOf(t)).AppendLine();
 			}
 			foreach (Transform child in ActiveChildren(t))
 			{
