@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: Animator and Animation. There are no clips: a state that is played is at its end at once.
+// Stand-in for the Unity engine: Animator and Animation. There are no clips: an Animator state that is played is at its end
+// at once; an Animation's clip plays for the frame it was started in (the engine's animation update of that frame ends it).
 using System.Collections;
 using System.Collections.Generic;
 
@@ -35,14 +36,15 @@ namespace UnityEngine
 	public sealed class Animation : Behaviour, IEnumerable
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		int playedFrame = -1;
 
 		public AnimationClip clip { get; set; }
 		public bool playAutomatically { get; set; } = true;
 
-		/// <summary>False: without curves a clip ends as soon as it is played.</summary>
+		/// <summary>True in the frame a clip was played: without curves it ends at that frame's animation update.</summary>
 		public bool isPlaying
 		{
-			get { return false; }
+			get { return playedFrame == Time.frameCount; }
 		}
 
 		/// <summary>The state of the named clip.</summary>
@@ -65,12 +67,19 @@ namespace UnityEngine
 
 		public bool Play()
 		{
-			return clip != null;
+			return Started(clip != null);
 		}
 
 		public bool Play(string animation)
 		{
-			return states.ContainsKey(animation) || (clip != null && clip.name == animation);
+			return Started(states.ContainsKey(animation) || (clip != null && clip.name == animation));
+		}
+
+		bool Started(bool played)
+		{
+			if (played)
+				playedFrame = Time.frameCount;
+			return played;
 		}
 	}
 

@@ -18,6 +18,8 @@
 //                                          at that Resources path: its GameObject or its component of the field's type
 //   maxItems = 4                           a plain value: int, float, bool, "string", enum member name
 //   colliderMale = toggleMale              (beyond the contract) an object field set to an object of this prefab, by its path
+//   animSequence[0] = popup                (beyond the contract) an element of a [Serializable] class made with its engine-object
+//                                          fields set to that object of this prefab (its component of each field's type)
 //   skeletonDataAsset = "Face, Hair"       (beyond the contract) a ScriptableObject field set to a placeholder asset made
 //                                          by the type's constructor from that text
 // Beyond the contract (kept minimal, each a superset of it):
@@ -224,6 +226,16 @@ namespace UnityEngine
 			{
 				// A Resources path names a prefab; else the path of an object of this prefab.
 				value = Resources.Load(right, type) ?? Reference(root, right, type);
+			}
+			else if (type.IsClass && type != typeof(string))
+			{
+				// A [Serializable] element: its engine-object fields get that object of this prefab.
+				value = Activator.CreateInstance(type);
+				foreach (FieldInfo field in type.GetFields())
+				{
+					if (typeof(Object).IsAssignableFrom(field.FieldType))
+						field.SetValue(value, Reference(root, right, field.FieldType));
+				}
 			}
 			else
 				value = Convert(Literal(right), type);
