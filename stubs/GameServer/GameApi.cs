@@ -288,8 +288,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Every task id is one click. Per-click costs are paid first; the click that reaches the
-		/// task's click count completes it and pays its outcome rewards.
+		/// Every task id is one click. Per-click costs are paid first; a task of a skill practises it;
+		/// the click that reaches the task's click count completes it and pays its outcome rewards.
 		/// </summary>
 		private object ClickTasks(UserRecord me, TaskClickBatchRequest request)
 		{
@@ -308,6 +308,8 @@ namespace GameServer
 					reply.status = TaskClickBatchResponse.Status.NOT_ENOUGH_PLAYER_RESOURCE;
 					break;
 				}
+				if (task.skillId > 0)
+					reply.skillAwards.AddRange(Practise(me.User, task.skillId));
 				DisplayedTask clicked = Displayed(me.User, task);
 				clicked.clickedCount++;
 				if (clicked.clickedCount >= Math.Max(1, task.clicks))
@@ -325,6 +327,32 @@ namespace GameServer
 			}
 			reply.userSkillBalances.AddRange(me.User.skills);
 			return reply;
+		}
+
+		/// <summary>
+		/// A click on a task of a skill is a point of that skill; the point that reaches one of the
+		/// skill's levels is a skill award of that level.
+		/// </summary>
+		private List<SkillAward> Practise(User user, int skillId)
+		{
+			UserSkill skill = user.skills.Find(s => s.skillId == skillId);
+			if (skill == null)
+			{
+				skill = new UserSkill();
+				skill.skillId = skillId;
+				user.skills.Add(skill);
+			}
+			skill.points++;
+			List<SkillAward> awards = new List<SkillAward>();
+			foreach (SkillLevel level in Content.Table<SkillLevel>("SkillLevels").Where(l => l.skillId == skillId && l.points == skill.points))
+			{
+				SkillAward award = new SkillAward();
+				award.skillId = skillId;
+				award.levelAward = new LevelAward();
+				award.levelAward.level = (int)level.level;
+				awards.Add(award);
+			}
+			return awards;
 		}
 
 		/// <summary>
