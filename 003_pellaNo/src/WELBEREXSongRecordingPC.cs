@@ -167,7 +167,7 @@ public class WELBEREXSongRecordingPC : WELBEREXProjectController {
 				// The project can be cleared while the menu is open, so the stage advance and
 				// reload are guarded.
 				if (curProject != null) {
-					curProject.basicData.state = (int)EProjectState.SongGenSelect;
+					curProject.basicData.state = (int)EProjectState.Task;
 					
 					gtStaticComponent<ProjectManager>.Instance.SucceedProjectStage(curProject);
 					gtStaticComponent<ProjectManager>.Instance.LoadProjectLocation(curProject);

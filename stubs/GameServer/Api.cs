@@ -18,7 +18,7 @@ namespace GameServer
 		{
 			Post<InitRequest>("/api/init", Init);
 			Post<UserLoginRequest>("/api/login", Login);
-			Post<SecuredNoParameterRequest>("/api/social/leaderboard/song", r => Session(r.payloadSecurity, (me, users) => SongLeaderboard()));
+			Post<SecuredNoParameterRequest>("/api/social/leaderboard/song", r => Session(r.payloadSecurity, (me, users) => SongLeaderboard(me, users)));
 			Post<SecuredNoParameterRequest>("/api/social/leaderboard/fame", r => Session(r.payloadSecurity, FameLeaderboard));
 			Post<UpdateSocialNetworkOauthRequest>("/api/social/gamecenter/update", r => Session(r.payloadSecurity, (me, users) => LinkSocial(me, users, r, u => u.GameCenterId, (u, id) => u.GameCenterId = id)));
 			Post<UpdateSocialNetworkOauthRequest>("/api/social/facebook/update", r => Session(r.payloadSecurity, (me, users) => LinkSocial(me, users, r, u => u.FacebookId, (u, id) => u.FacebookId = id)));
@@ -190,12 +190,18 @@ namespace GameServer
 
 		#region Leaderboards and social
 		/// <summary>
-		/// The server keeps no songs, so no song of the player is on a chart.
+		/// Every recorded song by sales (the player's own highlighted); none on a chart yet is NOT_FOUND.
 		/// </summary>
-		private object SongLeaderboard()
+		private object SongLeaderboard(UserRecord me, List<UserRecord> users)
 		{
 			GetSongLeaderboardResponse reply = new GetSongLeaderboardResponse();
-			reply.status = GetSongLeaderboardResponse.Status.SongsNotOnLaaderboards;
+			foreach (SongLeaderboardPosition song in users.SelectMany(u => u.Songs).OrderByDescending(song => song.sales).ThenBy(song => song.id))
+			{
+				song.rank = reply.ranks.Count + 1;
+				song.highlight = song.authorId == me.User.id;
+				reply.ranks.Add(song);
+			}
+			reply.status = reply.ranks.Count > 0 ? GetSongLeaderboardResponse.Status.Success : GetSongLeaderboardResponse.Status.SongsNotOnLaaderboards;
 			return reply;
 		}
 
@@ -391,6 +397,16 @@ namespace GameServer
 				return reply;
 			}
 			me.User.fame += project.points;
+			ProjectRoles role = Role((int)project.projectId);
+			if (role.outcome != null)
+				reply.awards.AddRange(Award(me.User, role.outcome.rewards, reply.levelAwards));
+			// A recorded song joins the player's songs (and the song chart); a video marks its song.
+			CurrentProject current = me.User.currentProject;
+			if (current != null && current.projectId == project.projectId && project.projectType == Project.Type.songrecord && current.songTitleIfSongRecordProject != null)
+				me.Songs.Add(new SongLeaderboardPosition { id = Guid.NewGuid().ToString("N"), songName = current.songTitleString, songTitle = current.songTitleIfSongRecordProject, author = me.User.username, authorId = me.User.id, sales = current.pointsEarned, inspiration = current.inspiration });
+			else if (current != null && current.projectId == project.projectId && project.projectType == Project.Type.musicvideo)
+				me.Songs.FindAll(song => song.id == current.songIdIfMusicVideoProject).ForEach(song => song.hasVideo = true);
+			me.User.currentProject = null;
 			reply.status = ProjectCompleteResponse.Status.Success;
 			reply.leaderboardPosition = FamePosition(me, users);
 			return reply;

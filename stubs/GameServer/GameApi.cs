@@ -29,7 +29,7 @@ namespace GameServer
 			Post<ProjectSelectSongForVideoRequest>("/api/quest/project/videosong", r => Session(r.payloadSecurity, (me, users) => SelectVideoSong(me, r)));
 			Post<ProjectSelectThemeRequest>("/api/quest/project/theme", r => Session(r.payloadSecurity, (me, users) => SelectTheme(me, r)));
 			Post<GetSongTitlesRequest>("/api/song/titles", r => Session(r.payloadSecurity, (me, users) => SongTitles(r)));
-			Post<SecuredNoParameterRequest>("/api/song/list", r => Session(r.payloadSecurity, (me, users) => UserSongs()));
+			Post<SecuredNoParameterRequest>("/api/song/list", r => Session(r.payloadSecurity, (me, users) => UserSongs(me)));
 			Post<FurniturePurchaseRequest>("/api/furniture/purchase", r => Session(r.payloadSecurity, (me, users) => PurchaseFurniture(me, r)));
 			Post<FurnitureStateUpdateRequest>("/api/furniture/update", r => Session(r.payloadSecurity, (me, users) => UpdateFurniture(me, r)));
 			Post<AvatarUpdateRequest>("/api/avatar/update", r => Session(r.payloadSecurity, (me, users) => UpdateAvatar(me, r)));
@@ -380,7 +380,9 @@ namespace GameServer
 					project.displayedTasks.Add(Displayed(me.User, task));
 				reply.status = project.displayedTasks.Count == 0 ? ProjectWorkingResponse.Status.NoTasksFoundForScene : ProjectWorkingResponse.Status.Success;
 				reply.displayedTasks.AddRange(project.displayedTasks);
-				reply.maxNotesPossible = Content.Table<Project>("Projects").Find(p => p.projectId == request.projectId).points;
+				// One note a task of the scene, up to the HUD's five; the stage ends after the role's time.
+				reply.maxNotesPossible = project.notes = Math.Min(5, project.displayedTasks.Count);
+				project.endDate = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 1000UL * Role(request.projectId).time;
 			}
 			return reply;
 		}
@@ -451,13 +453,23 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The server keeps no recorded songs, so the list is empty.
+		/// The songs the player has recorded.
 		/// </summary>
-		private object UserSongs()
+		private object UserSongs(UserRecord me)
 		{
 			GetUserSongsResponse reply = new GetUserSongsResponse();
 			reply.status = GetUserSongsResponse.Status.Success;
+			reply.songs.AddRange(me.Songs);
 			return reply;
+		}
+
+		/// <summary>
+		/// The role (time, target, rewards) of the static-data project.
+		/// </summary>
+		private ProjectRoles Role(int projectId)
+		{
+			Project project = Content.Table<Project>("Projects").Find(p => p.projectId == projectId);
+			return Content.Table<ProjectRoles>("ProjectRoless").Find(r => project != null && r.id == project.projectRoleId) ?? new ProjectRoles();
 		}
 		#endregion
 
