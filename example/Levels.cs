@@ -126,7 +126,7 @@ namespace Example
 				Child(task.uniqueId, root.transform).AddComponent<pellaNo.GameSystems.Task>().TaskDefinitionId = task.uniqueId;
 
 			// The characters: one with a dialogue window at each anchor a dialogue of the scene
-			// names, and the one an audition of the scene talks through.
+			// names, and the one an audition of the scene (or of the project's working scene) talks through.
 			foreach (AppProtos.Dialogue dialogue in StaticDataManager.Instance.Dialogues ?? new List<AppProtos.Dialogue>())
 			{
 				if (dialogue.location != level || dialogue.call || dialogue.feed || string.IsNullOrEmpty(dialogue.anchor) || root.transform.FindChild(dialogue.anchor) != null)
@@ -139,7 +139,7 @@ namespace Example
 			foreach (AppProtos.Project project in StaticDataManager.Instance.Project ?? new List<AppProtos.Project>())
 			{
 				AppProtos.AuditionScene audition = project.auditionScene;
-				if (audition != null && audition.scene == level && audition.projectAuditionChat != null && !string.IsNullOrEmpty(audition.projectAuditionChat.projectNpcName)
+				if (audition != null && (audition.scene == level || project.workingScenes.Exists(w => w.scene == level)) && audition.projectAuditionChat != null && !string.IsNullOrEmpty(audition.projectAuditionChat.projectNpcName)
 					&& root.transform.FindChild(audition.projectAuditionChat.projectNpcName) == null)
 					Npc(audition.projectAuditionChat.projectNpcName, audition.projectAuditionChat.projectNpcName, audition.projectAuditionChat.projectNpcName, root.transform);
 			}

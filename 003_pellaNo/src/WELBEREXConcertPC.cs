@@ -237,10 +237,10 @@ public class WELBEREXConcertPC : WELBEREXProjectController {
 	
 	
 	/// <summary>
-	/// Advances from the audition to furniture placement and loads the chosen theme's location.
+	/// Advances from the audition to the performance (working stage) and loads the chosen theme's location.
 	/// </summary>
 	public void finalizeAuditionStage() {
-    	curProject.basicData.state = (int)EProjectState.FurniturePlace;
+    	curProject.basicData.state = (int)EProjectState.Task;
 
         ProjectManager projMgr = gtStaticComponent<ProjectManager>.Instance;
       projMgr.SucceedProjectStage(curProject);  //advance to next project stage packet load response
@@ -253,7 +253,7 @@ public class WELBEREXConcertPC : WELBEREXProjectController {
     /// </summary>
     private void ThemeSelected(pellaNo.GameSystems.SProjectStageScene themeInfo) {
         gtSingleton<MenuManager>.Instance.CloseMenu(themeMenu);
-		curProject.basicData.state = (int)EProjectState.Completed;
+		curProject.basicData.state = (int)EProjectState.FurniturePlace;
 		curProject.basicData.themeId = themeInfo.id;
 		currentThemeInfo = themeInfo;
 

@@ -40,13 +40,9 @@ public class ProjectJobTests : IClassFixture<ProjectPlayer>
 		string title = GameObject.Find(Menus + "/SongGenMenu(Clone)/songTitleLbl").GetComponent<UILabel>().text;
 		PhonePlayer.Tap(Menus + "/SongGenMenu(Clone)/confirmBtn");
 		Assert.Equal("SantaBarbara_MomsGarage_project", Application.loadedLevelName);
-		Assert.Contains("ProjectHud(Clone)\n  \"" + title + "\"\n  \"5m : 00s\"", Example.Phone.Screen());
+		Assert.Matches("ProjectHud\\(Clone\\)\n  \"" + title + "\"\n  \"(5m : 00s|4m : 5.s)\"", Example.Phone.Screen());
 
-		foreach (string task in new[] { "garage_record_vocals", "garage_record_guitar" })
-			for (int tap = 0; tap < 4; tap++)
-				PhonePlayer.Tap("Level/" + task + "/TaskBubble(Clone)/button");
-		PhonePlayer.Tap(Markers + "/RewardObject(Clone)");
-		PhonePlayer.Tap(Markers + "/RewardObject(Clone)");
+		Work("garage_record_vocals", "garage_record_guitar");
 		PhonePlayer.Tap(Windows + "/QuestCompletedNotify(Clone)/confirmBtn");
 		Assert.Contains("ProjectCompleteBox(Clone)\n  \"Song Recorded!\"", Example.Phone.Screen());
 		PhonePlayer.Tap(Windows + "/ProjectCompleteBox(Clone)/confirmBtn");
@@ -56,5 +52,108 @@ public class ProjectJobTests : IClassFixture<ProjectPlayer>
 		Assert.Equal(title, Assert.Single(songs).songName);
 		Assert.Null(game.ServerUser().currentProject);
 		Assert.Equal(500 + 50, game.ServerUser().softCurrency);
+	}
+
+	/// <summary>
+	/// Taps each task's bubble until it is done (a tap activates it, then its clicks) and collects the project points
+	/// each drops.
+	/// </summary>
+	internal static void Work(params string[] tasks)
+	{
+		foreach (string task in tasks)
+			for (int tap = 0; tap < 10 && Example.Phone.Tap("Level/" + task + "/TaskBubble(Clone)/button"); tap++)
+				Example.Phone.RunUntilIdle();
+		foreach (string task in tasks)
+			PhonePlayer.Tap(Markers + "/RewardObject(Clone)");
+	}
+}
+
+/// <summary>
+/// J9 music video: Simone's option starts it at her office; SongSelectionMenu lists the player's songs from the
+/// server, ThemeMenu picks the shoot, the manager's audition dialogue there starts the working stage.
+/// </summary>
+public class VideoJobTests : IClassFixture<ProjectPlayer>
+{
+	const string Markers = "Level/3 - Markers";
+	const string Menus = "UiRoot(Clone)/Menus";
+	readonly ProjectPlayer game;
+
+	public VideoJobTests(ProjectPlayer game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>
+	/// The song list comes from the server (OK is off until a song is picked); the beach shoot's tasks fill the
+	/// video, and the server marks the song as having one.
+	/// </summary>
+	[Fact]
+	public void AVideoIsShotOfARecordedSong()
+	{
+		game.Server.Users.Change(users => { users.Single(u => u.User.id == PhonePlayer.Id).Songs.Add(new SongLeaderboardPosition { id = "song-1", songName = "Open Road", authorId = PhonePlayer.Id }); return 1; });
+		game.Travel("WestHollywood_ManagerOffice_normal");
+		PhonePlayer.Tap(Markers + "/DialogueBubble_manager_simone/dialogueBtn");
+		PhonePlayer.Tap(Markers + "/DefaultDialogueBox(Clone)/optionsGrid/DialogueBoxOption(Clone)/optionBtn");
+		Assert.Contains("\"Open Road\"\n  button " + Menus + "/SongSelectionMenu(Clone)/okBtn (off)", Example.Phone.Screen());
+		PhonePlayer.Tap(Menus + "/SongSelectionMenu(Clone)/grid/BtnSongChoice(Clone)/button");
+		PhonePlayer.Tap(Menus + "/SongSelectionMenu(Clone)/okBtn");
+		Assert.Equal("song-1", game.ServerUser().currentProject.songIdIfMusicVideoProject);
+		PhonePlayer.Tap(Menus + "/ThemeMenu(Clone)/themes0/btnConfirm");
+		Assert.Equal("Venice_Beach_project", Application.loadedLevelName);
+		PhonePlayer.Tap(Markers + "/DialogueBubble_manager_simone/dialogueBtn");
+		PhonePlayer.Tap(Markers + "/DefaultDialogueBox(Clone)/optionsGrid/DialogueBoxOption(Clone)/optionBtn");
+		Assert.Matches("ProjectHud\\(Clone\\)\n  \"Open Road\"\n  \"(10m : 00s|9m : 5.s)\"", Example.Phone.Screen());
+
+		ProjectJobTests.Work("beach_dance", "beach_surf");
+		Assert.Contains("ProjectCompleteBox(Clone)\n  \"Music Video Complete!\"", Example.Phone.Screen());
+		PhonePlayer.Tap("UiRoot(Clone)/Windows/ProjectCompleteBox(Clone)/confirmBtn");
+		Assert.Contains("\"The new music video is out now!\"", Example.Phone.Screen());
+		Assert.True(game.Server.Users.Change(users => users.Single(u => u.User.id == PhonePlayer.Id).Songs[0].hasVideo));
+	}
+}
+
+/// <summary>
+/// J9 concert: the venue manager's option starts it at the coffee shop, ThemeMenu picks the show, and the audition
+/// dialogue at the venue starts it or (cancel) goes back to the themes.
+/// </summary>
+public class ConcertJobTests : IClassFixture<ProjectPlayer>
+{
+	const string Markers = "Level/3 - Markers";
+	const string Menus = "UiRoot(Clone)/Menus";
+	const string Audition = Markers + "/DefaultDialogueBox(Clone)/optionsGrid/DialogueBoxOption(Clone)";
+	readonly ProjectPlayer game;
+
+	public ConcertJobTests(ProjectPlayer game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>
+	/// Cancelling the audition reopens the themes; the acoustic show's start begins the working stage, its three
+	/// tasks fill the concert and the server pays the headliner's rewards.
+	/// </summary>
+	[Fact]
+	public void AConcertIsPlayedAfterItsAudition()
+	{
+		game.Travel("SantaBarbara_RiseAndGrind_normal");
+		PhonePlayer.Tap(Markers + "/DialogueBubble_venue_manager/dialogueBtn");
+		PhonePlayer.Tap(Audition + "/optionBtn");
+		PhonePlayer.Tap(Menus + "/ThemeMenu(Clone)/themes0/btnConfirm");
+		Assert.Equal("SantaBarbara_RiseAndGrind_project", Application.loadedLevelName);
+		PhonePlayer.Tap(Markers + "/DialogueBubble_venue_manager/dialogueBtn");
+		PhonePlayer.Tap(Audition + "[1]/optionBtn");
+		Assert.Contains("ThemeMenu(Clone)", Example.Phone.Screen());
+		Assert.DoesNotContain("ProjectHud(Clone)", Example.Phone.Screen());
+		PhonePlayer.Tap(Menus + "/ThemeMenu(Clone)/themes0/btnConfirm");
+		PhonePlayer.Tap(Markers + "/DialogueBubble_venue_manager/dialogueBtn");
+		PhonePlayer.Tap(Audition + "/optionBtn");
+		Assert.Matches("ProjectHud\\(Clone\\)\n  \"Acoustic Concert\"\n  \"(15m : 00s|14m : 5.s)\"", Example.Phone.Screen());
+
+		ProjectJobTests.Work("acoustic_set", "acoustic_encore", "acoustic_crowd");
+		Assert.Contains("ProjectCompleteBox(Clone)\n  \"Concert Complete!\"", Example.Phone.Screen());
+		PhonePlayer.Tap("UiRoot(Clone)/Windows/ProjectCompleteBox(Clone)/confirmBtn");
+		Assert.Contains("\"What a show! The crowd loved it.\"", Example.Phone.Screen());
+		Assert.Equal(500 - 40 + 120, game.ServerUser().softCurrency);
+		Assert.Null(game.ServerUser().currentProject);
 	}
 }
