@@ -328,19 +328,20 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The task as the player sees it: its rewards and the clicks made on it so far, kept in
-		/// the user's goalTasks.
+		/// The task as the player sees it: its rewards and the clicks made on it so far, kept with
+		/// the current project's tasks or in the user's goalTasks (a new one in the list given, else
+		/// goalTasks).
 		/// </summary>
-		private DisplayedTask Displayed(User user, Task task)
+		private DisplayedTask Displayed(User user, Task task, List<DisplayedTask> list = null)
 		{
-			DisplayedTask displayed = user.goalTasks.Find(d => d.taskId == task.id);
+			DisplayedTask displayed = (user.currentProject == null ? null : user.currentProject.displayedTasks.Find(d => d.taskId == task.id)) ?? user.goalTasks.Find(d => d.taskId == task.id);
 			if (displayed == null)
 			{
 				displayed = new DisplayedTask();
 				displayed.taskId = (int)task.id;
 				if (task.outcome != null)
 					displayed.rewards.AddRange(task.outcome.rewards);
-				user.goalTasks.Add(displayed);
+				(list ?? user.goalTasks).Add(displayed);
 			}
 			return displayed;
 		}
@@ -353,12 +354,15 @@ namespace GameServer
 		/// </summary>
 		private CurrentProject WorkOn(User user, int projectId)
 		{
-			if (!Content.Table<Project>("Projects").Any(p => p.projectId == projectId))
+			Project data = Content.Table<Project>("Projects").Find(p => p.projectId == projectId);
+			if (data == null)
 				return null;
 			if (user.currentProject == null || user.currentProject.projectId != projectId)
 			{
 				user.currentProject = new CurrentProject();
 				user.currentProject.projectId = projectId;
+				// The game finds the project's definition by this name.
+				user.currentProject.projectContext = data.filename;
 				user.currentProject.locationBegun = user.locationId;
 			}
 			return user.currentProject;
@@ -376,8 +380,12 @@ namespace GameServer
 			else
 			{
 				project.displayedTasks.Clear();
+				// The project's tasks are kept with it, out of the goal tasks the login restores as well.
 				foreach (Task task in Content.Table<Task>("Tasks").Where(t => t.sceneName == scene.scene))
-					project.displayedTasks.Add(Displayed(me.User, task));
+				{
+					me.User.goalTasks.RemoveAll(d => d.taskId == task.id);
+					Displayed(me.User, task, project.displayedTasks);
+				}
 				reply.status = project.displayedTasks.Count == 0 ? ProjectWorkingResponse.Status.NoTasksFoundForScene : ProjectWorkingResponse.Status.Success;
 				reply.displayedTasks.AddRange(project.displayedTasks);
 				// One note a task of the scene, up to the HUD's five; the stage ends after the role's time.

@@ -40,6 +40,7 @@ public class ProjectJobTests : IClassFixture<ProjectPlayer>
 		string title = GameObject.Find(Menus + "/SongGenMenu(Clone)/songTitleLbl").GetComponent<UILabel>().text;
 		PhonePlayer.Tap(Menus + "/SongGenMenu(Clone)/confirmBtn");
 		Assert.Equal("SantaBarbara_MomsGarage_project", Application.loadedLevelName);
+		Assert.Equal("record_first_song", game.ServerUser().currentProject.projectContext);
 		Assert.Matches("ProjectHud\\(Clone\\)\n  \"" + title + "\"\n  \"(5m : 00s|4m : 5.s)\"", Example.Phone.Screen());
 
 		Work("garage_record_vocals", "garage_record_guitar");
@@ -155,5 +156,45 @@ public class ConcertJobTests : IClassFixture<ProjectPlayer>
 		Assert.Contains("\"What a show! The crowd loved it.\"", Example.Phone.Screen());
 		Assert.Equal(500 - 40 + 120, game.ServerUser().softCurrency);
 		Assert.Null(game.ServerUser().currentProject);
+	}
+}
+
+/// <summary>A returning player whose song is in its working stage on the server (its end date five minutes on).</summary>
+public sealed class RestoredProject : PhonePlayer
+{
+	public RestoredProject() : base(user => user.currentProject = new CurrentProject
+	{
+		projectId = 1,
+		projectContext = "record_first_song",
+		songTitleIfSongRecordProject = new SongTitle { part1 = 3, title = "Open Road" },
+		songTitleString = "Open Road",
+		notes = 2,
+		endDate = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 300000,
+	})
+	{
+	}
+}
+
+/// <summary>J9 session restore: ProjectManager rebuilds the working project from the login's current project.</summary>
+public class RestoredProjectTests : IClassFixture<RestoredProject>
+{
+	readonly RestoredProject game;
+
+	public RestoredProjectTests(RestoredProject game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>
+	/// At its working scene the song is in its working stage again: ProjectHud shows its title and the time left to
+	/// the server's end date, and its tasks fill it to the complete box.
+	/// </summary>
+	[Fact]
+	public void AWorkingSongGoesOnAfterALogin()
+	{
+		game.Travel("SantaBarbara_MomsGarage_project");
+		Assert.Matches("ProjectHud\\(Clone\\)\n  \"Open Road\"\n  \"4m : [45].s\"", Example.Phone.Screen());
+		ProjectJobTests.Work("garage_record_vocals", "garage_record_guitar");
+		Assert.Contains("ProjectCompleteBox(Clone)\n  \"Song Recorded!\"", Example.Phone.Screen());
 	}
 }
