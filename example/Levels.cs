@@ -141,7 +141,15 @@ namespace Example
 				AppProtos.AuditionScene audition = project.auditionScene;
 				if (audition != null && (audition.scene == level || project.workingScenes.Exists(w => w.scene == level)) && audition.projectAuditionChat != null && !string.IsNullOrEmpty(audition.projectAuditionChat.projectNpcName)
 					&& root.transform.FindChild(audition.projectAuditionChat.projectNpcName) == null)
-					Npc(audition.projectAuditionChat.projectNpcName, audition.projectAuditionChat.projectNpcName, audition.projectAuditionChat.projectNpcName, root.transform);
+				{
+					// Named as the character a dialogue with that anchor names.
+					string name = audition.projectAuditionChat.projectNpcName;
+					AppProtos.Dialogue talk = (StaticDataManager.Instance.Dialogues ?? new List<AppProtos.Dialogue>()).Find(d => d.anchor == name);
+					AppProtos.Npc data = null;
+					if (talk != null)
+						StaticDataManager.Instance.NpcById.TryGetValue((int)talk.npcId, out data);
+					Npc(name, name, data != null ? data.displayName : name, root.transform);
+				}
 			}
 			return markers;
 		}
