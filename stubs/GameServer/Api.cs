@@ -156,7 +156,8 @@ namespace GameServer
 		/// <summary>
 		/// A new player: not finalized (the client starts the avatar creation), at the first location
 		/// of the static data, owning the body items it marks as equipped by default and wearing
-		/// those of the player's gender.
+		/// those of the player's gender, and the cheapest instrument of each skill (the set the
+		/// instrument bubbles pick from).
 		/// </summary>
 		private UserRecord NewUser(UserLoginRequest request, int number)
 		{
@@ -178,6 +179,16 @@ namespace GameServer
 				AddToInventory(user, (int)item.itemCategoryId, (int)item.id);
 				if (item.genderId == user.gender || item.genderId == 3)
 					Equip(user, (int)item.itemCategoryId, (int)item.id);
+			}
+			foreach (Skill skill in Content.Table<Skill>("Skills").Where(s => s.furnitureCategoryId != 0))
+			{
+				FurnitureItem starter = Content.Table<FurnitureItem>("FurnitureItems").Where(f => f.itemCategoryId == skill.furnitureCategoryId)
+					.OrderBy(f => f.hardCurrencyValue).ThenBy(f => f.softCurrencyValue).FirstOrDefault();
+				if (starter != null)
+				{
+					AddToInventory(user, (int)starter.itemCategoryId, (int)starter.id);
+					Place(user, 0, starter);
+				}
 			}
 			return new UserRecord { UnityId = request.unityId, GooglePlayId = request.googlePlayId, User = user };
 		}

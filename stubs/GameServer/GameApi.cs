@@ -555,11 +555,12 @@ namespace GameServer
 
 		/// <summary>
 		/// The set of items at a placement button (kept in the user's instruments), showing this
-		/// item.
+		/// item; an instrument (a skill's furniture category) has one set for its category.
 		/// </summary>
-		private static void Place(User user, int placementButtonId, FurnitureItem item)
+		private void Place(User user, int placementButtonId, FurnitureItem item)
 		{
-			SinglePlaceableItemSet set = user.instruments.Find(s => s.placementButtonId == placementButtonId);
+			bool instrument = Content.Table<Skill>("Skills").Any(k => k.furnitureCategoryId != 0 && k.furnitureCategoryId == item.itemCategoryId);
+			SinglePlaceableItemSet set = user.instruments.Find(s => instrument ? s.categoryId == item.itemCategoryId : s.placementButtonId == placementButtonId);
 			if (set == null)
 			{
 				set = new SinglePlaceableItemSet();
