@@ -1,0 +1,107 @@
+using System.Linq;
+using AppProtos;
+using Example;
+using pellaNo.Manager;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A new player (NewPlayer's boot) who has named the avatar and stands in the apartment, as the
+/// server stand-in makes a new player: with the starting instruments.
+/// </summary>
+public sealed class NamedPlayer : System.IDisposable
+{
+	public readonly NewPlayer Game = new NewPlayer();
+
+	public NamedPlayer()
+	{
+		Phone.Type(StartJobTests.AvatarMenu + "/inputName", "Jane Star");
+		Phone.Tap(StartJobTests.AvatarMenu + "/btnComplete");
+		Phone.RunUntilIdle();
+		Assert.Equal(TestEngine.ApartmentScene, Application.loadedLevelName);
+	}
+
+	public User ServerUser()
+	{
+		return Game.Server.Users.Change(users => users.Single().User);
+	}
+
+	public void Dispose()
+	{
+		Game.Dispose();
+	}
+}
+
+/// <summary>
+/// The add-task pickers (J8) played on the phone.
+/// </summary>
+public class PickerJobTests : IClassFixture<NamedPlayer>
+{
+	const string Picker = "Level/apartment_mic/InstrumentPicker(Clone)";
+	readonly NamedPlayer game;
+
+	public PickerJobTests(NamedPlayer game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>Goes to the scene as the travel menu does (the tests run in any order).</summary>
+	static void Go(string scene)
+	{
+		gtGameManager.StartSceneTransition(scene);
+		Phone.RunUntilIdle();
+		Assert.Equal(scene, Application.loadedLevelName);
+	}
+
+	static string TapAndShow(string path)
+	{
+		Assert.True(Phone.Tap(path), path);
+		Phone.RunUntilIdle();
+		return Phone.Screen();
+	}
+
+	/// <summary>
+	/// The instrument bubble opens the InstrumentPicker on the skill's instruments, the owned one
+	/// marked; buying another the server can't be paid for opens the offer wall and buys nothing,
+	/// and once paid the server takes the price and the bought one becomes the player's instrument.
+	/// </summary>
+	[Fact]
+	public void AnInstrumentBubbleBuysThePickedInstrumentOrOpensTheOfferWall()
+	{
+		Go(TestEngine.ApartmentScene);
+		string screen = TapAndShow("Level/apartment_mic/AddInstrumentTaskBubble(Clone)");
+		Assert.Contains("\"Classic Mic\"\n  \"Owned\"", screen.Replace("\r", ""));
+		Assert.Contains("\"Gold Mic\"\n  \"400\"", screen.Replace("\r", ""));
+		TapAndShow(Picker + "/btnOptions1");
+		game.Game.Server.Users.Change(users => users.Single().User.softCurrency = 100);
+		screen = TapAndShow(Picker + "/btnChooseItem");
+		Assert.Contains("OfferWallMenu(Clone)", screen);
+		Assert.DoesNotContain(game.ServerUser().inventory, c => c.itemRefIds.Contains(234));
+
+		Phone.Back();
+		Phone.RunUntilIdle();
+		game.Game.Server.Users.Change(users => users.Single().User.softCurrency = 500);
+		TapAndShow("Level/apartment_mic/AddInstrumentTaskBubble(Clone)");
+		TapAndShow(Picker + "/btnOptions1");
+		TapAndShow(Picker + "/btnChooseItem");
+		Assert.Equal(100, game.ServerUser().softCurrency);
+		Assert.Equal(100, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
+		Assert.Equal(234, WELBEREXUtilities.GetFurnitureTextureId(16));
+	}
+
+	/// <summary>
+	/// The date bubble (at the coffee shop) opens the phone's contacts; choosing one places the
+	/// date: the phone closes and the task's click goes to the server.
+	/// </summary>
+	[Fact]
+	public void TheDateBubbleTakesAContactFromThePhone()
+	{
+		const string contacts = "UiRoot(Clone)/Menus/PhoneMenu(Clone)/menuPanel/ContactsMenu(Clone)/gridPanel/grid/BtnContact(Clone)";
+		Go("SantaBarbara_RiseAndGrind_normal");
+		string screen = TapAndShow("Level/riseandgrind_date/AddDateTaskBubble(Clone)");
+		Assert.Contains("\"Barista Ben\"", screen);
+		screen = TapAndShow(contacts + "[1]");
+		Assert.DoesNotContain("PhoneMenu(Clone)", screen);
+		Assert.Contains(game.ServerUser().goalTasks, t => t.taskId == 12 && t.dateLastCompleted > 0);
+	}
+}
