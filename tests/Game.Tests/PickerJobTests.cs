@@ -2,6 +2,7 @@ using System.Linq;
 using AppProtos;
 using Example;
 using pellaNo.Manager;
+using pellaNo.Objects;
 using UnityEngine;
 using Xunit;
 
@@ -103,5 +104,50 @@ public class PickerJobTests : IClassFixture<NamedPlayer>
 		screen = TapAndShow(contacts + "[1]");
 		Assert.DoesNotContain("PhoneMenu(Clone)", screen);
 		Assert.Contains(game.ServerUser().goalTasks, t => t.taskId == 12 && t.dateLastCompleted > 0);
+	}
+}
+
+/// <summary>
+/// A player past the tutorial whose concert is cast (its theme chosen, no success yet): the
+/// friend slot at the coffee shop is open.
+/// </summary>
+public sealed class CastingPlayer : PhonePlayer
+{
+	public CastingPlayer() : base(user => user.currentProject = new CurrentProject { projectId = 3, projectContext = "play_first_concert", themeId = 4 })
+	{
+	}
+}
+
+/// <summary>
+/// The friend add-task (J8) played on the phone.
+/// </summary>
+public class FriendPickerJobTests : IClassFixture<CastingPlayer>
+{
+	public FriendPickerJobTests(CastingPlayer game)
+	{
+	}
+
+	/// <summary>
+	/// The friend bubble opens the FriendPicker on the contacts ranked by the slot's skill;
+	/// choosing one sends RestContactPlace, the server's answer makes them the project's costar
+	/// and the slot closes.
+	/// </summary>
+	[Fact]
+	public void TheFriendBubblePlacesTheChosenContact()
+	{
+		const string picker = "Level/riseandgrind_friend/FriendPicker(Clone)";
+		gtGameManager.StartSceneTransition("SantaBarbara_RiseAndGrind_normal");
+		Phone.RunUntilIdle();
+		Assert.True(Phone.Tap("Level/riseandgrind_friend/AddFriendTaskBubble(Clone)"));
+		Phone.RunUntilIdle();
+		string screen = Phone.Screen();
+		Assert.True(screen.Replace("\r", "").Contains("button " + picker + "/grid/BtnAddFriend(Clone)[1]\n  \"Mom\""), screen);
+		Assert.True(Phone.Tap(picker + "/grid/BtnAddFriend(Clone)[1]"));
+		Assert.True(Phone.Tap(picker + "/btnChooseItem"));
+		Assert.True(Phone.RunUntilIdle(), "the costar's reply left the game busy");
+
+		WELBEREXProjectController project = (WELBEREXProjectController)gtStaticComponent<ProjectManager>.Instance.ProjectController;
+		Assert.Contains(project.spawnWorkerHelperCostars, c => c.contactId == "1" && c.isNpc);
+		Assert.DoesNotContain("riseandgrind_friend/", Phone.Screen());
 	}
 }
