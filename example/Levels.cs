@@ -53,6 +53,17 @@ namespace Example
 				case "DressingRoom":
 					MakeDressingRoom();
 					break;
+				case "SantaBarbara_Exterior_normal":
+					// A hunt & peck the scene places (its inspector values): a tap pays a floating reward, then
+					// waits the cooldown.
+					GameObject hunt = Child("hunt_seagull", markers);
+					hunt.AddComponent<Marker>().markerName = "hunt_seagull";
+					HuntPeckSpine peck = hunt.AddComponent<HuntPeckSpine>();
+					peck.HuntPrefab = Resources.Load<pellaNo.Rendering.SpineScene>("Prefabs/Hunts/Seagull");
+					peck.Clickable = true;
+					peck.CooldownInSeconds = 600;
+					peck.Rewards = new[] { new HuntRewardValues { Type = AppProtos.AwardableEnum.Cash, Min = 5, Max = 5, Chance = 100 } };
+					break;
 			}
 		}
 

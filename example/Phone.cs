@@ -100,6 +100,12 @@ namespace Example
 			}
 			UICamera.selectedObject = go;
 			go.SendMessage("OnClick");
+			// A touchable scene object of the game's own 2D touch gets the touch's end on it, as gtEventManager raises it.
+			pellaNo.Objects.gtSceneObject sceneObject = go.GetComponent<pellaNo.Objects.gtSceneObject>();
+			if (sceneObject != null && sceneObject.IsTouchable)
+			{
+				sceneObject.Raise(new pellaNo.gtTouchEvent(pellaNo.ETouchEvent_Type.Up, go.transform.position, go));
+			}
 			return true;
 		}
 
@@ -161,8 +167,8 @@ namespace Example
 		/// <summary>
 		/// What is shown: each active child of an active UI root (the children of its Hud, Menus and Windows
 		/// objects in their place) and each active window outside the UI roots (a bubble, a dialogue over a
-		/// character) and each floating reward, each with the text of its labels and the paths of its buttons,
-		/// toggles, inputs and other touchable objects.
+		/// character), each floating reward and each touchable scene object (a hunt & peck), each with the text of
+		/// its labels and the paths of its buttons, toggles, inputs and other touchable objects.
 		/// </summary>
 		public static string Screen()
 		{
@@ -194,6 +200,13 @@ namespace Example
 			foreach (pellaNo.Rendering.RewardObject reward in Object.FindObjectsOfType<pellaNo.Rendering.RewardObject>())
 			{
 				PrintWindow(text, reward.transform);
+			}
+			foreach (pellaNo.Objects.gtSceneObject sceneObject in Object.FindObjectsOfType<pellaNo.Objects.gtSceneObject>())
+			{
+				if (sceneObject.IsTouchable && sceneObject.gameObject.activeInHierarchy && !Above<UIRoot>(sceneObject.transform))
+				{
+					PrintWindow(text, sceneObject.transform);
+				}
 			}
 			return text.Length > 0 ? text.ToString() : "(nothing shown)" + Environment.NewLine;
 		}
@@ -379,6 +392,11 @@ namespace Example
 		/// <summary>Whether a component of the object has an OnClick method taking nothing (what "OnClick" reaches).</summary>
 		static bool HasClickHandler(GameObject go)
 		{
+			pellaNo.Objects.gtSceneObject sceneObject = go.GetComponent<pellaNo.Objects.gtSceneObject>();
+			if (sceneObject != null && sceneObject.IsTouchable)
+			{
+				return true;
+			}
 			foreach (Component c in go.GetComponents<Component>())
 			{
 				for (System.Type type = c.GetType(); type != null; type = type.BaseType)

@@ -151,3 +151,48 @@ public class FriendPickerJobTests : IClassFixture<CastingPlayer>
 		Assert.DoesNotContain("riseandgrind_friend/", Phone.Screen());
 	}
 }
+
+/// <summary>
+/// A player past the tutorial, for the hunt & peck outside.
+/// </summary>
+public sealed class HuntPlayer : PhonePlayer
+{
+}
+
+/// <summary>
+/// Hunt & peck (J8) played on the phone.
+/// </summary>
+public class HuntPeckJobTests : IClassFixture<HuntPlayer>
+{
+	public HuntPeckJobTests(HuntPlayer game)
+	{
+	}
+
+	/// <summary>
+	/// The seagull outside pays its floating reward for a tap (each coin tapped adds to the
+	/// balance); a second tap in its cooldown pays nothing, and the cooldown stands in the hunt
+	/// manager's save section.
+	/// </summary>
+	[Fact]
+	public void AHuntPaysThenWaitsItsCooldown()
+	{
+		const string hunt = "Level/3 - Markers/hunt_seagull/Seagull(Clone)";
+		const string coin = "Level/3 - Markers/RewardObject(Clone)";
+		gtGameManager.StartSceneTransition("SantaBarbara_Exterior_normal");
+		Phone.RunUntilIdle();
+		long cash = WELBEREXGameManager.Instance.Player.CurSoftCurrency;
+		Assert.True(Phone.Tap(hunt));
+		Phone.RunUntilIdle();
+		while (Phone.Tap(coin))
+		{
+			Phone.RunUntilIdle();
+		}
+		Assert.Equal(cash + 5, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
+
+		Assert.True(Phone.Tap(hunt));
+		Phone.RunUntilIdle();
+		Assert.DoesNotContain("RewardObject", Phone.Screen());
+		int huntId = gtHelpers.Hash(gtGameManager.currentLocation.LocationName + ":hunt_seagull");
+		Assert.True(gtSingleton<pellaNo.GameSystems.HuntPeckManager>.Instance.GetHuntSaveData(huntId).NextAvailable >= gtHelpers.SecondsSince1970(false) + 590);
+	}
+}
