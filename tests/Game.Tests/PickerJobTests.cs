@@ -196,3 +196,71 @@ public class HuntPeckJobTests : IClassFixture<HuntPlayer>
 		Assert.True(gtSingleton<pellaNo.GameSystems.HuntPeckManager>.Instance.GetHuntSaveData(huntId).NextAvailable >= gtHelpers.SecondsSince1970(false) + 590);
 	}
 }
+
+/// <summary>
+/// A player past the tutorial with the first quest on (Admire Clouds) and no other.
+/// </summary>
+public sealed class RandomQuestPlayer : PhonePlayer
+{
+	public RandomQuestPlayer() : base(user =>
+	{
+		user.quests.Clear();
+		user.quests.Add(new UserQuest { id = 1, startDate = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
+	})
+	{
+	}
+}
+
+/// <summary>
+/// The random-quest query (J6) played on the phone.
+/// </summary>
+public class RandomQuestQueryJobTests : IClassFixture<RandomQuestPlayer>
+{
+	public RandomQuestQueryJobTests(RandomQuestPlayer game)
+	{
+	}
+
+	/// <summary>
+	/// Admire Clouds enables random quests and rings the manager's call; once the call is
+	/// answered, the interval passed and the player in a third location (the first is the one the
+	/// game loaded in), the query goes out and the server's quest line (its offering dialogue) loads.
+	/// </summary>
+	[Fact]
+	public void TheQueryGoesOutOnceTheCallIsAnsweredAndItsQuestLineLoads()
+	{
+		for (int i = 0; i < 4; i++)
+		{
+			Phone.Tap("Level/admire_clouds/TaskBubble(Clone)/button");
+			Phone.RunUntilIdle();
+		}
+		// The quest's boxes and the welcome feed it makes due are closed until the call rings.
+		for (int i = 0; i < 8 && !(NotificationManager.Instance.GetTopNotification() is TextMessage); i++)
+		{
+			for (string box; (box = Phone.Screen().Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith("button UiRoot(Clone)/Windows/"))) != null; Phone.RunUntilIdle())
+				Phone.Tap(box.Substring("button ".Length));
+			Phone.Wait(3);
+		}
+		Assert.True(NotificationManager.Instance.GetTopNotification() is TextMessage, "no call rang");
+		Phone.RunUntilIdle();
+		PhonePlayer.Tap(PhonePlayer.PhoneButton);
+		PhonePlayer.Tap(PhonePlayer.Phone + "/root/phoneCallBtn");
+		PhonePlayer.Tap(PhonePlayer.Phone + "/menuPanel/PhoneCallMenu(Clone)/dialogueBox/optionsGrid/DialogueBoxOption(Clone)/optionBtn");
+		PhonePlayer.Back();
+		Phone.RunUntilIdle();
+
+		gtHelpers.SetTimeOffset(16 * 60);
+		try
+		{
+			foreach (string scene in new[] { "SantaBarbara_Exterior_normal", TestEngine.ApartmentScene })
+			{
+				gtGameManager.StartSceneTransition(scene);
+				Phone.RunUntilIdle();
+			}
+		}
+		finally
+		{
+			gtHelpers.SetTimeOffset(0);
+		}
+		Assert.True(WELBEREXRandomQuestManager.Instance.IsRandom("Coffee Run"));
+	}
+}
