@@ -362,6 +362,12 @@ namespace Example
 			{
 				text.Append("  \"").Append(label.text.Replace("\r", "").Replace("\n", " ")).AppendLine("\"");
 			}
+			// A sprite the code fills in part (a bulb, a bar) shows how much.
+			UIBasicSprite sprite = go.GetComponent<UIBasicSprite>();
+			if (sprite != null && sprite.enabled && sprite.fillAmount < 1f)
+			{
+				text.Append("  fill ").Append(PathOf(t)).Append(" = ").AppendLine(sprite.fillAmount.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture));
+			}
 			Collider collider = go.GetComponent<Collider>();
 			string off = collider != null && !collider.enabled ? " (off)" : string.Empty;
 			UIInput input = go.GetComponent<UIInput>();

@@ -264,3 +264,34 @@ public class RandomQuestQueryJobTests : IClassFixture<RandomQuestPlayer>
 		Assert.True(WELBEREXRandomQuestManager.Instance.IsRandom("Coffee Run"));
 	}
 }
+
+/// <summary>
+/// The inspiration HUD (J27) played on the phone.
+/// </summary>
+public class InspirationJobTests : IClassFixture<NamedPlayer>
+{
+	public InspirationJobTests(NamedPlayer game)
+	{
+	}
+
+	/// <summary>
+	/// A new player's bulb is empty; watering the plants pays an inspiration (a floating reward
+	/// tapped up), and the bulb fills by its share of the inspiration cap.
+	/// </summary>
+	[Fact]
+	public void AnInspirationRewardFillsTheBulb()
+	{
+		const string bulb = "fill UiRoot(Clone)/Hud/InspirationHud(Clone)/bulbFilledImg = ";
+		Assert.Contains(bulb + "0" + System.Environment.NewLine, Phone.Screen());
+		for (int i = 0; i < 3; i++)
+		{
+			Phone.Tap("Level/water_plants/TaskBubble(Clone)/button");
+			Phone.RunUntilIdle();
+		}
+		while (Phone.Tap("Level/3 - Markers/RewardObject(Clone)"))
+		{
+			Phone.RunUntilIdle();
+		}
+		Assert.Contains(bulb + "0.01", Phone.Screen());
+	}
+}
