@@ -16,7 +16,7 @@ namespace Example
 	/// "BootScene" (which a restart loads) holds Boot, "loadscene" the game manager and the load scene script; every other level holds its level
 	/// root with the markers, the scene camera and its Location, one Task a static-data task of the
 	/// scene and the characters its dialogues and auditions name, and "OpeningScene", "start_screen"
-	/// and "DressingRoom" their entry scripts.
+	/// and "DressingRoom" their entry scripts, the Santa Barbara exterior its hunt &amp; peck.
 	/// </summary>
 	public static class Levels
 	{
