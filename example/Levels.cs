@@ -16,7 +16,7 @@ namespace Example
 	/// "BootScene" (which a restart loads) holds Boot, "loadscene" the game manager and the load scene script; every other level holds its level
 	/// root with the markers, the scene camera and its Location, one Task a static-data task of the
 	/// scene and the characters its dialogues and auditions name, and "OpeningScene", "start_screen"
-	/// and "DressingRoom" their entry scripts.
+	/// and "DressingRoom" their entry scripts, the Santa Barbara exterior its hunt &amp; peck.
 	/// </summary>
 	public static class Levels
 	{
@@ -57,6 +57,17 @@ namespace Example
 					// Where a new player starts: the markers the tutorial's first prompts and arrows stand at (found by name).
 					foreach (string marker in new[] { "santaBarbaraPlayerMarker", "santaBarbaraBubblePromptMarker", "santaBarbaraBubbleArrowMarker", "santaBarbaraCoffeeSwipeMarker" })
 						Child(marker, markers).AddComponent<TutorialMarker>();
+					break;
+				case "SantaBarbara_Exterior_normal":
+					// A hunt & peck the scene places (its inspector values): a tap pays a floating reward, then
+					// waits the cooldown.
+					GameObject hunt = Child("hunt_seagull", markers);
+					hunt.AddComponent<Marker>().markerName = "hunt_seagull";
+					HuntPeckSpine peck = hunt.AddComponent<HuntPeckSpine>();
+					peck.HuntPrefab = Resources.Load<pellaNo.Rendering.SpineScene>("Prefabs/Hunts/Seagull");
+					peck.Clickable = true;
+					peck.CooldownInSeconds = 600;
+					peck.Rewards = new[] { new HuntRewardValues { Type = AppProtos.AwardableEnum.Cash, Min = 5, Max = 5, Chance = 100 } };
 					break;
 			}
 		}

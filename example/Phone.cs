@@ -100,6 +100,12 @@ namespace Example
 			}
 			UICamera.selectedObject = go;
 			go.SendMessage("OnClick");
+			// A touchable scene object of the game's own 2D touch gets the touch's end on it, as gtEventManager raises it.
+			pellaNo.Objects.gtSceneObject sceneObject = go.GetComponent<pellaNo.Objects.gtSceneObject>();
+			if (sceneObject != null && sceneObject.IsTouchable)
+			{
+				sceneObject.Raise(new pellaNo.gtTouchEvent(pellaNo.ETouchEvent_Type.Up, go.transform.position, go));
+			}
 			return true;
 		}
 
@@ -161,8 +167,8 @@ namespace Example
 		/// <summary>
 		/// What is shown: each active child of an active UI root (the children of its Hud, Menus and Windows
 		/// objects in their place) and each active window outside the UI roots (a bubble, a dialogue over a
-		/// character), each floating reward and each tutorial arrow, each with the text of its labels and the paths of its buttons,
-		/// toggles, inputs, other touchable objects and badges.
+		/// character), each floating reward, each tutorial arrow and each touchable scene object (a hunt & peck), each
+		/// with the text of its labels and the paths of its buttons, toggles, inputs, other touchable objects and badges.
 		/// </summary>
 		public static string Screen()
 		{
@@ -198,6 +204,13 @@ namespace Example
 			foreach (TutorialAnimation arrow in Object.FindObjectsOfType<TutorialAnimation>())
 			{
 				PrintWindow(text, arrow.transform);
+			}
+			foreach (pellaNo.Objects.gtSceneObject sceneObject in Object.FindObjectsOfType<pellaNo.Objects.gtSceneObject>())
+			{
+				if (sceneObject.IsTouchable && sceneObject.gameObject.activeInHierarchy && !Above<UIRoot>(sceneObject.transform))
+				{
+					PrintWindow(text, sceneObject.transform);
+				}
 			}
 			return text.Length > 0 ? text.ToString() : "(nothing shown)" + Environment.NewLine;
 		}
@@ -353,6 +366,12 @@ namespace Example
 			{
 				text.Append("  \"").Append(label.text.Replace("\r", "").Replace("\n", " ")).AppendLine("\"");
 			}
+			// A sprite the code fills in part (a bulb, a bar) shows how much.
+			UIBasicSprite sprite = go.GetComponent<UIBasicSprite>();
+			if (sprite != null && sprite.enabled && sprite.fillAmount < 1f)
+			{
+				text.Append("  fill ").Append(PathOf(t)).Append(" = ").AppendLine(sprite.fillAmount.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture));
+			}
 			Collider collider = go.GetComponent<Collider>();
 			string off = collider != null && !collider.enabled ? " (off)" : string.Empty;
 			UIInput input = go.GetComponent<UIInput>();
@@ -388,6 +407,11 @@ namespace Example
 		/// <summary>Whether a component of the object has an OnClick method taking nothing (what "OnClick" reaches).</summary>
 		static bool HasClickHandler(GameObject go)
 		{
+			pellaNo.Objects.gtSceneObject sceneObject = go.GetComponent<pellaNo.Objects.gtSceneObject>();
+			if (sceneObject != null && sceneObject.IsTouchable)
+			{
+				return true;
+			}
 			foreach (Component c in go.GetComponents<Component>())
 			{
 				for (System.Type type = c.GetType(); type != null; type = type.BaseType)
