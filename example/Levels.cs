@@ -58,6 +58,16 @@ namespace Example
 					foreach (string marker in new[] { "santaBarbaraPlayerMarker", "santaBarbaraBubblePromptMarker", "santaBarbaraBubbleArrowMarker", "santaBarbaraCoffeeSwipeMarker" })
 						Child(marker, markers).AddComponent<TutorialMarker>();
 					break;
+				case "SantaBarbara_Exterior_normal":
+					// The street: its bounds, wider than the view, so a drag moves the camera; the markers of the tutorial's
+					// way to the coffee shop and the coffee shop's entrance (found by name).
+					BoxCollider2D bounds = Child("bounds", markers.parent).AddComponent<BoxCollider2D>();
+					bounds.size = new Vector2(2048f, 768f);
+					WELBEREXGameManager.Instance.SceneCamera.sceneBounds = bounds;
+					foreach (string marker in new[] { "santaBarbaraBubblePromptMarker", "santaBarbaraCoffeeSwipeMarker", "santaBarbaraCoffeeShopMarker", "santaBarbaraCoffeeShopArrowMarker" })
+						Child(marker, markers).AddComponent<TutorialMarker>();
+					Child("riseAndGrindEntrance", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "SantaBarbara_RiseAndGrind_normal" };
+					break;
 			}
 		}
 
@@ -87,6 +97,10 @@ namespace Example
 			projects.projectImporter = new SProjectImporter();
 			PrefabContainer container = Prefab<PrefabContainer>();
 			container.notificationIcon = Inactive("NotificationIcon");
+			// The entrances' button (a blank UIButton; the locked one stays unset, so a locked entrance shows it too).
+			container.normalButton = Prefab<pellaNo.UI.kpButton>("EntranceButton");
+			container.normalButton.gameObject.AddComponent<UIButton>();
+			container.normalButton.buttonSound = new AudioClip { name = "Blank" };
 			EnginePlayer.Prefabs[ScenePrefabs + "NotificationIcon"] = container.notificationIcon;
 			Resources.Load(ScenePrefabs + "NotificationIcon");
 			manager.additionalComponents = new gtComponent[] { rewards, Prefab<gtCommandBufferManager>(), projects, container, Prefab<WELBEREXQuestUIPrefabHolder>() };
@@ -187,11 +201,12 @@ namespace Example
 		/// A component prefab of the game manager's inspector: made inactive, registered and loaded
 		/// once, which makes it an asset outside the scene for the manager to instantiate.
 		/// </summary>
-		static T Prefab<T>() where T : Component
+		static T Prefab<T>(string name = null) where T : Component
 		{
-			T prefab = Inactive(typeof(T).Name).AddComponent<T>();
-			EnginePlayer.Prefabs[ScenePrefabs + typeof(T).Name] = prefab;
-			return Resources.Load<T>(ScenePrefabs + typeof(T).Name);
+			name = name ?? typeof(T).Name;
+			T prefab = Inactive(name).AddComponent<T>();
+			EnginePlayer.Prefabs[ScenePrefabs + name] = prefab;
+			return Resources.Load<T>(ScenePrefabs + name);
 		}
 
 		static GameObject Inactive(string name)

@@ -29,7 +29,7 @@ namespace Example
 
 		/// <summary>
 		/// Reads commands one a line until the end of input: "tap &lt;path&gt;", "type &lt;path&gt; &lt;text&gt;", "back",
-		/// "screen", "wait &lt;seconds&gt;", "pause", "resume"; blank lines and "#" comments are skipped. Each command is echoed, played, and followed by RunUntilIdle.
+		/// "swipe left|right", "screen", "wait &lt;seconds&gt;", "pause", "resume"; blank lines and "#" comments are skipped. Each command is echoed, played, and followed by RunUntilIdle.
 		/// </summary>
 		public static void Run(TextReader input)
 		{
@@ -56,6 +56,9 @@ namespace Example
 					case "back":
 						Back();
 						break;
+					case "swipe":
+						Swipe(rest == "right");
+						break;
 					case "screen":
 						Console.Write(Screen());
 						break;
@@ -69,7 +72,7 @@ namespace Example
 						Focus(true);
 						break;
 					default:
-						Console.WriteLine("Phone: unknown command \"" + command + "\" (tap <path>, type <path> <text>, back, screen, wait <seconds>, pause, resume)");
+						Console.WriteLine("Phone: unknown command \"" + command + "\" (tap <path>, type <path> <text>, back, swipe left|right, screen, wait <seconds>, pause, resume)");
 						break;
 				}
 				if (!RunUntilIdle())
@@ -120,6 +123,22 @@ namespace Example
 			input.value = text;
 			input.Submit();
 			return true;
+		}
+
+		/// <summary>
+		/// Drags a finger across half the screen, left (or right), a frame for each touch: down, two moves, up, as the
+		/// scene camera reads a drag.
+		/// </summary>
+		public static void Swipe(bool right)
+		{
+			float y = UnityEngine.Screen.height / 2f, from = UnityEngine.Screen.width * (right ? 0.25f : 0.75f), to = UnityEngine.Screen.width * (right ? 0.75f : 0.25f);
+			TouchPhase[] phases = { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Moved, TouchPhase.Ended };
+			float[] xs = { from, (from + to) / 2f, to, to };
+			for (int i = 0; i < phases.Length; i++)
+			{
+				Input.PutFinger(phases[i], new Vector2(xs[i], y));
+				EnginePlayer.RunFrame();
+			}
 		}
 
 		/// <summary>Presses the phone's back key: Input reports it (Escape) during the next frame.</summary>

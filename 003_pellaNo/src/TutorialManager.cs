@@ -1155,12 +1155,17 @@ public class WELBEREXTutorialManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The player leaves a location: the steps that wait for leaving the closet, the coffee shop,
-	/// the garage or the management office move on.
+	/// The player leaves a location (not the load before a saved step is rebuilt): going in to the
+	/// coffee shop, and the steps that wait for leaving the closet, the coffee shop, the garage or the
+	/// management office move on.
 	/// </summary>
 	public void OnExitLocation()
 	{
-		if (HasChangedOutfit())
+		if (IsRestoringTutorialState())
+			return;
+		if (IsGoingToCoffeeShop())
+			EnterCoffeeShop();
+		else if (HasChangedOutfit())
 			ExitCloset();
 		else if (IsSingingForPrivomexFinished())
 			ExitCoffeeShop();
@@ -1179,18 +1184,22 @@ public class WELBEREXTutorialManager : MonoBehaviour
 		RestoreTutorialState();
 		ReadyTutorial();
 		StartTutorialForNewUser();
-		if (WentToCloset())
+		if (DidEnterCoffeeShop())
+			ExplainPhone();
+		else if (WentToCloset())
 			ArriveInTheCloset();
 		else if (DidGoToWeHo())
 			ArriveAtWeHo();
 	}
 
 	/// <summary>
-	/// The player swiped the scene camera toward Ruby.
+	/// The player swiped the scene camera: along the street toward the coffee shop, or toward Ruby.
 	/// </summary>
 	public void OnCameraMove()
 	{
-		if (IsSwipingToRuby())
+		if (IsGoingToCoffeeShop())
+			InviteToCoffeeShop();
+		else if (IsSwipingToRuby())
 			PointOutRuby();
 	}
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: Input. There is no touch screen, mouse or keyboard: nothing is pressed but the key
-// the host presses (PressKey), as a phone's back key.
+// the host presses (PressKey), as a phone's back key, and the finger the host puts on the screen (PutFinger).
 namespace UnityEngine
 {
 	public enum TouchPhase
@@ -24,12 +24,22 @@ namespace UnityEngine
 
 		public static int touchCount
 		{
-			get { return 0; }
+			get { return Time.frameCount == touchFrame ? 1 : 0; }
 		}
 
 		public static Touch GetTouch(int index)
 		{
-			return default(Touch);
+			return touch;
+		}
+
+		static Touch touch;
+		static int touchFrame = -1;
+
+		/// <summary>Host API: one finger on the screen in that phase at that point (pixels), reported during the next frame only.</summary>
+		public static void PutFinger(TouchPhase phase, Vector2 position)
+		{
+			touch = new Touch { phase = phase, position = position };
+			touchFrame = Time.frameCount + 1;
 		}
 
 		static KeyCode pressedKey;
