@@ -29,7 +29,7 @@ public abstract class PhonePlayer : IDisposable
 	public const string PhoneButton = "UiRoot(Clone)/Hud/PhoneHud(Clone)/smartPhoneBtn";
 	public readonly Server Server;
 
-	protected PhonePlayer(Action<User> seed = null)
+	protected PhonePlayer(Action<User> seed = null, string scene = TestEngine.ApartmentScene)
 	{
 		Server = TestEngine.StartServer("phone-player-");
 		long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
@@ -48,7 +48,7 @@ public abstract class PhonePlayer : IDisposable
 
 		EnginePlayer.LevelLoaded += Levels.Make;
 		new GameObject("Boot").AddComponent<Boot>();
-		Assert.True(EnginePlayer.RunUntil(() => gtSingleton<HudManager>.Exists() && Application.loadedLevelName == TestEngine.ApartmentScene && FadeManager.Instance.isSceneTransition == false, 30000), "the game did not reach the saved location");
+		Assert.True(EnginePlayer.RunUntil(() => gtSingleton<HudManager>.Exists() && Application.loadedLevelName == scene && FadeManager.Instance.isSceneTransition == false, 30000), "the game did not reach the saved location");
 		Example.Phone.RunUntilIdle();
 	}
 

@@ -61,20 +61,23 @@ public class TutorialJobTests : IClassFixture<NewPlayer>
 	}
 }
 
-/// <summary>A player whose tutorial the server holds at the swipe to the coffee shop.</summary>
+/// <summary>A player whose tutorial the server holds at the swipe to the coffee shop, on the Santa Barbara street.</summary>
 public sealed class TutorialAtTheSwipe : PhonePlayer
 {
+	public const string Street = "SantaBarbara_Exterior_normal";
+
 	public TutorialAtTheSwipe() : base(user =>
 	{
 		user.tutorialComplete = false;
 		user.tutorialProgress = (int)Step.SwipeToCoffeeShop;
-	})
+		user.locationId = 2;
+	}, Street)
 	{
 	}
 }
 
 /// <summary>
-/// A second run goes on from the saved step (J21).
+/// A second run goes on from the saved step, along the street into the coffee shop (J21).
 /// </summary>
 public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 {
@@ -86,13 +89,25 @@ public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 	}
 
 	/// <summary>
-	/// Saved at the swipe and loaded anywhere but the street, the tutorial takes the player as in the coffee
-	/// shop and goes on to the phone: the phone HUD shows with its prompt and arrow, and that step is saved.
+	/// Saved at the swipe and loaded on the street, the tutorial asks for the swipe again; the swipe invites to
+	/// the coffee shop (prompt and arrow), its entrance goes in, and there the phone HUD shows with its prompt and
+	/// arrow. Each step is saved.
 	/// </summary>
 	[Fact]
-	public void ASecondRunGoesOnFromTheSavedStep()
+	public void ASecondRunGoesOnFromTheSavedStepIntoTheCoffeeShop()
 	{
+		Assert.Contains("\"Swipe to look around the street.\"", Phone.Screen());
+		Assert.DoesNotContain("PhoneHud", Phone.Screen());
+		Phone.Swipe(false);
+		Phone.RunUntilIdle();
 		string screen = Phone.Screen();
+		Assert.Contains("\"Tap the coffee shop to go inside.\"", screen);
+		Assert.Contains("Level/3 - Markers/TutorialArrowRight(Clone)", screen);
+		Assert.Equal((int)Step.InviteToCoffeeShop, game.ServerUser().tutorialProgress);
+
+		PhonePlayer.Tap("Level/3 - Markers/riseAndGrindEntrance/EntranceButton(Clone)");
+		Assert.Equal(TestEngine.ClubScene, UnityEngine.Application.loadedLevelName);
+		screen = Phone.Screen();
 		Assert.Contains("UiRoot(Clone)/Hud/PhoneHud(Clone)/smartPhoneBtn", screen);
 		Assert.Contains("\"Your phone holds your quests, contacts, closet and travel apps.\"", screen);
 		Assert.Contains("UiRoot(Clone)/Hud/PhoneHud(Clone)/TutorialArrowDown(Clone)", screen);
