@@ -180,7 +180,7 @@ namespace Example
 		/// <summary>
 		/// What is shown: each active child of an active UI root (the children of its Hud, Menus and Windows
 		/// objects in their place) and each active window outside the UI roots (a bubble, a dialogue over a
-		/// character), each floating reward and each tutorial arrow, each with the text of its labels and the paths of its buttons,
+		/// character), each floating reward, each tutorial arrow and each entrance, each with the text of its labels and the paths of its buttons,
 		/// toggles, inputs, other touchable objects and badges.
 		/// </summary>
 		public static string Screen()
@@ -217,6 +217,10 @@ namespace Example
 			foreach (TutorialAnimation arrow in Object.FindObjectsOfType<TutorialAnimation>())
 			{
 				PrintWindow(text, arrow.transform);
+			}
+			foreach (pellaNo.GameSystems.NavigationButton entrance in Object.FindObjectsOfType<pellaNo.GameSystems.NavigationButton>())
+			{
+				PrintWindow(text, entrance.transform);
 			}
 			return text.Length > 0 ? text.ToString() : "(nothing shown)" + Environment.NewLine;
 		}
