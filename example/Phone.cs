@@ -29,7 +29,7 @@ namespace Example
 
 		/// <summary>
 		/// Reads commands one a line until the end of input: "tap &lt;path&gt;", "type &lt;path&gt; &lt;text&gt;", "back",
-		/// "screen", "wait &lt;seconds&gt;", "pause", "resume"; blank lines and "#" comments are skipped. Each command is echoed, played, and followed by RunUntilIdle.
+		/// "swipe left|right", "screen", "wait &lt;seconds&gt;", "pause", "resume"; blank lines and "#" comments are skipped. Each command is echoed, played, and followed by RunUntilIdle.
 		/// </summary>
 		public static void Run(TextReader input)
 		{
@@ -56,6 +56,9 @@ namespace Example
 					case "back":
 						Back();
 						break;
+					case "swipe":
+						Swipe(rest == "right");
+						break;
 					case "screen":
 						Console.Write(Screen());
 						break;
@@ -69,7 +72,7 @@ namespace Example
 						Focus(true);
 						break;
 					default:
-						Console.WriteLine("Phone: unknown command \"" + command + "\" (tap <path>, type <path> <text>, back, screen, wait <seconds>, pause, resume)");
+						Console.WriteLine("Phone: unknown command \"" + command + "\" (tap <path>, type <path> <text>, back, swipe left|right, screen, wait <seconds>, pause, resume)");
 						break;
 				}
 				if (!RunUntilIdle())
@@ -128,6 +131,22 @@ namespace Example
 			return true;
 		}
 
+		/// <summary>
+		/// Drags a finger across half the screen, left (or right), a frame for each touch: down, two moves, up, as the
+		/// scene camera reads a drag.
+		/// </summary>
+		public static void Swipe(bool right)
+		{
+			float y = UnityEngine.Screen.height / 2f, from = UnityEngine.Screen.width * (right ? 0.25f : 0.75f), to = UnityEngine.Screen.width * (right ? 0.75f : 0.25f);
+			TouchPhase[] phases = { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Moved, TouchPhase.Ended };
+			float[] xs = { from, (from + to) / 2f, to, to };
+			for (int i = 0; i < phases.Length; i++)
+			{
+				Input.PutFinger(phases[i], new Vector2(xs[i], y));
+				EnginePlayer.RunFrame();
+			}
+		}
+
 		/// <summary>Presses the phone's back key: Input reports it (Escape) during the next frame.</summary>
 		public static void Back()
 		{
@@ -167,8 +186,9 @@ namespace Example
 		/// <summary>
 		/// What is shown: each active child of an active UI root (the children of its Hud, Menus and Windows
 		/// objects in their place) and each active window outside the UI roots (a bubble, a dialogue over a
-		/// character), each floating reward, each tutorial arrow and each touchable scene object (a hunt & peck), each
-		/// with the text of its labels and the paths of its buttons, toggles, inputs, other touchable objects and badges.
+		/// character), each floating reward, each tutorial arrow, each entrance and each touchable scene object (a hunt &
+		/// peck), each with the text of its labels and the paths of its buttons, toggles, inputs, other touchable objects
+		/// and badges.
 		/// </summary>
 		public static string Screen()
 		{
@@ -211,6 +231,10 @@ namespace Example
 				{
 					PrintWindow(text, sceneObject.transform);
 				}
+			}
+			foreach (pellaNo.GameSystems.NavigationButton entrance in Object.FindObjectsOfType<pellaNo.GameSystems.NavigationButton>())
+			{
+				PrintWindow(text, entrance.transform);
 			}
 			return text.Length > 0 ? text.ToString() : "(nothing shown)" + Environment.NewLine;
 		}
