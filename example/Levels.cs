@@ -77,6 +77,15 @@ namespace Example
 						Child(marker, markers).AddComponent<TutorialMarker>();
 					Child("riseAndGrindEntrance", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "SantaBarbara_RiseAndGrind_normal" };
 					break;
+				case "SantaBarbara_RiseAndGrind_normal":
+					// The coffee shop: its bounds, wider than the view, so a drag moves the camera toward Ruby; the markers
+					// of the tutorial's swipe to Ruby and of her arrow (found by name).
+					BoxCollider2D shop = Child("bounds", markers.parent).AddComponent<BoxCollider2D>();
+					shop.size = new Vector2(2048f, 768f);
+					WELBEREXGameManager.Instance.SceneCamera.sceneBounds = shop;
+					foreach (string marker in new[] { "riseAndGrindPlayerMarker", "riseAndGrindRubyMarker", "riseAndGrindRubyArrowMarker" })
+						Child(marker, markers).AddComponent<TutorialMarker>();
+					break;
 			}
 		}
 

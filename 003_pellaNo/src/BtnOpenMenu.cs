@@ -24,6 +24,11 @@ public class BtnOpenMenu : MonoBehaviour
 	private eMenuType menuType;
 	[SerializeField]
 	private UIButton button;
+	/// <summary>
+	/// Where the tutorial's arrow points at this app (the quests app's).
+	/// </summary>
+	[SerializeField]
+	private TutorialMarker tutorialMarker;
 
 	public eMenuType MenuType { get { return menuType; } }
 
@@ -33,6 +38,8 @@ public class BtnOpenMenu : MonoBehaviour
 		{
 			EventDelegate.Add(button.onClick, OnClick);
 		}
+		if (menuType == eMenuType.Quests)
+			WELBEREXTutorialManager.Instance.SetQuestsButtonMarker(tutorialMarker);
 	}
 
 	private void OnClick()

@@ -85,6 +85,7 @@ public class PhoneMenu : Menu
 				gtSingleton<MenuManager>.Instance.CloseMenu(this);
 			}));
 		}
+		WELBEREXTutorialManager.Instance.SetPhoneCloseButton(backBtn);
 	}
 
 	public override bool Open()
@@ -108,6 +109,8 @@ public class PhoneMenu : Menu
 				gtSingleton<MenuManager>.Instance.OpenMenu(chat);
 			}
 		}
+		if (WELBEREXTutorialManager.Instance.IsExplainingPhone())
+			WELBEREXTutorialManager.Instance.ExplainQuestsApp();
 		return true;
 	}
 
@@ -116,6 +119,8 @@ public class PhoneMenu : Menu
 		base.Close();
 		subMenus.Clear();
 		gameObject.SetActive(false);
+		if (WELBEREXTutorialManager.Instance.IsPointingOutPhoneCloseButton())
+			WELBEREXTutorialManager.Instance.SwipeToRuby();
 		return true;
 	}
 

@@ -88,6 +88,8 @@ public class QuestsMenu : Menu
 		}
 
 		BuildQuestList();
+		if (WELBEREXTutorialManager.Instance.IsExplainingQuestsApp())
+			WELBEREXTutorialManager.Instance.ExplainQuestList();
 
 		if (PhoneNotificationManager.Instance.GetNotificationCount(PhoneNotificationManager.AppType.Quest) > 0)
 		{
