@@ -150,6 +150,8 @@ public class WELBEREXDialogueWindow : BaseDialogueWindow
 	        pellaNo.Objects.gtSingleton<DialogueDataManager>.Instance.activeDialogueNPC = GetNPC();
 	        dialogueBox.Open();
             WELBEREXGameManager.Instance.SceneCamera.Focus(dialogueBox.GetCameraZoomPoint(), 0.8f, 0.5f);
+			if (WELBEREXTutorialManager.Instance.IsPointingOutRuby())
+				WELBEREXTutorialManager.Instance.TalkToRuby();
 		}
     }
 
