@@ -77,10 +77,11 @@ public sealed class TutorialAtTheSwipe : PhonePlayer
 }
 
 /// <summary>
-/// A second run goes on from the saved step, along the street into the coffee shop (J21).
+/// A second run goes on from the saved step, along the street into the coffee shop, through the phone to Ruby (J21).
 /// </summary>
 public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 {
+	const string Apps = "UiRoot(Clone)/Menus/PhoneMenu(Clone)";
 	readonly TutorialAtTheSwipe game;
 
 	public TutorialResumeJobTests(TutorialAtTheSwipe game)
@@ -91,10 +92,12 @@ public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 	/// <summary>
 	/// Saved at the swipe and loaded on the street, the tutorial asks for the swipe again; the swipe invites to
 	/// the coffee shop (prompt and arrow), its entrance goes in, and there the phone HUD shows with its prompt and
-	/// arrow. Each step is saved.
+	/// arrow; the phone opened points at the quests app, the app explains the list, Next points at the phone's close
+	/// button, the phone closed asks for the swipe to Ruby, the swipe points her out, her bubble starts the talk and
+	/// her tip leads to the quest completion prompt. Each step is saved.
 	/// </summary>
 	[Fact]
-	public void ASecondRunGoesOnFromTheSavedStepIntoTheCoffeeShop()
+	public void ASecondRunGoesOnFromTheSavedStepIntoTheCoffeeShopAndToRuby()
 	{
 		Assert.Contains("\"Swipe to look around the street.\"", Phone.Screen());
 		Assert.DoesNotContain("PhoneHud", Phone.Screen());
@@ -112,5 +115,26 @@ public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 		Assert.Contains("\"Your phone holds your quests, contacts, closet and travel apps.\"", screen);
 		Assert.Contains("UiRoot(Clone)/Hud/PhoneHud(Clone)/TutorialArrowDown(Clone)", screen);
 		Assert.Equal((int)Step.ExplainPhone, game.ServerUser().tutorialProgress);
+
+		PhonePlayer.Tap("UiRoot(Clone)/Hud/PhoneHud(Clone)/smartPhoneBtn");
+		Assert.Contains(Apps + "/root/appQuests/TutorialArrowUp(Clone)", Phone.Screen());
+		Assert.Equal((int)Step.ExplainQuestsApp, game.ServerUser().tutorialProgress);
+		PhonePlayer.Tap(Apps + "/root/appQuests/button");
+		Assert.Contains("\"Here are your quests and their goals.\"", Phone.Screen());
+		PhonePlayer.Tap("UiRoot(Clone)/Windows/ConfirmationBox(Clone)/confirmBtn");
+		Assert.Contains(Apps + "/backBtn/TutorialArrowDown(Clone)", Phone.Screen());
+		PhonePlayer.Tap(Apps + "/menuPanel/QuestsMenu(Clone)/backBtn");
+		PhonePlayer.Tap(Apps + "/backBtn");
+		Assert.Contains("\"Swipe to find Ruby.\"", Phone.Screen());
+		Assert.Equal((int)Step.SwipeToRuby, game.ServerUser().tutorialProgress);
+
+		Phone.Swipe(false);
+		Phone.RunUntilIdle();
+		Assert.Contains("\"Tap Ruby to talk to her.\"", Phone.Screen());
+		PhonePlayer.Tap("Level/3 - Markers/DialogueBubble_ruby/dialogueBtn");
+		Assert.Equal((int)Step.TalkToRuby, game.ServerUser().tutorialProgress);
+		PhonePlayer.Tap("Level/3 - Markers/DefaultDialogueBox(Clone)/optionsGrid/DialogueBoxOption(Clone)/optionBtn");
+		Assert.Contains("\"Finish every goal of a quest to collect its rewards.\"", Phone.Screen());
+		Assert.Equal((int)Step.ExplainQuestCompletion, game.ServerUser().tutorialProgress);
 	}
 }
