@@ -25,7 +25,7 @@ public class BtnOpenMenu : MonoBehaviour
 	[SerializeField]
 	private UIButton button;
 	/// <summary>
-	/// Where the tutorial's arrow points at this app (the quests app's).
+	/// Where the tutorial's arrow points at this app (the quests and closet apps').
 	/// </summary>
 	[SerializeField]
 	private TutorialMarker tutorialMarker;
@@ -40,6 +40,8 @@ public class BtnOpenMenu : MonoBehaviour
 		}
 		if (menuType == eMenuType.Quests)
 			WELBEREXTutorialManager.Instance.SetQuestsButtonMarker(tutorialMarker);
+		else if (menuType == eMenuType.Closet)
+			WELBEREXTutorialManager.Instance.SetClosetButtonMarker(tutorialMarker);
 	}
 
 	private void OnClick()

@@ -111,6 +111,8 @@ public class PhoneMenu : Menu
 		}
 		if (WELBEREXTutorialManager.Instance.IsExplainingPhone())
 			WELBEREXTutorialManager.Instance.ExplainQuestsApp();
+		else if (WELBEREXTutorialManager.Instance.IsOpeningPhoneForClosetApp())
+			WELBEREXTutorialManager.Instance.OpenClosetApp();
 		return true;
 	}
 
