@@ -98,6 +98,10 @@ public class PhoneMenu : Menu
 		{
 			phoneCallBtn.SetActive(HasPhoneCall);
 		}
+		if (backBtn != null)
+		{
+			backBtn.gameObject.SetActive(!WELBEREXTutorialManager.Instance.IsPhoneCloseButtonDisabled());
+		}
 		PhoneNotificationManager.Instance.UpdateAllNotificationIcons();
 
 		if (OpenChat)

@@ -92,8 +92,8 @@ public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 	/// <summary>
 	/// Saved at the swipe and loaded on the street, the tutorial asks for the swipe again; the swipe invites to
 	/// the coffee shop (prompt and arrow), its entrance goes in, and there the phone HUD shows with its prompt and
-	/// arrow; the phone opened points at the quests app, the app explains the list, Next points at the phone's close
-	/// button, the phone closed asks for the swipe to Ruby, the swipe points her out, her bubble starts the talk and
+	/// arrow; the phone opened points at the quests app, the app explains the list, Next shows and points at the phone's
+	/// close button, the phone closed asks for the swipe to Ruby, the swipe points her out, her bubble starts the talk and
 	/// her tip leads to the quest completion prompt. Each step is saved.
 	/// </summary>
 	[Fact]
@@ -120,9 +120,11 @@ public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 		Assert.Contains(Apps + "/root/appQuests/TutorialArrowUp(Clone)", Phone.Screen());
 		Assert.Equal((int)Step.ExplainQuestsApp, game.ServerUser().tutorialProgress);
 		PhonePlayer.Tap(Apps + "/root/appQuests/button");
-		Assert.Contains("\"Here are your quests and their goals.\"", Phone.Screen());
+		screen = Phone.Screen();
+		Assert.Contains("\"Here are your quests and their goals.\"", screen);
+		Assert.DoesNotContain(Apps + "/backBtn", screen);
 		PhonePlayer.Tap("UiRoot(Clone)/Windows/ConfirmationBox(Clone)/confirmBtn");
-		Assert.Contains(Apps + "/backBtn/TutorialArrowDown(Clone)", Phone.Screen());
+		Assert.Contains(Apps + "/TutorialArrowDown(Clone)", Phone.Screen());
 		PhonePlayer.Tap(Apps + "/menuPanel/QuestsMenu(Clone)/backBtn");
 		PhonePlayer.Tap(Apps + "/backBtn");
 		Assert.Contains("\"Swipe to find Ruby.\"", Phone.Screen());
