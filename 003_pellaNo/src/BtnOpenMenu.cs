@@ -24,6 +24,11 @@ public class BtnOpenMenu : MonoBehaviour
 	private eMenuType menuType;
 	[SerializeField]
 	private UIButton button;
+	/// <summary>
+	/// Where the tutorial's arrow points at this app (the quests and closet apps').
+	/// </summary>
+	[SerializeField]
+	private TutorialMarker tutorialMarker;
 
 	public eMenuType MenuType { get { return menuType; } }
 
@@ -33,6 +38,10 @@ public class BtnOpenMenu : MonoBehaviour
 		{
 			EventDelegate.Add(button.onClick, OnClick);
 		}
+		if (menuType == eMenuType.Quests)
+			WELBEREXTutorialManager.Instance.SetQuestsButtonMarker(tutorialMarker);
+		else if (menuType == eMenuType.Closet)
+			WELBEREXTutorialManager.Instance.SetClosetButtonMarker(tutorialMarker);
 	}
 
 	private void OnClick()

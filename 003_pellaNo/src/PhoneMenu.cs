@@ -85,6 +85,7 @@ public class PhoneMenu : Menu
 				gtSingleton<MenuManager>.Instance.CloseMenu(this);
 			}));
 		}
+		WELBEREXTutorialManager.Instance.SetPhoneCloseButton(backBtn);
 	}
 
 	public override bool Open()
@@ -97,6 +98,10 @@ public class PhoneMenu : Menu
 		{
 			phoneCallBtn.SetActive(HasPhoneCall);
 		}
+		if (backBtn != null)
+		{
+			backBtn.gameObject.SetActive(!WELBEREXTutorialManager.Instance.IsPhoneCloseButtonDisabled());
+		}
 		PhoneNotificationManager.Instance.UpdateAllNotificationIcons();
 
 		if (OpenChat)
@@ -108,6 +113,10 @@ public class PhoneMenu : Menu
 				gtSingleton<MenuManager>.Instance.OpenMenu(chat);
 			}
 		}
+		if (WELBEREXTutorialManager.Instance.IsExplainingPhone())
+			WELBEREXTutorialManager.Instance.ExplainQuestsApp();
+		else if (WELBEREXTutorialManager.Instance.IsOpeningPhoneForClosetApp())
+			WELBEREXTutorialManager.Instance.OpenClosetApp();
 		return true;
 	}
 
@@ -116,6 +125,8 @@ public class PhoneMenu : Menu
 		base.Close();
 		subMenus.Clear();
 		gameObject.SetActive(false);
+		if (WELBEREXTutorialManager.Instance.IsPointingOutPhoneCloseButton())
+			WELBEREXTutorialManager.Instance.SwipeToRuby();
 		return true;
 	}
 
