@@ -1600,6 +1600,8 @@ public class CustomizationMenu : Menu
             // Make sure the player sprites are up-to-date for the new item that was just selected
             WELBEREXGameManager.Instance.Player.ResetAnimation();
         }
+        if (WELBEREXTutorialManager.Instance.HasArrivedInCloset())
+            WELBEREXTutorialManager.Instance.ChangeOutFit();
     }
 
     /// <summary>

@@ -215,6 +215,8 @@ public class PhoneMenu : Menu
 				menu = ChatMenu.Create();
 				break;
 			case BtnOpenMenu.eMenuType.Closet:
+				if (WELBEREXTutorialManager.Instance.IsOpeningClosetApp())
+					WELBEREXTutorialManager.Instance.GoToTheCloset();
 				gtSingleton<MenuManager>.Instance.CloseMenu(this);
 				gtGameManager.StartSceneTransition("DressingRoom");
 				return;
