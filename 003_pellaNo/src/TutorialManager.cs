@@ -1188,6 +1188,8 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			ExplainPhone();
 		else if (WentToCloset())
 			ArriveInTheCloset();
+		else if (DidExistCloset())
+			ReturnToCoffeeShop();
 		else if (DidGoToWeHo())
 			ArriveAtWeHo();
 	}

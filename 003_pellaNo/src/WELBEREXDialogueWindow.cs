@@ -152,6 +152,8 @@ public class WELBEREXDialogueWindow : BaseDialogueWindow
             WELBEREXGameManager.Instance.SceneCamera.Focus(dialogueBox.GetCameraZoomPoint(), 0.8f, 0.5f);
 			if (WELBEREXTutorialManager.Instance.IsPointingOutRuby())
 				WELBEREXTutorialManager.Instance.TalkToRuby();
+			else if (WELBEREXTutorialManager.Instance.DidReturnToCoffeeShop())
+				WELBEREXTutorialManager.Instance.TalkToRubyAfterChanging();
 		}
     }
 

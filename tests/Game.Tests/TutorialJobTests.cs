@@ -140,3 +140,60 @@ public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 		Assert.Equal((int)Step.ExplainQuestCompletion, game.ServerUser().tutorialProgress);
 	}
 }
+
+/// <summary>A player whose tutorial the server holds at the quest completion prompt, in the coffee shop.</summary>
+public sealed class TutorialAtQuestCompletion : PhonePlayer
+{
+	public TutorialAtQuestCompletion() : base(user =>
+	{
+		user.tutorialComplete = false;
+		user.tutorialProgress = (int)Step.ExplainQuestCompletion;
+		user.locationId = TestEngine.ClubId;
+	}, TestEngine.ClubScene)
+	{
+	}
+}
+
+/// <summary>
+/// A run resumed at the quest completion prompt goes through the phone's closet app into the closet and back to Ruby (J21).
+/// </summary>
+public class TutorialClosetJobTests : IClassFixture<TutorialAtQuestCompletion>
+{
+	const string Closet = "UiRoot(Clone)/Menus/CustomizationMenu(Clone)";
+	readonly TutorialAtQuestCompletion game;
+
+	public TutorialClosetJobTests(TutorialAtQuestCompletion game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>
+	/// The phone opened points at the closet app, the app goes to the closet, whose costume list the arrow points
+	/// into; an outfit picked points at the exit, the exit's buy all leaves the closet, and back in the coffee shop
+	/// Ruby's bubble starts the talk after changing. Each step is saved.
+	/// </summary>
+	[Fact]
+	public void AResumedRunGoesThroughTheClosetAndBackToRuby()
+	{
+		PhonePlayer.Tap(PhonePlayer.PhoneButton);
+		PhonePlayer.Tap(PhonePlayer.Phone + "/root/appCloset/button");
+		string screen = Phone.Screen();
+		Assert.Equal("DressingRoom", UnityEngine.Application.loadedLevelName);
+		Assert.Contains("\"This is where you change your clothes.\"", screen);
+		Assert.Contains(Closet + "/TutorialArrowRight(Clone)", screen);
+		Assert.Equal((int)Step.ArriveInTheCloset, game.ServerUser().tutorialProgress);
+
+		PhonePlayer.Tap(Closet + "/parentGridHeader/scrollHeader/gridHeader/20");
+		screen = Phone.Screen();
+		Assert.Contains("\"Pick an outfit, then leave the closet.\"", screen);
+		Assert.Contains(Closet + "/cartController/parentCart/btnExit/TutorialArrowUp(Clone)", screen);
+		Assert.Equal((int)Step.ChangeOutfit, game.ServerUser().tutorialProgress);
+
+		PhonePlayer.Tap(Closet + "/cartController/parentCart/btnExit");
+		PhonePlayer.Tap(Closet + "/cartController/exitCheckoutCont/parentCheckout/btnBuyAll");
+		Assert.Equal(TestEngine.ClubScene, UnityEngine.Application.loadedLevelName);
+		Assert.Contains("\"Back to Ruby\"", Phone.Screen());
+		PhonePlayer.Tap("Level/3 - Markers/DialogueBubble_ruby/dialogueBtn");
+		Assert.Equal((int)Step.TalkToRubyAfterChanging, game.ServerUser().tutorialProgress);
+	}
+}
