@@ -12,6 +12,11 @@ public class InspirationHud : Hud
     [SerializeField]
     private bool inspirationBlockVisible;
     /// <summary>
+    /// Where the tutorial's arrow points at the inspiration bulb.
+    /// </summary>
+    [SerializeField]
+    private TutorialMarker tutorialMarker;
+    /// <summary>
     /// Total height in pixels shared by the visible blocks; for example 52 across 3 blocks gives 17
     /// each, so integer division leaves a small gap.
     /// </summary>
@@ -76,6 +81,7 @@ public class InspirationHud : Hud
     protected override void Start()
     {
         base.Start();
+        WELBEREXTutorialManager.Instance.SetInspirationMarker(this.tutorialMarker);
     }
 
     public void UpdateInspiration()

@@ -52,7 +52,9 @@ public class TutorialJobTests : IClassFixture<NewPlayer>
 
 		for (int i = 0; i < 20 && Phone.Screen().Contains(Reward); i++)
 			PhonePlayer.Tap(Reward);
-		Assert.Contains("\"Actions give you inspiration. Inspiration decides what kind of songs you write.\"", Phone.Screen());
+		screen = Phone.Screen();
+		Assert.Contains("\"Actions give you inspiration. Inspiration decides what kind of songs you write.\"", screen);
+		Assert.Contains("UiRoot(Clone)/Hud/InspirationHud(Clone)/TutorialArrowUp(Clone)", screen);
 		PhonePlayer.Tap("UiRoot(Clone)/Windows/ConfirmationBox(Clone)/confirmBtn");
 		screen = Phone.Screen();
 		Assert.Contains("\"Swipe to look around the street.\"", screen);
