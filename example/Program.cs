@@ -3,7 +3,7 @@
 // stand-in in this process, creates the GameObject "Boot" with the game's Boot component and runs
 // frames until the game asks to load "loadscene" (or a frame limit), printing what the game logs;
 // then it goes on into the main scene, making each level's objects as the game loads it (Levels),
-// and plays the commands read from standard input (Phone).
+// plays the commands read from standard input (Phone) and quits the app at their end.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -55,6 +55,7 @@ namespace Example
 
 			Phone.RunUntilIdle();
 			Phone.Run(Console.In);
+			EnginePlayer.Quit();
 			server.Stop();
 			return 0;
 		}

@@ -182,6 +182,13 @@ namespace UnityEngine
 			return done();
 		}
 
+		/// <summary>The app quits, as the engine ends it: every active object gets OnApplicationQuit. Runs no frame.</summary>
+		public static void Quit()
+		{
+			foreach (GameObject go in Object.FindObjectsOfType<GameObject>())
+				go.SendMessage("OnApplicationQuit");
+		}
+
 		/// <summary>Destroys every object and forgets coroutines, invokes, the loaded level and the PlayerPrefs cache.</summary>
 		public static void Reset()
 		{
