@@ -86,6 +86,12 @@ namespace Example
 					foreach (string marker in new[] { "riseAndGrindPlayerMarker", "riseAndGrindRubyMarker", "riseAndGrindRubyArrowMarker" })
 						Child(marker, markers).AddComponent<TutorialMarker>();
 					break;
+				case "SantaBarbara_RiseAndGrind_project":
+				case "WestHollywood_Club_project":
+					// The concert's venues: the markers of the tutorial's prop and venue manager prompts and arrows (found by name).
+					foreach (string marker in new[] { "birdBeachDolphinMarker", "birdBeachDolphinArrowMarker", "birdBeachVenueManagerMarker", "birdBeachVenueManagerArrowMarker" })
+						Child(marker, markers).AddComponent<TutorialMarker>();
+					break;
 			}
 		}
 

@@ -97,6 +97,8 @@ public class FurniturePicker : Picker
 
         gameObject.SetActive(false);
         Init();
+        if (WELBEREXTutorialManager.Instance.IsPointingOutDolphin())
+            WELBEREXTutorialManager.Instance.PurchaseDolphin();
     }
 
     private void OnEquipSelected()
@@ -262,6 +264,8 @@ public class FurniturePicker : Picker
 
     public override bool Close()
     {
+        if (WELBEREXTutorialManager.Instance.DidPurchaseDolphin())
+            WELBEREXTutorialManager.Instance.ExplainFurniture();
         return base.Close();
     }
 

@@ -23,6 +23,13 @@ public class ThemeMenu : Menu
     private List<BtnTheme> themes;
     [SerializeField]
     private List<UISprite> themeSplitters;
+    /// <summary>
+    /// Where the tutorial's prompt and arrow point at the themes.
+    /// </summary>
+    [SerializeField]
+    private TutorialMarker tutorialMarker;
+    [SerializeField]
+    private TutorialMarker tutorialArrowMarker;
 
     #endregion Protected Methods
 
@@ -123,6 +130,10 @@ public class ThemeMenu : Menu
             // Buttons are rebuilt on every open because the scene list comes from the player's
             // current project, which can change between opens.
             SetupThemeBtns();
+            WELBEREXTutorialManager.Instance.SetConcertThemeMarker(tutorialMarker);
+            WELBEREXTutorialManager.Instance.SetConcertThemeArrowMarker(tutorialArrowMarker);
+            if (WELBEREXTutorialManager.Instance.DidArriveAtSantaBarbara())
+                WELBEREXTutorialManager.Instance.ExplainConcertTheme();
             return true;
         }
 
@@ -241,6 +252,8 @@ public class ThemeMenu : Menu
         {
             WELBEREXAnalyticsManager.Instance.ChooseTheme(themeInfo.id);
         }
+        if (WELBEREXTutorialManager.Instance.IsExplainingConcertTheme())
+            WELBEREXTutorialManager.Instance.ChooseTheme();
 
         if(callback != null)
         {

@@ -1192,6 +1192,8 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			ReturnToCoffeeShop();
 		else if (DidGoToWeHo())
 			ArriveAtWeHo();
+		else if (DidChooseTheme())
+			PointOutDolphin();
 	}
 
 	/// <summary>

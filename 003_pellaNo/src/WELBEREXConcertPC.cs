@@ -163,6 +163,7 @@ public class WELBEREXConcertPC : WELBEREXProjectController {
 
 		
 		InitProjectNPC(auditionEndNPC);
+		WELBEREXTutorialManager.Instance.SetConcertProjectController(this);
 		
 		// create the dialogue bubble
 		CreateProjectDialogBubble();
@@ -232,6 +233,8 @@ public class WELBEREXConcertPC : WELBEREXProjectController {
         dialogueBox.Open();
 		
 		WELBEREXGameManager.Instance.SceneCamera.Focus(dialogueBox.GetCameraZoomPoint(), 0.8f, 0.5f); 
+		if (WELBEREXTutorialManager.Instance.IsPointingOutVenueManager())
+			WELBEREXTutorialManager.Instance.TalkToVenueManager();
         
 	}
 	
@@ -241,6 +244,8 @@ public class WELBEREXConcertPC : WELBEREXProjectController {
 	/// </summary>
 	public void finalizeAuditionStage() {
     	curProject.basicData.state = (int)EProjectState.Task;
+		if (WELBEREXTutorialManager.Instance.DidTalkToVenueManager())
+			WELBEREXTutorialManager.Instance.EndTutorial();
 
         ProjectManager projMgr = gtStaticComponent<ProjectManager>.Instance;
       projMgr.SucceedProjectStage(curProject);  //advance to next project stage packet load response

@@ -6,13 +6,14 @@ using pellaNo.GameSystems;
 public static class WELBEREXProjectConstants
 {
 	/// <summary>
-	/// basicData.stage, named as set dressing sees it: before the project starts (pre-concert
-	/// editing), while casting (audition), and so on; the values are EProjectStage's.
+	/// basicData.stage, named as set dressing sees it: the audition stage is a concert's pre-concert
+	/// editing (its props placed before the show, the concert controller's FurniturePlace) and a
+	/// project's casting, and so on; the values are EProjectStage's.
 	/// </summary>
 	public enum Stage
 	{
 		NONE = EProjectStage.None,
-		PRECONCERT = EProjectStage.Pending,
+		PRECONCERT = EProjectStage.Audition,
 		CASTING = EProjectStage.Audition,
 		WORKING = EProjectStage.Working,
 		WAIT_FOR_WORKING_FINISHED = EProjectStage.WaitForWorkingFinished,
