@@ -86,6 +86,20 @@ namespace Example
 					foreach (string marker in new[] { "riseAndGrindPlayerMarker", "riseAndGrindRubyMarker", "riseAndGrindRubyArrowMarker" })
 						Child(marker, markers).AddComponent<TutorialMarker>();
 					break;
+				case "WestHollywood_Exterior_normal":
+					// The markers of the tutorial's arrival prompt and arrow, and the management office's entrance.
+					foreach (string marker in new[] { "westHollywoodMarker", "westHollywoodArrowMarker" })
+						Child(marker, markers).AddComponent<TutorialMarker>();
+					Child("clearMusicManagementEntrance", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "WestHollywood_ManagerOffice_normal" };
+					break;
+				case "WestHollywood_ManagerOffice_normal":
+					// The office's exit (found by name; the tutorial hides it until Simone is done talking).
+					Child("clearMusicManagementExit", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "WestHollywood_Exterior_normal" };
+					break;
+				case "WestHollywood_Exterior_katyvision":
+					// The vision variant: the marker of the tutorial's arrow at Privomex.
+					Child("westHollywoodPrivomexMarker", markers).AddComponent<TutorialMarker>();
+					break;
 			}
 		}
 

@@ -25,7 +25,7 @@ public class BtnOpenMenu : MonoBehaviour
 	[SerializeField]
 	private UIButton button;
 	/// <summary>
-	/// Where the tutorial's arrow points at this app (the quests and closet apps').
+	/// Where the tutorial's arrow points at this app (the quests, closet and travel apps').
 	/// </summary>
 	[SerializeField]
 	private TutorialMarker tutorialMarker;
@@ -42,6 +42,8 @@ public class BtnOpenMenu : MonoBehaviour
 			WELBEREXTutorialManager.Instance.SetQuestsButtonMarker(tutorialMarker);
 		else if (menuType == eMenuType.Closet)
 			WELBEREXTutorialManager.Instance.SetClosetButtonMarker(tutorialMarker);
+		else if (menuType == eMenuType.Travel)
+			WELBEREXTutorialManager.Instance.SetTravelButtonMarker(tutorialMarker);
 	}
 
 	private void OnClick()

@@ -187,6 +187,8 @@ public class PhoneCallMenu : Menu
 
         // Opening the dialogue box starts the node flow, which calls HandleNewNodeData.
         dialogueBox.Open();
+        if (WELBEREXTutorialManager.Instance.IsExpectingCall())
+            WELBEREXTutorialManager.Instance.MakeCall();
         return true;
     }
 

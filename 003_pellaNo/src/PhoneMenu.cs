@@ -117,6 +117,8 @@ public class PhoneMenu : Menu
 			WELBEREXTutorialManager.Instance.ExplainQuestsApp();
 		else if (WELBEREXTutorialManager.Instance.IsOpeningPhoneForClosetApp())
 			WELBEREXTutorialManager.Instance.OpenClosetApp();
+		else if (WELBEREXTutorialManager.Instance.IsExplainingTravelApp())
+			WELBEREXTutorialManager.Instance.PointOutTravelApp();
 		return true;
 	}
 

@@ -17,6 +17,10 @@ public class PrivomexVisionHud : Hud
     {
         base.Awake();
         EventDelegate.Add(this.privomexVisionBtn.onClick, new EventDelegate(delegate {
+            if (WELBEREXTutorialManager.Instance.IsExplainingPrivomexVision())
+                WELBEREXTutorialManager.Instance.ActivatePrivomexVision();
+            else if (WELBEREXTutorialManager.Instance.IsExplainingDisablePrivomexVision())
+                WELBEREXTutorialManager.Instance.ReturnToNormal();
             WELBEREXGameManager.Instance.TogglePrivomexVision();
         }));
         // The first instance to wake keeps the static reference; later instances do not replace

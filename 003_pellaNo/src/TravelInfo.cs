@@ -15,12 +15,18 @@ public class TravelInfo : MonoBehaviour
     [SerializeField] UISprite travelBtnImg;
     [SerializeField] UILabel travelCostLbl;
     [SerializeField] UISprite travelCostImg;
+    /// <summary>
+    /// Where the tutorial's arrow points at West Hollywood's row.
+    /// </summary>
+    [SerializeField] TutorialMarker tutorialMarker;
 
 	public void AssignLocation(Location loc, EventDelegate callback)
 	{
         // Unlike RealEstateInfo, the header shows only this location's own name, not a root/child
         // pair.
         headerLbl.text = Localization.Get(loc.locationName);
+        if (loc.asset == "WestHollywood_Exterior_normal")
+            WELBEREXTutorialManager.Instance.SetWeHoButtonMarker(tutorialMarker);
 
         string description = string.Empty;
         List<Location> children = pellaNo.GameSystems.Location.GetChildrenLocations(loc.locationId);

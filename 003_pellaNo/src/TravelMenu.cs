@@ -286,6 +286,8 @@ public class TravelMenu : Menu
         // Must run after every entry is added or removed so that the table's layout matches the
         // current list.
         table.Reposition();
+        if (WELBEREXTutorialManager.Instance.IsPointingOutTravelApp())
+            WELBEREXTutorialManager.Instance.PointOutWeHo();
 
         yield break;
     }
@@ -304,6 +306,8 @@ public class TravelMenu : Menu
     {
         HudManager hm = pellaNo.Objects.gtSingleton<HudManager>.Instance;
         hm.ProgressHud.SetSettingsEnabled(true);
+        if (WELBEREXTutorialManager.Instance.IsPointingOutWeHo() && loc.asset == "WestHollywood_Exterior_normal")
+            WELBEREXTutorialManager.Instance.GoToWeHo();
         pellaNo.Manager.gtGameManager.StartSceneTransition(loc.asset);
     }
 

@@ -814,8 +814,9 @@ public class WELBEREXTutorialManager : MonoBehaviour
 
 						currentAnimation = TutorialAnimation.CreateTutorialArrowRightAnimation (uiWeHoButtonMarker);
 
-						// Same two-level reparenting, applied to the West Hollywood button arrow.
-						for (int i = 0; i < 2; i++) {
+						// Same two-level reparenting, applied to the West Hollywood button arrow, which a resumed run
+						// (the travel app closed, no marker) does not have.
+						for (int i = 0; currentAnimation != null && i < 2; i++) {
 							currentAnimation.transform.parent = currentAnimation.transform.parent.parent;
 						}
 						break;
@@ -1156,7 +1157,7 @@ public class WELBEREXTutorialManager : MonoBehaviour
 
 	/// <summary>
 	/// The player leaves a location (not the load before a saved step is rebuilt): going in to the
-	/// coffee shop, and the steps that wait for leaving the closet, the coffee shop, the garage or the
+	/// coffee shop or the management office, and the steps that wait for leaving the closet, the coffee shop, the garage or the
 	/// management office move on.
 	/// </summary>
 	public void OnExitLocation()
@@ -1171,6 +1172,8 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			ExitCoffeeShop();
 		else if (IsPointingOutGarageExit())
 			ExitMomsGarage();
+		else if (DidArriveAtWeHo())
+			EnterClearMusicManagement();
 		else if (DidFinishTalkingToSimone())
 			ExitClearMusicManagement();
 	}
@@ -1192,6 +1195,14 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			ReturnToCoffeeShop();
 		else if (DidGoToWeHo())
 			ArriveAtWeHo();
+		else if (DidExitClearMusicManagement())
+			ExplainPrivomexVision();
+		else if (DidActivatePrivomexVision())
+		{
+			// The movie plays to its end before the call returns.
+			PlayPrivomexVisionMovie();
+			PointOutPrivomex();
+		}
 	}
 
 	/// <summary>

@@ -154,6 +154,8 @@ public class WELBEREXDialogueWindow : BaseDialogueWindow
 				WELBEREXTutorialManager.Instance.TalkToRuby();
 			else if (WELBEREXTutorialManager.Instance.DidReturnToCoffeeShop())
 				WELBEREXTutorialManager.Instance.TalkToRubyAfterChanging();
+			else if (WELBEREXTutorialManager.Instance.IsPointingOutPrivomex())
+				WELBEREXTutorialManager.Instance.TalkAboutKayVision();
 		}
     }
 
