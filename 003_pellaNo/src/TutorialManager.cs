@@ -1195,7 +1195,7 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			ReturnToCoffeeShop();
 		else if (DidGoToWeHo())
 			ArriveAtWeHo();
-		else if (DidExitClearMusicManagement())
+		else if (DidExitClearMusicManagement() && Application.loadedLevelName == "WestHollywood_Exterior_normal")
 			ExplainPrivomexVision();
 		else if (DidActivatePrivomexVision())
 		{
