@@ -814,8 +814,8 @@ public class WELBEREXTutorialManager : MonoBehaviour
 
 						currentAnimation = TutorialAnimation.CreateTutorialArrowRightAnimation (uiWeHoButtonMarker);
 
-						// Same two-level reparenting, applied to the West Hollywood button arrow, which a resumed run
-						// (the travel app closed, no marker) does not have.
+						// Same two-level reparenting, applied to the West Hollywood button arrow, which a
+						// resumed run (the travel app closed, no marker) does not have.
 						for (int i = 0; currentAnimation != null && i < 2; i++) {
 							currentAnimation.transform.parent = currentAnimation.transform.parent.parent;
 						}
@@ -1157,8 +1157,8 @@ public class WELBEREXTutorialManager : MonoBehaviour
 
 	/// <summary>
 	/// The player leaves a location (not the load before a saved step is rebuilt): going in to the
-	/// coffee shop or the management office, and the steps that wait for leaving the closet, the coffee shop, the garage or the
-	/// management office move on.
+	/// coffee shop or the management office, and the steps that wait for leaving the closet, the
+	/// coffee shop, the garage or the management office move on.
 	/// </summary>
 	public void OnExitLocation()
 	{
