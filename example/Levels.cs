@@ -53,11 +53,6 @@ namespace Example
 				case "DressingRoom":
 					MakeDressingRoom();
 					break;
-				case "SantaBarbara_Apartment_normal":
-					// Where a new player starts: the markers the tutorial's first prompts and arrows stand at (found by name).
-					foreach (string marker in new[] { "santaBarbaraPlayerMarker", "santaBarbaraBubblePromptMarker", "santaBarbaraBubbleArrowMarker", "santaBarbaraCoffeeSwipeMarker" })
-						Child(marker, markers).AddComponent<TutorialMarker>();
-					break;
 				case "SantaBarbara_Exterior_normal":
 					// A hunt & peck the scene places (its inspector values): a tap pays a floating reward, then
 					// waits the cooldown.
@@ -68,12 +63,13 @@ namespace Example
 					peck.Clickable = true;
 					peck.CooldownInSeconds = 600;
 					peck.Rewards = new[] { new HuntRewardValues { Type = AppProtos.AwardableEnum.Cash, Min = 5, Max = 5, Chance = 100 } };
-					// The street: its bounds, wider than the view, so a drag moves the camera; the markers of the tutorial's
-					// way to the coffee shop and the coffee shop's entrance (found by name).
+					// The street, where a new player starts: its bounds, wider than the view, so a drag moves the camera; the
+					// markers of the tutorial's first prompts and arrows and its way to the coffee shop, and the coffee shop's
+					// entrance (found by name).
 					BoxCollider2D bounds = Child("bounds", markers.parent).AddComponent<BoxCollider2D>();
 					bounds.size = new Vector2(2048f, 768f);
 					WELBEREXGameManager.Instance.SceneCamera.sceneBounds = bounds;
-					foreach (string marker in new[] { "santaBarbaraBubblePromptMarker", "santaBarbaraCoffeeSwipeMarker", "santaBarbaraCoffeeShopMarker", "santaBarbaraCoffeeShopArrowMarker" })
+					foreach (string marker in new[] { "santaBarbaraPlayerMarker", "santaBarbaraBubblePromptMarker", "santaBarbaraBubbleArrowMarker", "santaBarbaraCoffeeSwipeMarker", "santaBarbaraCoffeeShopMarker", "santaBarbaraCoffeeShopArrowMarker" })
 						Child(marker, markers).AddComponent<TutorialMarker>();
 					Child("riseAndGrindEntrance", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "SantaBarbara_RiseAndGrind_normal" };
 					break;

@@ -155,7 +155,7 @@ namespace GameServer
 
 		/// <summary>
 		/// A new player: not finalized (the client starts the avatar creation), at the first location
-		/// of the static data, owning the body items it marks as equipped by default and wearing
+		/// of the static data that is not inside another (the street the tutorial starts on), owning the body items it marks as equipped by default and wearing
 		/// those of the player's gender, and the cheapest instrument of each skill (the set the
 		/// instrument bubbles pick from).
 		/// </summary>
@@ -171,7 +171,7 @@ namespace GameServer
 			user.friendCap = (int)Content.GameConstants.friendLimit;
 			user.gender = 1;
 			user.finalized = false;
-			Location start = Content.Table<Location>("Locations").FirstOrDefault();
+			Location start = Content.Table<Location>("Locations").FirstOrDefault(l => l.parentId == 0);
 			user.locationId = start != null ? (int)start.locationId : 0;
 			user.energyLastRegenerationUpdateDate = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 			foreach (BodyItem item in Content.Table<BodyItem>("BodyItems").Where(b => b.isDefaultEquipped))

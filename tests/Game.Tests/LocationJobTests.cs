@@ -21,11 +21,12 @@ public class LocationJobTests : IClassFixture<MainScene>
 	/// <summary>
 	/// A task bubble: the first tap activates it, each later tap is a click; the clicks go out
 	/// in a batch, the server pays the task's reward once the clicks reach its count, the bubble
-	/// closes, and the quest whose goal waits on the task (Admire Clouds) is claimed and finished.
+	/// closes, and the quest whose goal waits on the task (Admire Clouds, on the street) is claimed and finished.
 	/// </summary>
 	[Fact]
 	public void TappingATaskBubbleClicksTheTaskToItsReward()
 	{
+		game.Travel("SantaBarbara_Exterior_normal");
 		long cash = game.ServerUser().softCurrency;
 		Assert.True(Phone.Tap(AdmireClouds));
 		Phone.RunUntilIdle();
@@ -42,6 +43,7 @@ public class LocationJobTests : IClassFixture<MainScene>
 		Assert.Equal(cash + 10 + 20 + 50, user.softCurrency);
 		Assert.DoesNotContain("admire_clouds/TaskBubble", Phone.Screen());
 		CloseBoxes();
+		game.Travel(TestEngine.ApartmentScene);
 	}
 
 	/// <summary>

@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A new player (NewPlayer's boot) who has named the avatar and stands in the apartment, as the
+/// A new player (NewPlayer's boot) who has named the avatar and stands on the street, as the
 /// server stand-in makes a new player: with the starting instruments.
 /// </summary>
 public sealed class NamedPlayer : System.IDisposable
@@ -19,7 +19,7 @@ public sealed class NamedPlayer : System.IDisposable
 		Phone.Type(StartJobTests.AvatarMenu + "/inputName", "Jane Star");
 		Phone.Tap(StartJobTests.AvatarMenu + "/btnComplete");
 		Phone.RunUntilIdle();
-		Assert.Equal(TestEngine.ApartmentScene, Application.loadedLevelName);
+		Assert.Equal("SantaBarbara_Exterior_normal", Application.loadedLevelName);
 	}
 
 	public User ServerUser()
@@ -47,7 +47,7 @@ public class PickerJobTests : IClassFixture<NamedPlayer>
 	}
 
 	/// <summary>Goes to the scene as the travel menu does (the tests run in any order).</summary>
-	static void Go(string scene)
+	public static void Go(string scene)
 	{
 		gtGameManager.StartSceneTransition(scene);
 		Phone.RunUntilIdle();
@@ -221,13 +221,14 @@ public class RandomQuestQueryJobTests : IClassFixture<RandomQuestPlayer>
 	}
 
 	/// <summary>
-	/// Admire Clouds enables random quests and rings the manager's call; once the call is
+	/// Admire Clouds (on the street) enables random quests and rings the manager's call; once the call is
 	/// answered, the interval passed and the player in a third location (the first is the one the
 	/// game loaded in), the query goes out and the server's quest line (its offering dialogue) loads.
 	/// </summary>
 	[Fact]
 	public void TheQueryGoesOutOnceTheCallIsAnsweredAndItsQuestLineLoads()
 	{
+		PickerJobTests.Go("SantaBarbara_Exterior_normal");
 		for (int i = 0; i < 4; i++)
 		{
 			Phone.Tap("Level/admire_clouds/TaskBubble(Clone)/button");
@@ -251,7 +252,7 @@ public class RandomQuestQueryJobTests : IClassFixture<RandomQuestPlayer>
 		gtHelpers.SetTimeOffset(16 * 60);
 		try
 		{
-			foreach (string scene in new[] { "SantaBarbara_Exterior_normal", TestEngine.ApartmentScene })
+			foreach (string scene in new[] { TestEngine.ApartmentScene, "SantaBarbara_Exterior_normal" })
 			{
 				gtGameManager.StartSceneTransition(scene);
 				Phone.RunUntilIdle();
@@ -275,7 +276,7 @@ public class InspirationJobTests : IClassFixture<NamedPlayer>
 	}
 
 	/// <summary>
-	/// A new player's bulb is empty; watering the plants pays an inspiration (a floating reward
+	/// A new player's bulb is empty; watering the plants (in the apartment) pays an inspiration (a floating reward
 	/// tapped up), and the bulb fills by its share of the inspiration cap.
 	/// </summary>
 	[Fact]
@@ -283,6 +284,7 @@ public class InspirationJobTests : IClassFixture<NamedPlayer>
 	{
 		const string bulb = "fill UiRoot(Clone)/Hud/InspirationHud(Clone)/bulbFilledImg = ";
 		Assert.Contains(bulb + "0" + System.Environment.NewLine, Phone.Screen());
+		PickerJobTests.Go(TestEngine.ApartmentScene);
 		for (int i = 0; i < 3; i++)
 		{
 			Phone.Tap("Level/water_plants/TaskBubble(Clone)/button");

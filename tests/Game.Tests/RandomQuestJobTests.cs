@@ -5,7 +5,7 @@ using Xunit;
 
 /// <summary>
 /// Random quests and random NPCs as a player meets them, through the phone on the running game (a
-/// returning player at the apartment, the example's levels, the shipped prefabs and data).
+/// returning player at the apartment, who goes out to the street, the example's levels, the shipped prefabs and data).
 /// </summary>
 public class RandomQuestJobTests : IClassFixture<MainScene>
 {
@@ -28,6 +28,7 @@ public class RandomQuestJobTests : IClassFixture<MainScene>
 	[Fact]
 	public void ARandomNpcTalksAndTheQueryWaitsForACall()
 	{
+		game.Travel(Exterior);
 		for (int i = 0; i < 4; i++)
 		{
 			Phone.Tap("Level/admire_clouds/TaskBubble(Clone)/button");
@@ -37,8 +38,8 @@ public class RandomQuestJobTests : IClassFixture<MainScene>
 		gtHelpers.SetTimeOffset(16 * 60);
 		try
 		{
-			game.Travel(Exterior);
 			game.Travel(TestEngine.ApartmentScene);
+			game.Travel(Exterior);
 			Phone.RunUntilIdle();
 			Assert.NotNull(DialogueDataManager.Instance.GetDialogueNodeForCall(0));
 			Assert.False(WELBEREXRandomQuestManager.Instance.IsRandom("Coffee Run"));
@@ -48,7 +49,6 @@ public class RandomQuestJobTests : IClassFixture<MainScene>
 			gtHelpers.SetTimeOffset(0);
 		}
 
-		game.Travel(Exterior);
 		// The boxes the first quest's rewards queue (Quest Complete, a level-up) are closed first.
 		for (string box; (box = Phone.Screen().Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith("button UiRoot(Clone)/Windows/"))) != null; Phone.RunUntilIdle())
 			Phone.Tap(box.Substring("button ".Length));

@@ -29,6 +29,7 @@ public class RewardJobTests : IClassFixture<MainScene>
 	public void TaskXpPastALevelShowsLevelUpBox()
 	{
 		game.Server.Users.Change(users => users.Find(u => u.User.id == "returning-player").User.xp = 95);
+		game.Travel("SantaBarbara_Exterior_normal");
 		for (int i = 0; i < 4 && !Phone.Screen().Contains(Windows + "LevelUpBox(Clone)"); i++)
 		{
 			Assert.True(Phone.Tap(Bubble), Phone.Screen());
@@ -56,6 +57,8 @@ public class RewardJobTests : IClassFixture<MainScene>
 	public void TaskRewardsFloatAndPayWhenTapped()
 	{
 		const string Coin = "Level/3 - Markers/RewardObject(Clone)";
+		if (Application.loadedLevelName != TestEngine.ApartmentScene)
+			game.Travel(TestEngine.ApartmentScene);
 		for (int i = 0; i < 3 && !Phone.Screen().Contains(Coin); i++)
 		{
 			Assert.True(Phone.Tap("Level/water_plants/TaskBubble(Clone)/button"), Phone.Screen());

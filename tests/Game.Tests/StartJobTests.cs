@@ -84,7 +84,7 @@ public class StartJobTests : IClassFixture<NewPlayer>
 		Assert.True(user.finalized);
 		Assert.Equal("Jane Star", user.username);
 		Assert.Equal((int)AvatarGender.FEMALE, user.gender);
-		Assert.Equal(TestEngine.ApartmentScene, Application.loadedLevelName);
+		Assert.Equal("SantaBarbara_Exterior_normal", Application.loadedLevelName);
 		Assert.Null(GameObject.Find(AvatarMenu));
 		Assert.Contains("UiRoot(Clone)/Hud/ProgressHud(Clone)", Phone.Screen());
 		Assert.True(EnginePlayer.RunUntil(() => { System.Threading.Thread.Sleep(1); return ChatManager.Instance.IsGlobalChatAvailiable(); }, 3000), "not in the global chat room");
