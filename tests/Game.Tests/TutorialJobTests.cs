@@ -25,9 +25,10 @@ public class TutorialJobTests : IClassFixture<NewPlayer>
 	}
 
 	/// <summary>
-	/// Arriving, the tutorial asks for a bubble tap (prompt and arrow); the first tap explains the bubble, the
+	/// Arriving on the street, the tutorial asks for a bubble tap (prompt and arrow); the first tap explains the bubble, the
 	/// task's end the rewards, the last reward collected inspiration, whose Next asks for the swipe to the
-	/// coffee shop. Each step is saved on the server.
+	/// coffee shop; in the same run the swipe and the entrance take the player in, where the phone is explained.
+	/// Each step is saved on the server.
 	/// </summary>
 	[Fact]
 	public void ANewPlayersTutorialRunsItsFirstStepsAndSavesThem()
@@ -60,6 +61,13 @@ public class TutorialJobTests : IClassFixture<NewPlayer>
 		Assert.Contains("\"Swipe to look around the street.\"", screen);
 		Assert.Contains("Level/3 - Markers/RainbowSwipe(Clone)", screen);
 		Assert.Equal((int)Step.SwipeToCoffeeShop, Saved());
+
+		Phone.Swipe(false);
+		Phone.RunUntilIdle();
+		Assert.Equal((int)Step.InviteToCoffeeShop, Saved());
+		PhonePlayer.Tap("Level/3 - Markers/riseAndGrindEntrance/EntranceButton(Clone)");
+		Assert.Contains("\"Your phone holds your quests, contacts, closet and travel apps.\"", Phone.Screen());
+		Assert.Equal((int)Step.ExplainPhone, Saved());
 	}
 }
 
