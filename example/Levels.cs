@@ -76,6 +76,10 @@ namespace Example
 					foreach (string marker in new[] { "santaBarbaraBubblePromptMarker", "santaBarbaraCoffeeSwipeMarker", "santaBarbaraCoffeeShopMarker", "santaBarbaraCoffeeShopArrowMarker" })
 						Child(marker, markers).AddComponent<TutorialMarker>();
 					Child("riseAndGrindEntrance", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "SantaBarbara_RiseAndGrind_normal" };
+					// Mom's garage: its entrance and the markers of the tutorial's prompt and arrow toward it.
+					foreach (string marker in new[] { "santaBarbaraMomsGarageMarker", "santaBarabaMomsGarageArrowMarker" })
+						Child(marker, markers).AddComponent<TutorialMarker>();
+					Child("momsGarageEntrance", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "SantaBarbara_MomsGarage_normal" };
 					break;
 				case "SantaBarbara_RiseAndGrind_normal":
 					// The coffee shop: its bounds, wider than the view, so a drag moves the camera toward Ruby; the markers
@@ -83,8 +87,10 @@ namespace Example
 					BoxCollider2D shop = Child("bounds", markers.parent).AddComponent<BoxCollider2D>();
 					shop.size = new Vector2(2048f, 768f);
 					WELBEREXGameManager.Instance.SceneCamera.sceneBounds = shop;
-					foreach (string marker in new[] { "riseAndGrindPlayerMarker", "riseAndGrindRubyMarker", "riseAndGrindRubyArrowMarker" })
+					foreach (string marker in new[] { "riseAndGrindPlayerMarker", "riseAndGrindRubyMarker", "riseAndGrindRubyArrowMarker", "riseAndGrindProjectMarker", "riseAndGrindExitMarker" })
 						Child(marker, markers).AddComponent<TutorialMarker>();
+					// Its exit to the street, which the tutorial shows once the star has been sung for.
+					Child("riseAndGrindExit", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "SantaBarbara_Exterior_normal" };
 					break;
 			}
 		}

@@ -1137,7 +1137,7 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			PanToPrivomex();
 		else if (IsPanningFromPrivomex() && IsTriggerSet(DIALOG_TRIGGER_IS_PANNING_FROM_PRIVOMEX_2_SING_FOR_PRIVOMEX))
 			SingForPrivomex();
-		else if (IsSingingForPrivomex() && IsTriggerSet(DIALOG_TRIGGER_IS_SINGING_FOR_PRIVOMEX_2_FINISH_SINGING_FOR_PRIVOMEX))
+		else if ((IsSingingForPrivomex() || DidExplainTasks()) && IsTriggerSet(DIALOG_TRIGGER_IS_SINGING_FOR_PRIVOMEX_2_FINISH_SINGING_FOR_PRIVOMEX))
 			FinishSingingForPrivomex();
 		else if (DidEnterMomsGarage() && IsTriggerSet(DIALOG_TRIGGER_DID_ENTER_MOMS_GARAGE_2_START_RECORDING))
 			StartRecording();
@@ -1190,6 +1190,8 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			ArriveInTheCloset();
 		else if (DidExistCloset())
 			ReturnToCoffeeShop();
+		else if (DidExitCoffeeShop())
+			PointOutMomsGarage();
 		else if (DidGoToWeHo())
 			ArriveAtWeHo();
 	}

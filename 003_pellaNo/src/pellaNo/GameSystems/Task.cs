@@ -183,6 +183,8 @@ namespace pellaNo.GameSystems
                         WELBEREXGameManager.SaveLastClickedTask(taskBubble.Task.TaskDefinitionId);
                         if (WELBEREXTutorialManager.Instance.IsRequestingBubbleTap())
                             WELBEREXTutorialManager.Instance.ExplainTapBubble();
+                        else if (WELBEREXTutorialManager.Instance.IsSingingForPrivomex())
+                            WELBEREXTutorialManager.Instance.ExplainTasks();
                     });
                     taskBubble = _taskBubble;
 				}
@@ -332,6 +334,8 @@ namespace pellaNo.GameSystems
 			// treating it as active again.
 			if(Definition.Cooldown == 0)
 				SetDisabled(true); //We disable before we close to make sure that we don't do any strange last minute checks for being active.
+            if (WELBEREXTutorialManager.Instance.DidExplainTasks())
+                WELBEREXTutorialManager.Instance.CompleteTask();
             if(gtSingleton<QuestDataManager>.Exists())
                 gtSingleton<QuestDataManager>.Instance.GoalProgressCheck(gtHelpers.Hash("task"),Definition.TaskIdHash,0,0);
             taskCompleteCallback(this);

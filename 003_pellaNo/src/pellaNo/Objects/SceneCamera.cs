@@ -356,6 +356,8 @@ public class SceneCamera : MonoBehaviour
 					// Resets the drag anchor so a held input does not jump the camera after a pan.
 					touchStart = sceneCamera.ScreenToWorldPoint(Input.mousePosition);
 					velocity = Vector3.zero;
+					if (WELBEREXTutorialManager.Instance.IsPanningToPrivomex())
+						WELBEREXTutorialManager.Instance.PanFromPrivomex();
 				}
 			}
 			else
