@@ -67,10 +67,11 @@ public abstract class PhonePlayer : IDisposable
 	/// <summary>
 	/// Forgets the UI singletons, whose objects are gone with the last game, so a boot makes its own, and the
 	/// quests the quest managers hold from the last game's login and play, so they read this one's, and the
-	/// chat client connected to the last server's relay.
+	/// chat client connected to the last server's relay, and the variables the last game set.
 	/// </summary>
 	static void Forget()
 	{
+		typeof(pellaNo.gtVariableTable).GetField("saveData", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		typeof(ChatManager).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		typeof(zenmetor.Telbeto.Telbeto).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		if (QuestDataManager.Exists())
