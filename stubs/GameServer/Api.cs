@@ -448,7 +448,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A chosen response takes its costs (nothing when one is short) and pays its outcome's rewards.
+		/// A chosen response takes its costs (nothing when one is short), pays its outcome's rewards and starts its quests.
 		/// </summary>
 		private object ConfirmDialogue(UserRecord me, ChooseDialogueNodeUserResponseRequest request)
 		{
@@ -476,6 +476,10 @@ namespace GameServer
 					{
 						Award(me.User, response.outcome.rewards, new List<LevelAward>());
 						response.outcome.varChanges.ForEach(change => ChangeVariable(me.User, change));
+						// A quest the outcome starts (its TODO event names it) is the user's from now on, as the client starts it.
+						foreach (Quest quest in response.outcome.events.Where(e => e.type == Event.Type.TODO).Select(e => Content.Table<Quest>("Quests").Find(q => q.name == e.value)))
+							if (quest != null && !me.User.completedQuests.Contains((int)quest.id) && !me.User.quests.Any(q => q.id == quest.id))
+								me.User.quests.Add(new UserQuest { id = (int)quest.id, startDate = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
 					}
 					reply.status = ChooseDialogueNodeUserResponseResponse.Status.Success;
 				}

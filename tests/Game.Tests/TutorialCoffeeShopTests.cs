@@ -29,6 +29,7 @@ public class TutorialCoffeeShopTests : IClassFixture<TutorialBackAtRuby>
 	const string Markers = "Level/3 - Markers";
 	const string Option = Markers + "/DefaultDialogueBox(Clone)/optionsGrid/DialogueBoxOption(Clone)/optionBtn";
 	const string Sing = "Level/sing_backup/TaskBubble(Clone)/button";
+	const int BabyGotBackup = 100;
 	readonly TutorialBackAtRuby game;
 
 	public TutorialCoffeeShopTests(TutorialBackAtRuby game)
@@ -38,9 +39,9 @@ public class TutorialCoffeeShopTests : IClassFixture<TutorialBackAtRuby>
 
 	/// <summary>
 	/// Ruby's bubble starts the talk after changing; her first option pans to the star and back (the box shows her
-	/// next page), the second starts the singing; the task's first tap explains the project's actions, its end
-	/// completes the quest and shows the exit with its arrow; leaving points out Mom's garage on the street. Each
-	/// step is saved.
+	/// next page), the second starts the singing and its quest (kept on the server); the task's first tap explains
+	/// the project's actions, its end completes the quest and shows the exit with its arrow; leaving points out Mom's
+	/// garage on the street. Each step is saved.
 	/// </summary>
 	[Fact]
 	public void RubysTalkLeadsThroughTheSingingOutToMomsGarage()
@@ -55,6 +56,7 @@ public class TutorialCoffeeShopTests : IClassFixture<TutorialBackAtRuby>
 		Assert.Equal((int)Step.PanFromPrivomex, game.ServerUser().tutorialProgress);
 		PhonePlayer.Tap(Option);
 		Assert.Equal((int)Step.SingForPrivomex, game.ServerUser().tutorialProgress);
+		Assert.Contains(game.ServerUser().quests, q => q.id == BabyGotBackup);
 
 		PhonePlayer.Tap(Sing);
 		Assert.Contains("\"Complete actions to earn points for your project.\"", Phone.Screen());
