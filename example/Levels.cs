@@ -76,6 +76,10 @@ namespace Example
 					foreach (string marker in new[] { "santaBarbaraBubblePromptMarker", "santaBarbaraCoffeeSwipeMarker", "santaBarbaraCoffeeShopMarker", "santaBarbaraCoffeeShopArrowMarker" })
 						Child(marker, markers).AddComponent<TutorialMarker>();
 					Child("riseAndGrindEntrance", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "SantaBarbara_RiseAndGrind_normal" };
+					// Mom's garage: its entrance and the markers of the tutorial's prompt and arrow at it (found by name).
+					foreach (string marker in new[] { "santaBarbaraMomsGarageMarker", "santaBarabaMomsGarageArrowMarker" })
+						Child(marker, markers).AddComponent<TutorialMarker>();
+					Child("momsGarageEntrance", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "SantaBarbara_MomsGarage_normal" };
 					break;
 				case "SantaBarbara_RiseAndGrind_normal":
 					// The coffee shop: its bounds, wider than the view, so a drag moves the camera toward Ruby; the markers
@@ -85,6 +89,14 @@ namespace Example
 					WELBEREXGameManager.Instance.SceneCamera.sceneBounds = shop;
 					foreach (string marker in new[] { "riseAndGrindPlayerMarker", "riseAndGrindRubyMarker", "riseAndGrindRubyArrowMarker" })
 						Child(marker, markers).AddComponent<TutorialMarker>();
+					break;
+				case "SantaBarbara_MomsGarage_normal":
+				case "SantaBarbara_MomsGarage_project":
+					// Mom's garage, before and while recording: the markers of the tutorial's prompts and arrows (found by
+					// name) and the exit to the street.
+					foreach (string marker in new[] { "momsGarageMarker", "momsGarageFriendMarker", "momsGarageFriendBubbleMarker", "momsGarageExitMarker" })
+						Child(marker, markers).AddComponent<TutorialMarker>();
+					Child("momsGarageExit", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "SantaBarbara_Exterior_normal" };
 					break;
 			}
 		}

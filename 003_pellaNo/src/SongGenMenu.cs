@@ -109,6 +109,8 @@ public class SongGenMenu : Menu
 		if (base.Open())
 		{
 			gameObject.SetActive(true);
+			if (WELBEREXTutorialManager.Instance.IsExplainingSongTypes())
+				WELBEREXTutorialManager.Instance.ExplainSongTitles();
 			return true;
 		}
 		return false;

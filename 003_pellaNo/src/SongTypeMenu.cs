@@ -70,6 +70,8 @@ public class SongTypeMenu : Menu
 		{
 			gameObject.SetActive(true);
 			SetupSongTypeBtns();
+			if (WELBEREXTutorialManager.Instance.DidStartRecording())
+				WELBEREXTutorialManager.Instance.ExplainSongTypes();
 			return true;
 		}
 		return false;

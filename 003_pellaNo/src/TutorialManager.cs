@@ -1141,6 +1141,8 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			FinishSingingForPrivomex();
 		else if (DidEnterMomsGarage() && IsTriggerSet(DIALOG_TRIGGER_DID_ENTER_MOMS_GARAGE_2_START_RECORDING))
 			StartRecording();
+		else if (DidPointOutFriendsBubble() && IsTriggerSet(DIALOG_TRIGGER_FIRST_RECORDING_COMPLETE))
+			PointOutGarageExit();
 		else if (DidMakeCall() && IsTriggerSet(DIALOG_TRIGGER_DID_MAKE_CALL_2_EXPLAIN_TRAVEL_APP))
 			ExplainTravelApp();
 		else if (DidEnterClearMusicManagement() && IsTriggerSet(DIALOG_TRIGGER_DID_ENTER_CLEAR_MUSIC_MANAGEMENT_2_FINISH_TALKING_TO_SIMONE))
@@ -1156,7 +1158,7 @@ public class WELBEREXTutorialManager : MonoBehaviour
 
 	/// <summary>
 	/// The player leaves a location (not the load before a saved step is rebuilt): going in to the
-	/// coffee shop, and the steps that wait for leaving the closet, the coffee shop, the garage or the
+	/// coffee shop or Mom's garage, and the steps that wait for leaving the closet, the coffee shop, the garage or the
 	/// management office move on.
 	/// </summary>
 	public void OnExitLocation()
@@ -1169,6 +1171,8 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			ExitCloset();
 		else if (IsSingingForPrivomexFinished())
 			ExitCoffeeShop();
+		else if (IsGoingToMomsGarage())
+			GoToMomsGarage();
 		else if (IsPointingOutGarageExit())
 			ExitMomsGarage();
 		else if (DidFinishTalkingToSimone())
@@ -1190,6 +1194,10 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			ArriveInTheCloset();
 		else if (DidExistCloset())
 			ReturnToCoffeeShop();
+		else if (DidChooseSong())
+			ExplainFriendsBubble();
+		else if (DidExitMomsGarage())
+			ExpectCall();
 		else if (DidGoToWeHo())
 			ArriveAtWeHo();
 	}

@@ -151,6 +151,8 @@ public class WELBEREXSongRecordingPC : WELBEREXProjectController {
 				// Runs when a title is confirmed: the inspiration is drained and the title is sent
 				// before either menu is closed.
 				ChooseCurrentSongTitle(projectInstance);
+				if (WELBEREXTutorialManager.Instance.IsExplainingSongTitles())
+					WELBEREXTutorialManager.Instance.ChooseSong();
 
 				gtSingleton<MenuManager>.Instance.CloseMenu(songGenMenu);
 				
