@@ -72,7 +72,7 @@ namespace Example
 					foreach (string marker in new[] { "santaBarbaraPlayerMarker", "santaBarbaraBubblePromptMarker", "santaBarbaraBubbleArrowMarker", "santaBarbaraCoffeeSwipeMarker", "santaBarbaraCoffeeShopMarker", "santaBarbaraCoffeeShopArrowMarker" })
 						Child(marker, markers).AddComponent<TutorialMarker>();
 					Child("riseAndGrindEntrance", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "SantaBarbara_RiseAndGrind_normal" };
-					// Mom's garage: its entrance and the markers of the tutorial's prompt and arrow toward it.
+					// Mom's garage: its entrance and the markers of the tutorial's prompt and arrow at it (found by name).
 					foreach (string marker in new[] { "santaBarbaraMomsGarageMarker", "santaBarabaMomsGarageArrowMarker" })
 						Child(marker, markers).AddComponent<TutorialMarker>();
 					Child("momsGarageEntrance", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "SantaBarbara_MomsGarage_normal" };
@@ -107,6 +107,14 @@ namespace Example
 				case "WestHollywood_Exterior_katyvision":
 					// The vision variant: the marker of the tutorial's arrow at Privomex.
 					Child("westHollywoodPrivomexMarker", markers).AddComponent<TutorialMarker>();
+					break;
+				case "SantaBarbara_MomsGarage_normal":
+				case "SantaBarbara_MomsGarage_project":
+					// Mom's garage, before and while recording: the markers of the tutorial's prompts and arrows (found by
+					// name) and the exit to the street.
+					foreach (string marker in new[] { "momsGarageMarker", "momsGarageFriendMarker", "momsGarageFriendBubbleMarker", "momsGarageExitMarker" })
+						Child(marker, markers).AddComponent<TutorialMarker>();
+					Child("momsGarageExit", markers).AddComponent<NavigationButton>().targetLocationNames = new[] { "SantaBarbara_Exterior_normal" };
 					break;
 			}
 		}
