@@ -220,7 +220,7 @@ namespace GameServer
 		#region Quests and tasks
 		/// <summary>
 		/// Each claim is one step of the goal; the step that reaches its completion requirement
-		/// pays the goal's outcome rewards, later claims are refused.
+		/// pays the goal's outcome rewards and keeps its variable changes, later claims are refused.
 		/// </summary>
 		private object ClaimGoal(UserRecord me, QuestGoalClaimRequest request)
 		{
@@ -260,7 +260,10 @@ namespace GameServer
 			}
 			userGoal.numTimesCompleted++;
 			if (userGoal.numTimesCompleted == userGoal.numTimesRequiredByQuest && goal.outcome != null)
+			{
 				reply.awards.AddRange(Award(me.User, goal.outcome.rewards, reply.levelAwards));
+				goal.outcome.varChanges.ForEach(change => ChangeVariable(me.User, change));
+			}
 			reply.status = QuestGoalClaimResponse.Status.Success;
 			return reply;
 		}
