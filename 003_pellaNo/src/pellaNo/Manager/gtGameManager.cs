@@ -922,7 +922,10 @@ namespace pellaNo.Manager
         /// <summary> Raises the app exit event. </summary>
         protected virtual void OnAppExit()
         {
-            if (gtSerializationManager.Exists()) gtSerializationManager.Instance.Save();
+            if (gtSerializationManager.Exists())
+            {
+                gtSerializationManager.Instance.Save();
+            }
             gtStringManager.Destroy();
             gtLocalizationManager.Destroy();
         }
@@ -930,7 +933,10 @@ namespace pellaNo.Manager
         /// <summary> Raises the lose focus event. </summary>
         protected virtual void OnLoseFocus()
         {
-            if (gtSerializationManager.Exists()) gtSerializationManager.Instance.Save();
+            if (gtSerializationManager.Exists())
+            {
+                gtSerializationManager.Instance.Save();
+            }
         }
 
         /// <summary> Raises the gain focus event. </summary>
