@@ -22,6 +22,7 @@
 //                                          fields set to that object of this prefab (its component of each field's type)
 //   skeletonDataAsset = "Face, Hair"       (beyond the contract) a ScriptableObject field set to a placeholder asset made
 //                                          by the type's constructor from that text
+//   layer = 3D_UI                          (beyond the contract) the root's (or "a/b/layer" a child's) layer, by its name
 // Beyond the contract (kept minimal, each a superset of it):
 // - a child whose parent has no component with a field of its name is bound on the nearest ancestor that has one, so a
 //   button can sit inside the object that shows or hides it ("settingsGo/settingsBtn: UIButton" binds the root's
@@ -211,6 +212,11 @@ namespace UnityEngine
 			{
 				go = Child(root, left.Substring(0, slash), true);
 				left = left.Substring(slash + 1);
+			}
+			if (left == "layer")
+			{
+				go.layer = LayerMask.NameToLayer(right);
+				return;
 			}
 			int index;
 			left = Segment(left, out index);
