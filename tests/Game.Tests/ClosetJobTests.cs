@@ -54,6 +54,22 @@ public class ClosetJobTests : IClassFixture<ClosetPlayer>
 		Assert.Equal(TestEngine.ApartmentScene, Application.loadedLevelName);
 	}
 
+	/// <summary>Each swatch applies its own colour: two skin swatches, each kept by the cart's exit, store two colours on the server.</summary>
+	[Fact]
+	public void TwoSwatchesStoreTwoColours()
+	{
+		int[] stored = new int[2];
+		for (int i = 0; i < stored.Length; i++)
+		{
+			PhonePlayer.Tap(PhonePlayer.PhoneButton);
+			PhonePlayer.Tap(PhonePlayer.Phone + "/root/appCloset/button");
+			PhonePlayer.Tap(Menu + "/colorController/parentColors/scrollviewColors/gridColors/BtnColorSwatch(Clone)[" + (i + 1) + "]/btnSelect");
+			PhonePlayer.Tap(Menu + "/cartController/parentCart/btnExit");
+			stored[i] = game.ServerUser().skinColor;
+		}
+		Assert.NotEqual(stored[0], stored[1]);
+	}
+
 	/// <summary>Chooses the flannel shirt in the closet's tops: the character's Shirt slot changes its attachment.</summary>
 	internal static void ChooseTheShirt()
 	{

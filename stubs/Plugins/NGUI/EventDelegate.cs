@@ -224,7 +224,10 @@ public class EventDelegate
 		Add(list, ev, ev != null && ev.oneShot);
 	}
 
-	/// <summary>Adds the delegate to the list unless the same call is there already.</summary>
+	/// <summary>
+	/// Adds the delegate to the list unless the same call is there already. A call by name is stored as a copy with
+	/// parameters of its own, so the caller may change its delegate's parameters for the next control.
+	/// </summary>
 	public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
 	{
 		if (list == null || ev == null || !ev.isValid)
@@ -238,8 +241,22 @@ public class EventDelegate
 				return;
 			}
 		}
-		ev.oneShot = oneShot;
-		list.Add(ev);
+		EventDelegate stored = ev;
+		if (ev.mCallback == null)
+		{
+			stored = new EventDelegate(ev.mTarget, ev.mMethodName);
+			if (ev.mParameters != null)
+			{
+				stored.mParameters = new Parameter[ev.mParameters.Length];
+				for (int i = 0; i < ev.mParameters.Length; i++)
+				{
+					Parameter p = ev.mParameters[i];
+					stored.mParameters[i] = p != null ? new Parameter(p.value) { expectedType = p.expectedType } : null;
+				}
+			}
+		}
+		stored.oneShot = oneShot;
+		list.Add(stored);
 	}
 
 	/// <summary>Removes the delegate (or one making the same call) from the list.</summary>
