@@ -35,6 +35,9 @@ public class WELBEREXDebugConsoleView : MonoBehaviour
 
     public UIButton _closeButton;                       // Button to close the console
 
+    public UIInput _commandInput;                       // Input box for a command line
+    public UILabel _answerLabel;                        // Label showing the answer to the last command
+
     private List<UILabel> _logEntries = new List<UILabel>();
     private List<GameObject> _debugOptions = new List<GameObject>();
     private GameObject _logPrefab;
@@ -45,6 +48,8 @@ public class WELBEREXDebugConsoleView : MonoBehaviour
     private const int LOG_MESSAGES_TO_DISPLAY = 64;
     private const string LOG_PREFAB_PATH = "Prefabs/UI/WELBEREXDebugLog";
     private const string OPTION_PREFAB_PATH = "Prefabs/UI/WELBEREXDebugOption";
+    private const string VIEW_PREFAB_PATH = "Prefabs/UI/WELBEREXDebugConsole";
+    private static WELBEREXDebugConsoleView _instance;
 
     /// <summary>
     /// Loaded on first use and cached; a missing resource returns null and is looked up again next
@@ -72,5 +77,39 @@ public class WELBEREXDebugConsoleView : MonoBehaviour
             }
             return _optionPrefab;
         }        
+    }
+
+    /// <summary>
+    /// Shows the console's view, made from its prefab under the game's UI root on first use, or hides it.
+    /// </summary>
+    public static void Show(bool show)
+    {
+        if (show && _instance == null)
+        {
+            WELBEREXDebugConsoleView prefab = Resources.Load<WELBEREXDebugConsoleView>(VIEW_PREFAB_PATH);
+            if (prefab == null)
+            {
+                gtLogger.LogError("Could not find the debug console prefab at path: " + VIEW_PREFAB_PATH);
+                return;
+            }
+            _instance = (WELBEREXDebugConsoleView)Instantiate(prefab);
+            if (UiManager.Exists() && UiManager.Instance.UiRoot2d != null)
+            {
+                _instance.transform.parent = UiManager.Instance.UiRoot2d.transform;
+                _instance.transform.localScale = Vector3.one;
+            }
+        }
+        if (_instance != null)
+        {
+            _instance.gameObject.SetActive(show);
+        }
+    }
+
+    /// <summary>
+    /// Runs the line typed into the command input through the console and shows its answer.
+    /// </summary>
+    public void OnCommandSubmit()
+    {
+        _answerLabel.text = pellaNo.gtDebug.gtDebugConsole.Submit(_commandInput.value);
     }
 }

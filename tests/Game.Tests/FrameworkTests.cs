@@ -67,15 +67,26 @@ public class FrameworkTests
 	}
 
 	[Fact]
-	public void DebugCommandRunsThroughTheConsoleInterpreter()
+	public void DebugCommandRunsThroughTheConsoleInput()
 	{
 		TestEngine.Prepare();
 		gtScriptableObject<gtStringManager>.Create();
 		gtVariableTable.Create(new VariableTableInfo());
+		const string Input = "WELBEREXDebugConsole(Clone)/_commandInput";
 
-		Assert.Equal("Incorrect usage. setvar <variable> <value>", gtDebugConsole.Submit("setvar coins"));
-		Assert.Equal("ERROR: Unrecognized value type \"many\"", gtDebugConsole.Submit("setvar coins many"));
-		Assert.StartsWith("Unknown command \"nosuch\"", gtDebugConsole.Submit("nosuch 1"));
+		// Shown, the console's view (on its own, with no game UI here) runs each line typed into its input.
+		gtDebugConsole.Display();
+		WELBEREXDebugConsoleView view = UnityEngine.Object.FindObjectOfType<WELBEREXDebugConsoleView>();
+		Assert.True(Example.Phone.Type(Input, "setvar coins"));
+		Assert.Equal("Incorrect usage. setvar <variable> <value>", view._answerLabel.text);
+		Example.Phone.Type(Input, "setvar coins many");
+		Assert.Equal("ERROR: Unrecognized value type \"many\"", view._answerLabel.text);
+		Example.Phone.Type(Input, "nosuch 1");
+		Assert.StartsWith("Unknown command \"nosuch\"", view._answerLabel.text);
+
+		// Hidden again with the console, it takes no line.
+		gtDebugConsole.Display();
+		Assert.False(Example.Phone.Type(Input, "setvar coins 1"));
 	}
 
 	[Fact]

@@ -98,6 +98,7 @@ public class ReturningPlayerTests : IClassFixture<MainScene>
 {
 	const string Hud = "UiRoot(Clone)/Hud/ProgressHud(Clone)";
 	const string Options = "UiRoot(Clone)/Menus/OptionsMenu(Clone)";
+	const string DebugConsole = "UiRoot(Clone)/WELBEREXDebugConsole(Clone)";
 	readonly MainScene game;
 
 	public ReturningPlayerTests(MainScene game)
@@ -149,6 +150,12 @@ public class ReturningPlayerTests : IClassFixture<MainScene>
 		bool console = pellaNo.gtDebug.gtDebugConsole.IsVisible;
 		Play(Options + "/btnAbout/btnSelect", Options + "/btnAbout/content/btnDebugMenu");
 		Assert.NotEqual(console, pellaNo.gtDebug.gtDebugConsole.IsVisible);
+		// The shown console runs a line typed into its input and shows the answer; the debug button hides it again.
+		Assert.True(Phone.Type(DebugConsole + "/_commandInput", "setplayerfame 40"));
+		Assert.Contains("\"player fame set to 40\"", Phone.Screen());
+		Assert.Equal(40, WELBEREXGameManager.Instance.Player.CurFame);
+		Play(Options + "/btnAbout/content/btnDebugMenu");
+		Assert.DoesNotContain(DebugConsole, Phone.Screen());
 
 		Play(Options + "/btnSocial/btnSelect", Options + "/btnSocial/content/btnFBLogin/button", Options + "/btnSocial/content/btnGameCenter/button");
 		Assert.Equal(string.Empty, game.Server.Users.Change(users => users.Single(u => u.User.id == "returning-player").GooglePlayId) ?? string.Empty);

@@ -30,12 +30,13 @@ namespace pellaNo.gtDebug
 		}
 
 		/// <summary>
-		/// Shows the console, or hides it when it is shown.
+		/// Shows the console's view, or hides it when it is shown.
 		/// </summary>
 		public static void Display()
 		{
 			isVisible = !isVisible;
 			gtLogger.Log("console", isVisible ? "shown" : "hidden");
+			WELBEREXDebugConsoleView.Show(isVisible);
 		}
 
 		/// <summary>
