@@ -63,7 +63,15 @@ namespace Example
 						Console.Write(Screen());
 						break;
 					case "wait":
-						Wait(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
+						float seconds;
+						if (float.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+						{
+							Wait(seconds);
+						}
+						else
+						{
+							Console.WriteLine("Phone: wait takes a number of seconds, not \"" + rest + "\"");
+						}
 						break;
 					case "pause":
 						Focus(false);
@@ -127,7 +135,15 @@ namespace Example
 			}
 			UICamera.selectedObject = go;
 			input.value = text;
-			input.Submit();
+			try
+			{
+				input.Submit();
+			}
+			catch (Exception e)
+			{
+				// The engine logs what an input's event throws and goes on with the next frame.
+				Debug.LogException(e);
+			}
 			return true;
 		}
 
