@@ -156,11 +156,15 @@ namespace GameServer
 		/// Files under /content/: static/&lt;version&gt;.zip, locale/&lt;file&gt;.zip and
 		/// assets/movies/*.mp4, assets/textures/*.png and the locations' bundles. Movies are blank placeholders (an
 		/// empty MP4 header box), textures a blank 1x1 PNG header, location bundles empty ones.
+		/// /update is the framework's update check (JSON): the server's time in seconds, and the
+		/// unity bundles and remote constants it has, none beyond the data.
 		/// </summary>
 		private HttpReply HandleContent(string path)
 		{
 			byte[] body = null;
-			if (path == ContentPath + "static/" + Content.StaticVersion + ".zip")
+			if (path == "/update")
+				body = Encoding.UTF8.GetBytes("{\"ts\":" + DateTimeOffset.UtcNow.ToUnixTimeSeconds() + ",\"unity_bundles\":[],\"consts\":[]}");
+			else if (path == ContentPath + "static/" + Content.StaticVersion + ".zip")
 				body = Content.StaticDataZip;
 			else if (path == ContentPath + "locale/" + Content.LocaleName + ".zip")
 				body = Content.LocaleZip;
