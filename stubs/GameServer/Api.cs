@@ -27,8 +27,8 @@ namespace GameServer
 			Post<GetVideoPayoutRequest>("/api/video/payout", r => Session(r.payloadSecurity, (me, users) => VideoPayout(me, r)));
 			Post<BuyOrderPackageRequest>("/api/order/package", r => Session(r.payloadSecurity, (me, users) => BuyOrderPackage(me, r)));
 			Post<ProjectCompleteRequest>("/api/quest/project/finish", r => Session(r.payloadSecurity, (me, users) => CompleteProject(me, users, r)));
-			Post<PlaceContactRequest>("/api/quest/project/costar", r => Session(r.payloadSecurity, (me, users) => PlaceContact(users, r)));
-			Post<ChooseDialogueNodeUserResponseRequest>("/api/quest/dialogue/response", r => Session(r.payloadSecurity, (me, users) => ConfirmDialogue(me, r)));
+			Post<PlaceContactRequest>("/api/quest/project/costar", r => Session(r.payloadSecurity, (me, users) => PlaceContact(me, users, r)));
+			Post<ChooseDialogueNodeUserResponseRequest>("/api/quest/dialogue/response", r => Session(r.payloadSecurity, (me, users) => ConfirmDialogue(me, users, r)));
 			Post<QuestCompleteRequest>("/api/quest/finish", r => Session(r.payloadSecurity, (me, users) => FinishQuest(me, r)));
 			Post<ProgressTutorialRequest>("/api/quest/tutorial/progress", r => Session(r.payloadSecurity, (me, users) => ProgressTutorial(me, r)));
 			Post<AvatarPurchaseRequest>("/api/avatar/purchase", r => Session(r.payloadSecurity, (me, users) => PurchaseAvatar(me, r)));
@@ -128,6 +128,7 @@ namespace GameServer
 				reply.fameRank = reply.fameLeaderboardPosition.rank;
 				reply.videosWatchedToday = me.VideoDay == Today ? me.VideosWatchedToday : 0;
 				reply.leagueAward = LeagueReached(me);
+				reply.allowInterstitials = !me.User.monetizer;
 				return reply;
 			});
 		}
@@ -156,8 +157,8 @@ namespace GameServer
 		/// <summary>
 		/// A new player: not finalized (the client starts the avatar creation), at the first location
 		/// of the static data that is not inside another (the street the tutorial starts on), owning the body items it marks as equipped by default and wearing
-		/// those of the player's gender, and the cheapest instrument of each skill (the set the
-		/// instrument bubbles pick from).
+		/// those of the player's gender, and the cheapest instrument of each skill placed (the set the
+		/// instrument bubbles pick from; owned furniture is what stands in the placed sets, as the client reads it).
 		/// </summary>
 		private UserRecord NewUser(UserLoginRequest request, int number)
 		{
@@ -175,22 +176,26 @@ namespace GameServer
 			user.locationId = start != null ? (int)start.locationId : 0;
 			user.energyLastRegenerationUpdateDate = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 			foreach (BodyItem item in Content.Table<BodyItem>("BodyItems").Where(b => b.isDefaultEquipped))
-			{
 				AddToInventory(user, (int)item.itemCategoryId, (int)item.id);
-				if (item.genderId == user.gender || item.genderId == 3)
-					Equip(user, (int)item.itemCategoryId, (int)item.id);
-			}
+			WearDefaults(user);
 			foreach (Skill skill in Content.Table<Skill>("Skills").Where(s => s.furnitureCategoryId != 0))
 			{
 				FurnitureItem starter = Content.Table<FurnitureItem>("FurnitureItems").Where(f => f.itemCategoryId == skill.furnitureCategoryId)
 					.OrderBy(f => f.hardCurrencyValue).ThenBy(f => f.softCurrencyValue).FirstOrDefault();
 				if (starter != null)
-				{
-					AddToInventory(user, (int)starter.itemCategoryId, (int)starter.id);
 					Place(user, 0, starter);
-				}
 			}
 			return new UserRecord { UnityId = request.unityId, GooglePlayId = request.googlePlayId, User = user };
+		}
+
+		/// <summary>
+		/// Wears the body items the static data marks as equipped by default for the user's gender
+		/// (a new player's, and the outfit the avatar menu swaps to when the gender is changed).
+		/// </summary>
+		private void WearDefaults(User user)
+		{
+			foreach (BodyItem item in Content.Table<BodyItem>("BodyItems").Where(b => b.isDefaultEquipped && (b.genderId == user.gender || b.genderId == 3)))
+				Equip(user, (int)item.itemCategoryId, (int)item.id);
 		}
 
 		private static string Today
@@ -277,11 +282,12 @@ namespace GameServer
 			return reply;
 		}
 
-		private static UserPublicData PublicData(UserRecord record)
+		private UserPublicData PublicData(UserRecord record)
 		{
 			UserPublicData data = new UserPublicData();
 			data.userId = record.User.id;
 			data.username = record.User.username;
+			data.level = Level(record.User);
 			data.fame = (uint)record.User.fame;
 			data.fanCount = record.User.fame;
 			data.genderId = (uint)record.User.gender;
@@ -307,19 +313,36 @@ namespace GameServer
 			Npc npc = Content.Table<Npc>("Npcs").Find(n => n.npcId == request.npcId);
 			if (npc == null)
 				reply.status = AddNpcContactResponse.Status.NpcNotFound;
-			else if (me.User.fame * 100L < npc.fame * (long)Content.GameConstants.percentOfNpcFameRequiredToAddContact)
+			else if (!me.NpcContacts.Contains(npc.npcId) && me.User.fame * 100L < npc.fame * (long)Content.GameConstants.percentOfNpcFameRequiredToAddContact)
 				reply.status = AddNpcContactResponse.Status.NotEnoughFame;
 			else
 			{
 				reply.status = AddNpcContactResponse.Status.Success;
-				reply.npcContact = new UserPublicData();
-				reply.npcContact.userId = npc.npcId.ToString();
-				reply.npcContact.username = npc.displayName;
-				reply.npcContact.fame = npc.fame;
-				reply.npcContact.genderId = npc.genderId;
-				reply.npcContact.skills.AddRange(npc.skills);
+				if (!me.NpcContacts.Contains(npc.npcId))
+					me.NpcContacts.Add(npc.npcId);
+				reply.npcContact = Contact(npc);
 			}
 			return reply;
+		}
+
+		/// <summary>
+		/// The NPCs the player has as contacts: those whose fame the player reaches by
+		/// percentOfNpcFameRequiredToAddContact (the server keeps no starting list), and those added.
+		/// </summary>
+		private List<UserPublicData> NpcContacts(UserRecord me)
+		{
+			return Content.Table<Npc>("Npcs").Where(n => me.NpcContacts.Contains(n.npcId) || me.User.fame * 100L >= n.fame * (long)Content.GameConstants.percentOfNpcFameRequiredToAddContact).Select(Contact).ToList();
+		}
+
+		private static UserPublicData Contact(Npc npc)
+		{
+			UserPublicData contact = new UserPublicData();
+			contact.userId = npc.npcId.ToString();
+			contact.username = npc.displayName;
+			contact.fame = npc.fame;
+			contact.genderId = npc.genderId;
+			contact.skills.AddRange(npc.skills);
+			return contact;
 		}
 
 		/// <summary>
@@ -424,9 +447,10 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A costar is an NPC of the static data or another user.
+		/// A costar is an NPC of the static data or another user; it is kept with the current
+		/// project, one a task, and sent with each visit while the project lasts.
 		/// </summary>
-		private object PlaceContact(List<UserRecord> users, PlaceContactRequest request)
+		private object PlaceContact(UserRecord me, List<UserRecord> users, PlaceContactRequest request)
 		{
 			PlaceContactResponse reply = new PlaceContactResponse();
 			bool known = request.isNpc
@@ -443,20 +467,25 @@ namespace GameServer
 				reply.costar.taskId = request.taskId;
 				reply.costar.contactId = request.contactId;
 				reply.costar.isNpc = request.isNpc;
+				CurrentProject project = WorkOn(me.User, request.projectId);
+				project.placedCostars.RemoveAll(c => c.taskId == request.taskId);
+				project.placedCostars.Add(reply.costar);
 			}
 			return reply;
 		}
 
 		/// <summary>
-		/// A chosen response takes its costs (nothing when one is short), pays its outcome's rewards and starts its quests.
+		/// A chosen response takes its costs (nothing when one is short), pays its outcome's rewards,
+		/// starts its quests and keeps its dialogue's NPC as a contact on an add_contact event.
 		/// </summary>
-		private object ConfirmDialogue(UserRecord me, ChooseDialogueNodeUserResponseRequest request)
+		private object ConfirmDialogue(UserRecord me, List<UserRecord> users, ChooseDialogueNodeUserResponseRequest request)
 		{
 			ChooseDialogueNodeUserResponseResponse reply = new ChooseDialogueNodeUserResponseResponse();
-			IEnumerable<Dialogue> dialogues = Content.Table<Dialogue>("Dialogues")
+			Dialogue dialogue = Content.Table<Dialogue>("Dialogues")
 				.Concat(Content.Table<QuestLine>("QuestLines").Select(l => l.dialogue))
-				.Concat(Content.Table<RandomNpc>("RandomNpcs").Select(n => n.dialogue));
-			DialogueNode node = Nodes(dialogues.SelectMany(d => d.rootDialogueNodes)).FirstOrDefault(n => n.id == request.dialogueNodeId);
+				.Concat(Content.Table<RandomNpc>("RandomNpcs").Select(n => n.dialogue))
+				.FirstOrDefault(d => Nodes(d.rootDialogueNodes).Any(n => n.id == request.dialogueNodeId));
+			DialogueNode node = dialogue == null ? null : Nodes(dialogue.rootDialogueNodes).First(n => n.id == request.dialogueNodeId);
 			if (node == null)
 				reply.status = ChooseDialogueNodeUserResponseResponse.Status.InvalidDialogueNodeId;
 			else if (!request.cancelDialogue && (request.responseIndex < 0 || request.responseIndex >= node.responses.Count))
@@ -474,14 +503,18 @@ namespace GameServer
 					response.costs.ForEach(c => Pay(me.User, c.type, c.quantity));
 					if (response.outcome != null)
 					{
-						Award(me.User, response.outcome.rewards, new List<LevelAward>());
+						reply.awards.AddRange(Award(me.User, response.outcome.rewards, reply.levelUpRewards));
 						response.outcome.varChanges.ForEach(change => ChangeVariable(me.User, change));
+						if (response.outcome.events.Any(e => e.type == Event.Type.add_contact) && !me.NpcContacts.Contains(dialogue.npcId))
+							me.NpcContacts.Add(dialogue.npcId);
 						// A quest the outcome starts (its TODO event names it) is the user's from now on, as the client starts it.
 						foreach (Quest quest in response.outcome.events.Where(e => e.type == Event.Type.TODO).Select(e => Content.Table<Quest>("Quests").Find(q => q.name == e.value)))
 							if (quest != null && !me.User.completedQuests.Contains((int)quest.id) && !me.User.quests.Any(q => q.id == quest.id))
 								me.User.quests.Add(new UserQuest { id = (int)quest.id, startDate = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
 					}
 					reply.status = ChooseDialogueNodeUserResponseResponse.Status.Success;
+					reply.leaderboardPosition = FamePosition(me, users);
+					reply.npcContacts.AddRange(NpcContacts(me));
 				}
 			}
 			return reply;

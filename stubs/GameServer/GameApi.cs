@@ -39,16 +39,18 @@ namespace GameServer
 
 		#region Player
 		/// <summary>
-		/// Travel costs the location's cost when the player is elsewhere; a location above the
-		/// player's level is refused. The reply holds the balances and what the location shows,
-		/// with the random NPCs whose dialogue is set in that scene.
+		/// Travel costs the location's cost when the player comes from another place (see TravelPlace);
+		/// a location above the player's level is refused. The reply holds the balances and what
+		/// the location shows, with the random NPCs whose dialogue is set in that scene and the
+		/// costars placed in the current project.
 		/// </summary>
 		private object VisitLocation(UserRecord me, List<UserRecord> users, VisitLocationRequest request)
 		{
 			VisitLocationResponse reply = new VisitLocationResponse();
 			Location location = Content.Table<Location>("Locations").Find(l => l.locationId == request.locationId);
 			Cost cost = location == null ? null : Content.Table<Cost>("Costs").Find(c => c.id == location.costId);
-			bool travel = me.User.locationId != request.locationId;
+			Location from = TravelPlace(Content.Table<Location>("Locations").Find(l => l.locationId == me.User.locationId));
+			bool travel = from != null && from != TravelPlace(location);
 			if (location == null)
 				reply.status = VisitLocationResponse.Status.ProtoResponseMappingError;
 			else if (Level(me.User) < location.levelReq)
@@ -63,12 +65,29 @@ namespace GameServer
 					reply.tasks.Add(Displayed(me.User, task));
 				reply.locationInventory.AddRange(PlacedSets(me.User, (uint)request.locationId));
 				reply.npcs.AddRange(Content.Table<RandomNpc>("RandomNpcs").Where(n => n.dialogue != null && n.dialogue.location == location.asset));
+				if (me.User.currentProject != null)
+					reply.costars.AddRange(me.User.currentProject.placedCostars);
 			}
 			reply.userBalances.AddRange(Balances(me.User));
 			reply.userInspirationBalances.AddRange(me.User.inspiration);
 			reply.leaderboardPosition = FamePosition(me, users);
 			reply.videosWatchedToday = me.VideoDay == Today ? me.VideosWatchedToday : 0;
 			return reply;
+		}
+
+		/// <summary>
+		/// The travel place a location belongs to, as the travel app lists them (not inside another,
+		/// with a cost): the one it stands in through parentId, or for a variant (e.g. the vision's
+		/// "_katyvision" of a "_normal" scene) the place whose asset has the same name up to its last
+		/// '_'. Null for a location of no place (the closet, the start screen), which is left for free.
+		/// </summary>
+		private Location TravelPlace(Location location)
+		{
+			List<Location> locations = Content.Table<Location>("Locations");
+			while (location != null && location.parentId != 0)
+				location = locations.Find(l => l.locationId == location.parentId);
+			int end = location == null ? -1 : location.asset.LastIndexOf('_');
+			return end < 0 ? null : locations.Find(l => l.parentId == 0 && l.costId != 0 && l.asset.StartsWith(location.asset.Substring(0, end + 1)));
 		}
 
 		/// <summary>
@@ -100,7 +119,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The first name is free (it finalizes a new player); a later change costs
-		/// userNameChangeHardCurrencyCostAfterFirst. Names are letters, digits, spaces and '_'.
+		/// userNameChangeHardCurrencyCostAfterFirst. Names are letters, digits, spaces and '_'. A
+		/// changed gender wears its default outfit, as the avatar menu shows it.
 		/// </summary>
 		private object UpdateIdentity(UserRecord me, List<UserRecord> users, UserIdentityUpdateRequest request)
 		{
@@ -124,7 +144,11 @@ namespace GameServer
 			else
 			{
 				me.User.username = name;
-				me.User.gender = request.gender;
+				if (me.User.gender != request.gender)
+				{
+					me.User.gender = request.gender;
+					WearDefaults(me.User);
+				}
 				me.User.finalized = true;
 				reply.status = UserIdentityUpdateResponse.Status.Success;
 			}
@@ -151,23 +175,13 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The server keeps no friend lists, so the contacts are the NPCs whose fame the player
-		/// reaches by percentOfNpcFameRequiredToAddContact.
+		/// The server keeps no friend lists; the contacts are the player's NPC contacts.
 		/// </summary>
 		private object SocialFriends(UserRecord me)
 		{
 			GetSocialDataResponse reply = new GetSocialDataResponse();
 			reply.status = GetSocialDataResponse.Status.Success;
-			foreach (Npc npc in Content.Table<Npc>("Npcs").Where(n => me.User.fame * 100L >= n.fame * (long)Content.GameConstants.percentOfNpcFameRequiredToAddContact))
-			{
-				UserPublicData contact = new UserPublicData();
-				contact.userId = npc.npcId.ToString();
-				contact.username = npc.displayName;
-				contact.fame = npc.fame;
-				contact.genderId = npc.genderId;
-				contact.skills.AddRange(npc.skills);
-				reply.npcContacts.Add(contact);
-			}
+			reply.npcContacts.AddRange(NpcContacts(me));
 			return reply;
 		}
 
@@ -455,6 +469,7 @@ namespace GameServer
 			else
 			{
 				project.songIdIfMusicVideoProject = request.songId;
+				project.songTitleOfMusicVideo = me.Songs.Where(song => song.id == request.songId).Select(song => song.songName).FirstOrDefault();
 				reply.status = ProjectSelectSongForVideoResponse.Status.Success;
 			}
 			return reply;
@@ -522,7 +537,7 @@ namespace GameServer
 			FurniturePurchaseResponse reply = new FurniturePurchaseResponse();
 			List<FurnitureItem> catalog = Content.Table<FurnitureItem>("FurnitureItems");
 			List<FurnitureItem> items = request.furnitureItems.Select(r => catalog.Find(f => f.id == r.referenceId)).ToList();
-			List<FurnitureItem> toBuy = items.Where(f => f != null && !Owns(me.User, (int)f.itemCategoryId, (int)f.id)).ToList();
+			List<FurnitureItem> toBuy = items.Where(f => f != null && !Placed(me.User, f)).ToList();
 			long soft = toBuy.Sum(f => (long)f.softCurrencyValue);
 			long hard = toBuy.Sum(f => (long)f.hardCurrencyValue);
 			if (items.Count == 0 || items.Contains(null))
@@ -536,10 +551,7 @@ namespace GameServer
 				me.User.softCurrency -= soft;
 				me.User.hardCurrency -= hard;
 				foreach (FurnitureItem item in items)
-				{
-					AddToInventory(me.User, (int)item.itemCategoryId, (int)item.id);
 					Place(me.User, request.placeableButtonId, item);
-				}
 				reply.status = FurniturePurchaseResponse.Status.Success;
 			}
 			reply.softCurrencyBalance = me.User.softCurrency;
@@ -557,7 +569,7 @@ namespace GameServer
 			FurnitureStateUpdateResponse reply = new FurnitureStateUpdateResponse();
 			List<FurnitureItem> catalog = Content.Table<FurnitureItem>("FurnitureItems");
 			List<FurnitureItem> items = request.selectedItems.Select(r => catalog.Find(f => f.id == r.referenceId)).ToList();
-			if (items.Count == 0 || items.Any(f => f == null || !Owns(me.User, (int)f.itemCategoryId, (int)f.id)))
+			if (items.Count == 0 || items.Any(f => f == null || !Placed(me.User, f)))
 				reply.status = FurnitureStateUpdateResponse.Status.ProtoResponseMappingError;
 			else
 			{
@@ -611,7 +623,7 @@ namespace GameServer
 		private void Place(User user, int placementButtonId, FurnitureItem item)
 		{
 			bool instrument = Content.Table<Skill>("Skills").Any(k => k.furnitureCategoryId != 0 && k.furnitureCategoryId == item.itemCategoryId);
-			SinglePlaceableItemSet set = user.instruments.Find(s => instrument ? s.categoryId == item.itemCategoryId : s.placementButtonId == placementButtonId);
+			SinglePlaceableItemSet set = user.instruments.Find(s => s.categoryId == item.itemCategoryId && (instrument || s.placementButtonId == placementButtonId));
 			if (set == null)
 			{
 				set = new SinglePlaceableItemSet();
@@ -629,6 +641,14 @@ namespace GameServer
 				index = set.items.Count - 1;
 			}
 			set.selectedIndex = index;
+		}
+
+		/// <summary>
+		/// Furniture is owned once it stands in one of the user's placed sets.
+		/// </summary>
+		private static bool Placed(User user, FurnitureItem item)
+		{
+			return user.instruments.Any(s => s.items.Any(r => r.referenceId == item.id));
 		}
 
 		/// <summary>
@@ -730,7 +750,7 @@ namespace GameServer
 					case AwardableEnum.ItemFurniture:
 						FurnitureItem furniture = Content.Table<FurnitureItem>("FurnitureItems").Find(f => f.id == reward.refId);
 						if (furniture != null)
-							AddToInventory(user, (int)furniture.itemCategoryId, (int)furniture.id);
+							Place(user, 0, furniture);
 						break;
 					default:
 						InspirationTypeEnum inspirationType;

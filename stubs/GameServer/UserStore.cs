@@ -25,6 +25,8 @@ namespace GameServer
 		/// <summary>The league (id) the player was last told of reaching.</summary>
 		public int League;
 		public User User;
+		/// <summary>The NPCs (ids) the player added as contacts.</summary>
+		public List<uint> NpcContacts = new List<uint>();
 		/// <summary>The songs the player recorded (the song chart's entries).</summary>
 		public List<SongLeaderboardPosition> Songs = new List<SongLeaderboardPosition>();
 	}

@@ -108,26 +108,29 @@ public class MainSceneTests
 	}
 
 	/// <summary>
-	/// A scene change sends RestTravelToLocation: the server records the location and takes the
-	/// travel cost, the client's balance follows the reply and the new scene loads.
+	/// A scene change sends RestTravelToLocation: the server records the location, the client's
+	/// balance follows the reply and the new scene loads. Walking from the apartment into the coffee
+	/// shop stays in one place (both stand in the street) and costs nothing.
 	/// </summary>
 	[Fact]
 	public void SceneChangeTellsTheServerTheNewLocation()
 	{
+		game.Travel(TestEngine.ApartmentScene);
 		long cash = game.ServerUser().softCurrency;
 		game.Travel(TestEngine.ClubScene);
 
 		Assert.Equal(TestEngine.ClubId, game.ServerUser().locationId);
-		Assert.Equal(cash - TestEngine.TravelCost, game.ServerUser().softCurrency);
-		Assert.Equal(cash - TestEngine.TravelCost, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
+		Assert.Equal(cash, game.ServerUser().softCurrency);
+		Assert.Equal(cash, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
 		Assert.Equal(TestEngine.ClubScene, Application.loadedLevelName);
 		Assert.Equal(TestEngine.ClubScene, gtGameManager.currentLocation.SceneName);
 	}
 
 	/// <summary>
-	/// A quest started through QuestDataManager whose goal is reached by travelling to its
-	/// location from another one: the goal completes, the claim and the finish are sent, the
-	/// server pays both rewards and records the quest as done, and the level the quest's XP
+	/// A quest started through QuestDataManager (as the manager's call starts it) whose first goal
+	/// is reached by travelling to its location from another place, which pays the location's cost:
+	/// the goal completes and is claimed; once the office's task is done too, the finish is sent,
+	/// the server pays the rewards and records the quest as done, and the level the quest's XP
 	/// reaches comes back in the finish reply to the player.
 	/// </summary>
 	[Fact]
@@ -139,16 +142,19 @@ public class MainSceneTests
 		game.Travel(TestEngine.ClubScene);
 		Assert.Equal(GoalStatus.Incomplete, quest.activeGoals[0].currentStatus);
 		long cash = game.ServerUser().softCurrency;
+		game.Server.Users.Change(users => users.Single(u => u.User.id == "returning-player").User.xp = TestEngine.LevelTwoXp - TestEngine.QuestRewardXp);
 
-		game.Travel(TestEngine.ApartmentScene);
+		game.Travel(TestEngine.OfficeScene);
 		Assert.Equal(GoalStatus.Complete, quest.activeGoals[0].currentStatus);
+		for (int tap = 0; tap < 3 && Example.Phone.Tap("Level/" + TestEngine.OfficeTask + "/TaskBubble(Clone)/button"); tap++)
+			Example.Phone.RunUntilIdle();
 		Assert.True(quest.linkedQuest.questSucceeded);
 		Type finishQuest = typeof(NetworkRestCall).Assembly.GetType("RestFinishQuest");
 		Assert.True(EnginePlayer.RunUntil(() => NetworkRestCenter.Instance.FindActiveRequest(typeof(RestGoalClaim)) == null && NetworkRestCenter.Instance.FindActiveRequest(finishQuest) == null, 30000));
 
 		User user = game.ServerUser();
 		Assert.Contains(TestEngine.QuestId, user.completedQuests);
-		Assert.Equal(cash + 2 * TestEngine.QuestRewardCash, user.softCurrency);
+		Assert.Equal(cash - TestEngine.OfficeCost + TestEngine.QuestRewardCash, user.softCurrency);
 		// The finish reply's level award reaches the player through the level-up box.
 		Assert.True(EnginePlayer.RunUntil(() => pellaNo.gtVariableTable.GetValue("player_level") == 2, 3000), "no level-up from the finish reply");
 	}

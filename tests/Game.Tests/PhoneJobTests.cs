@@ -37,7 +37,7 @@ public abstract class PhonePlayer : IDisposable
 		{
 			User user = new User { id = Id, username = "Jane Star", softCurrency = 500, hardCurrency = 10, energy = 10, energyCap = 10, gender = 1, finalized = true, locationId = 1, tutorialComplete = true };
 			user.quests.Add(new UserQuest { id = CoffeeRunId, startDate = now, endDate = now + 86400000 });
-			User rival = new User { id = RivalId, username = "Rival Rae", fame = 40, xp = TestEngine.QuestRewardXp, gender = 2, finalized = true };
+			User rival = new User { id = RivalId, username = "Rival Rae", fame = 40, xp = TestEngine.LevelTwoXp, gender = 2, finalized = true };
 			seed?.Invoke(user);
 			users.Add(new UserRecord { UnityId = SystemInfo.deviceUniqueIdentifier, User = user });
 			users.Add(new UserRecord { UnityId = "another-device", User = rival });
@@ -235,7 +235,7 @@ public class PhoneJobTests : IClassFixture<QuietPhone>
 
 	/// <summary>
 	/// J17 charts: the top-charts HUD opens the leaderboards in the phone; the fame tab lists the server's
-	/// players by fame, and another player's entry opens their info page from the server's answer.
+	/// players by fame, and another player's entry opens their info page from the server's answer (with their level).
 	/// </summary>
 	[Fact]
 	public void TopChartsListThePlayersAndAnEntryOpensItsInfo()
@@ -247,6 +247,7 @@ public class PhoneJobTests : IClassFixture<QuietPhone>
 		PhonePlayer.Tap(entries + "LeaderboardSelectItem(Clone)/btnLeaderboard");
 		ContactInfoMenu info = Assert.IsType<ContactInfoMenu>(PhonePlayer.OpenPhone().TopSubMenu);
 		Assert.Equal(PhonePlayer.RivalId, info.User.userId);
+		Assert.Equal(2u, info.User.level);
 		Assert.False(info.IsNpc);
 		PhonePlayer.Back();
 		PhonePlayer.Back();

@@ -130,7 +130,7 @@ public class FriendPickerJobTests : IClassFixture<CastingPlayer>
 	/// <summary>
 	/// The friend bubble opens the FriendPicker on the contacts ranked by the slot's skill;
 	/// choosing one sends RestContactPlace, the server's answer makes them the project's costar
-	/// and the slot closes.
+	/// and the slot closes, also when the player comes back.
 	/// </summary>
 	[Fact]
 	public void TheFriendBubblePlacesTheChosenContact()
@@ -148,6 +148,13 @@ public class FriendPickerJobTests : IClassFixture<CastingPlayer>
 
 		WELBEREXProjectController project = (WELBEREXProjectController)gtStaticComponent<ProjectManager>.Instance.ProjectController;
 		Assert.Contains(project.spawnWorkerHelperCostars, c => c.contactId == "1" && c.isNpc);
+		Assert.DoesNotContain("riseandgrind_friend/", Phone.Screen());
+		// The server keeps the costar: the next visit's reply places them again and the slot stays closed.
+		gtGameManager.StartSceneTransition("SantaBarbara_Exterior_normal");
+		Phone.RunUntilIdle();
+		gtGameManager.StartSceneTransition("SantaBarbara_RiseAndGrind_normal");
+		Phone.RunUntilIdle();
+		Assert.NotNull(gtStaticComponent<gtTaskManager>.Instance.checkForCostar(34));
 		Assert.DoesNotContain("riseandgrind_friend/", Phone.Screen());
 	}
 }

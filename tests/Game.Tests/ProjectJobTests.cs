@@ -154,7 +154,7 @@ public class ConcertJobTests : IClassFixture<ProjectPlayer>
 		Assert.Contains("ProjectCompleteBox(Clone)\n  \"Concert Complete!\"", Example.Phone.Screen());
 		PhonePlayer.Tap("UiRoot(Clone)/Windows/ProjectCompleteBox(Clone)/confirmBtn");
 		Assert.Contains("\"What a show! The crowd loved it.\"", Example.Phone.Screen());
-		Assert.Equal(500 - 40 + 120, game.ServerUser().softCurrency);
+		Assert.Equal(500 + 120, game.ServerUser().softCurrency);
 		Assert.Null(game.ServerUser().currentProject);
 	}
 }

@@ -23,7 +23,7 @@ public class RandomQuestJobTests : IClassFixture<MainScene>
 	/// The first quest's goal enables random quests; with the query interval passed and the player
 	/// in a third location, the query still waits while the manager's call does (no quest line loads).
 	/// A random NPC the server sends with the exterior stands at its marker; its bubble opens the
-	/// DialogueBox and an option pays its reward on the server.
+	/// DialogueBox and an option pays its reward on the server and to the player.
 	/// </summary>
 	[Fact]
 	public void ARandomNpcTalksAndTheQueryWaitsForACall()
@@ -60,6 +60,25 @@ public class RandomQuestJobTests : IClassFixture<MainScene>
 		Assert.True(Phone.Tap(Markers + "DefaultDialogueBox(Clone)/optionsGrid/DialogueBoxOption(Clone)/optionBtn"));
 		Phone.RunUntilIdle();
 		Assert.Equal(fame + 1, game.ServerUser().fame);
+		// The reply's awards and fame reach the player in the same run.
+		Assert.Equal(fame + 1, WELBEREXGameManager.Instance.Player.CurFame);
 		Assert.DoesNotContain("DefaultDialogueBox", Phone.Screen());
+	}
+
+	/// <summary>
+	/// A random NPC's answer with the add_contact event ("Can I get your number?") keeps the NPC
+	/// as the player's contact on the server, and the answer's reply hands the contacts to the phone.
+	/// </summary>
+	[Fact]
+	public void ARandomNpcsNumberIsKeptAsAContact()
+	{
+		game.Travel(TestEngine.ApartmentScene);
+		game.Travel(Exterior);
+		Assert.True(Phone.Tap(Markers + "DialogueBubble_random_npc_marker/dialogueBtn"));
+		Phone.RunUntilIdle();
+		Assert.True(Phone.Tap(Markers + "DefaultDialogueBox(Clone)/optionsGrid/DialogueBoxOption(Clone)[2]/optionBtn"));
+		Phone.RunUntilIdle();
+		Assert.Contains(5u, game.Server.Users.Change(users => users.Single(u => u.User.id == "returning-player").NpcContacts));
+		Assert.True(WELBEREXGameManager.Instance.Player.NPCIsFriend("5"));
 	}
 }

@@ -57,9 +57,9 @@ public class StartJobTests : IClassFixture<NewPlayer>
 
 	/// <summary>
 	/// A name too short by GameConstants is refused on the phone, one with a filtered word by the
-	/// server: each shows its message, the boxes one after another (J24), and the menu stays. A good
-	/// name with the female toggle goes to the server (stored, finalized) and the player's first
-	/// location loads with its HUDs and global chat started.
+	/// server: each shows its message, the boxes one after another (J24), and the menu stays. The
+	/// female toggle and a random look load; a good name then goes to the server (stored, finalized,
+	/// wearing the female outfit) and the player's first location loads with its HUDs and global chat started.
 	/// </summary>
 	[Fact]
 	public void NewPlayerNamesTheAvatarAndStartsAtTheFirstLocation()
@@ -77,13 +77,29 @@ public class StartJobTests : IClassFixture<NewPlayer>
 		Assert.NotNull(GameObject.Find(AvatarMenu));
 		Assert.False(game.Server.Users.Change(users => users.Single().User.finalized));
 
-		Phone.Tap(AvatarMenu + "/toggleFemale");
+		StringWriter log = new StringWriter();
+		TextWriter output = Console.Out;
+		Console.SetOut(log);
+		try
+		{
+			Phone.Tap(AvatarMenu + "/toggleFemale");
+			Phone.RunUntilIdle();
+			Phone.Tap(AvatarMenu + "/btnRandomizeCustomization");
+			Phone.RunUntilIdle();
+		}
+		finally
+		{
+			Console.SetOut(output);
+		}
+		Assert.DoesNotContain("Exception", log.ToString());
+		Assert.NotEqual(0, WELBEREXGameManager.Instance.Player.HairColor);
 		Name("Jane Star");
 
 		User user = game.Server.Users.Change(users => users.Single().User);
 		Assert.True(user.finalized);
 		Assert.Equal("Jane Star", user.username);
 		Assert.Equal((int)AvatarGender.FEMALE, user.gender);
+		Assert.All(user.equippedBodyItems, e => Assert.Equal((uint)AvatarGender.FEMALE, StaticDataManager.Instance.BodyItem[e.refId].genderId));
 		Assert.Equal("SantaBarbara_Exterior_normal", Application.loadedLevelName);
 		Assert.Null(GameObject.Find(AvatarMenu));
 		Assert.Contains("UiRoot(Clone)/Hud/ProgressHud(Clone)", Phone.Screen());

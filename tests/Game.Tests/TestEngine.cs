@@ -19,14 +19,19 @@ public static class TestEngine
 	/// <summary>The coffee shop: a location that costs soft currency to enter.</summary>
 	public const string ClubScene = "SantaBarbara_RiseAndGrind_normal";
 	public const int ClubId = 3;
-	public const int TravelCost = 40;
-	/// <summary>A quest whose one goal is to be at the apartment.</summary>
-	public const string QuestName = "Go Home";
-	public const int QuestId = 2;
-	/// <summary>The cash of the goal's outcome, and again of the quest's success.</summary>
-	public const int QuestRewardCash = 75;
-	/// <summary>The XP of the quest's success: level 2's.</summary>
-	public const int QuestRewardXp = 100;
+	/// <summary>The quest the manager's call starts: its first goal is to be at her office, its second the office's task.</summary>
+	public const string QuestName = "Meet the Manager";
+	public const int QuestId = 4;
+	public const string OfficeScene = "WestHollywood_ManagerOffice_normal";
+	public const string OfficeTask = "sign_contract";
+	/// <summary>The office's cost from another place (West Hollywood's).</summary>
+	public const int OfficeCost = 100;
+	/// <summary>The cash of the office goal's outcome, the task's reward and the quest's success.</summary>
+	public const int QuestRewardCash = 30 + 20 + 50;
+	/// <summary>The XP of the task goal's outcome and the quest's success (the task's own 10 may come before or after).</summary>
+	public const int QuestRewardXp = 20 + 30;
+	/// <summary>The XP of level 2.</summary>
+	public const int LevelTwoXp = 100;
 
 	static readonly object gate = new object();
 	static bool prepared;
