@@ -73,6 +73,8 @@ namespace UnityEngine
 				{
 					Dictionary<string, string> received = new Dictionary<string, string>();
 					received["STATUS"] = "HTTP/" + response.Version + " " + (int)response.StatusCode + " " + response.ReasonPhrase;
+					// An Android device also gives the status line under the key "NULL".
+					received["NULL"] = received["STATUS"];
 					// Raw values (decoded as Latin-1), not parsed: a header may carry binary bytes.
 					foreach (KeyValuePair<string, HeaderStringValues> h in response.Headers.NonValidated)
 						received[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
@@ -136,7 +138,7 @@ namespace UnityEngine
 			get { return bytes.Length; }
 		}
 
-		/// <summary>Reply headers, names upper-cased, with the status line under "STATUS".</summary>
+		/// <summary>Reply headers, names upper-cased, with the status line under "STATUS" (and "NULL", as on Android).</summary>
 		public Dictionary<string, string> responseHeaders
 		{
 			get { return done ? headers : new Dictionary<string, string>(); }
