@@ -96,6 +96,7 @@ public class ChatMenu : Menu
 		}
 
 		ChatManager.Instance.SetMessageChangeCallback(BuildMessageList);
+		input.characterLimit = ChatManager.Instance.k_MaxCharacterCount;
 		EnableSend(ChatManager.Instance.IsGlobalChatAvailiable());
 		if (!ChatManager.Instance.IsGlobalChatAvailiable())
 		{

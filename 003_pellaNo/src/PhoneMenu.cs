@@ -82,7 +82,16 @@ public class PhoneMenu : Menu
 		{
 			EventDelegate.Add(backBtn.onClick, new EventDelegate(() =>
 			{
-				gtSingleton<MenuManager>.Instance.CloseMenu(this);
+				// As the back key: an app open over the phone goes back first.
+				Menu topMenu = gtSingleton<MenuManager>.Instance.GetTopMenu();
+				if (topMenu != null && topMenu != this)
+				{
+					topMenu.Back();
+				}
+				else
+				{
+					gtSingleton<MenuManager>.Instance.CloseMenu(this);
+				}
 			}));
 		}
 		WELBEREXTutorialManager.Instance.SetPhoneCloseButton(backBtn);

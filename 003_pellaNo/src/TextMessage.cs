@@ -1,4 +1,3 @@
-using System.Collections;
 using AppProtos;
 using UnityEngine;
 using pellaNo.Objects;
@@ -78,24 +77,5 @@ public class TextMessage : Window
 	{
 		gameObject.SetActive(true);
 		return base.Open();
-	}
-
-	/// <summary>
-	/// The popup closes at the end of the frame, as its closing transition would end: the one who
-	/// closes it adds what follows to onCloseComplete after Close returns (PhoneHud opens the phone so).
-	/// </summary>
-	public override bool Close()
-	{
-		if (IsOpen)
-		{
-			StartCoroutine(CloseAtEndOfFrame());
-		}
-		return IsOpen;
-	}
-
-	private IEnumerator CloseAtEndOfFrame()
-	{
-		yield return new WaitForEndOfFrame();
-		base.Close();
 	}
 }

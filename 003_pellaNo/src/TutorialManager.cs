@@ -568,7 +568,8 @@ public class WELBEREXTutorialManager : MonoBehaviour
 						// restored game lands at the same camera x.
 						WELBEREXGameManager.Instance.SceneCamera.PanCameraTo (new Vector3 (2222F, 0F, 0F), 0.5F);
 						
-						if (!resuming) {
+						// A pan started by a resumed run has no dialogue box to show again.
+						if (!resuming && DialogueBox.CurrentDialogueBox != null) {
 							DialogueBox.CurrentDialogueBox.gameObject.SetActive (true);
 						}
 						break;
@@ -1162,9 +1163,11 @@ public class WELBEREXTutorialManager : MonoBehaviour
 	/// coffee shop, Mom's garage or the management office, and the steps that wait for leaving the closet, the
 	/// coffee shop, the garage or the management office move on.
 	/// </summary>
-	public void OnExitLocation()
+	/// <param name="sceneName">The scene loaded next; none for a restart.</param>
+	public void OnExitLocation(string sceneName = null)
 	{
-		if (IsRestoringTutorialState())
+		// Reloading the scene the player is in leaves no location.
+		if (IsRestoringTutorialState() || sceneName == Application.loadedLevelName)
 			return;
 		if (IsGoingToCoffeeShop())
 			EnterCoffeeShop();
@@ -1188,6 +1191,9 @@ public class WELBEREXTutorialManager : MonoBehaviour
 	/// </summary>
 	public void OnLocationChanged(uint locationId)
 	{
+		// The tutorial waits for the player to be named (the avatar menu's Customize visits the closet first).
+		if (WELBEREXGameManager.Instance.Player == null || !WELBEREXGameManager.Instance.Player.IsFinalized)
+			return;
 		RestoreTutorialState();
 		ReadyTutorial();
 		StartTutorialForNewUser();

@@ -1078,8 +1078,9 @@ public class WELBEREXGameManager : gtGameManager
     {
         pellaNo.Manager.ActiveQuest quest = WELBEREXQuestUIManager.Instance.GetNextCompletedQuest();
         // collectOpen allows only one quest-complete dialog at a time. It is cleared in the
-        // dialog's close callback, and the next completed quest is shown on a later frame.
-        if (quest != null && !collectOpen)
+        // dialog's close callback, and the next completed quest is shown on a later frame. The
+        // tutorial holds the dialog back until it explains the phone.
+        if (quest != null && !collectOpen && !WELBEREXTutorialManager.Instance.IsSuppressingQuestComplete())
         {
             collectOpen = true;
             QuestCompleteDialog(quest);
@@ -1091,6 +1092,11 @@ public class WELBEREXGameManager : gtGameManager
                     player.TriggerHappy();
                 }
             }
+        }
+        else if (quest == null && !collectOpen && WELBEREXTutorialManager.Instance.IsExplainingQuestCompletion())
+        {
+            // Quest completion is explained once no finished quest waits to be collected.
+            WELBEREXTutorialManager.Instance.OpenPhoneForClosetApp();
         }
     }
 

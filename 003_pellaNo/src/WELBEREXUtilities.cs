@@ -260,6 +260,17 @@ public static class WELBEREXUtilities
 			case AwardableEnum.ProjectPoints:
 				spriteName = "icn_ProjectPoints";
 				return true;
+			case AwardableEnum.InspirationLove:
+			case AwardableEnum.InspirationAdventure:
+			case AwardableEnum.InspirationRage:
+			case AwardableEnum.InspirationPower:
+			case AwardableEnum.InspirationBeauty:
+			case AwardableEnum.InspirationMagic:
+			case AwardableEnum.InspirationFun:
+			case AwardableEnum.ItemBody:
+			case AwardableEnum.ItemFurniture:
+				spriteName = "icn_" + type.ToString();
+				return true;
 			default:
 				spriteName = string.Empty;
 				return false;

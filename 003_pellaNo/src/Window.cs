@@ -1,5 +1,7 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using pellaNo.Manager;
 
 /// <summary>
 /// Base of the NGUI menus, boxes, pickers and bubbles that MenuManager, NotificationManager and
@@ -69,7 +71,8 @@ public abstract class Window : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Marks the window closed and runs onCloseComplete; false when it is not open.
+	/// Marks the window closed and runs onCloseComplete when the close ends, at the end of the
+	/// frame, so the one who closes it can still add what follows; false when it is not open.
 	/// </summary>
 	public virtual bool Close()
 	{
@@ -79,8 +82,27 @@ public abstract class Window : MonoBehaviour
 		}
 
 		IsOpen = false;
-		EventDelegate.Execute(onCloseComplete);
+		// The game manager runs the end of the close, as a window may hide or destroy itself as it
+		// closes; before it exists (the boot) the close ends at once.
+		if (gtGameManager.instance)
+		{
+			gtGameManager.instance.StartCoroutine(CloseAtEndOfFrame());
+		}
+		else
+		{
+			EventDelegate.Execute(onCloseComplete);
+		}
 		return true;
+	}
+
+	private IEnumerator CloseAtEndOfFrame()
+	{
+		yield return new WaitForEndOfFrame();
+		// A window opened again before its close ended stays open.
+		if (!IsOpen)
+		{
+			EventDelegate.Execute(onCloseComplete);
+		}
 	}
 
 	/// <summary>

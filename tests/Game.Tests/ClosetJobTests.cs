@@ -71,13 +71,17 @@ public class NewPlayerClosetTests : IClassFixture<NewPlayer>
 {
 	const string Menu = "UiRoot(Clone)/Menus/CustomizationMenu(Clone)";
 
+	readonly NewPlayer game;
+
 	public NewPlayerClosetTests(NewPlayer game)
 	{
+		this.game = game;
 	}
 
 	/// <summary>
 	/// Customize loads DressingRoom; a chosen shirt is worn (a priced one waits in the hidden cart, so the exit equips
-	/// nothing); the exit goes back to the previous level, the start screen, whose avatar menu comes back.
+	/// nothing); the exit goes back to the previous level, the start screen, whose avatar menu comes back. The tutorial
+	/// starts only once the player is named, at its first step on the street.
 	/// </summary>
 	[Fact]
 	public void CustomizeDressesTheNewPlayerAndExitReturnsToTheAvatarMenu()
@@ -88,5 +92,9 @@ public class NewPlayerClosetTests : IClassFixture<NewPlayer>
 		PhonePlayer.Tap(Menu + "/cartController/parentAvatarCreateExit/btnAvatarCreateExit");
 		Assert.Equal("start_screen", Application.loadedLevelName);
 		Assert.Contains(StartJobTests.AvatarMenu, Example.Phone.Screen());
+		Example.Phone.Type(StartJobTests.AvatarMenu + "/inputName", "Jane Star");
+		PhonePlayer.Tap(StartJobTests.AvatarMenu + "/btnComplete");
+		Assert.Contains("\"Tap the bubble to start your first action.\"", Example.Phone.Screen());
+		Assert.Equal((int)WELBEREXTutorialManager.TutorialTask.RequestBubbleTap, game.Server.Users.Change(users => users.Single().User.tutorialProgress));
 	}
 }

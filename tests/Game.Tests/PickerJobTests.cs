@@ -63,7 +63,7 @@ public class PickerJobTests : IClassFixture<NamedPlayer>
 
 	/// <summary>
 	/// The instrument bubble opens the InstrumentPicker on the skill's instruments, the owned one
-	/// marked; buying another the server can't be paid for opens the offer wall and buys nothing,
+	/// marked; buying another the server can't be paid for opens the offer wall (its Currency the store) and buys nothing,
 	/// and once paid the server takes the price and the bought one becomes the player's instrument.
 	/// </summary>
 	[Fact]
@@ -78,6 +78,8 @@ public class PickerJobTests : IClassFixture<NamedPlayer>
 		screen = TapAndShow(Picker + "/btnChooseItem");
 		Assert.Contains("OfferWallMenu(Clone)", screen);
 		Assert.DoesNotContain(game.ServerUser().inventory, c => c.itemRefIds.Contains(234));
+		// "Currency" opens the store, once the box has closed, on the page the code gives a coin shortfall.
+		Assert.Contains("\"Store Gems\"", TapAndShow("UiRoot(Clone)/Windows/TwoDecisionBox(Clone)/btnChoice2"));
 
 		Phone.Back();
 		Phone.RunUntilIdle();

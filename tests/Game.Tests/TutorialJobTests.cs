@@ -27,8 +27,8 @@ public class TutorialJobTests : IClassFixture<NewPlayer>
 	/// <summary>
 	/// Arriving on the street, the tutorial asks for a bubble tap (prompt and arrow); the first tap explains the bubble, the
 	/// task's end the rewards, the last reward collected inspiration, whose Next asks for the swipe to the
-	/// coffee shop; in the same run the swipe and the entrance take the player in, where the phone is explained.
-	/// Each step is saved on the server.
+	/// coffee shop; in the same run the swipe and the entrance take the player in, where the phone is explained and the
+	/// quest's box, held until then, shows. Each step is saved on the server.
 	/// </summary>
 	[Fact]
 	public void ANewPlayersTutorialRunsItsFirstStepsAndSavesThem()
@@ -54,6 +54,7 @@ public class TutorialJobTests : IClassFixture<NewPlayer>
 		for (int i = 0; i < 20 && Phone.Screen().Contains(Reward); i++)
 			PhonePlayer.Tap(Reward);
 		screen = Phone.Screen();
+		Assert.DoesNotContain("QuestCompletedNotify", screen);
 		Assert.Contains("\"Actions give you inspiration. Inspiration decides what kind of songs you write.\"", screen);
 		Assert.Contains("UiRoot(Clone)/Hud/InspirationHud(Clone)/TutorialArrowUp(Clone)", screen);
 		PhonePlayer.Tap("UiRoot(Clone)/Windows/ConfirmationBox(Clone)/confirmBtn");
@@ -68,6 +69,7 @@ public class TutorialJobTests : IClassFixture<NewPlayer>
 		PhonePlayer.Tap("Level/3 - Markers/riseAndGrindEntrance/EntranceButton(Clone)");
 		Assert.Contains("\"Your phone holds your quests, contacts, closet and travel apps.\"", Phone.Screen());
 		Assert.Equal((int)Step.ExplainPhone, Saved());
+		Assert.Contains("UiRoot(Clone)/Windows/QuestCompletedNotify(Clone)", Phone.Screen());
 	}
 }
 
@@ -104,11 +106,19 @@ public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 	/// the coffee shop (prompt and arrow), its entrance goes in, and there the phone HUD shows with its prompt and
 	/// arrow; the phone opened points at the quests app, the app explains the list, Next shows and points at the phone's
 	/// close button, the phone closed asks for the swipe to Ruby, the swipe points her out, her bubble starts the talk and
-	/// her tip leads to the quest completion prompt. Each step is saved.
+	/// her tip explains quest completion, which, no quest's box waiting, goes on to open the phone for the closet app.
+	/// A session refreshed at the swipe keeps it. Each step is saved.
 	/// </summary>
 	[Fact]
 	public void ASecondRunGoesOnFromTheSavedStepIntoTheCoffeeShopAndToRuby()
 	{
+		// The session refreshed (the game left for longer than the refresh interval) reloads the street: the swipe stays.
+		Phone.Focus(false);
+		gtHelpers.SetTimeOffset(StaticDataManager.Instance.GameConstants.userRefreshIntervalInMinutes * 60 + 1);
+		Phone.Focus(true);
+		Phone.RunUntilIdle();
+		gtHelpers.SetTimeOffset(0);
+		Assert.Equal((int)Step.SwipeToCoffeeShop, game.ServerUser().tutorialProgress);
 		Assert.Contains("\"Swipe to look around the street.\"", Phone.Screen());
 		Assert.DoesNotContain("PhoneHud", Phone.Screen());
 		Phone.Swipe(false);
@@ -135,7 +145,8 @@ public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 		Assert.DoesNotContain(Apps + "/backBtn", screen);
 		PhonePlayer.Tap("UiRoot(Clone)/Windows/ConfirmationBox(Clone)/confirmBtn");
 		Assert.Contains(Apps + "/TutorialArrowDown(Clone)", Phone.Screen());
-		PhonePlayer.Tap(Apps + "/menuPanel/QuestsMenu(Clone)/backBtn");
+		PhonePlayer.Tap(Apps + "/backBtn");
+		Assert.DoesNotContain(Apps + "/menuPanel/QuestsMenu(Clone)", Phone.Screen());
 		PhonePlayer.Tap(Apps + "/backBtn");
 		Assert.Contains("\"Swipe to find Ruby.\"", Phone.Screen());
 		Assert.Equal((int)Step.SwipeToRuby, game.ServerUser().tutorialProgress);
@@ -146,8 +157,8 @@ public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 		PhonePlayer.Tap("Level/3 - Markers/DialogueBubble_ruby/dialogueBtn");
 		Assert.Equal((int)Step.TalkToRuby, game.ServerUser().tutorialProgress);
 		PhonePlayer.Tap("Level/3 - Markers/DefaultDialogueBox(Clone)/optionsGrid/DialogueBoxOption(Clone)/optionBtn");
-		Assert.Contains("\"Finish every goal of a quest to collect its rewards.\"", Phone.Screen());
-		Assert.Equal((int)Step.ExplainQuestCompletion, game.ServerUser().tutorialProgress);
+		Assert.Contains("\"Open your phone to find the closet.\"", Phone.Screen());
+		Assert.Equal((int)Step.OpenPhoneForClosetApp, game.ServerUser().tutorialProgress);
 	}
 }
 

@@ -39,8 +39,17 @@ namespace pellaNo.IO
 			return buffer.lastError;
 		}
 
+		/// <summary>
+		/// Reads the header at the reader's position. Data shorter than a header has no tag, so the
+		/// caller's tag check refuses it; it gives kNotBlFile.
+		/// </summary>
 		public BlErrorCode Read(BinaryReader reader)
 		{
+			if (reader.BaseStream.Length - reader.BaseStream.Position < 24)
+			{
+				headerTag = string.Empty;
+				return BlErrorCode.kNotBlFile;
+			}
 			headerTag = new string(reader.ReadChars(4));
 			dataCode = reader.ReadInt32();
 			version = reader.ReadInt32();

@@ -665,7 +665,7 @@ namespace pellaNo.Manager
             }
 
             // disable tutorial stuff
-            WELBEREXTutorialManager.Instance.OnExitLocation();
+            WELBEREXTutorialManager.Instance.OnExitLocation(sceneName);
 
 
             // update scene name
