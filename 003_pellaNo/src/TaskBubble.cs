@@ -77,14 +77,15 @@ public class TaskBubble : Bubble
 		}
 	}
 
+	/// <summary>
+	/// Hides the bubble, as AddTaskBubble does, also when it was never opened (a task restored on
+	/// its cooldown); false when it was not open.
+	/// </summary>
 	public override bool Close()
 	{
-		if (base.Close())
-		{
-			TaskBubbleState = e_TaskBubbleState.Idle;
-			gameObject.SetActive(false);
-			return true;
-		}
-		return false;
+		bool closed = base.Close();
+		TaskBubbleState = e_TaskBubbleState.Idle;
+		gameObject.SetActive(false);
+		return closed;
 	}
 }

@@ -10,6 +10,7 @@ using Xunit;
 public class LocationJobTests : IClassFixture<MainScene>
 {
 	const string AdmireClouds = "Level/admire_clouds/TaskBubble(Clone)/button";
+	const string WaterPlants = "Level/water_plants/TaskBubble(Clone)/button";
 
 	readonly MainScene game;
 
@@ -44,6 +45,18 @@ public class LocationJobTests : IClassFixture<MainScene>
 		Assert.DoesNotContain("admire_clouds/TaskBubble", Phone.Screen());
 		CloseBoxes();
 		game.Travel(TestEngine.ApartmentScene);
+
+		// A finished task comes back from the server on its cooldown: its bubble stays hidden.
+		Assert.True(Phone.Tap(WaterPlants));
+		Phone.RunUntilIdle();
+		for (int i = 0; i < 2; i++)
+		{
+			Assert.True(Phone.Tap(WaterPlants));
+			Phone.RunUntilIdle();
+		}
+		game.Travel("SantaBarbara_Exterior_normal");
+		game.Travel(TestEngine.ApartmentScene);
+		Assert.DoesNotContain("water_plants/TaskBubble", Phone.Screen());
 	}
 
 	/// <summary>
