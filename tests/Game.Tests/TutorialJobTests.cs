@@ -69,6 +69,12 @@ public class TutorialJobTests : IClassFixture<NewPlayer>
 		PhonePlayer.Tap("Level/3 - Markers/riseAndGrindEntrance/EntranceButton(Clone)");
 		Assert.Contains("\"Your phone holds your quests, contacts, closet and travel apps.\"", Phone.Screen());
 		Assert.Equal((int)Step.ExplainPhone, Saved());
+		// The manager's call, due since the quest's goal, may ring first (its poll keeps real time); the phone's tap
+		// puts it aside, and the box comes next.
+		if (Phone.Screen().Contains("UiRoot(Clone)/Windows/TextMessage(Clone)"))
+		{
+			PhonePlayer.Tap("UiRoot(Clone)/Hud/PhoneHud(Clone)/smartPhoneBtn");
+		}
 		Assert.Contains("UiRoot(Clone)/Windows/QuestCompletedNotify(Clone)", Phone.Screen());
 	}
 }
