@@ -1,3 +1,4 @@
+using Crittercism.MiniJSON;
 using Network;
 using System.Collections.Generic;
 using UnityEngine;

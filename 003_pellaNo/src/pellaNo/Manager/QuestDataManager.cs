@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Blaze;
 using AppProtos;
 using Quest = AppProtos.Quest;
 using pellaNo.Objects;
