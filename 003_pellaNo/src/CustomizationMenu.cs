@@ -1085,8 +1085,8 @@ public class CustomizationMenu : Menu
 
         // Locked items are listed by unlock value in ascending order, so the nearest unlock comes
         // first.
-        famePurchase = famePurchase.SortByField(i => (int)i.BodyItem.unlockValue, false);
-        levelPurchase = levelPurchase.SortByField(i => (int)i.BodyItem.unlockValue, false);
+        famePurchase = famePurchase.SortByField(i => i.BodyItem.unlockValue);
+        levelPurchase = levelPurchase.SortByField(i => i.BodyItem.unlockValue);
         viewableItems.Clear();
 
         for (int i = 0; i < levelPurchase.Count;i++)

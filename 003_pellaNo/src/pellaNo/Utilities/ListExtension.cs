@@ -11,7 +11,7 @@ public static class ListExtension
 	/// A new list of the items ordered by the field, smallest first unless descending is set;
 	/// items with equal fields keep their order.
 	/// </summary>
-	public static List<T> SortByField<T, TKey>(this List<T> list, Func<T, TKey> field, bool descending) where TKey : IComparable<TKey>
+	public static List<T> SortByField<T, TKey>(this List<T> list, Func<T, TKey> field, bool descending = false) where TKey : IComparable<TKey>
 	{
 		return descending ? list.OrderByDescending(field).ToList() : list.OrderBy(field).ToList();
 	}
