@@ -646,9 +646,6 @@ public class DialogueBox : Window {
             else if (curType == Cost.Type.HardCurrency.ToString()) {
                 insufficientCostType = Cost.Type.HardCurrency;
             }
-            else if (curType == Cost.Type.SoftCurrency.ToString()) {
-                insufficientCostType = Cost.Type.SoftCurrency;
-            }
 
             DisplayInsufficientFundsDialog(insufficientCostType);
         }

@@ -52,8 +52,7 @@ namespace pellaNo.GameSystems
 		SongGenSelect = SongSelect,
 		ThemeSelect,
 		FurniturePlace,
-		Task,
-		Completed
+		Task
 	}
 
 	public enum EProjectTimeType {

@@ -962,18 +962,7 @@ namespace pellaNo.Manager
                 }
                 else
                 {
-                    if (eventData.e_eventType == AppProtos.Event.Type.load_scene ||
-                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
-                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
-                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
-                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
-                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
-                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
-                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
-                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
-                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
-                        eventData.e_eventType == AppProtos.Event.Type.load_scene ||
-                        eventData.e_eventType == AppProtos.Event.Type.load_scene)
+                    if (eventData.e_eventType == AppProtos.Event.Type.load_scene)
                     {
                         // For transport and cameo events whose first parameter is "npc", the
                         // speaking node's anchor name is appended so the receiver knows which
@@ -1220,7 +1209,6 @@ namespace pellaNo.Manager
                 {
                     AppProtos.Event.Type eventType = option.onSelectOutcome.outcomeEvents[j].e_eventType;
                     if (eventType == AppProtos.Event.Type.start_project||
-                        eventType == AppProtos.Event.Type.continue_project||
                         eventType == AppProtos.Event.Type.continue_project)
                     {
                         return true;
