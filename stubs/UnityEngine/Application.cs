@@ -25,12 +25,6 @@ namespace UnityEngine
 			get { return Folder("persistent"); }
 		}
 
-		/// <summary>DataFolder/StreamingAssets (made when asked for).</summary>
-		public static string streamingAssetsPath
-		{
-			get { return Folder("StreamingAssets"); }
-		}
-
 		/// <summary>DataFolder/Data (made when asked for).</summary>
 		public static string dataPath
 		{

@@ -39,7 +39,7 @@ namespace UnityEngine
 		static bool inEndOfFrame;
 		static string dataFolder = Path.Combine(Path.GetTempPath(), "engine-data");
 
-		/// <summary>Folder of the device's files: persistentDataPath, streamingAssetsPath and the PlayerPrefs file live in it.</summary>
+		/// <summary>Folder of the device's files: persistentDataPath, dataPath and the PlayerPrefs file live in it.</summary>
 		public static string DataFolder
 		{
 			get { return dataFolder; }

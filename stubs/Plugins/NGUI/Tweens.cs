@@ -19,16 +19,6 @@ public static class AnimationOrTween
 /// <summary>Moves a value from a start to an end over a duration while enabled.</summary>
 public abstract class UITweener : MonoBehaviour
 {
-	/// <summary>What happens at the end.</summary>
-	public enum Style
-	{
-		Once,
-		Loop,
-		PingPong,
-	}
-
-	public Style style = Style.Once;
-
 	/// <summary>Seconds from start to end.</summary>
 	public float duration = 1f;
 
@@ -38,17 +28,8 @@ public abstract class UITweener : MonoBehaviour
 	void Update()
 	{
 		mFactor += (duration > 0f ? Time.deltaTime / duration : 1f) * mDirection;
-		if (style == Style.Loop && mFactor > 1f)
-		{
-			mFactor -= Mathf.Floor(mFactor);
-		}
-		else if (style == Style.PingPong && (mFactor > 1f || mFactor < 0f))
-		{
-			mFactor = Mathf.Clamp01(mFactor);
-			mDirection = -mDirection;
-		}
 		OnUpdate(Mathf.Clamp01(mFactor));
-		if (style == Style.Once && (mFactor >= 1f || mFactor <= 0f))
+		if (mFactor >= 1f || mFactor <= 0f)
 		{
 			mFactor = Mathf.Clamp01(mFactor);
 			enabled = false;

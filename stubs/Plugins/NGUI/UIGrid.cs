@@ -1,28 +1,15 @@
 // Stand-in for NGUI's UIGrid and UITable: containers that place their children's local positions,
-// the grid in cells of a fixed size, the table in rows and columns as large as the children's widgets.
+// the grid in rows of a fixed height, the table in rows and columns as large as the children's widgets.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Places its children in fixed-size cells, along a line that wraps after maxPerLine.</summary>
+/// <summary>Places its children one under another, in rows of cellHeight.</summary>
 public class UIGrid : MonoBehaviour
 {
-	/// <summary>The direction the cells follow.</summary>
-	public enum Arrangement
-	{
-		Horizontal,
-		Vertical,
-	}
-
 	/// <summary>Called after every Reposition.</summary>
 	public delegate void OnReposition();
 
-	public Arrangement arrangement = Arrangement.Horizontal;
-
-	/// <summary>Cells on a line before it wraps; 0 for no wrapping.</summary>
-	public int maxPerLine;
-
-	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 
 	/// <summary>Leave inactive children out.</summary>
@@ -85,18 +72,13 @@ public class UIGrid : MonoBehaviour
 		}
 	}
 
-	/// <summary>Places every child in its cell.</summary>
+	/// <summary>Places every child in its row.</summary>
 	public void Reposition()
 	{
 		List<Transform> list = GetChildList();
 		for (int i = 0; i < list.Count; i++)
 		{
-			int along = maxPerLine > 0 ? i % maxPerLine : i;
-			int line = maxPerLine > 0 ? i / maxPerLine : 0;
-			float z = list[i].localPosition.z;
-			list[i].localPosition = arrangement == Arrangement.Horizontal
-				? new Vector3(cellWidth * along, -cellHeight * line, z)
-				: new Vector3(cellWidth * line, -cellHeight * along, z);
+			list[i].localPosition = new Vector3(0f, -cellHeight * i, list[i].localPosition.z);
 		}
 		if (onReposition != null)
 		{

@@ -20,9 +20,6 @@ public class UILabel : UIWidget
 	/// <summary>Font size in pixels.</summary>
 	public int fontSize = 16;
 
-	/// <summary>Lines shown at most; 0 for any number.</summary>
-	public int maxLineCount;
-
 	/// <summary>What happens when the text does not fit.</summary>
 	public Overflow overflowMethod = Overflow.ShrinkContent;
 
@@ -49,7 +46,7 @@ public class UILabel : UIWidget
 	{
 		NGUIText.fontSize = fontSize;
 		NGUIText.regionWidth = mWidth;
-		NGUIText.maxLines = maxLineCount;
+		NGUIText.maxLines = 0;
 		NGUIText.alignment = alignment;
 	}
 

@@ -35,11 +35,8 @@ public class UIWidget : UIRect
 	/// <summary>Draw order among the widgets of a panel.</summary>
 	public int depth;
 
-	/// <summary>Which side keeps the aspect ratio.</summary>
+	/// <summary>Which side keeps the aspect ratio (the widget's own) when it changes.</summary>
 	public AspectRatioSource keepAspectRatio = AspectRatioSource.Free;
-
-	/// <summary>Width ÷ height kept when keepAspectRatio is not Free.</summary>
-	public float aspectRatio = 1f;
 
 	/// <summary>Width in pixels (at least 2).</summary>
 	public int width
@@ -47,10 +44,11 @@ public class UIWidget : UIRect
 		get { return mWidth; }
 		set
 		{
+			int old = mWidth;
 			mWidth = Mathf.Max(2, value);
 			if (keepAspectRatio == AspectRatioSource.BasedOnWidth)
 			{
-				mHeight = Mathf.Max(2, Mathf.RoundToInt(mWidth / aspectRatio));
+				mHeight = Mathf.Max(2, Mathf.RoundToInt(mHeight * (float)mWidth / old));
 			}
 		}
 	}
@@ -61,10 +59,11 @@ public class UIWidget : UIRect
 		get { return mHeight; }
 		set
 		{
+			int old = mHeight;
 			mHeight = Mathf.Max(2, value);
 			if (keepAspectRatio == AspectRatioSource.BasedOnHeight)
 			{
-				mWidth = Mathf.Max(2, Mathf.RoundToInt(mHeight * aspectRatio));
+				mWidth = Mathf.Max(2, Mathf.RoundToInt(mWidth * (float)mHeight / old));
 			}
 		}
 	}

@@ -53,15 +53,6 @@ namespace SimpleJSON
 			}
 		}
 
-		public float AsFloat
-		{
-			get
-			{
-				float f;
-				return float.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : 0f;
-			}
-		}
-
 		public bool AsBool
 		{
 			get
