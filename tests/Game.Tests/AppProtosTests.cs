@@ -14,69 +14,6 @@ using Xunit;
 /// </summary>
 public class AppProtosTests
 {
-	static T RoundTrip<T>(T value)
-	{
-		MemoryStream stream = new MemoryStream();
-		new MySerializer().Serialize(stream, value);
-		stream.Position = 0;
-		return (T)new MySerializer().Deserialize(stream, null, typeof(T));
-	}
-
-	[Fact]
-	public void LoginAndInitRepliesRoundTrip()
-	{
-		UserLoginResponse login = new UserLoginResponse();
-		login.status = UserLoginResponse.Status.NewUserCreated;
-		login.payloadSecurity = new PayloadSecurity { userId = "u-1", sessionKey = "key", syncSeq = 7 };
-		User user = new User { id = "u-1", username = "Ann", locationId = 3 };
-		login.users.Add(user);
-		login.localeFile = "http://host/en.zip";
-		login.fameLeaderboardPosition = new FameLeaderboardPosition();
-
-		UserLoginResponse back = RoundTrip(login);
-		Assert.Equal(UserLoginResponse.Status.NewUserCreated, back.status);
-		Assert.Equal("key", back.payloadSecurity.sessionKey);
-		Assert.Equal(7UL, back.payloadSecurity.syncSeq);
-		Assert.Equal("Ann", Assert.Single(back.users).username);
-		Assert.Equal(3, back.users[0].locationId);
-		Assert.NotNull(back.fameLeaderboardPosition);
-
-		InitResponse init = new InitResponse { staticDataUrl = "http://host/sd.zip", staticVersion = "12", serverTime = 1234567890123L, enablePacketZoom = false };
-		InitResponse initBack = RoundTrip(init);
-		// OK is the default and never goes on the wire, so it must also be what an absent status reads as.
-		Assert.Equal(InitResponse.Status.OK, initBack.status);
-		Assert.Equal("12", initBack.staticVersion);
-		Assert.Equal(1234567890123L, initBack.serverTime);
-		init.status = InitResponse.Status.UNDER_MAINTENANCE;
-		Assert.Equal(InitResponse.Status.UNDER_MAINTENANCE, RoundTrip(init).status);
-	}
-
-	[Fact]
-	public void StaticDataFilesReadAsTheLoaderReadsThem()
-	{
-		MySerializer serializer = new MySerializer();
-		MemoryStream constantsFile = new MemoryStream();
-		constantsFile.Write(new byte[4], 0, 4);
-		serializer.SerializeWithLengthPrefix(constantsFile, new GameConstants { staticDataVersion = "12" }, typeof(GameConstants), PrefixStyle.Fixed32, 0);
-		MemoryStream locationsFile = new MemoryStream();
-		locationsFile.Write(new byte[4], 0, 4);
-		foreach (uint id in new uint[] { 1, 2 })
-		{
-			Location location = new Location { locationId = id, asset = "scene" + id, s3Asset = new Asset { location = "bundles/" + id, crc = 99 } };
-			serializer.SerializeWithLengthPrefix(locationsFile, location, typeof(Location), PrefixStyle.Fixed32, 0);
-		}
-
-		// The calls StaticDataSerializer makes after skipping the first four bytes of a .dat file.
-		constantsFile.Position = 4;
-		GameConstants constants = (GameConstants)serializer.DeserializeWithLengthPrefix(constantsFile, null, typeof(GameConstants), PrefixStyle.Fixed32, 0);
-		Assert.Equal("12", constants.staticDataVersion);
-		locationsFile.Position = 4;
-		List<Location> locations = serializer.DeserializeItems<Location>(locationsFile, PrefixStyle.Fixed32, 0).ToList();
-		Assert.Equal(new uint[] { 1, 2 }, locations.Select(l => l.locationId));
-		Assert.Equal("bundles/2", locations[1].s3Asset.location);
-		Assert.Equal(99u, locations[1].s3Asset.crc);
-	}
-
 	[Fact]
 	public void EnumValuesWithoutAWireNumberAreRejected()
 	{

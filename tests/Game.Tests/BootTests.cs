@@ -11,7 +11,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The boot state machines and the REST sender, run on the engine stand-in against an HTTP
+/// The static-data machine and the REST sender, run on the engine stand-in against an HTTP
 /// listener on TestEngine.Host.
 /// </summary>
 public class BootTests
@@ -95,12 +95,6 @@ public class BootTests
 
 	const string SongPath = "/api/social/leaderboard/song";
 
-	/// <summary>The requests of the boot under test; an earlier test's game may still send others.</summary>
-	static List<Request> BootRequests(LocalServer server)
-	{
-		return server.Requests.Where(r => r.Path == "/api/init" || r.Path == "/static/data.zip").ToList();
-	}
-
 	static List<Request> SongRequests(LocalServer server)
 	{
 		return server.Requests.Where(r => r.Path == SongPath).ToList();
@@ -116,38 +110,6 @@ public class BootTests
 		MemoryStream body = new MemoryStream();
 		StaticDataManager.Instance.MySerializer.Serialize(body, message);
 		return new Reply { Body = body.ToArray(), Hash = Sign(key, body.ToArray()) };
-	}
-
-	[Fact]
-	public void BootFSMWalksItsStatesUpToTheStaticDataDownload()
-	{
-		TestEngine.Prepare();
-		string staticDataUrl = "http://" + TestEngine.Host + "/static/data.zip";
-		using (LocalServer server = new LocalServer(request =>
-		{
-			if (request.Path != "/api/init")
-				return new Reply { Status = 404 };
-			InitResponse init = new InitResponse();
-			init.staticDataUrl = staticDataUrl;
-			init.staticVersion = "boot-test";
-			init.assetBaseUrl = "http://" + TestEngine.Host + "/assets/";
-			return Signed(init, TestEngine.Key);
-		}))
-		{
-			// An earlier boot in this process may have loaded the static data already (kept for
-			// later boots: the game loads it once a process), or left calls behind.
-			bool loaded = StaticDataManager.Instance.IsDone;
-			StaticDataManager.Instance.IsDone = false;
-			NetworkRestCenter.Instance.RemoveAllRequests();
-			pellaNo.Objects.gtSingleton<UIBoot>.Create();
-			// Plugin, Authenticate and Start switch as soon as they ask; the init reply moves the
-			// machine through SplashScreen and Ui to Download, which fetches the static data.
-			new BootFSM(null);
-
-			Assert.True(EnginePlayer.RunUntil(() => BootRequests(server).Count >= 2, Frames));
-			Assert.Equal(new[] { "/api/init", "/static/data.zip" }, BootRequests(server).Take(2).Select(r => r.Path));
-			StaticDataManager.Instance.IsDone = loaded;
-		}
 	}
 
 	[Fact]

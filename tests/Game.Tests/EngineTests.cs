@@ -22,15 +22,9 @@ public class EngineTests
 	[Fact]
 	public void AssetManagerDownloadCallsSuccessOrFailure()
 	{
-		TestEngine.Prepare();
-		int port = FreePort();
-		using (HttpListener listener = new HttpListener())
+		string root;
+		using (Listen(out root))
 		{
-			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-			listener.Start();
-			ThreadPool.QueueUserWorkItem(_ => Serve(listener));
-			string root = "http://127.0.0.1:" + port;
-
 			AssetProcess loaded = Load(root + "/bundles/hud.unity3d", true);
 			Assert.NotNull(loaded.AssetBundle());
 			Assert.True(loaded.IsDone());
@@ -40,7 +34,6 @@ public class EngineTests
 			Assert.Equal(AssetManager.ErrorCodeType.DOWNLOAD_ERROR, AssetManager.Instance.ErrorCode);
 			Load("http://127.0.0.1:" + FreePort() + "/bundles/hud.unity3d", false);
 			Assert.Equal(AssetManager.ErrorCodeType.DOWNLOAD_ERROR, AssetManager.Instance.ErrorCode);
-			listener.Stop();
 		}
 	}
 
@@ -51,34 +44,29 @@ public class EngineTests
 	[Fact]
 	public void BootDownloadZipCallsSuccessOrFailure()
 	{
-		TestEngine.Prepare();
-		int port = FreePort();
-		using (HttpListener listener = new HttpListener())
+		string root;
+		using (Listen(out root))
 		{
-			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-			listener.Start();
-			ThreadPool.QueueUserWorkItem(_ => Serve(listener));
 			GameObject go = new GameObject("Boot");
 			Boot boot = go.AddComponent<DownloadOnlyBoot>();
 
 			byte[] received = null;
 			string failedUrl = null, failure = null;
-			boot.DownloadZip("http://127.0.0.1:" + port + "/bundles/hud.unity3d", b => received = b, (u, e) => failure = e);
+			boot.DownloadZip(root + "/bundles/hud.unity3d", b => received = b, (u, e) => failure = e);
 			Assert.True(EnginePlayer.RunUntil(() => received != null || failure != null, 2000));
 			Assert.Equal("bundle bytes", Encoding.ASCII.GetString(received));
 
 			received = null;
-			boot.DownloadZip("http://127.0.0.1:" + port + "/locale.zip", b => received = b, (u, e) => { failedUrl = u; failure = e; });
+			boot.DownloadZip(root + "/locale.zip", b => received = b, (u, e) => { failedUrl = u; failure = e; });
 			Assert.True(EnginePlayer.RunUntil(() => received != null || failure != null, 2000));
 			Assert.Null(received);
 			Assert.EndsWith("/locale.zip", failedUrl);
 			Assert.StartsWith("404", failure);
 			UnityEngine.Object.DestroyImmediate(go);
-			listener.Stop();
 		}
 	}
 
-	/// <summary>Boot without its Awake, so that no second boot state machine starts beside the BootTests' one.</summary>
+	/// <summary>Boot without its Awake, so that no boot state machine starts.</summary>
 	class DownloadOnlyBoot : Boot
 	{
 		void Awake()
@@ -94,6 +82,18 @@ public class EngineTests
 		Assert.True(EnginePlayer.RunUntil(() => succeeded != null || failed != null, 2000));
 		Assert.Equal(success, succeeded != null);
 		return succeeded ?? failed;
+	}
+
+	/// <summary>Prepares the engine and serves the bundle (anything else 404) on a free port at root until disposed.</summary>
+	static HttpListener Listen(out string root)
+	{
+		TestEngine.Prepare();
+		root = "http://127.0.0.1:" + FreePort();
+		HttpListener listener = new HttpListener();
+		listener.Prefixes.Add(root + "/");
+		listener.Start();
+		ThreadPool.QueueUserWorkItem(_ => Serve(listener));
+		return listener;
 	}
 
 	static int FreePort()

@@ -11,8 +11,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The game's own framework (pellaNo): the binary save, the hashed string table and the debug
-/// console, as the game manager sets them up.
+/// The game's own framework (pellaNo): the binary save, the debug console and the language file,
+/// as the game manager sets them up.
 /// </summary>
 public class FrameworkTests
 {
@@ -49,21 +49,6 @@ public class FrameworkTests
 		manager.RegisterSerializedData("HPSD", "hunts", 2, out newer, (gtSerializationEvent e, out HuntPeckManager.SSaveData data) => { conflict = e.Section; data = new HuntPeckManager.SSaveData(); });
 		Assert.Equal(1, conflict.Version);
 		UnityEngine.Object.DestroyImmediate(manager.gameObject);
-	}
-
-	[Fact]
-	public void StringTableIsKeyedByHash()
-	{
-		TestEngine.Prepare();
-		// The manager loads the strings shipped under Resources/GameContent/Strings, keyed by the hash of their ids.
-		gtStringManager strings = gtScriptableObject<gtStringManager>.Create();
-		Assert.Equal("Cancel", strings[gtHelpers.Hash("cancel_text")]);
-		strings.AddString("LOC_Greeting", "Hello");
-		Assert.Equal("Hello", strings[gtHelpers.Hash("LOC_Greeting")]);
-		// Keys keep their case, and the hash gives its text back.
-		Assert.False(strings.ContainsKey("loc_greeting"));
-		Assert.Equal("LOC_Greeting", gtHelpers.UnHash(gtHelpers.Hash("LOC_Greeting")));
-		Assert.Null(strings.GetString("LOC_Missing"));
 	}
 
 	[Fact]

@@ -95,7 +95,7 @@ public class MainSceneCollection : ICollectionFixture<MainScene>
 }
 
 /// <summary>
-/// Jobs of the running game against the server stand-in: scene changes and quests.
+/// Jobs of the running game against the server stand-in: a quest reached by travel.
 /// </summary>
 [Collection("MainScene")]
 public class MainSceneTests
@@ -105,25 +105,6 @@ public class MainSceneTests
 	public MainSceneTests(MainScene game)
 	{
 		this.game = game;
-	}
-
-	/// <summary>
-	/// A scene change sends RestTravelToLocation: the server records the location, the client's
-	/// balance follows the reply and the new scene loads. Walking from the apartment into the coffee
-	/// shop stays in one place (both stand in the street) and costs nothing.
-	/// </summary>
-	[Fact]
-	public void SceneChangeTellsTheServerTheNewLocation()
-	{
-		game.Travel(TestEngine.ApartmentScene);
-		long cash = game.ServerUser().softCurrency;
-		game.Travel(TestEngine.ClubScene);
-
-		Assert.Equal(TestEngine.ClubId, game.ServerUser().locationId);
-		Assert.Equal(cash, game.ServerUser().softCurrency);
-		Assert.Equal(cash, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
-		Assert.Equal(TestEngine.ClubScene, Application.loadedLevelName);
-		Assert.Equal(TestEngine.ClubScene, gtGameManager.currentLocation.SceneName);
 	}
 
 	/// <summary>

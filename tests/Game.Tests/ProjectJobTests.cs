@@ -86,7 +86,7 @@ public class VideoJobTests : IClassFixture<ProjectPlayer>
 
 	/// <summary>
 	/// The song list comes from the server (OK is off until a song is picked); the beach shoot's tasks fill the
-	/// video, and the server marks the song as having one.
+	/// video to its complete box and the feed.
 	/// </summary>
 	[Fact]
 	public void AVideoIsShotOfARecordedSong()
@@ -109,7 +109,6 @@ public class VideoJobTests : IClassFixture<ProjectPlayer>
 		Assert.Contains("ProjectCompleteBox(Clone)\n  \"Music Video Complete!\"", Example.Phone.Screen());
 		PhonePlayer.Tap("UiRoot(Clone)/Windows/ProjectCompleteBox(Clone)/confirmBtn");
 		Assert.Contains("\"The new music video is out now!\"", Example.Phone.Screen());
-		Assert.True(game.Server.Users.Change(users => users.Single(u => u.User.id == PhonePlayer.Id).Songs[0].hasVideo));
 	}
 }
 

@@ -152,7 +152,7 @@ public class ReturningPlayerTests : IClassFixture<MainScene>
 	/// <summary>
 	/// Settings → OptionsMenu: the toggles turn sound and music off in the audio manager and keep
 	/// all three in PlayerPrefs; the debug menu button opens the debug console; the social
-	/// buttons, with nobody signed in, link nothing.
+	/// buttons, with nobody signed in, still offer to log in.
 	/// </summary>
 	[Fact]
 	public void OptionsAreKeptAndTheDebugConsoleOpens()
@@ -173,8 +173,11 @@ public class ReturningPlayerTests : IClassFixture<MainScene>
 		Play(Options + "/btnAbout/content/btnDebugMenu");
 		Assert.DoesNotContain(DebugConsole, Phone.Screen());
 
-		Play(Options + "/btnSocial/btnSelect", Options + "/btnSocial/content/btnFBLogin/button", Options + "/btnSocial/content/btnGameCenter/button");
-		Assert.Equal(string.Empty, game.Server.Users.Change(users => users.Single(u => u.User.id == "returning-player").GooglePlayId) ?? string.Empty);
+		string social = Options + "/btnSocial/content/";
+		Play(Options + "/btnSocial/btnSelect", social + "btnFBLogin/button", social + "btnGameCenter/button");
+		string screen = Phone.Screen().Replace("\r", "");
+		Assert.Contains(social + "btnFBLogin/button\n  \"Log In\"", screen);
+		Assert.Contains(social + "btnGameCenter/button\n  \"Log In\"", screen);
 		Play(Options + "/btnSettings/btnSelect", settings + "toggleSound", settings + "toggleMusic", settings + "toggleNotifications", Options + "/closeButtonAnim/backBtn");
 		Assert.True(pellaNo.Objects.gtStaticComponent<AudioManager>.Instance.IsSFXOn);
 		Assert.Null(GameObject.Find(Options));

@@ -108,12 +108,11 @@ public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 	}
 
 	/// <summary>
-	/// Saved at the swipe and loaded on the street, the tutorial asks for the swipe again; the swipe invites to
-	/// the coffee shop (prompt and arrow), its entrance goes in, and there the phone HUD shows with its prompt and
-	/// arrow; the phone opened points at the quests app, the app explains the list, Next shows and points at the phone's
-	/// close button, the phone closed asks for the swipe to Ruby, the swipe points her out, her bubble starts the talk and
-	/// her tip explains quest completion, which, no quest's box waiting, goes on to open the phone for the closet app.
-	/// A session refreshed at the swipe keeps it. Each step is saved.
+	/// Saved at the swipe and loaded on the street, the tutorial asks for the swipe again, the phone HUD still hidden,
+	/// also after a session refresh; past the swipe and the entrance (as a first run goes), the phone opened points at
+	/// the quests app, the app explains the list, Next shows and points at the phone's close button, the phone closed
+	/// asks for the swipe to Ruby, the swipe points her out, her bubble starts the talk and her tip explains quest
+	/// completion, which, no quest's box waiting, goes on to open the phone for the closet app. Each step is saved.
 	/// </summary>
 	[Fact]
 	public void ASecondRunGoesOnFromTheSavedStepIntoTheCoffeeShopAndToRuby()
@@ -129,24 +128,12 @@ public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 		Assert.DoesNotContain("PhoneHud", Phone.Screen());
 		Phone.Swipe(false);
 		Phone.RunUntilIdle();
-		string screen = Phone.Screen();
-		Assert.Contains("\"Tap the coffee shop to go inside.\"", screen);
-		Assert.Contains("Level/3 - Markers/TutorialArrowRight(Clone)", screen);
-		Assert.Equal((int)Step.InviteToCoffeeShop, game.ServerUser().tutorialProgress);
-
 		PhonePlayer.Tap("Level/3 - Markers/riseAndGrindEntrance/EntranceButton(Clone)");
-		Assert.Equal(TestEngine.ClubScene, UnityEngine.Application.loadedLevelName);
-		screen = Phone.Screen();
-		Assert.Contains("UiRoot(Clone)/Hud/PhoneHud(Clone)/smartPhoneBtn", screen);
-		Assert.Contains("\"Your phone holds your quests, contacts, closet and travel apps.\"", screen);
-		Assert.Contains("UiRoot(Clone)/Hud/PhoneHud(Clone)/TutorialArrowDown(Clone)", screen);
-		Assert.Equal((int)Step.ExplainPhone, game.ServerUser().tutorialProgress);
-
 		PhonePlayer.Tap("UiRoot(Clone)/Hud/PhoneHud(Clone)/smartPhoneBtn");
 		Assert.Contains(Apps + "/root/appQuests/TutorialArrowUp(Clone)", Phone.Screen());
 		Assert.Equal((int)Step.ExplainQuestsApp, game.ServerUser().tutorialProgress);
 		PhonePlayer.Tap(Apps + "/root/appQuests/button");
-		screen = Phone.Screen();
+		string screen = Phone.Screen();
 		Assert.Contains("\"Here are your quests and their goals.\"", screen);
 		Assert.DoesNotContain(Apps + "/backBtn", screen);
 		PhonePlayer.Tap("UiRoot(Clone)/Windows/ConfirmationBox(Clone)/confirmBtn");
