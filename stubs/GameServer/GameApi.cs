@@ -39,7 +39,7 @@ namespace GameServer
 
 		#region Player
 		/// <summary>
-		/// Travel costs the cost of the location's place when the player comes from another place (see TravelPlace);
+		/// Travel costs the location's cost when the player comes from another place (see TravelPlace);
 		/// a location above the player's level is refused. The reply holds the balances and what
 		/// the location shows, with the random NPCs whose dialogue is set in that scene and the
 		/// costars placed in the current project.
@@ -48,10 +48,9 @@ namespace GameServer
 		{
 			VisitLocationResponse reply = new VisitLocationResponse();
 			Location location = Content.Table<Location>("Locations").Find(l => l.locationId == request.locationId);
-			Location place = TravelPlace(location);
-			Cost cost = place == null ? null : Content.Table<Cost>("Costs").Find(c => c.id == place.costId);
+			Cost cost = location == null ? null : Content.Table<Cost>("Costs").Find(c => c.id == location.costId);
 			Location from = TravelPlace(Content.Table<Location>("Locations").Find(l => l.locationId == me.User.locationId));
-			bool travel = from != null && from != place;
+			bool travel = from != null && from != TravelPlace(location);
 			if (location == null)
 				reply.status = VisitLocationResponse.Status.ProtoResponseMappingError;
 			else if (Level(me.User) < location.levelReq)
