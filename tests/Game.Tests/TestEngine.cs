@@ -16,7 +16,7 @@ public static class TestEngine
 {
 	// Items of the shipped static data (003_pellaNo/Data/StaticData.json) the tests use.
 	public const string ApartmentScene = "SantaBarbara_Apartment_normal";
-	/// <summary>The coffee shop: a location that costs soft currency to enter.</summary>
+	/// <summary>The coffee shop, inside the Santa Barbara street.</summary>
 	public const string ClubScene = "SantaBarbara_RiseAndGrind_normal";
 	public const int ClubId = 3;
 	/// <summary>The quest the manager's call starts: its first goal is to be at her office, its second the office's task.</summary>
