@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// ActiveAnimation must be on this object: its onFinished event is what restarts the wait after
+/// The ActiveAnimation that plays the clip raises the onFinished event that restarts the wait after
 /// each play.
 /// </summary>
 [RequireComponent (typeof(ActiveAnimation))]
@@ -92,7 +92,7 @@ public class AnimLoopOffset : MonoBehaviour
 			yield return new WaitForEndOfFrame();
 		}
 		
-		ActiveAnimation.Play(anim, AnimationOrTween.Direction.Forward);
+		activeAnim = ActiveAnimation.Play(anim, AnimationOrTween.Direction.Forward);
 		// Registers again each cycle, so the next finish starts another random pause.
 		EventDelegate.Add(activeAnim.onFinished, HandleAnimFinished);
 	}
