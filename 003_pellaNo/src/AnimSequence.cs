@@ -178,6 +178,7 @@ public class AnimSequence : MonoBehaviour {
 		{
 			// A looping run restarts itself as a fresh coroutine and replaces the handle so Stop
 			// can still end it; OnExecuteDone is skipped until then.
+			yield return null;
 			clipSeqCo = StartCoroutine(ClipSequenceForwardCo( speed, timeBetweenAnims ));
 			yield break;
 		}
@@ -225,6 +226,7 @@ public class AnimSequence : MonoBehaviour {
 
 		if(IsLooped)
 		{
+			yield return null;
 			clipSeqCo = StartCoroutine(ClipSequenceBackwardCo( speed, timeBetweenAnims ));
 			yield break;
 		}
