@@ -383,9 +383,8 @@ public class AvatarCreationMenu : Menu
         RestFacebookUpdate.Success facebookUpdateSuccess;
 
         // Keeping the local account overwrites the linked one; picking the other account migrates
-        // to it and, on success, leads to the restart path. PlayerLoginValues.Instance.User must
-        // be non-null here.
-        if ( argUser.id == PlayerLoginValues.Instance.User.id )
+        // to it and, on success, leads to the restart path. With no local user, the pick migrates.
+        if ( PlayerLoginValues.Instance.User != null && argUser.id == PlayerLoginValues.Instance.User.id )
         {
             userSyncType = UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkThisUser;
             facebookUpdateSuccess = OnFacebookUpdateSuccess;
