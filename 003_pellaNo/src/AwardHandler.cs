@@ -67,10 +67,10 @@ public class AwardHandler
                     continue;
                 }
 
-                // While awards remain, nextAward is the one for the league after curLeague, or
-                // null if that league has none. Once all awards are used, it falls back to
+                // While awards remain and a league follows curLeague, nextAward is the one for that
+                // league, or null if that league has none. Otherwise it falls back to
                 // leagueAward.nextAward.
-                if(j < awardList.Count)
+                if(j < awardList.Count && i < StaticDataManager.Instance.LeaderboardLeague.Count)
                 {
                     nextAward = awardList.Find(award =>
                     {
