@@ -96,8 +96,7 @@ public class BtnCustomizationItem : MonoBehaviour
 
     /// <summary>
     /// Sort order: none item, owned items, unlocked items, then higher unlockTypeId first, then
-    /// lower unlockValue first. Returning -1 for the none item without checking the other side
-    /// means two none items are not ordered consistently.
+    /// lower unlockValue first. Two none items compare as equal.
     /// </summary>
     public int CompareTo(BtnCustomizationItem compareItem)
     {
@@ -107,7 +106,10 @@ public class BtnCustomizationItem : MonoBehaviour
 		
         //the none item is always first
         if (this._isNoneItem)
-            return -1;
+            return compareItem._isNoneItem ? 0 : -1;
+
+        if (compareItem._isNoneItem)
+            return 1;
 
         //if this item is not owned and the other item is owned, it should be last
         if (!this.PlayerOwns && compareItem.PlayerOwns)
@@ -126,7 +128,7 @@ public class BtnCustomizationItem : MonoBehaviour
         if (this.IsLocked && !compareItem.IsLocked)
             return 1;
 
-		// Buttons without a BodyItem, such as the none item, go after those with one.
+		// Buttons without a BodyItem go after those with one.
 		if(this.BodyItem == null)
 			return 1;
 		
@@ -193,7 +195,7 @@ public class BtnCustomizationItem : MonoBehaviour
 
 		_playerOwns = argPlayerOwns;
 		_bodyItem = bodyItem;
-		// Stays 0 when the item has no price, and the price icon keeps its previous state.
+		// Stays 0 when the item has no price, and the price icon is hidden.
 		uint cost = 0;
         if (bodyItem.softCurrencyValue > 0)
         {
@@ -209,6 +211,10 @@ public class BtnCustomizationItem : MonoBehaviour
 			spritePriceIcon.spriteName = spriteNameGem;
             spritePriceIcon.enabled = true;
         }
+        else
+        {
+            spritePriceIcon.enabled = false;
+        }
 
 		// The new-item notification shows only for unlocked items the player has not viewed.
 		if(!argIsLocked && !CustomizationMenu.notificationData.IsBodyItemViewed((int)bodyItem.id))
@@ -222,8 +228,8 @@ public class BtnCustomizationItem : MonoBehaviour
 
 		txtItemIcon.enabled = false;
 		
-		// The image loads asynchronously and OnImageLoad may run after this button is reassigned;
-		// an item without an image URL keeps the icon hidden.
+		// The image loads asynchronously; OnImageLoad ignores an image of an item this button no
+		// longer shows. An item without an image URL keeps the icon hidden.
 		if(bodyItem.textureBundle != null && !string.IsNullOrEmpty(bodyItem.textureBundle.imageUrl))
 		{
 			ImageCacheManager.Instance.GetImage(
@@ -279,6 +285,11 @@ public class BtnCustomizationItem : MonoBehaviour
 
 	void OnImageLoad(ImageCacheManager.ImageCacheData argImageData)
 	{
+		if(_bodyItem == null || argImageData.cacheID != _bodyItem.imageNameKey)
+		{
+			return;
+		}
+
 		if(argImageData.texture != null)
 		{
 			txtItemIcon.enabled = true;
