@@ -314,7 +314,7 @@ public class ChatManager
         else if (response.errorType == ErrorType.PLAYER_NOT_JOINED_ROOM)
         {
             globalChat.OnLeftRoom();
-            ShowErrorAlert(Localization.Get("LOC_ERROR"), Localization.Get("LOC_ERROR_MUTED"));
+            ShowErrorAlert(Localization.Get("LOC_ERROR"), Localization.Get("LOC_ERROR"));
 
             if (isLoginSuccess)
             {
@@ -323,7 +323,7 @@ public class ChatManager
         }
         else
         {
-            ShowErrorAlert(Localization.Get("LOC_ERROR"), Localization.Get("LOC_ERROR_MUTED"));
+            ShowErrorAlert(Localization.Get("LOC_ERROR"), Localization.Get("LOC_ERROR"));
         }
     }
 
