@@ -814,7 +814,7 @@ public class CustomizationCartController : MonoBehaviour
 			{
 				BodyItem bodyItem = null;
 				StaticDataManager.Instance.BodyItem.TryGetValue (equippedItem.itemRefId, out bodyItem);
-				if (bodyItem != null)
+				if (bodyItem != null && equippedItem.state != ItemStateUpdateData.State.E)
 				{
 					arg0.Add (bodyItem);
 				}
