@@ -1001,6 +1001,7 @@ public class CustomizationMenu : Menu
                             BtnCustomizationItem custGo = newGo.GetComponent<BtnCustomizationItem>();
                             custGo.SetSelected(true);
                             currentCustItem = custGo;
+                            callback.parameters[1].value = SelectEquippedColor((int)subCategoryId);
                             callback.parameters[0].value = currentCustItem.ItemId;
                         }
                     }
@@ -1471,7 +1472,7 @@ public class CustomizationMenu : Menu
                 }
                 else if (currentCustItem.PlayerOwns)
                 {
-                    int equippedItemId = WELBEREXUtilities.GetPlayerItem(_currentSubCategory, itemId);
+                    int equippedItemId = WELBEREXUtilities.GetPlayerItem(_currentSubCategory, (int)oldItem.id);
                     if (equippedItemId != 0)
                     {
                         ItemStateUpdateData itemStateUpdateData = new ItemStateUpdateData();
@@ -1497,7 +1498,7 @@ public class CustomizationMenu : Menu
                 }
                 else if (playerOwns)
                 {
-                    int equippedItemId = WELBEREXUtilities.GetPlayerItem(_currentSubCategory, itemId);
+                    int equippedItemId = WELBEREXUtilities.GetPlayerItem(_currentSubCategory, (int)cartItem.id);
                     if (equippedItemId != 0)
                     {
                         ItemStateUpdateData itemStateUpdateData = new ItemStateUpdateData();
