@@ -273,6 +273,7 @@ public class DialogueBox : Window {
             // Page 0 is shown right away. DisplayPage plays the start sound again when the box is
             // active.
             SetUpPages(dialogueData.text);
+            curPage = 0;
             DisplayPage(0);
 
             // Existing option buttons are reused. Extra ones are created or destroyed so the count
@@ -1084,7 +1085,7 @@ public class DialogueBox : Window {
         Vector3 centerOfBox = Vector3.zero;
         Bounds headerBounds = NGUIMath.CalculateAbsoluteWidgetBounds(headerBarImg.transform);
 
-        if (offsetScript.onRight) {
+        if (onRight) {
             centerOfBox = new Vector3(headerBounds.center.x - (headerBounds.size.x / 4.0f), transform.position.y, transform.position.z);
         }
         else {
