@@ -20,6 +20,8 @@ public class DialogueBoxOption : Window
     [SerializeField]
     private UISprite optionCostType;
 
+    private int? bgLeftAnchorBase;
+
     public UIButton Button { get { return optionBtn; } }
     public UILabel dataLbl;
     public UISprite sprOptionsBg;
@@ -30,6 +32,7 @@ public class DialogueBoxOption : Window
 
     public void SetOption(DialogueOptionData dialogueOption, EventDelegate callback)
     {
+        ResetBackgroundAnchor();
         bodyLabel.text = gtVariableTable.FillInString(dialogueOption.text);
 
         // Only labels that reach the cap are switched to wrap; shorter ones keep their natural
@@ -87,6 +90,7 @@ public class DialogueBoxOption : Window
     /// </summary>
     public void SetOption(string text, EventDelegate callback)
     {
+        ResetBackgroundAnchor();
         bodyLabel.text = text;
         SetupOptionIcon(string.Empty);
         SetupCostDisplays(new List<DialogueCostItem>(), string.Empty);
@@ -102,8 +106,7 @@ public class DialogueBoxOption : Window
             optionIcon.spriteName = iconName;
             optionIcon.MakePixelPerfect();
             optionIcon.height = OPTION_ICON_WIDTH;
-            // Anchor offsets only grow here, so calling SetOption twice on one instance widens the
-            // background twice.
+            // Widens the background from its base offset, which SetOption restores on each call.
             sprOptionsBg.leftAnchor.absolute += optionIcon.width;
         }
         else
@@ -112,13 +115,22 @@ public class DialogueBoxOption : Window
         }
     }
 
+    private void ResetBackgroundAnchor()
+    {
+        if (!bgLeftAnchorBase.HasValue)
+        {
+            bgLeftAnchorBase = sprOptionsBg.leftAnchor.absolute;
+        }
+        sprOptionsBg.leftAnchor.absolute = bgLeftAnchorBase.Value;
+    }
+
     private void SetupTimeDuration(DialogueOptionData dialogueOption)
     {
-        if (dialogueOption.displayQuestDuration)
+        if (dialogueOption.displayQuestDuration && dialogueOption.costs.Count == 0)
         {
             dataLbl.text = dialogueOption.questDuration;
-            // Reserves room for the duration text; with the cost branch below both can add, and
-            // the cost text then replaces this one.
+            // Reserves room for the duration text; when a cost is present the cost branch below
+            // reserves room for the cost text instead.
             sprOptionsBg.leftAnchor.absolute += dataLbl.width + DATA_LABEL_PADDING;
         }
     }
@@ -137,7 +149,7 @@ public class DialogueBoxOption : Window
         else
         {
             optionCostType.cachedGameObject.SetActive(false);
-            optionIcon.cachedGameObject.SetActive(false);
+            optionIcon.cachedGameObject.SetActive(!string.IsNullOrEmpty(iconName));
         }
     }
 
