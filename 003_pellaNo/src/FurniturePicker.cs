@@ -74,7 +74,7 @@ public class FurniturePicker : Picker
         itemSelectedCB = itemSelected;
         _removeItemCB = argRemoveItem;
         // Kept for positioning, which shrinks the window by the unused option slots.
-        _countOptions = items.Count;
+        _countOptions = Mathf.Min(items.Count, numItemsAllowed);
         _task = argTaskBubble;
 
         EventDelegate equipDel = new EventDelegate();
