@@ -313,6 +313,7 @@ public class LeaderboardsMenu : Menu
                 if (_loadedItems.Count >= (i + 1))
                 {
                     newItem = _loadedItems[i];
+                    newItem.gameObject.SetActive(true);
                 }
                 else
                 {
@@ -346,7 +347,10 @@ public class LeaderboardsMenu : Menu
 
         _currentTab.gridLeaderboard.Reposition();
 
-        SetFocus(highlightItem);
+        if (highlightItem != null)
+        {
+            SetFocus(highlightItem);
+        }
     }
 
     private void SetupSongList(List<SongLeaderboardPosition> songList)
@@ -365,6 +369,7 @@ public class LeaderboardsMenu : Menu
                 if(_loadedItems.Count >= (i + 1))
                 {
                     newItem = _loadedItems[i];
+                    newItem.gameObject.SetActive(true);
                 }
                 else
                 {
@@ -381,6 +386,10 @@ public class LeaderboardsMenu : Menu
                     ++numPlayerSongs;
                     newItem.SetPlayerEntry();
                 }
+            }
+            else if (_loadedItems.Count >= (i + 1))
+            {
+                _loadedItems[i].gameObject.SetActive(false);
             }
 
         }
