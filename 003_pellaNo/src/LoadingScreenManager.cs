@@ -141,6 +141,10 @@ public class LoadingScreenManager : gtSingleton<LoadingScreenManager>
         {
             // In cinematic mode the screen stays up until the cinematic timer has finished; calls
             // made earlier do nothing, and cinematicActive stays set.
+            if (_cinematicTransition != null && !_cinematicTransition.TimerComplete())
+            {
+                return;
+            }
             if (_cinematicTransition != null && _cinematicTransition.TimerComplete())
             {
                 gtGameManager.instance.transitionInfo.transitionObject.gameObject.SetActive(true);
