@@ -96,6 +96,12 @@ public static class LocalStorageErrorHandler
 				}
 			}
 				break;
+			default:
+				if (doFade)
+				{
+					gtGameManager.FadeOutOnErrorConfirm();
+				}
+				break;
 		}
 	}
 }
