@@ -243,7 +243,7 @@ public class MenuManager : gtSingleton<MenuManager>
 		{
 			menu.UnPause();
 
-			if (menu.IsModal)
+			if (menu.IsModal && WELBEREXGameManager.Instance.SceneCamera)
 			{
 				SetCameraLocked(true);
 			}
@@ -432,7 +432,7 @@ public class MenuManager : gtSingleton<MenuManager>
 
 	/// <summary>
 	/// Reverses SetDepthToTop by subtracting the same base. The non-empty branch uses the new top's
-	/// highestDepth without the +1 that SetDepthToTop added.
+	/// highestDepth plus the same +1 that SetDepthToTop added.
 	/// </summary>
 	private void ResetDepths(MenuObj menuObj)
 	{
@@ -442,7 +442,7 @@ public class MenuManager : gtSingleton<MenuManager>
 
 		if (activeMenus.Count > 0)
 		{
-			depth = activeMenus.Peek().highestDepth;
+			depth = activeMenus.Peek().highestDepth + 1;
 		}
 		else
 		{	
@@ -460,12 +460,15 @@ public class MenuManager : gtSingleton<MenuManager>
 
 	public void Reset()
 	{
-		// CloseMenu returns false when the top menu cannot close, so this loop relies on every
-		// open menu agreeing to close.
+		// CloseMenu returns false when the top menu cannot close; that menu is taken off the stack
+		// anyway, as every menu is destroyed below.
 		while (activeMenus.Count > 0)
 		{
 			Menu topMenu = activeMenus.Peek().menu;
-			CloseMenu(topMenu);
+			if (!CloseMenu(topMenu))
+			{
+				activeMenus.Pop();
+			}
 		}
 
 		List<Menu> regMenus = registeredMenus.ValuesAsList();
