@@ -128,8 +128,8 @@ public class NewsFeedMenu : Menu
 			phoneMenu.PopSubMenu(this);
 		}
 		gameObject.SetActive(false); // hide the window
-		// Reports false even though the menu has been hidden.
-		return false; // return logic's success
+		// Reports true once the menu has been hidden.
+		return true; // return logic's success
 	}
 
 	public override bool Pause()
