@@ -86,10 +86,18 @@ public class NotificationManager : gtSingleton<NotificationManager>
 
     public void Reset()
     {
+        if (curActiveNotification != null)
+        {
+            if (curActiveNotification.window != null && curActiveNotification.window.IsModal && WELBEREXGameManager.Instance.SceneCamera != null)
+            {
+                WELBEREXGameManager.Instance.SceneCamera.SetCameraLocked(false);
+            }
+            curActiveNotification = null;
+        }
+
         while (queuedNotifications.Count > 0)
         {
-            // Entries are cleared without touching curActiveNotification or the camera lock, so
-            // those keep their last state.
+            // Entries are cleared; the active notification and camera lock were released above.
             NotificationObj obj = queuedNotifications.Peek();
             obj.window.Close();
             queuedNotifications.Dequeue();
@@ -121,7 +129,7 @@ public class NotificationManager : gtSingleton<NotificationManager>
                 // animation finishes, not at the moment Close is called.
                 EventDelegate.Add(window.onCloseComplete, new EventDelegate(delegate()
                 {
-                    if(window.IsModal)
+                    if(window.IsModal && WELBEREXGameManager.Instance.SceneCamera != null)
                     {
                         WELBEREXGameManager.Instance.SceneCamera.SetCameraLocked(false);
                     }
@@ -171,7 +179,6 @@ public class NotificationManager : gtSingleton<NotificationManager>
         if (queuedNotifications.Count > 0)
         {
             NotificationObj obj = queuedNotifications.Peek();
-            SetDepthToTop(obj);
             // Do not show while the phone or store menu is active, unless forced.
             bool storeMenuIsActive = gtSingleton<MenuManager>.Instance.InActiveMenus(StoreMenu.Guid);
             bool phoneMenuIsActive = gtSingleton<MenuManager>.Instance.InActiveMenus(PhoneMenu.Guid);
@@ -180,6 +187,7 @@ public class NotificationManager : gtSingleton<NotificationManager>
             if(!storeMenuIsActive && !phoneMenuIsActive || obj.force)
       {
         curActiveNotification = obj;
+        SetDepthToTop(obj);
         obj.window.Open();
         if(obj.window.IsModal && WELBEREXGameManager.Instance.SceneCamera != null)
         {
