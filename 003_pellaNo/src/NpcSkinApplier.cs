@@ -171,7 +171,13 @@ public class NpcSkinApplier : CharacterSkinApplier
 
         AppProtos.UserPublicData data = WELBEREXGameManager.Instance.Player.GetFriendByContactId(contactId);
 
-        // Unless this is a player this will throw a null pointer exception because the data will be null
+        // Unless this is a friend the data will be null, so null is returned after the error is logged
+        if (data == null)
+        {
+            gtLogger.LogError("No friend found with contact id: " + contactId);
+            return null;
+        }
+
         GetBodyItemsFromEquippedBodyItems(data.equippedBodyItems, npc.bodyItems);
         npc.displayName = data.username;
         npc.eyeColor = data.eyeColor;
@@ -229,7 +235,7 @@ public class NpcSkinApplier : CharacterSkinApplier
             // Apply the instrument to the character
             npc.bodyItems.Add(instrumentBI);
         }
-        else if (!equip && instrumentBI != null)
+        else if (!equip && instrumentBI != null && npc != null)
         {
             // Remove the instrument
             npc.bodyItems.Remove(instrumentBI);
