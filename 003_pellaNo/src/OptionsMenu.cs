@@ -372,14 +372,13 @@ public class OptionsMenu : Menu
         argFirstPanel.enabled = true;
         SetAnimation(argFirstAnim, argIsReverse);
         argFirstAnim.Play();
+        if (!argIsReverse)
+        {
+            SetAnimation(closeButtonAnim, argIsReverse);
+            closeButtonAnim.Play();
+        }
         while (argFirstAnim.isPlaying)
         {
-            if (!argIsReverse)
-            {
-                SetAnimation(closeButtonAnim, argIsReverse);
-                closeButtonAnim.Play();
-            }
-
             // The panel is marked dirty on every frame so NGUI rebuilds its geometry while the
             // Animation moves it. Without this, the panel would visibly lag behind the animation.
             argFirstPanel.SetDirty();
@@ -454,6 +453,7 @@ public class OptionsMenu : Menu
     public void OnSettingsPressed()
     {
         CheckCurrentHeader();
+        _currentHeader = btnSettings;
         btnSettings.SetSelected(true);
     }
 
@@ -868,7 +868,7 @@ public class OptionsMenu : Menu
     /// Handles the conflict-box choice. Choosing the account already on this device sends CLIENT
     /// sync with the normal success handlers, which do not restart. Choosing the other account
     /// sends USER sync with the conflict handlers, which restart after syncing friends.
-    /// PlayerLoginValues.Instance.User must be non-null here.
+    /// With no local user, the choice is treated as the other account.
     /// </summary>
     void UserSelectedCb(AppProtos.User argUser, bool argIsFB = false)
     {
@@ -884,7 +884,7 @@ public class OptionsMenu : Menu
         RestFacebookUpdate.Success fbSuccess = null;
         RestGooglePlayUpdate.Success gpSuccess = null;
 
-        if(argUser.id == PlayerLoginValues.Instance.User.id)
+        if(PlayerLoginValues.Instance.User != null && argUser.id == PlayerLoginValues.Instance.User.id)
         {
             userSyncType = AppProtos.UpdateSocialNetworkOauthRequest.UserSyncType.ForceLinkThisUser;
             fbSuccess = OnFacebookUpdateSuccess;
