@@ -153,11 +153,12 @@ public class PhoneHud : Hud {
     public void IncomingPhoneCall(DialogueNodeData incomingCall) {
         curIncomingCall = incomingCall;
 
-        IsDisplayingIncomingCall = true;
+        IsDisplayingIncomingCall = gameObject.activeInHierarchy;
 
         btnImage.MakePixelPerfect();
 
-        _incomingCallCoroutine = StartCoroutine(SetupIncomingPhoneCallCo(curIncomingCall));
+        if (IsDisplayingIncomingCall)
+            _incomingCallCoroutine = StartCoroutine(SetupIncomingPhoneCallCo(curIncomingCall));
 
     }
 
@@ -297,13 +298,12 @@ public class PhoneHud : Hud {
     }
 
     /// <summary>
-    /// Applies curIncomingFeed rather than the incomingFeed argument, in this order: quest events,
-    /// then variable changes, then rewards. A newer feed that arrives before confirmation replaces
-    /// what gets applied.
+    /// Applies the confirmed incomingFeed argument, in this order: quest events, then variable
+    /// changes, then rewards. The current feed is cleared only if it is the one confirmed.
     /// </summary>
     public void VerifiedDialogueOptionSelected(DialogueOptionData dialogueOption, DialogueNodeData incomingFeed) {
-        if (curIncomingFeed != null && curIncomingFeed.options != null && curIncomingFeed.options.Count > 0) {
-            QuestOutcome outcome = curIncomingFeed.options[0].onSelectOutcome;
+        if (incomingFeed != null && incomingFeed.options != null && incomingFeed.options.Count > 0) {
+            QuestOutcome outcome = incomingFeed.options[0].onSelectOutcome;
             for (int i = 0; i < outcome.outcomeEvents.Count; i++) {
                 WELBEREXQuestEventHandler.QuestEvent(outcome.outcomeEvents[i]);
             }
@@ -315,8 +315,10 @@ public class PhoneHud : Hud {
             }
         }
 
-        IsDisplayingIncomingFeed = false;
-        curIncomingFeed = null;
+        if (curIncomingFeed == incomingFeed) {
+            IsDisplayingIncomingFeed = false;
+            curIncomingFeed = null;
+        }
     }
 
     /// <summary>
