@@ -52,11 +52,12 @@ public class PhoneNotificationManager
 
     public void AddNotification(AppType appType, int count)
     {
-        // Negative counts are not checked here, and adding never saves the total count.
+        // Negative counts are not checked here.
         _totalNotificiationCount += count;
         _notificationCount[(int)appType] += count;
         UpdateNotificationIcon(appType);
         SaveNotificationCount(appType);
+        SaveTotalNotificationCount();
     }
 
     public void RemoveNotification(AppType appType, int count)
@@ -76,6 +77,7 @@ public class PhoneNotificationManager
 
         UpdateNotificationIcon(appType);
         SaveNotificationCount(appType);
+        SaveTotalNotificationCount();
     }
 
     public void ClearNotifications(AppType appType)
@@ -90,6 +92,7 @@ public class PhoneNotificationManager
         _notificationCount[(int)appType] = 0;
         UpdateNotificationIcon(appType);
         SaveNotificationCount(appType);
+        SaveTotalNotificationCount();
     }
 
     public void ClearTotalNotificationCount()
