@@ -17,6 +17,6 @@ public class PlayAnimation : MonoBehaviour {
  
     public void Animate(string AnimationName)
     {
-        skeletonAnimation.state.AddAnimation(0, animationName, true, 0);
+        skeletonAnimation.state.AddAnimation(0, AnimationName, true, 0);
     }
 }
