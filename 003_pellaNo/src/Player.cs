@@ -372,10 +372,9 @@ public class Player
 			UpdatePlayerLevelTableValue();
 			
 			CurEnergy = metrics.Energy;
-			// The currencies are cast to int before being stored in long properties, so values
-			// beyond the int range are truncated.
-			CurSoftCurrency = (int)metrics.SoftCurrency;
-			CurHardCurrency = (int)metrics.HardCurrency;
+			// The currencies are stored in long properties without narrowing.
+			CurSoftCurrency = metrics.SoftCurrency;
+			CurHardCurrency = metrics.HardCurrency;
 			CurFame = metrics.Fame;
 			NumFans = metrics.FanCount;
 			
@@ -749,8 +748,14 @@ public class Player
 	
 	public void IncreaseEnergyCap( int energyCapDelta )
 	{
+		bool wasAtCap = CurEnergy >= MaxEnergy;
 		MaxEnergy += energyCapDelta;
 		HandleEnergyRegen();		
+		if ( wasAtCap && CurEnergy < MaxEnergy )
+		{
+			WELBEREXGameManager.Instance.regenPaused = false;
+			WELBEREXGameManager.Instance.TimeToAwardEnergy = gtHelpers.GetUTCTime();
+		}
 		HudManager.Instance.ProgressHud.UpdateEnergy();
 	}
 	
