@@ -71,7 +71,7 @@ public class PlayerLoginValues
         // or a different account counts as new and overwrites the saved id.
         CreateNewUser = true;
         User = user;
-        UserId = user.id;
+        UserId = user != null ? user.id : null;
         if (string.IsNullOrEmpty(UserId) == false)
         {
             if(PlayerPrefs.GetString("playerId").Equals(UserId))
@@ -144,7 +144,7 @@ public class PlayerLoginValues
     {
         CreateNewUser = true;
         User = user;
-        UserId = user.id;
+        UserId = user != null ? user.id : null;
 
         // Check if its debug mode, if is dont't store the userId in player prefs
         string idOverride = PlayerPrefs.GetString("DEBUG_USERID", string.Empty);
