@@ -48,7 +48,7 @@ public class ProfanityFilter
     
     private string ToRegexPattern(string wildcardSearch, bool isWholeWord)
     {
-        string regexPattern = Regex.Escape(wildcardSearch);
+        string regexPattern = Regex.Escape(wildcardSearch).Replace("\\*", "\\w*").Replace("\\?", "\\w");
         
         if (isWholeWord) {
             regexPattern = "\\b" + regexPattern + "\\b";
