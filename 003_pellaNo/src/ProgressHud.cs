@@ -331,10 +331,10 @@ public class ProgressHud : Hud {
 
     void OnReceivedInAppNotification(string msg) {
         int count = 0;
-        // Any message that parses as an integer, even "0", shows the badge; ShowHideHSNotification
+        // A message that parses as a positive integer shows the badge; ShowHideHSNotification
         // rechecks the count when the session ends.
         if (int.TryParse(msg, out count)) {
-            helpShiftNotificationGo.SetActive(true);
+            helpShiftNotificationGo.SetActive(count > 0);
         }
     }
 
