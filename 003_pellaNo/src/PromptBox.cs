@@ -45,7 +45,7 @@ public class PromptBox : Window
 		// Detached from the window root first so it is no longer counted as a child while
 		// destruction is pending.
 		transform.parent = null;
-		Destroy(this);
+		Destroy(gameObject);
 	}
 
 	public void Init(string body)
