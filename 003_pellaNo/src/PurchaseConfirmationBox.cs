@@ -122,6 +122,7 @@ public class PurchaseConfirmationBox : Window
 		if(but1click == null || but2click == null) 
 		{
 			isVideoReward = false;
+			timer = gtHelpers.GetUTCTime().AddSeconds(aliveTime);
 			button1.gameObject.SetActive(false);
 			button2.gameObject.SetActive(false);
 		}
@@ -192,7 +193,10 @@ public class PurchaseConfirmationBox : Window
 			{
 				// Body rewards load their image from the cache; currency and energy rewards use a
 				// fixed sprite instead. For other types bodyItem may be null.
-				GetTextureImage(bodyItem);
+				if(bodyItem != null)
+				{
+					GetTextureImage(bodyItem);
+				}
 				break;
 			}
 		case AwardableEnum.Cash:
