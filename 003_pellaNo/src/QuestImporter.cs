@@ -383,17 +383,17 @@ public class QuestImporter : gtStaticComponent<QuestImporter>
 
 						if (!questData.absoluteTime)
 						{
-							// Examples: 7200 seconds gives "2 HRS"; 172800 seconds has an Hours
-							// component of 0 and gives "2 DAYS". Absolute-time quests get the flag
+							// Examples: 7200 seconds gives "2 HRS"; 172800 seconds is a whole
+							// number of days and gives "2 DAYS". Absolute-time quests get the flag
 							// and icon but no duration text.
 							TimeSpan ts = TimeSpan.FromSeconds(questData.failTime);
-							if (ts.Hours < 1)
+							if (ts.Days >= 1 && ts.Ticks % TimeSpan.TicksPerDay == 0)
 							{
 								retval.questDuration = ts.Days.ToString() + " DAYS";
 							}
 							else
 							{
-								retval.questDuration = ts.Hours.ToString() + " HRS";
+								retval.questDuration = ts.TotalHours.ToString() + " HRS";
 							}
 						}
 					}
