@@ -18,6 +18,8 @@ public class RealEstateInfo : MonoBehaviour
     [SerializeField] UISprite travelCostImg;
     [SerializeField] UISprite travelBtnImg;
 
+    string travelBtnSpriteName;
+
 	public void AssignProperty(OwnableProperty property, EventDelegate callback)
 	{
         // Reads the first entry without a check, so a property with an empty locations list throws
@@ -27,9 +29,12 @@ public class RealEstateInfo : MonoBehaviour
         // we need the root location for the name so we grab that here.
 		Location realLocation = pellaNo.GameSystems.Location.GetRootLocation(propertyLocation.locationId);
 
-		// realLocation is dereferenced here before the null check below, so that check only guards
+		// realLocation is checked here for the header, and the null check below guards
 		// the price and travel section.
-		headerLbl.text = string.Format("{0}: {1}", Localization.Get(realLocation.locationName), Localization.Get(propertyLocation.locationName));
+		if (realLocation != null)
+		{
+			headerLbl.text = string.Format("{0}: {1}", Localization.Get(realLocation.locationName), Localization.Get(propertyLocation.locationName));
+		}
         // Clearing the old handlers lets the same widget be reassigned to another property without
         // the earlier callback also firing on click.
         if (travelBtn.onClick.Count > 0)
@@ -76,6 +81,10 @@ public class RealEstateInfo : MonoBehaviour
                 if (locked || !meetsLevelReq || hasVarLockAccess)
                 {
                     travelBtn.isEnabled = false;
+                    if (travelBtnSpriteName == null)
+                    {
+                        travelBtnSpriteName = travelBtnImg.spriteName;
+                    }
                     travelBtnImg.spriteName = "icn_Lock";
                     NGUITools.SetActive(travelCostImg.gameObject, false);
                     NGUITools.SetActive(travelCostLbl.gameObject, false);
@@ -84,6 +93,13 @@ public class RealEstateInfo : MonoBehaviour
                 else
                 {
                     travelBtn.isEnabled = true;
+                    if (travelBtnSpriteName != null)
+                    {
+                        travelBtnImg.spriteName = travelBtnSpriteName;
+                        travelBtnImg.MakePixelPerfect();
+                    }
+                    NGUITools.SetActive(travelCostImg.gameObject, true);
+                    NGUITools.SetActive(travelCostLbl.gameObject, true);
 
                     Cost travelCost = null;
                     // TryGetValue leaves travelCost null for an unknown costId; then the button is
