@@ -780,9 +780,13 @@ public class StaticDataManager
   {
     UIBoot.Instance.IncLoadingProgressForAppProtos ();
     _goal = goal;
-    // The map is sized to the goal count but filled nowhere in this class, so GetGoal throws
-    // KeyNotFoundException unless something else fills it.
+    // The map is sized to the goal count and filled by id, so GetGoal throws
+    // KeyNotFoundException only for an unknown id.
     _goalMap = new Dictionary<uint, Goal>(_goal.Count);
+    for (int i = 0; i < _goal.Count; i++)
+    {
+      _goalMap.Add(_goal[i].goalId, _goal[i]);
+    }
   }
 
   private void OnProjectLoaded(List<Project> project)
