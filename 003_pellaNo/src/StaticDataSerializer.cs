@@ -13,9 +13,15 @@ public class StaticDataSerializer<Type>
 	        byte[] buff=new byte[4];
 	        fstream.Read(buff,0,4);
 
-            Type dataRetrieved = (Type)StaticDataManager.Instance.MySerializer.DeserializeWithLengthPrefix(fstream, null, typeof(Type), ProtoBuf.PrefixStyle.Fixed32, 0);
-
-            fstream.Close();
+            Type dataRetrieved;
+            try
+            {
+                dataRetrieved = (Type)StaticDataManager.Instance.MySerializer.DeserializeWithLengthPrefix(fstream, null, typeof(Type), ProtoBuf.PrefixStyle.Fixed32, 0);
+            }
+            finally
+            {
+                fstream.Close();
+            }
 
             return dataRetrieved;
         }
@@ -35,12 +41,17 @@ public class StaticDataSerializer<Type>
 
             var dataRetrieved = new System.Collections.Generic.List<Type>();
 
-            foreach (Type val in StaticDataManager.Instance.MySerializer.DeserializeItems<Type>(fstream, ProtoBuf.PrefixStyle.Fixed32, 0))
+            try
             {
-                dataRetrieved.Add(val);
+                foreach (Type val in StaticDataManager.Instance.MySerializer.DeserializeItems<Type>(fstream, ProtoBuf.PrefixStyle.Fixed32, 0))
+                {
+                    dataRetrieved.Add(val);
+                }
             }
-
-            fstream.Close();
+            finally
+            {
+                fstream.Close();
+            }
 
             return dataRetrieved;
         }
