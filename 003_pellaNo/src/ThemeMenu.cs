@@ -23,6 +23,8 @@ public class ThemeMenu : Menu
     private List<BtnTheme> themes;
     [SerializeField]
     private List<UISprite> themeSplitters;
+    private int baseBgHeight = -1;
+    private Vector3 basePos;
     /// <summary>
     /// Where the tutorial's prompt and arrow point at the themes.
     /// </summary>
@@ -224,9 +226,17 @@ public class ThemeMenu : Menu
         for(; i < themeChoices.Count && i < themes.Count; ++i)
         {
             themes[i].gameObject.SetActive(true);
+            if (i > 0) themeSplitters[i-1].gameObject.SetActive(true);
             themes[i].SetInfo(themeChoices[i], CreateBtnDel(themeChoices[i]));
         }
 
+        if (baseBgHeight < 0)
+        {
+            baseBgHeight = background.height;
+            basePos = gameObject.transform.localPosition;
+        }
+        background.height = baseBgHeight;
+        gameObject.transform.localPosition = basePos;
         // Each slot's share of the background height, excluding the header. For example, a
         // background of 400 with a header of 100 and 3 slots gives 100 per slot.
         float bgHeight = ((background.height - headerLabel.height)/themes.Count);
@@ -236,9 +246,8 @@ public class ThemeMenu : Menu
         for(; i < themes.Count; ++i)
         {
             themes[i].gameObject.SetActive(false);
-            // Assumes the splitter above slot i sits at index i-1, so this requires at least one
-            // filled slot; with no scenes, i is 0 and this index is -1.
-            themeSplitters[i-1].gameObject.SetActive(false);
+            // Assumes the splitter above slot i sits at index i-1; slot 0 has no splitter above it.
+            if (i > 0) themeSplitters[i-1].gameObject.SetActive(false);
             int newHeight = (int)(background.height - bgHeight);
             background.height = newHeight;
             pos.y -= (bgHeight/2f);
