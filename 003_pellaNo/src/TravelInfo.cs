@@ -15,6 +15,9 @@ public class TravelInfo : MonoBehaviour
     [SerializeField] UISprite travelBtnImg;
     [SerializeField] UILabel travelCostLbl;
     [SerializeField] UISprite travelCostImg;
+
+    // Sprite the travel button showed before the lock sprite replaced it.
+    string travelBtnSpriteName;
     /// <summary>
     /// Where the tutorial's arrow points at West Hollywood's row.
     /// </summary>
@@ -68,12 +71,23 @@ public class TravelInfo : MonoBehaviour
                 travelBtn.isEnabled = false;
                 NGUITools.SetActive(travelCostImg.gameObject, false);
                 NGUITools.SetActive(travelCostLbl.gameObject, false);
+                if (travelBtnSpriteName == null && travelBtnImg.spriteName != "icn_Lock")
+                {
+                    travelBtnSpriteName = travelBtnImg.spriteName;
+                }
                 travelBtnImg.spriteName = "icn_Lock";
                 travelBtnImg.MakePixelPerfect();
             }
             else
             {
                 travelBtn.isEnabled = true;
+                NGUITools.SetActive(travelCostImg.gameObject, true);
+                NGUITools.SetActive(travelCostLbl.gameObject, true);
+                if (travelBtnSpriteName != null)
+                {
+                    travelBtnImg.spriteName = travelBtnSpriteName;
+                    travelBtnImg.MakePixelPerfect();
+                }
 
                 Cost travelCost = null;
                 // When no cost exists for costId, the button stays enabled but gets no callback.
