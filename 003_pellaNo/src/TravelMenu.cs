@@ -169,7 +169,7 @@ public class TravelMenu : Menu
 
         this.gameObject.SetActive(false);
 
-        return false;
+        return true;
     }
 
     /// <summary>
