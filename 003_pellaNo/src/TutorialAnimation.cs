@@ -88,11 +88,15 @@ public class TutorialAnimation : MonoBehaviour
 				tutorialAnimation.transform.parent= animationMarker.transform.parent;
 				// Every child also takes the layer of the marker's parent, because the prefab's
 				// own children keep their original layers.
-				WELBEREXUtilities.SetLayerRecursively( tutorialAnimation.gameObject, animationMarker.transform.parent.gameObject.layer );
+				WELBEREXUtilities.SetLayerRecursively( tutorialAnimation.gameObject, animationMarker.transform.parent != null ? animationMarker.transform.parent.gameObject.layer : animationMarker.gameObject.layer );
 				// The scale is reset after re-parenting, so the prefab appears at unit scale under
 				// the new parent.
 				tutorialAnimation.transform.localScale  = Vector3.one;
 				tutorialAnimation.marker          = animationMarker;
+			}
+			else
+			{
+				gtLogger.LogError( "Unable to load tutorial animation " + prefabPath );
 			}
 		}
 		else
