@@ -221,8 +221,8 @@ public class WELBEREXTutorialManager : MonoBehaviour
 			bool foundTask = false;
 			// Zero means no analytics step for this task. Only a nonzero value is logged, and only
 			// when not resuming, so a restore never re-logs a step. The numbers are analytics step
-			// ids, not enum values: ExplainContacts logs 22 just as ExitCloset does, and 25, 32
-			// and 41 to 44 are never sent from here.
+			// ids, not enum values: ExplainContacts logs 32, and 25 and 41 to 44 are never sent
+			// from here.
 			int tutorialStepComplete = 0;
 			// StartTask loops so one case can redirect to another task: a case sets foundTask
 			// false and a new tutorialTask, and the switch runs again. Every redirect chain must
@@ -698,7 +698,7 @@ public class WELBEREXTutorialManager : MonoBehaviour
 						PromptUser (Localization.Get ("LOC_TUT_HEADER_15B"), Localization.Get ("LOC_TUT_BODY_15B"), momsGarageFriendMarker);
 						currentAnimation = TutorialAnimation.CreateTutorialArrowDownAnimation (uiPhoneMarker);
 
-						tutorialStepComplete = 22;
+						tutorialStepComplete = 32;
 						break;
 					}
 				case TutorialTask.PointOutContactsApp : 
