@@ -162,10 +162,12 @@ public class UiManager : gtSingleton<UiManager>
         gtGameManager.instance.OnFadeInDone -= FadeInDoneCb;
         gtGameManager.instance.OnSceneLoaded -= SceneLoadedCb;
 
-        // PickerManager and LoadingScreenManager are created in Init but not destroyed here.
+        // Every manager created in Init is destroyed here.
         gtSingleton<HudManager>.Destroy();
         gtSingleton<MenuManager>.Destroy();
         gtSingleton<NotificationManager>.Destroy();
+        gtSingleton<PickerManager>.Destroy();
+        gtSingleton<LoadingScreenManager>.Destroy();
 
         if (UiRoot2d)
             GameObject.Destroy(this.UiRoot2d.gameObject);
