@@ -78,6 +78,10 @@ public class WELBEREXDialogueWindow : BaseDialogueWindow
 	        {
 	            dialogueBubble.Close();
 	        }
+	        if (ActiveDialogueNode == null)
+	        {
+	            return;
+	        }
 	        
 	        AppProtos.Npc npc = new AppProtos.Npc();
 	        CharacterFactoryComponent component = GetNPC();
@@ -110,7 +114,7 @@ public class WELBEREXDialogueWindow : BaseDialogueWindow
 	                        dialogueBubble.Open();
 	                    }
 	                }
-	            ), ActiveDialogueNode.givesProject);
+	            ), false);
 	            
 	            EventDelegate.Add(dialogueBox.onDialogueBoxComplete, new EventDelegate(
 	                delegate()
