@@ -69,7 +69,7 @@ public class WELBEREXManualDialogueWindow : WELBEREXDialogueWindow
 	{
         GameObject prefabWindow = (GameObject)Resources.Load("Prefabs/UI/Windows/chat_box");
         WELBEREXManualDialogueWindow dialogueWindow = Create(prefabWindow.GetComponent<WELBEREXDialogueUIObject>(), "manual_dialogue_window", null);
-        dialogWindowGo = GameObject.Instantiate(dialogueWindow.gameObject);
+        dialogWindowGo = dialogueWindow.gameObject;
 
 		//Window 1
 		string dialogBody = audDialog.body;
