@@ -17,12 +17,13 @@ public class WELBEREXPlateContainer : gtUIObject
 
 	public void ClearContent()
 	{
-		// Destroy is deferred to the end of the frame, so the children are still counted and
-		// indexed until then.
+		// Destroy is deferred to the end of the frame, so the children are detached below to stop
+		// them being counted and indexed until then.
 		for(int i=0; i<rectTransform.childCount; i++)
 		{
 			GameObject.Destroy(rectTransform.GetChild(i).gameObject);
 		}
+		rectTransform.DetachChildren();
 
 		activePlateCount = 0;
 		selectedPlate = -1;

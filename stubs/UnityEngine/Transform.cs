@@ -178,6 +178,13 @@ namespace UnityEngine
 			return current;
 		}
 
+		/// <summary>Unparents all children.</summary>
+		public void DetachChildren()
+		{
+			foreach (Transform c in children.ToArray())
+				c.SetParent(null);
+		}
+
 		/// <summary>Moves this transform first among its siblings.</summary>
 		public void SetAsFirstSibling()
 		{
