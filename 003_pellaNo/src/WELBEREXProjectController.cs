@@ -230,7 +230,7 @@ public class WELBEREXProjectController : DefaultProjectController {
     /// </summary>
     public override bool SelectRandomRole(SProjectRole role, int minTime, float fameModifier) {
         float fame = 0;
-        return WELBEREXGameManager.Instance.Player.Level >= role.levelReq && role.timeSeconds >= minTime && fame + fameModifier >= role.fameMin && (role.fameMax != 0 || fame + fameModifier <= role.fameMax);
+        return WELBEREXGameManager.Instance.Player.Level >= role.levelReq && role.timeSeconds >= minTime && fame + fameModifier >= role.fameMin && (role.fameMax == 0 || fame + fameModifier <= role.fameMax);
     }
 
     /// <summary>
