@@ -49,7 +49,7 @@ public class WELBEREXProjectHud : gtUIObject {
             Location location = pellaNo.Manager.gtGameManager.currentLocation;
             if (location != null && !string.IsNullOrEmpty(location.LocationName) && locationText != null) {
                 locationText.text.text = location.LocationName;
-            } else {
+            } else if (locationText != null) {
                 locationText.text.text = "Unknown";
             }
         } else {
