@@ -183,6 +183,11 @@ public class WELBEREXQuestEventHandler {
                             break; //exit on finidng, to prevent plaing a Privomex animation.
                         }
                     }
+                    else
+                    {
+                        gtLogger.LogError("No NPC id was given to play an animation on.");
+                        break;
+                    }
             }
             else if (animTarget == "player")
             {
