@@ -14,6 +14,8 @@ public class WatchVideoWindow : Window
 
 	private static readonly string prefabPath = string.Empty;
 
+	private bool awaitingVideo;
+
 
 	/// <summary>
 	/// Returns null when no prefab loads from prefabPath, so callers must check the result before
@@ -66,8 +68,13 @@ public class WatchVideoWindow : Window
 	
 	void OnVideoFetched(bool argIsSuccess)
 	{
-		// The spinner stops on both success and failure, so a failed fetch leaves the spinner
-		// hidden and the play button hidden as well.
+		if (!awaitingVideo)
+		{
+			return;
+		}
+		awaitingVideo = false;
+
+		// The spinner stops on both success and failure; a failed fetch shows the play button again.
 		TweenRotation tween = sprLoading.GetComponent<TweenRotation>();
 		tween.enabled = false;
 		sprLoading.enabled = false;
@@ -85,7 +92,7 @@ public class WatchVideoWindow : Window
 		}
 		else
 		{
-
+			LoadingIsActive(false);
 		}
 	}
 		
@@ -106,6 +113,7 @@ public class WatchVideoWindow : Window
 			// repeatedly while a fetch is pending.
 			AdManager.adPrefetchVideoSuccess -= OnVideoFetched;
 			AdManager.adPrefetchVideoSuccess += OnVideoFetched;
+			awaitingVideo = true;
 			AdManager.Instance.PreFetchVideo();
 
 			// The play button stays hidden until OnVideoFetched reports back or the window closes.
