@@ -94,7 +94,14 @@ public class CharacterFactoryComponent : MonoBehaviour
             if(tmpPrefabRef != null)
             {
                 DisplayPrefab = tmpPrefabRef;
-                Destroy(displayPrefabInstance);
+                if(displayPrefabInstance != null)
+                {
+                    displayPrefabInstance.transform.SetParent(null);
+                    if(Application.isPlaying)
+                        Destroy(displayPrefabInstance);
+                    else
+                        DestroyImmediate(displayPrefabInstance);
+                }
                 displayPrefabInstance = null;
             }
         }
@@ -118,7 +125,12 @@ public class CharacterFactoryComponent : MonoBehaviour
 		{
 			if(displayPrefabInstance != null)
 			{
-				Destroy(displayPrefabInstance);
+				displayPrefabInstance.transform.SetParent(null);
+				if(Application.isPlaying)
+					Destroy(displayPrefabInstance);
+				else
+					DestroyImmediate(displayPrefabInstance);
+				displayPrefabInstance = null;
 			}
 			wasProjectNPC = IsProjectNPC;
 		}
@@ -286,6 +298,7 @@ public class CharacterFactoryComponent : MonoBehaviour
 							else
 							{
 								DestroyImmediate(child);
+								i--;
 							}
 						}
 					}
