@@ -64,6 +64,7 @@ namespace pellaNo.GameSystems
                     else
                     {
                         DestroyImmediate(go);
+                        --i;
                     }
 
                 }
