@@ -94,6 +94,7 @@ namespace pellaNo.GameSystems
                     else
                     {
                         DestroyImmediate(go);
+                        --i;
                     }
 
                 }
