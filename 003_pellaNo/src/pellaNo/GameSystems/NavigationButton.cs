@@ -76,11 +76,12 @@ namespace pellaNo.GameSystems
 				if ( childOptionsHandler != null )
 				{
 					DestroyImmediate( childOptionsHandler.gameObject );
+					--i;
 				}
 			}
 
-			// The lock is recomputed from startLocked on every refresh, so a lock set through
-			// SetLocked lasts only until the next refresh.
+			// The lock is recomputed from startLocked on every refresh. SetLocked stores its value
+			// in startLocked, so the lock lasts across refreshes.
 			locked = startLocked;
 			int optionCount = GetNumAvailableOptions();
 			// A button with no reachable destination locks itself, unless it is set to always show
@@ -237,13 +238,14 @@ namespace pellaNo.GameSystems
 		}
 		public void SetLocked( bool _locked )
 		{
+			startLocked = _locked;
 			if ( _locked == locked )
 				return;
 			locked = _locked;
-			// The old visual is destroyed with deferred Destroy, so it still exists during the
-			// refresh below and is matched by name there.
+			// The old visual is destroyed immediately, so the refresh below creates a new one
+			// instead of reusing it.
 			if ( entranceButtonFlashScene )
-				Destroy( entranceButtonFlashScene.gameObject );
+				DestroyImmediate( entranceButtonFlashScene.gameObject );
 			RefreshNavButton();
 		}
 
