@@ -285,6 +285,7 @@ namespace pellaNo.GameSystems
 				List<AppProtos.Reward> rewards = gtStaticComponent<gtTaskManager>.Instance.DisplayedTaskRewardsById[this.Definition.Id].rewards;
 
 				for(int i = 0; i < rewards.Count; i++){
+					var quantity = rewards[i].quantity;
 					// Type 4 is handled as energy and capped so the reward never pushes energy
 					// past the maximum.
 					if (rewards[i].type == (AppProtos.AwardableEnum)4)
@@ -296,9 +297,9 @@ namespace pellaNo.GameSystems
 						if (generateQuantity >= WELBEREXGameManager.Instance.Player.MaxEnergy)
 						{
 							var cappedQuantity = WELBEREXGameManager.Instance.Player.MaxEnergy - WELBEREXGameManager.Instance.Player.CurEnergy;
-							// This writes the capped amount back into the shared displayed-reward
-							// list, so later reads see the reduced quantity.
-							rewards[i].quantity = cappedQuantity;
+							// The capped amount is kept locally, so the shared displayed-reward
+							// list keeps its full quantity.
+							quantity = cappedQuantity;
 							// if add the cappedQuantity (ie 0) we don't need to create any energy, so continue
 							if (cappedQuantity == 0) continue;
 						}
@@ -306,7 +307,7 @@ namespace pellaNo.GameSystems
 
 					gtStaticComponent<gtRewardManager>.Instance.GenerateReward(gameObject.transform.position, 
 						rewards[i].type, 
-						rewards[i].quantity, -1, "task reward");
+						quantity, -1, "task reward");
 				}
 			}
 			else
