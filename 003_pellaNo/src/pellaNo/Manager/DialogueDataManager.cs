@@ -364,7 +364,10 @@ namespace pellaNo.Manager
         protected override void Cleanup()
         {
             m_dialogueTrees.Clear();
-            m_saveData.m_activeDialogueTrees.Clear();
+            if (m_saveData != null)
+            {
+                m_saveData.m_activeDialogueTrees.Clear();
+            }
 
             base.Cleanup();
         }
