@@ -301,10 +301,9 @@ namespace pellaNo.Manager
                         case EProjectStage.WaitForOpening:
                             stageEnd = projectInstance.basicData.stageStartedTime + projectInstance.basicData.workingStageDuration;
 
-                            // This stage compares the millisecond clock with a sum built from the
-                            // same seconds fields the Working case uses, so the two cases measure
-                            // stage end in different units.
-                            if( gtTimer.CurrentRealTimeInMilliseconds >= stageEnd )
+                            // This stage compares the same seconds clock with a sum built from the
+                            // same seconds fields the Working case uses.
+                            if( gtTimer.CurrentRealTime >= stageEnd )
                             {
                                 SucceedProjectStage( projectInstance );
                             }
@@ -518,8 +517,8 @@ namespace pellaNo.Manager
         }
 
         /// <summary>
-        /// Only the first definition with the id is removed. Only working scenes are deregistered
-        /// here, while AddProjectDefs also registered audition scenes.
+        /// Only the first definition with the id is removed. Working and audition scenes are
+        /// deregistered here, matching what AddProjectDefs registered.
         /// </summary>
         public void RemoveProjectDefs( int id )
         {
@@ -541,6 +540,11 @@ namespace pellaNo.Manager
                 for (var j = 0; j < projectDef.GetNumWorkingScenes(); ++j)
                 {
                     gtGameScenes.DeRegisterProjectWithScene(projectDef.name, projectDef.GetWorkingSceneName(j));
+                }
+                SProjectStage auditionStage = projectDef.auditionStage;
+                for (var j = 0; j < auditionStage.numScenes; ++j)
+                {
+                    gtGameScenes.DeRegisterProjectWithScene(projectDef.name, auditionStage.scenes[j].name);
                 }
             }
         }
