@@ -90,11 +90,13 @@ namespace pellaNo.Manager
                 m_commandCallbacks[m_currentBuffer] = callback;
             }
             else
+            {
                 m_commandPool.Release(m_activeCmdBuffer);
+                m_activeCmdBuffer = m_commandPool.GetEnd();
+            }
 
-            // Returns success even when Init failed and the buffer was released, so callers cannot
-            // see a bad command list.
-            return BlErrorCode.kSuccess;
+            // Returns the Init result, so callers can see a bad command list.
+            return result;
         }
 
         public void DoCommand()
@@ -208,8 +210,8 @@ namespace pellaNo.Manager
                 return result;
             }
 
-            // Throws InvalidCastException if the JSON root is an object rather than an array.
-            commands = (List<object>)Json.Deserialize(textAsset.text);
+            // Null if the JSON root is an object rather than an array.
+            commands = Json.Deserialize(textAsset.text) as List<object>;
 
             if (commands == null)
                 return gtLogger.LogError(DEBUG_CHANNEL.MANAGERS, BlErrorCode.kBadData, string.Format("Could not parse json for command list: {0}", resourceName));
