@@ -55,17 +55,6 @@ namespace pellaNo.Manager
                 return null;
             }
 
-            // Duplicates are decided by CompareButton, which compares type, primary object, up,
-            // down and objectIsButton. UID and the sprite list are not part of it.
-            for(int i = 0; i < m_buttons.Count; i++)
-            {
-                if(CompareButton(m_buttons[i], buttonInfo))
-                {
-                    gtLogger.LogWarning("managers", "Duplicate button found");
-                    return null;
-                }
-            }
-
             // When there is no up sprite, the down sprite is moved into the up slot. From here on,
             // up always holds the visible state and down is zero for single-state buttons.
             if(buttonInfo.up == 0)
@@ -77,6 +66,17 @@ namespace pellaNo.Manager
             else if(buttonInfo.down == 0)
             {
                 buttonInfo.hasSingleState = true;
+            }
+
+            // Duplicates are decided by CompareButton, which compares type, primary object, up,
+            // down and objectIsButton. UID and the sprite list are not part of it.
+            for(int i = 0; i < m_buttons.Count; i++)
+            {
+                if(CompareButton(m_buttons[i], buttonInfo))
+                {
+                    gtLogger.LogWarning("managers", "Duplicate button found");
+                    return null;
+                }
             }
 
             // The array is sized to the sprite list, but filling stops at the first null. Every
@@ -241,6 +241,8 @@ namespace pellaNo.Manager
             else
             {
                 upStateSprites = sceneObject.GetSprites(down, kMaxSpritesPerButton);
+                buttonInfo.up = down;
+                buttonInfo.down = 0;
                 buttonInfo.hasSingleState = true;
             }
 
@@ -494,6 +496,8 @@ namespace pellaNo.Manager
                     downName = name.Replace("_inactive", "_active");
                 else if (name.Contains("_off"))
                     downName = name.Replace("_off", "_on");
+                else if (name.Contains("_up"))
+                    downName = name.Replace("_up", "_down");
                 else
                     downName = name.Replace("_normal", "_down");
 
@@ -1098,6 +1102,8 @@ namespace pellaNo.Manager
 							|| ((!m_buttons[i].hasSingleState) && m_buttons[i].secondaryObject.gameObject == pEvent.Target))
 						{
 							RemoveButton(m_buttons[i].UID);
+							wasRemoved = true;
+							break;
 						}
 					}
 					else if(m_buttons[i].primaryObject.gameObject == pEvent.Target
@@ -1174,6 +1180,11 @@ namespace pellaNo.Manager
 					{
 						break;
 					}
+
+					activeButton.buttonObjects[i].RemoveCallbacks(ETouchEvent_Type.Up, OnTouchUpButton);
+					activeButton.buttonObjects[i].RemoveCallbacks(ETouchEvent_Type.Off, OnTouchOff);
+					activeButton.buttonObjects[i].AddCallback(ETouchEvent_Type.Up, OnTouchUpButton, activeButton.pUserData);
+					activeButton.buttonObjects[i].AddCallback(ETouchEvent_Type.Off, OnTouchOff, activeButton.pUserData);
 				}
 			}
 
@@ -1218,8 +1229,9 @@ namespace pellaNo.Manager
             }
 
             if (!m_activeButton.CompareButtons(pEvent.Target)
-                && !m_activeButton.primaryObject.gameObject == pEvent.Target
-                && !m_activeButton.secondaryObject.gameObject == pEvent.Target)
+                && m_activeButton.primaryObject.gameObject != pEvent.Target
+                && (m_activeButton.secondaryObject == null
+                    || m_activeButton.secondaryObject.gameObject != pEvent.Target))
             {
                 return;
             }
@@ -1428,6 +1440,7 @@ namespace pellaNo.Manager
                     if (obj.GetComponent<Renderer>().sortingLayerID > drawLayer)
                     {
                         buttonIndex = i;
+                        drawLayer = obj.GetComponent<Renderer>().sortingLayerID;
                         drawOrder = obj.GetComponent<Renderer>().sortingOrder;
                         touchData.hasSpriteTouch = gtEventManager.CheckSpriteTouch(obj, touchPosActive, ref touchData.spriteName);
                     }
