@@ -392,8 +392,8 @@ namespace pellaNo.Manager
 				if (HasExclusiveTouch())
 				{
 					// With an exclusive touch, a nested object under the screen point may take the
-					// selection. The position is still converted with the original object's camera
-					// before the index is switched.
+					// selection. The position is converted with the nested object's camera before
+					// the index is switched.
 					Objects.gtSceneObject lastobj = activeSceneObjectList[selectedElement].CheckLocalObjects(viewportTouchPosition);
 					if (lastobj != null)
 					{
@@ -402,10 +402,10 @@ namespace pellaNo.Manager
 							Objects.gtSceneObject obj = activeSceneObjectList[loop];
 							if (obj == lastobj)
 							{
-								if (activeSceneObjectList[selectedElement].IsHudElement)
+								if (obj.IsHudElement)
 									touchPos = GetInputPosition(gtCameraManager.Hud);
-								else if (activeSceneObjectList[selectedElement].GameSceneCamera != null)
-									touchPos = GetInputPosition(activeSceneObjectList[selectedElement].GameSceneCamera);
+								else if (obj.GameSceneCamera != null)
+									touchPos = GetInputPosition(obj.GameSceneCamera);
 								selectedElement = loop;
 								break;
 							}
@@ -452,10 +452,10 @@ namespace pellaNo.Manager
 		{
 			// The list may have shrunk since touch-down, for example through destroy callbacks,
 			// leaving the index out of range. The state is then reset and the event dropped.
-			// CurrentSelection becomes 0, not -1.
+			// CurrentSelection becomes -1.
 			if (currentTouchInfo.CurrentSelection >= activeSceneObjectList.Count)
 			{
-				currentTouchInfo.CurrentSelection = 0;
+				currentTouchInfo.CurrentSelection = -1;
 				currentTouchInfo.HasMouseDown = false;
 				currentTouchInfo.LastTouch = Vector3.zero;
 				currentTouchInfo.hasSpriteTouch = false;
@@ -526,7 +526,7 @@ namespace pellaNo.Manager
 			// Same stale-index guard as in HandleTouchMove.
 			if (currentTouchInfo.CurrentSelection >= activeSceneObjectList.Count)
 			{
-				currentTouchInfo.CurrentSelection = 0;
+				currentTouchInfo.CurrentSelection = -1;
 				currentTouchInfo.HasMouseDown = false;
 				currentTouchInfo.LastTouch = Vector3.zero;
 				currentTouchInfo.hasSpriteTouch = false;
