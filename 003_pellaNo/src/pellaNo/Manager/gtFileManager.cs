@@ -136,8 +136,14 @@ namespace pellaNo.Manager
 			if (gtHelpers.GetBitState(fileHeader.fileFlag, kBlFileHeaderFlags_Compressed))
 			{
 				// Passes fileSize from the header; if Uncompress returns null, nothing is appended
-				// and kSuccess is still returned.
+				// and an error is returned.
 				byte[] temp = blCompression.Uncompress(inputBuffer, fileHeader.fileSize, ECompressionType.ZLib);
+				if (temp == null)
+				{
+					inputBuffer.EndRead();
+					gtBufferManager.FreeBuffer(inputBuffer);
+					return gtLogger.LogError("managers", BlErrorCode.kEndOfFile, string.Empty);
+				}
 				if (temp != null)
 				{
 					buffer.EnsureCapacity(temp.Length);
