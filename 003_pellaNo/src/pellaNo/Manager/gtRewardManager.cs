@@ -139,7 +139,7 @@ namespace pellaNo.Manager
 							reward.source = source;
                         
 							// The object is tracked even when there is no level marker parent to
-							// attach it to; in that case it is never initialized or capped.
+							// attach it to; in that case it is initialized but not capped.
 							rewardObjects.Add( reward );
 
 							if( gtSingleton<UiManager>.Instance.LevelMarkersTrans != null )
@@ -170,6 +170,10 @@ namespace pellaNo.Manager
 									}
 								}
 							}	// UI manager is active in scene
+							else
+							{
+								reward.Initialize( rewardAmount, type );
+							}
 						}	// instantiation loop
 					}	// Have a prefab defined in code to load here
 					else
