@@ -332,7 +332,7 @@ namespace pellaNo.Manager
                 // remaining duration. Milliseconds are turned into seconds before the cooldown is
                 // added: 5,000,000 ms becomes 5,000 s, and with a cooldown of 600 the value is
                 // 5,600. totalClicks goes back to 0 for the next round.
-                completedTask.Add(task.uniqueId, taskSaveData);
+                completedTask[task.uniqueId] = taskSaveData;
                 taskSaveData.cooldownLeft = (uint)((dispTask.dateLastCompleted / 1000) + task.cooldown);
                 taskSaveData.totalClicks = 0;
             }
