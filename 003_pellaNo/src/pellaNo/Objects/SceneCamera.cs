@@ -263,6 +263,11 @@ public class SceneCamera : MonoBehaviour
 	
 	public void Update()
 	{
+		if (isHudCamera)
+		{
+			return;
+		}
+		
 		// Adjust camera size based on zoom
 		sceneCamera.orthographicSize = cameraMovementBounds.extents.y - zoomValue;
 		sceneCamera.orthographicSize = Mathf.RoundToInt(sceneCamera.orthographicSize);
