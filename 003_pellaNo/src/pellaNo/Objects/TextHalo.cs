@@ -31,6 +31,10 @@ public class TextHalo
 
 	public void Destroy()
 	{
+		for ( System.Int32 i = 0; i < this.elements.Count; ++i )
+		{
+			UnityEngine.Object.Destroy( this.elements[ i ].gameObject );
+		}
 		this.elements.Clear();
 		this.elements = null;
 
@@ -101,6 +105,9 @@ public class TextHalo
 			}
 
 			this.elements[ oldestElemIdx ].RemoveText();
+			UnityEngine.Object.Destroy( this.elements[ oldestElemIdx ].gameObject );
+			this.elements.RemoveAt( oldestElemIdx );
+			--this.numActive;
 		}
 
 		// now add new element
