@@ -30,7 +30,7 @@ namespace pellaNo.Objects
 
 		/// <summary>
 		/// Each entry must be a Dictionary&lt;string, object&gt;. The error code returned by each
-		/// command's Init is not checked, so this always reports success.
+		/// command's Init is checked, and the first failure is returned.
 		/// </summary>
 		public BlErrorCode Init( List<object> jsonCmds )
 		{
@@ -39,7 +39,11 @@ namespace pellaNo.Objects
 			for ( Int32 cmd = 0; cmd < jsonCmds.Count; cmd++ )
 			{
 				gtCommand command = new gtCommand();
-				command.Init( (Dictionary< string, object>)jsonCmds[ cmd ] );
+				BlErrorCode initResult = command.Init( (Dictionary< string, object>)jsonCmds[ cmd ] );
+				if ( initResult != BlErrorCode.kSuccess )
+				{
+					return initResult;
+				}
 				this.commands.Add( command );
 			}
 			return BlErrorCode.kSuccess;
