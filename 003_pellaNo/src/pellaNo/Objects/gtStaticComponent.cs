@@ -31,7 +31,10 @@ namespace pellaNo.Objects
 		public override void SceneObjectDestroyed()
 		{
 			// Clears the static reference so Exists becomes false after the instance is destroyed.
-			gtStaticComponent<T>.s_pInstance = (T)((object)null);
+			if (object.ReferenceEquals(gtStaticComponent<T>.s_pInstance, this))
+			{
+				gtStaticComponent<T>.s_pInstance = (T)((object)null);
+			}
 			base.SceneObjectDestroyed();
 		}
 		
