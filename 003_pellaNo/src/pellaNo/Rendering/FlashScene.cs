@@ -926,9 +926,9 @@ namespace pellaNo.Rendering {
 				for(int j = 0; j < slot.customizations.Count; j++) {
 					if(slot.customizations[j].uuid == gtHelpers.Hash(customizationSelected)) {
 						selectedCustomization = j;
-						// The same offset as in randomization: entry 0 stays 0 and entry j > 0
-						// becomes j + 1, so the second entry is never passed as index 1.
-						if(selectedCustomization > 0) {
+						// With default sprites index 0 is the None option, so entry j is passed
+						// as j + 1; without them the index addresses customizations directly.
+						if(sceneData.defaultSprites.Length > 0) {
 							selectedCustomization++;
 						}
 						
@@ -1209,20 +1209,18 @@ namespace pellaNo.Rendering {
 				
 				if(!currentSprite.sprite.isMarker) {
 					for(int j=0; j< currentSprite.sprite.verts.Length; j++) {
-						// Here each vertex uses Vector2.zero, the sprite origin, not its own
-						// verts[j], so every vertex of a quad gets the same position. In play mode
-						// the flip is also applied twice: once inside the play-mode branch and
-						// again below.
+						// Each vertex is transformed from its own verts[j]. In play mode parallax
+						// is applied before the flip, which is applied once below.
 						Matrix2x3.Matrix2x3Multiply(ref tempMatrix, defaultTransform, currentTransform.transform);
 						if(Application.isPlaying) {
-							Matrix2x3.Matrix2x3Multiply(ref tempMatrix, flipTransform, tempMatrix);
+							tempMatrix.Cw.x = CalcParallaxPos(tempMatrix.Cw.x, currentTransform.parallax);
 						}
 						
 						if(flipTransform != Matrix2x3.identity) {
 							tempMatrix = flipTransform * tempMatrix;
 						}
 						
-						Matrix2x3.Vector2Multiply(ref tempVec2, tempMatrix, Vector2.zero);
+						Matrix2x3.Vector2Multiply(ref tempVec2, tempMatrix, currentSprite.sprite.verts[j]);
 						
 						vert[vIndex].Set(tempVec2.x - gameObjectOffset.x,
                                          tempVec2.y + gameObjectOffset.y,
@@ -1240,10 +1238,9 @@ namespace pellaNo.Rendering {
 								Matrix2x3 mrkTmpMatrix = Matrix2x3.zero;
 								Matrix2x3.Matrix2x3Multiply(ref mrkTmpMatrix, defaultTransform, currentTransform.transform);
 								if(flipTransform != Matrix2x3.identity) {
-									// This multiplies by tempMatrix, not by mrkTmpMatrix, so when
-									// a flip is active the cached original position comes from
-									// whatever tempMatrix last held.
-									Matrix2x3.Matrix2x3Multiply(ref mrkTmpMatrix, flipTransform, tempMatrix);
+									// This multiplies by mrkTmpMatrix, so when a flip is active
+									// the cached original position is the flipped marker origin.
+									Matrix2x3.Matrix2x3Multiply(ref mrkTmpMatrix, flipTransform, mrkTmpMatrix);
 								}
 								Matrix2x3.Vector2Multiply(ref mrkVec2, mrkTmpMatrix, Vector2.zero);
 								
@@ -2451,7 +2448,7 @@ namespace pellaNo.Rendering {
 									Matrix2x3 mrkTmpMatrix = Matrix2x3.zero;
 									Matrix2x3.Matrix2x3Multiply(ref mrkTmpMatrix, defaultTransform, currentTransform.transform);
 									if(flipTransform != Matrix2x3.identity) {
-										Matrix2x3.Matrix2x3Multiply(ref mrkTmpMatrix, flipTransform, tempMatrix);
+										Matrix2x3.Matrix2x3Multiply(ref mrkTmpMatrix, flipTransform, mrkTmpMatrix);
 									}
 									Matrix2x3.Vector2Multiply(ref mrkVec2, mrkTmpMatrix, Vector2.zero);
 									
@@ -2490,8 +2487,10 @@ namespace pellaNo.Rendering {
 				
 				if(currentSprite.isTextField) {
 					Matrix2x3.Matrix2x3Multiply(ref tempMatrix, defaultTransform, currentTransform.transform); // originalM = default(flashFromGL) since no camera matrix changes
-					// Unlike the other paths, parallax is applied here in the editor too.
-					tempMatrix.Cw.x = CalcParallaxPos(tempMatrix.Cw.x, currentTransform.parallax);
+					// As in the other paths, parallax is applied only in play mode.
+					if(Application.isPlaying) {
+						tempMatrix.Cw.x = CalcParallaxPos(tempMatrix.Cw.x, currentTransform.parallax);
+					}
 					
 					if(flipTransform != Matrix2x3.identity) {
 						Matrix2x3.Matrix2x3Multiply(ref tempMatrix, flipTransform, tempMatrix);
