@@ -38,6 +38,8 @@ namespace pellaNo.Rendering
         UIRenderer uiRenderer = null;
         [SerializeField] Vector3 originalScale = Vector3.one;
         [NonSerialized] bool initialized = false;
+        [NonSerialized] Mesh builtMesh = null;
+        [NonSerialized] bool spriteReferenceHeld = false;
         [SerializeField] bool scaledFor2x = false;
 
         public string[] spriteNameList;
@@ -142,11 +144,10 @@ namespace pellaNo.Rendering
                 if (spriteType == SpriteTypes.NINE_PATCH) {
                     Rect newTouchArea = base.TouchArea;
                     Vector3 scale = transform.lossyScale;
-                    // The growth uses scale.y for both height and width, so a non-uniform scale
-                    // resizes width by the vertical factor. For example, with height 100 and
-                    // scale.y 1.5, the offset is 150 - 100 = 50.
+                    // The growth uses scale.y for height and scale.x for width. For example, with
+                    // height 100 and scale.y 1.5, the offset is 150 - 100 = 50.
                     float offsetHeight = (newTouchArea.height * scale.y - newTouchArea.height);
-                    float offsetWidth = (newTouchArea.width * scale.y - newTouchArea.width);
+                    float offsetWidth = (newTouchArea.width * scale.x - newTouchArea.width);
                     newTouchArea.height += offsetHeight;
                     newTouchArea.width += offsetWidth;
                     
@@ -161,6 +162,11 @@ namespace pellaNo.Rendering
                         newTouchArea.y -= offsetHeight / 2;
                     } else if (anchor == SceneCamera.Alignments.MIDDLE_RIGHT) {
                         newTouchArea.x -= offsetWidth;
+                        newTouchArea.y -= offsetHeight / 2;
+                    } else if (anchor == SceneCamera.Alignments.UPPER_LEFT) {
+                        newTouchArea.y -= offsetHeight;
+                    } else if (anchor == SceneCamera.Alignments.MIDDLE_CENTER) {
+                        newTouchArea.x -= offsetWidth / 2;
                         newTouchArea.y -= offsetHeight / 2;
                     }
                     return newTouchArea;
@@ -230,6 +236,7 @@ namespace pellaNo.Rendering
             this.spriteNameList = spriteNames;
 
             if (Application.isPlaying) {
+                StoredSprite previousSprite = this.spriteReferenceHeld ? this.storedSpriteRef : null;
                 if (String.IsNullOrEmpty(this.atlas)) {
                     // When no atlas name is given, the first atlas known to the game manager is
                     // used.
@@ -261,8 +268,8 @@ namespace pellaNo.Rendering
             		StoredSprite storedSprite = this.currentAtlas.StoreNewSprite(new StoredSprite(info), null);
 
 					this.storedSpriteRef = storedSprite;
-					// Each Create adds one reference to the stored sprite; SceneObjectDestroyed
-					// removes one.
+					// Each Create adds one reference to the stored sprite and drops the one taken by
+					// the previous Create; SceneObjectDestroyed removes one.
 					this.storedSpriteRef.AddReference();
 					gtSpriteRenderer.AddSpriteToRenderer(storedSprite.sprites[0], this);
             	} else if (this.spriteType == SpriteTypes.THREE_PATCH) {
@@ -317,6 +324,10 @@ namespace pellaNo.Rendering
 	            	gtSpriteRenderer.AddSpriteToRenderer(9, storedSprite.sprites, this);
 				}
             	
+            	if (previousSprite != null) {
+            		previousSprite.RemoveReference();
+            	}
+            	this.spriteReferenceHeld = true;
             	this.SetMaterial(this.currentAtlas.AtlasMaterial);
 			}
 			this.updateUVsFlag = true;
@@ -343,6 +354,14 @@ namespace pellaNo.Rendering
 		{
 			this.spriteType = spriteType;
 			this.spriteMeshFilter = this.GetComponent<MeshFilter>();
+            if (this.builtMesh) {
+                if (Application.isPlaying) {
+                    Destroy(this.builtMesh);
+                }
+                else {
+                    DestroyImmediate(this.builtMesh);
+                }
+            }
             Mesh mesh = null;
             if (!Application.isPlaying) {
                 this.spriteMeshFilter.sharedMesh = new Mesh();
@@ -352,6 +371,7 @@ namespace pellaNo.Rendering
                 this.spriteMeshFilter.mesh = new Mesh();
                 mesh = this.spriteMeshFilter.mesh;
             }
+            this.builtMesh = mesh;
 
             List<int> triangles = new List<int>();
 
@@ -517,7 +537,8 @@ namespace pellaNo.Rendering
 		public void UpdateColour(Color newColour)
 		{
             // Colour and position updates pass RealDimensions, while UpdateDimension passes the
-            // new value. The colour given here is not stored in the color field.
+            // new value. The colour given here is stored in the color field.
+            this.color = newColour;
             gtSpriteRenderer.UpdateSprite(this, transform.position, this.RealDimensions, newColour, this.anchor);
 		}
 
