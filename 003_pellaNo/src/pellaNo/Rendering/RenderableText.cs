@@ -150,6 +150,7 @@ namespace pellaNo.Rendering
             // currText holds the text after any inserted error markers, so those markers are kept
             // when rebuilding with the new font.
             ResetCharacters(currText);
+            gtFontRenderer.UpdateText(this, textPosition, color, anchor, textAlign, maxWidth, lineSpacing);
         }
 
         /// <summary>
@@ -189,6 +190,25 @@ namespace pellaNo.Rendering
                 }
             }
             
+            //Create the characters
+            int curPos = 0;
+            characters.Clear();
+            
+            // ConsumeCharacter may skip control codes and may return null for a code that ends the
+            // string.
+            while(curPos < text.Length)
+            {
+                SCharacterInfo chInfo;
+                // Passed by ref because an icon that cannot be found makes ConsumeCharacter insert
+                // error text. The loop then goes on over the longer string.
+                curPos = ConsumeCharacter(ref text, curPos, out chInfo);
+                if(chInfo != null)
+                {
+                    characters.Add(chInfo);
+                }
+                
+            }
+
             textMeshFilter.mesh = new Mesh();
             if( gtGameManager.instance && 
                 gtGameManager.instance.CurrentRenderer != gtGameManager.GfxDeviceRenderer.kGfxRendererD3D11)
@@ -219,25 +239,6 @@ namespace pellaNo.Rendering
             textMeshFilter.mesh.RecalculateBounds();
             textMeshFilter.mesh.RecalculateNormals();
             
-            //Create the characters
-            int curPos = 0;
-            characters.Clear();
-            
-            // ConsumeCharacter may skip control codes and may return null for a code that ends the
-            // string.
-            while(curPos < text.Length)
-            {
-                SCharacterInfo chInfo;
-                // Passed by ref because an icon that cannot be found makes ConsumeCharacter insert
-                // error text. The loop then goes on over the longer string.
-                curPos = ConsumeCharacter(ref text, curPos, out chInfo);
-                if(chInfo != null)
-                {
-                    characters.Add(chInfo);
-                }
-                
-            }
-
             // Stores the text after any error insertions, not the text passed in.
             currText = text;
         }
@@ -422,9 +423,12 @@ namespace pellaNo.Rendering
                     if(iconInfo == null)
                     {
                         string iconTxt = " ***Error. Couldn't load sprite: \"";
-                        // Error text is inserted before the name and a closing quote after it.
+                        // The control code is removed, then error text is inserted before the name
+                        // and a closing quote after it.
                         // Returning newPos makes the caller draw the message and the name as
                         // normal characters.
+                        charString = charString.Remove(curPos, newPos - curPos);
+                        newPos = curPos;
                         charString = charString.Insert(newPos, iconTxt);
                         charString = charString.Insert(newPos + iconStrSize + iconTxt.Length, "\"***");
                         return newPos;
@@ -527,9 +531,9 @@ namespace pellaNo.Rendering
                     }
                 }
 
-                // A code that runs past the end of the string gives no character. The caller's
-                // loop then stops, because curPos is at or past the length.
-                if(newPos > charString.Length)
+                // A code that reaches or runs past the end of the string gives no character. The
+                // caller's loop then stops, because curPos is at or past the length.
+                if(newPos >= charString.Length)
                 {
                     characterInfo = null;
                     return newPos;
