@@ -152,11 +152,11 @@ namespace pellaNo.Rendering
 
             
             // Rewards spawned in the lower third are launched up harder, at 2–3 times
-            // maxLaunchSpeed.y. The x range here has both ends equal, so x is fixed at
-            // -maxLaunchSpeed.x.
+            // maxLaunchSpeed.y. The x range spans -maxLaunchSpeed.x to maxLaunchSpeed.x, as for
+            // other rewards.
             if (currentPosition.y < -sceneHeight * 0.33f)
             {
-                velocity.x = gtHelpers.Random_NextInt(-1 * (int)maxLaunchSpeed.x, -1 * (int)maxLaunchSpeed.x);
+                velocity.x = gtHelpers.Random_NextInt(-1 * (int)maxLaunchSpeed.x, (int)maxLaunchSpeed.x);
                 velocity.y = gtHelpers.Random_NextInt( (int)maxLaunchSpeed.y * 2, (int)maxLaunchSpeed.y * 3);
             } 
             else 
