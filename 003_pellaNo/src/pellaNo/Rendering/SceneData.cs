@@ -242,7 +242,7 @@ namespace pellaNo.Rendering
 					{
 						SSpriteHeader sheader = flashScene.GetSceneData().defaultSprites[i];
 						
-						if (this.displayedCustomizations.ContainsKey( sheader.spriteName ) && !((S_SelectedCustomization)this.displayedCustomizations[sheader.spriteName]).isSelected)
+						if (sheader != null && this.displayedCustomizations.ContainsKey( sheader.spriteName ) && !((S_SelectedCustomization)this.displayedCustomizations[sheader.spriteName]).isSelected)
 						{
 							SSpriteInfo defSpriteInfo = SSpriteInfo.CreateFromSpriteHeader ( sheader );
 							
@@ -283,7 +283,7 @@ namespace pellaNo.Rendering
 							{
 								SSpriteHeader sheader = flashScene.GetSceneData().defaultSprites[j];
 								
-								if (sheader.spriteName == this.spriteNames[i])
+								if (sheader != null && sheader.spriteName == this.spriteNames[i])
 								{
 									Color finalCustomColour = Color.white;
 									
@@ -608,8 +608,8 @@ namespace pellaNo.Rendering
 						
 						String[] tokens = sheader.spriteName.Split('$');
 						// A name of the form "sprite$slot" must name a slot that has already been
-						// seen. Otherwise the customization bit is cleared and loading throws,
-						// leaving the pooled buffer unreleased.
+						// seen. Otherwise the customization bit is cleared, the pooled buffer is
+						// released and loading throws.
 						if ( tokens.Length == 2 ) {
 							bool find = false;
 							foreach ( SCustomizationSlot checkSlot in slots ) {
@@ -622,6 +622,8 @@ namespace pellaNo.Rendering
 							
 							if ( !find ) {
 								gtHelpers.SetBitState( ref bitState, 2, false );
+								buffer.EndRead( );
+								gtBufferManager.FreeBuffer( buffer );
 								throw new gtException( "Missing catagory which should already exist! This is a CSV error. Ensure your catagories and sprite_name$catgory match one anorther!" );
 							}
 						}
@@ -722,6 +724,11 @@ namespace pellaNo.Rendering
 			
 			for( int index = 0; index < this.defaultSprites.Length; index++ )
 			{
+				if ( this.defaultSprites[index] == null )
+				{
+					continue;
+				}
+				
 				byte[] imageData = null;
 				
 				this.spriteList[index] = SSpriteInfo.CreateFromExternalSpriteData( SSpriteInfo.GetBLSPName(this.defaultSprites[index].spriteWidth, this.defaultSprites[index].spriteHeight, (uint)this.defaultSprites[index].hashValue, gtLocalizationManager.GetCurrentLanguageCode()), out imageData, true );
