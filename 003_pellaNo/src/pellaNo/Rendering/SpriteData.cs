@@ -176,13 +176,12 @@ namespace pellaNo.Rendering
 			sprite.imgDataIndex = buffer.Index;
 			
 			int rawImgDataSz = buffer.ReadInt32( );
-			// A negative length is treated as corrupt input. The buffer is returned to the pool
-			// here, and the method returns null with imageData also null.
+			// A negative length is treated as corrupt input. The buffer is left to the caller,
+			// and the method returns null with imageData also null.
 			if ( rawImgDataSz < 0 ) 
 			{
 				imageData = null;
-				gtBufferManager.FreeBuffer( buffer );
-				gtLogger.LogError( "rendering", "rawImgDataSz was less than Zero during creation of external sprite with hash name {0}", sprite.hashName );
+				gtLogger.LogError( "rendering", "rawImgDataSz was less than Zero during creation of external sprite with hash name {0}", sprite.hashVal );
 				return null;
 			}
 			imageData = buffer.ReadBytes( rawImgDataSz );
