@@ -639,6 +639,36 @@ namespace pellaNo.Rendering
                     }
                 }
             }
+
+            if (storedSprite.spriteType == RenderableSprite.SpriteTypes.THREE_PATCH ||
+                storedSprite.spriteType == RenderableSprite.SpriteTypes.NINE_PATCH)
+            {
+                bool isNinePatch = storedSprite.spriteType == RenderableSprite.SpriteTypes.NINE_PATCH;
+                int combinedWidth = storedSprite.sprites[0].spriteWidth + storedSprite.sprites[1].spriteWidth + storedSprite.sprites[2].spriteWidth;
+                int combinedHeight = storedSprite.sprites[0].spriteHeight;
+                if (isNinePatch)
+                {
+                    combinedHeight += storedSprite.sprites[3].spriteHeight + storedSprite.sprites[6].spriteHeight;
+                }
+
+                uint combinedHash = 0;
+                for (int i = 0; i < (isNinePatch ? 9 : 3); ++i)
+                {
+                    combinedHash += (uint)storedSprite.sprites[i].hashVal;
+                }
+
+                uint blockHash = (uint)gtHelpers.Hash(combinedHash.ToString());
+                for (int j = 0; j < writtenCoords.Count; ++j)
+                {
+                    if (writtenCoords[j].imgDataHash == blockHash &&
+                        writtenCoords[j].w == combinedWidth &&
+                        writtenCoords[j].h == combinedHeight)
+                    {
+                        writtenCoords.RemoveAt(j);
+                        break;
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -725,6 +755,7 @@ namespace pellaNo.Rendering
                                 gtLogger.Log("rendering", "Generated manually from w_h_hash");
                             }
                             gtBufferManager.FreeBuffer(buffer);
+                            writtenCoords.Remove(newSpriteCoordinates);
                             return false;
                         }
 
@@ -887,6 +918,10 @@ namespace pellaNo.Rendering
                             AddSpriteToAtlasBlind(indivSprite, newX, newY);
                         }
                     }
+                    else
+                    {
+                        SetSpriteUVsToCoordinates(new SpriteCoordinates(newX, newY, indivSprite), indivSprite);
+                    }
                 }
 
                 return foundSpace;
@@ -1018,6 +1053,10 @@ namespace pellaNo.Rendering
                         {
                             AddSpriteToAtlasBlind(indivSprite, newX, newY);
                         }
+                    }
+                    else
+                    {
+                        SetSpriteUVsToCoordinates(new SpriteCoordinates(newX, newY, indivSprite), indivSprite);
                     }
                 }
                 #endregion
