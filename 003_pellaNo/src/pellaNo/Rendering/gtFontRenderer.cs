@@ -151,6 +151,8 @@ namespace pellaNo.Rendering
 
 						if (i == renderText.Characters.Count - 1) {
 							// End very last line.
+							if (cursorPos.x > overallWidth)
+								overallWidth = cursorPos.x;
 							StartNewLine(renderText, character.sprite.Dimensions.y + lineSpacing + maxLineOffset, ref cursorPos, cursorPositions, currentLineCursorPositions);
 							currentLineCursorPositions.Clear();
 							maxLineOffset = 0;
@@ -163,7 +165,7 @@ namespace pellaNo.Rendering
 						bool lineBreak = false;
 						bool appliedLineBreak = false;
 						// See if we need to break this line due to width overflow.
-						if (maxWidth > 0 && (character.character == ' ' || canSplitWord)) {
+						if (maxWidth > 0 && character.character != '\n' && (character.character == ' ' || canSplitWord)) {
 							// Check for overflow by assuming word ends right now.
 							if (character.character == ' ' && i >= renderText.Characters.Count - 1) {
 								appliedLineBreak = true;
@@ -205,11 +207,9 @@ namespace pellaNo.Rendering
 						}
 						else if (character.character == '\n') {
 							appliedLineBreak = true;
-							// A final newline gets no placeholder here; the positioning loop below
-							// indexes cursorPositions by character, so this case can leave the
-							// list one short.
-							if (i < renderText.Characters.Count - 1)
-								cursorPositions.Add(Vector2.zero);
+							// Every newline gets a placeholder; the positioning loop below
+							// indexes cursorPositions by character.
+							cursorPositions.Add(Vector2.zero);
 
 							// Line break character, compute.
 							lineBreak = true;
@@ -232,6 +232,8 @@ namespace pellaNo.Rendering
 
 							if (i == renderText.Characters.Count - 1) {
 								// End very last line.
+								if (cursorPos.x > overallWidth)
+									overallWidth = cursorPos.x;
 								StartNewLine(renderText, renderText.FontSize + lineSpacing + maxLineOffset, ref cursorPos, cursorPositions, currentLineCursorPositions);
 								currentLineCursorPositions.Clear();
 								maxLineOffset = 0;
@@ -281,7 +283,7 @@ namespace pellaNo.Rendering
 				}
 
 				// Do positioning of each character.
-				renderText.Bounds = new Rect(centerOffset.x, centerOffset.y, maxWidth, overallHeight);
+				renderText.Bounds = new Rect(centerOffset.x, centerOffset.y, maxWidth > 0 ? maxWidth : overallWidth, overallHeight);
 
 				for (int i = 0; i < renderText.Characters.Count; i++) {
 					SCharacterInfo character = renderText.Characters[i];
