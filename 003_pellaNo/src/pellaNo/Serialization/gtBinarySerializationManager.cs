@@ -78,6 +78,18 @@ namespace pellaNo.Serialization
                 // This also garantees that the data is a save file.
                 SFileHeader fileHeader      = new SFileHeader();
                 errorCode                   = fileHeader.Read(preaderBuffer);
+                if(errorCode == BlErrorCode.kSuccess && fileHeader.dataCode != dataCode)
+                {
+                    errorCode               = gtLogger.LogError("serialization", BlErrorCode.kBadDataCode);
+                }
+                else if(errorCode == BlErrorCode.kSuccess && fileHeader.version != version)
+                {
+                    errorCode               = gtLogger.LogError("serialization", BlErrorCode.kBadVersion);
+                }
+                else if(errorCode == BlErrorCode.kSuccess && timestamp > 0 && fileHeader.timestamp != timestamp)
+                {
+                    errorCode               = gtLogger.LogError("serialization", BlErrorCode.kBadTimestamp);
+                }
                 if(errorCode != BlErrorCode.kSuccess)
                 {
                     preaderBuffer.EndRead();
@@ -277,6 +289,8 @@ namespace pellaNo.Serialization
                 return gtLogger.LogError("serialization", BlErrorCode.kReadFailed);
             }
 
+            try
+            {
             // Get a binary reader to easily read the file
             BinaryReader reader             = new BinaryReader(fileStream);
 
@@ -329,6 +343,11 @@ namespace pellaNo.Serialization
 
             fileStream.Close();
             return BlErrorCode.kSuccess;
+            }
+            finally
+            {
+                fileStream.Close();
+            }
         }
 
         /// <summary>
@@ -389,6 +408,8 @@ namespace pellaNo.Serialization
             // Open a writter to write to 
             gtFileStream fileStream         = new gtFileStream(path, FileMode.Create);
 
+            try
+            {
             // Go ahead a get a BinaryWriter to easily write binary data
             BinaryWriter writer             = new BinaryWriter(fileStream);
 
@@ -422,6 +443,11 @@ namespace pellaNo.Serialization
 
             fileStream.Close();
             return BlErrorCode.kSuccess;
+            }
+            finally
+            {
+                fileStream.Close();
+            }
         }
 
         public override void Init(string saveFile, int maxSerializationSection, int saveSlotIndex = 0, ESaveMethod saveMethod = ESaveMethod.kPlayerPref)
