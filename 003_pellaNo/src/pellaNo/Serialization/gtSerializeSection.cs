@@ -327,7 +327,7 @@ namespace pellaNo.Serialization
       }
       catch( Exception e)
       {
-        throw new gtException( "Failed to deserialize " + type.Name + " in gtSerializationSection", e);
+        throw new gtException( "Failed to deserialize " + (type != null ? type.Name : typeName) + " in gtSerializationSection", e);
       }
     }
 
