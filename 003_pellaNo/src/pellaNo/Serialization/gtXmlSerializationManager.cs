@@ -247,6 +247,7 @@ namespace pellaNo.Serialization
 						//create a new instance of the object and set it to the section.
 						section.ObjectData = (pObject = new T());
 					}
+					section.Version = version;
         }
         else
         {
@@ -313,9 +314,10 @@ namespace pellaNo.Serialization
 					//Spin through the list and save all the serizliable objects.
 					for( int i = 0; i < sectionList.Count && i < this.maxSerializationSection; ++i)
 					{
-						// Each call overwrites error, so only the last section's result is
-						// returned.
-						error = this.writer.AddSection( sectionList[i]);
+						// The first failing section's result is kept and returned.
+						BlErrorCode sectionError = this.writer.AddSection( sectionList[i]);
+						if( error == BlErrorCode.kSuccess)
+							error = sectionError;
 					}
 				}
 				//Finish the write.
