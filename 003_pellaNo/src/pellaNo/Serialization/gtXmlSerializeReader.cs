@@ -105,11 +105,16 @@ namespace pellaNo.Serialization
 		public override void Destroy()
 		{
 			// Consumes the closing SaveData tag before closing the file.
-			this.xmlReader.ReadEndElement();
-
-			this.xmlReader.Close();
-			this.xmlReader = null;
-			this.NumSections = 0;
+			try
+			{
+				this.xmlReader.ReadEndElement();
+			}
+			finally
+			{
+				this.xmlReader.Close();
+				this.xmlReader = null;
+				this.NumSections = 0;
+			}
 		}
 	}
 }
