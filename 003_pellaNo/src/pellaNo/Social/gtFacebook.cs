@@ -80,10 +80,11 @@ namespace pellaNo.Social
 
 		public void Login( List<string> permissions, FacebookResponse callback = null)
 		{
-			// When already logged in, the previously stored callback is invoked and the one passed
-			// in is neither stored nor called.
+			// When already logged in, the callback passed in is stored and invoked immediately.
 			if(FB.IsLoggedIn)
 			{
+				m_callback = callback;
+
 				if( m_callback != null)
 				{
 					m_callback( EFBResponseType.LoginComplete, null);
