@@ -165,6 +165,7 @@ namespace pellaNo.Social
 				friendDesc = new SFriendDesc();
 				friendDesc.type = friendType;
 				friendDesc.friendID = friendId;
+				m_friendList.Add( friendDesc);
 			}
 			friendDesc.displayName = name; //update the name if it has changed since we last checked
 		}
