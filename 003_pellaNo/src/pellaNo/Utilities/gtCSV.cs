@@ -91,7 +91,7 @@ namespace pellaNo.Utilities {
 					// the call.
 					args[i] = args[i].Replace("\"", "\"\"");
 				}
-				if (args[i].Contains(",")) {
+				if (args[i].Contains(",") || args[i].Contains("\"")) {
 					ret += "\"" + args[i] + "\",";
 				}
 				else {
@@ -115,7 +115,8 @@ namespace pellaNo.Utilities {
 		// helper functions
 		//
 		private static List<string> ParseCSVLine(string line) {
-			// A quote toggles quoted mode and is never copied. A backslash copies the next
+			// A quote toggles quoted mode and is not copied, except that two quotes in a row
+			// inside quotes give one quote. A backslash copies the next
 			// character as is. Inside quotes, commas are kept as text.
 			List<string> outputList = new List<string>();
 			string currString = string.Empty;
@@ -136,7 +137,13 @@ namespace pellaNo.Utilities {
 					break;
 
 				case '\"':
-					readIgnoreChars = !readIgnoreChars;
+					if (readIgnoreChars && i + 1 < line.Length && line[i + 1] == '\"') {
+						currString += c;
+						++i;
+					}
+					else {
+						readIgnoreChars = !readIgnoreChars;
+					}
 					break;
 
 				case '\\' :
