@@ -86,10 +86,10 @@ namespace UnityEngine
 			get { return pendingLevel != null; }
 		}
 
-		/// <summary>True while a coroutine waits on a WWW that is not done.</summary>
+		/// <summary>True while a WWW request has not ended (a coroutine may yield it or poll it each frame).</summary>
 		public static bool WaitingForWWW
 		{
-			get { return coroutines.Exists(co => !co.finished && co.waitFor is WWW && !((WWW)co.waitFor).isDone); }
+			get { return WWW.AnyRunning; }
 		}
 
 		/// <summary>True while a coroutine waits on WaitForSeconds or an Invoke is pending.</summary>

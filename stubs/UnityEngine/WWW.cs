@@ -5,6 +5,7 @@ using System.IO;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -14,6 +15,7 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient(new SocketsHttpHandler { ResponseHeaderEncodingSelector = (name, request) => Encoding.Latin1 });
 
+		static int running;
 		readonly string requestUrl;
 		volatile bool done;
 		string failure;
@@ -30,6 +32,7 @@ namespace UnityEngine
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
 			requestUrl = url;
+			Interlocked.Increment(ref running);
 			Task.Run(() => Fetch(url, postData, headers));
 		}
 
@@ -93,7 +96,14 @@ namespace UnityEngine
 			finally
 			{
 				done = true;
+				Interlocked.Decrement(ref running);
 			}
+		}
+
+		/// <summary>True while a request has not ended, whether or not a coroutine yields it.</summary>
+		internal static bool AnyRunning
+		{
+			get { return running > 0; }
 		}
 
 		/// <summary>The requested URL.</summary>

@@ -226,9 +226,9 @@ namespace pellaNo.Web
 			}
 
             url = url.Trim();
-			// This replaces the configured game path instead of adding to it. The leading '/' is
-			// doubled when callers pass "/msg/...", giving "//msg/...".
-			resource = '/' + url;
+			// This replaces the configured game path; callers that need it pass it in url. A
+			// leading '/' on url is dropped so that "/msg/..." is not doubled.
+			resource = '/' + url.TrimStart('/');
 		
 			return BlErrorCode.kSuccess;
 		}
@@ -267,9 +267,8 @@ namespace pellaNo.Web
 
                 if (bodyData != null)
                 {
-                    // This is the string's character count, not its UTF-8 byte count, so non-ASCII
-                    // bodies report a length different from the bytes sent.
-                    SendHeader("Content-Length", bodyData.Length);
+                    // This is the UTF-8 byte count, matching the bytes sent.
+                    SendHeader("Content-Length", System.Text.Encoding.UTF8.GetByteCount(bodyData));
                 }
                 else
                 {
@@ -319,8 +318,8 @@ namespace pellaNo.Web
                 return BlErrorCode.kBadOperation;
             }
 
-            // Recorded with unscaledTime, but the timeout test compares against Time.time, so the
-            // two clocks differ once time scale or pauses apply.
+            // Recorded with unscaledTime, and the timeout test uses the same clock, so time scale
+            // and pauses do not affect it.
             launchTime = Time.unscaledTime;
 			StartCoroutine(WaitForRequest(request));
 
@@ -328,8 +327,9 @@ namespace pellaNo.Web
 		}
 		
 		IEnumerator WaitForRequest(WWW requestInProgress) {
-            // Runs once before the yield, so the progress callback fires at most once per request.
-            if (requestInProgress != null && requestInProgress.bytesDownloaded > lastBytesDownloaded)
+			while (requestInProgress != null && !requestInProgress.isDone) {
+            // Runs every frame while the request is in progress, reporting new bytes as they arrive.
+            if (requestInProgress.bytesDownloaded > lastBytesDownloaded)
             {
                 lastBytesDownloaded = requestInProgress.bytesDownloaded;
                 if (CallOnProgress != null)
@@ -338,22 +338,26 @@ namespace pellaNo.Web
                 }
             }
 
-			// Evaluated only once, just after launch, so it does not time out a request that
-			// stalls later.
-			if (Time.time - launchTime > timeOut) {
+			// Evaluated every frame, so a request that stalls later still times out.
+			if (Time.unscaledTime - launchTime > timeOut) {
 				string status = "HTTP/1.1 408 BAD";
                 gtLogger.LogWarning("web", "Warning: gtRequest timed out");
 				Dictionary<string, string> statusDic = new Dictionary<string, string>();
 				statusDic.Add("STATUS", status);
 				requestInProgress.Dispose();
-				gtResponse response = new gtResponse(WWWRequest, statusDic, status, Time.time - launchTime);
+				gtResponse response = new gtResponse(WWWRequest, statusDic, status, Time.unscaledTime - launchTime);
 				CallOnComplete(response);
+				Destroy(this);
+				yield break;
+			}
+
+				yield return null;
 			}
 
 			yield return requestInProgress;
 
 			if (requestInProgress != null && requestInProgress.isDone) {
-				gtResponse response = new gtResponse(WWWRequest, requestInProgress.responseHeaders, requestInProgress.error, Time.time - launchTime);
+				gtResponse response = new gtResponse(WWWRequest, requestInProgress.responseHeaders, requestInProgress.error, Time.unscaledTime - launchTime);
 				CallOnComplete(response);
 			} else {
                 gtLogger.LogError("web", "ERROR: gtRequest ERROR. Something really bad happened.");
