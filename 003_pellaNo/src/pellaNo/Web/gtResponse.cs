@@ -101,14 +101,13 @@ namespace pellaNo.Web
 				}
 				catch (OverflowException)
 				{
-					// These messages log the first token, the protocol, though the second token is
-					// the one that failed.
-					gtLogger.LogWarning("web", "{0} is outside the range of the Int32 type.", statusParts[0]);
+					// These messages log the second token, the one that failed.
+					gtLogger.LogWarning("web", "{0} is outside the range of the Int32 type.", statusParts[1]);
 				}
 				catch (FormatException)
 				{
 					gtLogger.LogWarning("web", "The {0} value '{1}' is not in a recognizable format.", 
-						statusParts[0].GetType().Name, statusParts[0]);
+						statusParts[1].GetType().Name, statusParts[1]);
 				}
 			}
 		}
