@@ -77,21 +77,24 @@ namespace pellaNo.Web
         private void loadUnityBundleList(List<object> bundles)
         {
             try {
-                // Cleared first, so a KeyNotFoundException part-way through leaves only the
-                // entries read before it. Cast failures are not caught here and reach
-                // updateCheckCb.
-                _bundles.Clear();
+                // Read into a new list first, so a KeyNotFoundException part-way through leaves
+                // the previous entries. A missing key is logged and rethrown; cast failures are
+                // not caught here. Both reach updateCheckCb.
+                List<gtBundleDef> loaded = new List<gtBundleDef>();
                 for (int i = 0; i < bundles.Count; ++i) {
                     Dictionary<string, object> bundleInfo = (Dictionary<string, object>) bundles[i];
                     string url = (string)bundleInfo["url"];
                     int version = Convert.ToInt32(bundleInfo["version"]);
                     
-                    _bundles.Add(new gtBundleDef(url, version));
+                    loaded.Add(new gtBundleDef(url, version));
                 }
+                _bundles.Clear();
+                _bundles.AddRange(loaded);
                 
                 gtLogger.Log("web", "Loaded up " + _bundles.Count + " bundle defs");
             } catch (KeyNotFoundException e) {
                 gtLogger.LogException(e);
+                throw;
             }
         }
 
