@@ -298,8 +298,8 @@ public class gtBuffer
 	}
 
     /// <summary>
-    /// The bytes go to destIndex but the size still grows by size, so overwriting inside the
-    /// written range inflates Size.
+    /// The bytes go to destIndex and the size grows only as far as the end of the written bytes,
+    /// so overwriting inside the written range keeps Size.
     /// </summary>
     public void AppendData(byte[] data, int startIndex, int destIndex, int size)
     {
@@ -308,7 +308,8 @@ public class gtBuffer
 			return;
 		}
 
-		BlErrorCode err = this.EnsureCapacity( bufferSize + size) ;
+		int endIndex = Math.Max( bufferSize, destIndex + size );
+		BlErrorCode err = this.EnsureCapacity( endIndex ) ;
 		
 		if (err != BlErrorCode.kSuccess)
 		{
@@ -317,7 +318,7 @@ public class gtBuffer
 		}
 
 		gtBuffer.MemoryCopy( data, startIndex, bufferData, destIndex, size );
-		bufferSize += size;
+		bufferSize = endIndex;
     }
 
 	public void AppendValue( int value )
@@ -516,6 +517,7 @@ public class gtBuffer
 		// Expects a 4-byte length followed by that many UTF-8 bytes.
 		int dataSize = this.ReadInt32();
 		byte[] data = this.ReadBytes( dataSize);
+		if( data == null ) { return null; }
 
 		return System.Text.Encoding.UTF8.GetString( data );
 	}
