@@ -550,7 +550,7 @@ namespace pellaNo
                 }
                 else
                 {
-                    gtLogger.LogError("SceneObject", "Error attaching to a marker one or more of the followin is null maker: {0}, marker.gameobject: {1}, marker.gameObject.transform {2}\n", marker, marker.gameObject, marker.gameObject.transform);
+                    gtLogger.LogError("SceneObject", "Error attaching to a marker one or more of the followin is null maker: {0}, marker.gameobject: {1}, marker.gameObject.transform {2}\n", marker, marker != null ? marker.gameObject : null, (marker != null && marker.gameObject != null) ? marker.gameObject.transform : null);
                 }
             }
 
