@@ -30,7 +30,7 @@ namespace pellaNo {
 		public gtStringTable(gtStringTable stringTable) {
 			tableDataCapacity	= stringTable.tableDataCapacity;
 			tableDataLen		= stringTable.tableDataLen;
-			stringList			= new char[stringTable.tableDataLen];
+			stringList			= new char[stringTable.stringList.Length];
 
 			Array.Copy(stringTable.stringList, stringList, tableDataLen);
 		}
