@@ -249,7 +249,7 @@ namespace pellaNo
         }
 
         /// <summary>
-        /// Snaps every tweened property to its end value and fires Complete. For None, HalfSine and
+        /// Snaps every tweened property to its end value and fires Complete. For HalfSine and
         /// UpDown the end values are first reset to the start values, so the element finishes where
         /// it began.
         /// </summary>
@@ -263,7 +263,7 @@ namespace pellaNo
 
             // Curved is not handled below, so it keeps whatever position the last HandleTween gave
             // it.
-            if (effect == gtTweener.EEffectType.None || effect == gtTweener.EEffectType.HalfSine || effect == gtTweener.EEffectType.UpDown)
+            if (effect == gtTweener.EEffectType.HalfSine || effect == gtTweener.EEffectType.UpDown)
             {
                 finalAlpha		= initialAlpha;
                 finalColour		= initialColour;
