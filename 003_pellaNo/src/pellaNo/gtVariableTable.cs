@@ -109,9 +109,8 @@ namespace pellaNo
 
         public static void SetValue(string key, int value)
         {
-            SetValue(gtHelpers.Hash(key), value);
-            // The analytics change is reported twice, once with the hashed key from the int
-            // overload and once with the raw name.
+            saveData.Values[gtHelpers.Hash(key)] = value;
+            // The analytics change is reported once, with the raw name.
             WELBEREXAnalyticsManager.Instance.VarChange(key, value);
         }
 
@@ -212,10 +211,10 @@ namespace pellaNo
                 {
                     // remove one instance of the %
                     stringBuilder.Remove(startIndex, 1);
+                    return stringBuilder.ToString(0, startIndex + 1) + DoStringFillIn(stringBuilder.ToString(startIndex + 1, stringBuilder.Length - startIndex - 1));
                 }
 
-                // The search runs on the builder after a possible %% collapse, so indices refer to
-                // the edited text.
+                // The search runs on the builder, so indices refer to the edited text.
                 int endIndex = stringBuilder.ToString().IndexOf('%', startIndex + 1);
                 if (endIndex != -1)
                 {
