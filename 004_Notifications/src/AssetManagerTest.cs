@@ -20,8 +20,8 @@ public class AssetManagerTest : MonoBehaviour
     private void Start()
     {
         string url = "file://" + Application.persistentDataPath + Path.DirectorySeparatorChar + assetName;
-        // Progress arrives for the manager's current process, but UpdateUI displays _currentAp
-        // instead.
+        // Progress arrives for the manager's current process, and UpdateUI displays that
+        // process.
         AssetManager.Instance.RegisterProcess(UpdateUI);
     }
 
@@ -56,9 +56,10 @@ public class AssetManagerTest : MonoBehaviour
 
     public void UpdateUI(AssetProcess ap)
     {
-        // Reads _currentAp instead of ap; _wwwCall becomes null once a load completes.
-        loadProgress = _currentAp._wwwCall.progress*100f;
-        Debug.Log(_currentAp._wwwCall.url + " progress : " + loadProgress);
+        // Reads the reported process; _wwwCall becomes null once a load completes.
+        if (ap == null || ap._wwwCall == null) return;
+        loadProgress = ap._wwwCall.progress*100f;
+        Debug.Log(ap._wwwCall.url + " progress : " + loadProgress);
     }
 
     private void LoadSuccess(AssetProcess ap)
