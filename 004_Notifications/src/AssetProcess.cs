@@ -113,6 +113,7 @@ public class AssetProcess
         else
         {
             AssetManager.Instance.OnAssetLoadFinish(this, AssetManager.ErrorCodeType.NOT_ENOUGH_SPACE);
+            _isDone = true;
         }
     }
 
@@ -139,10 +140,18 @@ public class AssetProcess
 
         if (_refCount == 1)
         {
-            // Dependencies are released only once, when this process drops its last reference.
+            // Dependencies drop the reference taken when they were attached, when this process drops its last reference.
             ReleaseDependancies();
 
             AssetManager.Instance.UnloadAsset(this, false);
+        }
+        else if (_dependencies != null)
+        {
+            // Matches the count that AddRef added to every dependency.
+            for (int i = _dependencies.Count - 1; i >= 0; i--)
+            {
+                _dependencies[i].Release();
+            }
         }
     }
 
