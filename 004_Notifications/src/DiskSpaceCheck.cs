@@ -44,6 +44,7 @@ public class DiskSpaceCheck
 		AndroidJavaObject stat = new AndroidJavaObject("android.os.StatFs", path);
 		int availableBlocks = stat.Call<int>("getAvailableBlocks");
 		int blockSize = stat.Call<int>("getBlockSize");
+		stat.Dispose();
 		// Both factors are widened to double before multiplying. 1,000,000 blocks of 4096 bytes is
 		// 4,096,000,000 bytes, which is past the int range.
 		returnValue = (double)availableBlocks * (double)blockSize;
