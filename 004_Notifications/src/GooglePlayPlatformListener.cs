@@ -103,7 +103,7 @@ public class GooglePlayPlatformListener : MonoBehaviour
 					object lastReportedDate;
 					if(achievementJSON.TryGetValue("lastReportedDate", out lastReportedDate))
 					{
-						ach.lastReportedDate.AddMilliseconds((double)lastReportedDate).ToLocalTime();
+						ach._lastReportedDate = ach._lastReportedDate.AddMilliseconds((double)lastReportedDate).ToLocalTime();
 					}
 					achievements.Add(ach);
 				}
@@ -191,7 +191,7 @@ public class GooglePlayPlatformListener : MonoBehaviour
 				object date;
 				if(scoreJSON.TryGetValue("date", out date))
 				{
-					score.date.AddMilliseconds((double)date).ToLocalTime();
+					score._date = score._date.AddMilliseconds((double)date).ToLocalTime();
 				}
 				object formattedValue;
 				if(scoreJSON.TryGetValue("formattedValue", out formattedValue))
@@ -305,7 +305,7 @@ public class GooglePlayPlatformListener : MonoBehaviour
 		#endregion
 		#region DateTime lastReportedDate
 		//the date this achievemnt was last updated
-		private DateTime _lastReportedDate = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+		internal DateTime _lastReportedDate = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 		public DateTime lastReportedDate
 		{
 			get
@@ -360,6 +360,13 @@ public class GooglePlayPlatformListener : MonoBehaviour
 		#region Texture2D image
 		//the image that is related to this achievement
 		private Texture2D _image = null;
+		public Texture2D image
+		{
+			get
+			{
+				return _image;
+			}
+		}
 		#endregion
 		#region string achievedDescription
 		//the description of this achievement once complete
@@ -462,7 +469,7 @@ public class GooglePlayPlatformListener : MonoBehaviour
 		#endregion
 		#region DateTime date
 		//the date the score was posted
-		private DateTime _date = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+		internal DateTime _date = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 		public DateTime date
 		{
 			get
