@@ -79,6 +79,7 @@ namespace Notifications
                 int notificationId = (int)_notifications[key];
                 _plugin.Call("cancelNotification", notificationId);
                 _notifications.Remove(key);
+                PlayerPrefs.SetString(_notificationKey, JSONHelper.ToJson(_notifications));
             }
             else
             {
@@ -89,6 +90,8 @@ namespace Notifications
         public void CancelAll()
         {
             _plugin.Call("cancelNotificationAll");
+            _notifications.Clear();
+            PlayerPrefs.SetString(_notificationKey, JSONHelper.ToJson(_notifications));
         }
         #endregion Public Methods
 
