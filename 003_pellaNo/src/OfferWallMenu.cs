@@ -201,7 +201,7 @@ public class OfferWallMenu : Menu
 		AdManager.offerwallReturn -= OnOfferWallReturn;
 		// Close destroys the menu, so each use goes through Create again.
 		Destroy(gameObject);
-		return false; // return logic's success
+		return true; // return logic's success
 	}
 
 	public override bool Pause()
