@@ -154,8 +154,7 @@ public class ContactsMenu : Menu
             phoneMenu.PopSubMenu(this);
         }
         gameObject.SetActive(false);
-        // Returns false regardless of base.Close.
-        return false;
+        return true;
     }
 
     public override bool Pause()
