@@ -235,6 +235,30 @@ public class MainLoopTests : IClassFixture<MainScene>
 	}
 
 	/// <summary>
+	/// A raised energy cap (a level-up's EnergyCap reward) at full energy starts the regeneration
+	/// again: the new room fills as the game's clock passes the interval.
+	/// </summary>
+	[Fact]
+	public void ARaisedEnergyCapFillsFromFullEnergy()
+	{
+		Player player = WELBEREXGameManager.Instance.Player;
+		int cap = player.MaxEnergy;
+		player.SetEnergy(cap);
+		player.IncreaseEnergyCap(5);
+		gtHelpers.SetTimeOffset(StaticDataManager.Instance.GameConstants.energyRegenerationRateIntervalInMinutes * 60 + 1);
+		try
+		{
+			Assert.True(EnginePlayer.RunUntil(() => player.CurEnergy > cap, 100), "no energy regenerated");
+		}
+		finally
+		{
+			gtHelpers.SetTimeOffset(0);
+			player.IncreaseEnergyCap(-5);
+			player.SetEnergy(cap);
+		}
+	}
+
+	/// <summary>
 	/// Leaving the game schedules the day reminders and, with energy short, the energy-full one,
 	/// through the notification plug-in; coming back cancels them all.
 	/// </summary>
