@@ -32,6 +32,8 @@ public class PhoneBadgeJobTests : IClassFixture<ClaimablePhone>
 		Assert.DoesNotContain("badge ", Example.Phone.Screen());
 		PhonePlayer.Tap("UiRoot(Clone)/Windows/FeedMessage(Clone)/confirmBtn");
 		Assert.Contains(HudBadge, Example.Phone.Screen());
+		// The HUD's count is kept too, so a restarted game shows the badge again.
+		Assert.Equal(PhoneNotificationManager.Instance.GetTotalNotificationCount(), PlayerPrefs.GetInt("PhoneTotalNotificationCount"));
 
 		PhonePlayer.Tap(PhonePlayer.PhoneButton);
 		string screen = Example.Phone.Screen();
