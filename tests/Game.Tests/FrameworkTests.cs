@@ -45,9 +45,12 @@ public class FrameworkTests
 		Assert.Equal(1234u, huntsBack.HuntList[7].NextAvailable);
 		// A section saved under another version goes to the conflict handler, which gets the saved section.
 		gtSerializeSection conflict = null;
+		int conflictVersion = 0;
 		HuntPeckManager.SSaveData newer;
-		manager.RegisterSerializedData("HPSD", "hunts", 2, out newer, (gtSerializationEvent e, out HuntPeckManager.SSaveData data) => { conflict = e.Section; data = new HuntPeckManager.SSaveData(); });
-		Assert.Equal(1, conflict.Version);
+		manager.RegisterSerializedData("HPSD", "hunts", 2, out newer, (gtSerializationEvent e, out HuntPeckManager.SSaveData data) => { conflict = e.Section; conflictVersion = e.Section.Version; data = new HuntPeckManager.SSaveData(); });
+		Assert.Equal(1, conflictVersion);
+		// The resolved data is kept under the registered version, so it is saved as that version.
+		Assert.Equal(2, conflict.Version);
 		UnityEngine.Object.DestroyImmediate(manager.gameObject);
 	}
 

@@ -586,6 +586,7 @@ namespace pellaNo.Serialization
                     {
                         outObject= (T)(section.ObjectData = new T());
                     }
+                    section.Version             = version;
                 }
                 else
                 {
