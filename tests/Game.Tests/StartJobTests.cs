@@ -289,6 +289,34 @@ public class MainLoopTests : IClassFixture<MainScene>
 	}
 
 	/// <summary>
+	/// Coming back forgets the cancelled reminders, also in the stored IDs, so leaving again only
+	/// schedules them: no reminder is cancelled by a stale ID.
+	/// </summary>
+	[Fact]
+	public void LeavingAgainCancelsNoReminderByAStaleId()
+	{
+		StringWriter plugin = new StringWriter();
+		TextWriter output = Console.Out;
+		Console.SetOut(plugin);
+		try
+		{
+			Phone.Focus(false);
+			Phone.Focus(true);
+			Assert.DoesNotContain("1_day", PlayerPrefs.GetString("NotificationsIDs"));
+			plugin.GetStringBuilder().Clear();
+			Phone.Focus(false);
+			Assert.Contains("scheduleNotification", plugin.ToString());
+			Assert.DoesNotContain("cancelNotification(", plugin.ToString());
+			Phone.Focus(true);
+		}
+		finally
+		{
+			Console.SetOut(output);
+		}
+		Phone.RunUntilIdle();
+	}
+
+	/// <summary>
 	/// Spent energy comes back as the game's clock passes the regeneration interval; coming back
 	/// to the game after the refresh interval sends RestUserRefresh, which the server answers, and
 	/// the game logs in again (a new session).
