@@ -136,7 +136,7 @@ public class LeaderboardsMenu : Menu
 
         this.gameObject.SetActive(false);
 
-        return false;
+        return true;
     }
 
     public override bool Pause()
