@@ -69,6 +69,31 @@ public class RewardJobTests : IClassFixture<MainScene>
 		Phone.RunUntilIdle();
 		Assert.Equal(coins + 1, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
 	}
+
+	/// <summary>
+	/// A task's energy reward capped by a full bar is capped for that completion only: done again
+	/// after its cooldown with room on the bar, it floats out its full energy.
+	/// </summary>
+	[Fact]
+	public void EnergyCappedByAFullBarIsPaidInFullNextTime()
+	{
+		const string Coffee = "Level/order_coffee/TaskBubble(Clone)/button";
+		const string Reward = "Level/3 - Markers/RewardObject(Clone)";
+		game.Travel(TestEngine.ClubScene);
+		Player player = WELBEREXGameManager.Instance.Player;
+		for (int round = 0; round < 2; round++)
+		{
+			// The bubble comes back once the task's cooldown (30 s) is over.
+			for (int s = 0; s < 90 && !Phone.Screen().Contains(Coffee); s++)
+				Phone.Wait(1);
+			player.SetEnergy(round == 0 ? player.MaxEnergy : 0);
+			for (int i = 0; i < 4 && Phone.Tap(Coffee); i++)
+				Phone.RunUntilIdle();
+			for (int i = 0; i < 4 && Phone.Tap(Reward); i++)
+				Phone.RunUntilIdle();
+		}
+		Assert.Equal(2, player.CurEnergy);
+	}
 }
 
 /// <summary>
