@@ -1,7 +1,7 @@
 // The levels' scene objects: no scene files exist, so when the game loads a level the host makes the
 // objects of that level's scene whose scripts the code runs or looks up, as the engine would from the
 // scene, with just the fields the code reads set. The UI prefabs the game loads by Resources path ship
-// as placeholder files under 003_pellaNo/Resources and are not made here.
+// as placeholder files under Game/Resources and are not made here.
 using System;
 using System.Collections.Generic;
 using pellaNo.GameSystems;

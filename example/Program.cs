@@ -68,7 +68,7 @@ namespace Example
 		{
 			GameServer.ServerOptions options = new GameServer.ServerOptions();
 			EnginePlayer.DataFolder = dataFolder;
-			EnginePlayer.ResourcesFolders = new List<string> { Path.Combine(options.RepositoryRoot, "003_pellaNo", "Resources") };
+			EnginePlayer.ResourcesFolders = new List<string> { Path.Combine(options.RepositoryRoot, "Game", "Resources") };
 
 			string settingsFile = Path.Combine(dataFolder, "persistent", "system_settings.txt");
 			WriteSettings(settingsFile, port);

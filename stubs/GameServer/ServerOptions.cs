@@ -45,7 +45,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The repository folder that holds 003_pellaNo.
+		/// The repository folder that holds Game.
 		/// </summary>
 		public string RepositoryRoot
 		{
@@ -54,7 +54,7 @@ namespace GameServer
 
 		public string DataSourceFile
 		{
-			get { return Path.Combine(FindRoot(), "003_pellaNo", "Data", "StaticData.json"); }
+			get { return Path.Combine(FindRoot(), "Game", "Data", "StaticData.json"); }
 		}
 
 		/// <summary>
@@ -62,7 +62,7 @@ namespace GameServer
 		/// </summary>
 		public string LocalizationFile
 		{
-			get { return Directory.GetFiles(Path.Combine(FindRoot(), "003_pellaNo", "Resources", "Localization"), "*.csv").OrderBy(f => f).First(); }
+			get { return Directory.GetFiles(Path.Combine(FindRoot(), "Game", "Resources", "Localization"), "*.csv").OrderBy(f => f).First(); }
 		}
 
 		/// <summary>
@@ -114,11 +114,11 @@ namespace GameServer
 			{
 				for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
 				{
-					if (File.Exists(Path.Combine(dir.FullName, "003_pellaNo", "Data", "StaticData.json")))
+					if (File.Exists(Path.Combine(dir.FullName, "Game", "Data", "StaticData.json")))
 						return Root = dir.FullName;
 				}
 			}
-			throw new DirectoryNotFoundException("003_pellaNo/Data/StaticData.json not found; pass --root <repository>");
+			throw new DirectoryNotFoundException("Game/Data/StaticData.json not found; pass --root <repository>");
 		}
 	}
 }

@@ -1,9 +1,9 @@
 // Stand-in for the game's server (not the game's code): builds what the server hands out as files.
-// The static data comes from the JSON source 003_pellaNo/Data/StaticData.json and is turned into
+// The static data comes from the JSON source Game/Data/StaticData.json and is turned into
 // the .dat files the client's StaticDataSerializer reads (a 4-byte header, then Fixed32
 // length-prefixed protobuf items) and zipped; OrderPackages, QuestLines and RandomNpcs are the
 // server's own lists, which reach the client in replies and stay out of the zip. The localization
-// zip holds one CSV file from 003_pellaNo/Resources/Localization.
+// zip holds one CSV file from Game/Resources/Localization.
 using System;
 using System.Collections;
 using System.Collections.Generic;

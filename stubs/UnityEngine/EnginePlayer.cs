@@ -110,7 +110,7 @@ namespace UnityEngine
 			{
 				for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
 				{
-					string candidate = Path.Combine(d.FullName, "003_pellaNo", "Resources");
+					string candidate = Path.Combine(d.FullName, "Game", "Resources");
 					if (Directory.Exists(candidate))
 					{
 						yield return candidate;

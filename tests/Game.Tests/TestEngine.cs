@@ -14,7 +14,7 @@ using UnityEngine;
 /// </summary>
 public static class TestEngine
 {
-	// Items of the shipped static data (003_pellaNo/Data/StaticData.json) the tests use.
+	// Items of the shipped static data (Game/Data/StaticData.json) the tests use.
 	public const string ApartmentScene = "SantaBarbara_Apartment_normal";
 	/// <summary>The coffee shop, inside the Santa Barbara street.</summary>
 	public const string ClubScene = "SantaBarbara_RiseAndGrind_normal";
