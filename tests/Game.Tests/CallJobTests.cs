@@ -28,7 +28,7 @@ public class CallJobTests : IClassFixture<RingingPhone>
 	}
 
 	/// <summary>
-	/// J15 calls: the poll rings the phone with the caller's popup; the phone button opens the phone with
+	/// Calls: the poll rings the phone with the caller's popup; the phone button opens the phone with
 	/// its call button, which answers in the call menu; an answer gets its outcome (its quest, the
 	/// variable on the server), hangs up, and the answered call does not ring again.
 	/// </summary>
@@ -83,7 +83,7 @@ public class NewsJobTests : IClassFixture<NewsPhone>
 	}
 
 	/// <summary>
-	/// J16 news: the feed poll claims the news item and shows the due feed dialogue, each a feed message;
+	/// News: the feed poll claims the news item and shows the due feed dialogue, each a feed message;
 	/// confirming them gives their fame and answers the dialogue on the server; the phone's news feed
 	/// lists the claimed item.
 	/// </summary>

@@ -9,7 +9,7 @@ public sealed class ClosetPlayer : PhonePlayer
 }
 
 /// <summary>
-/// J11 closet played by taps: the phone's closet app loads DressingRoom and CustomizationMenu, an item dresses the
+/// The closet played by taps: the phone's closet app loads DressingRoom and CustomizationMenu, an item dresses the
 /// character and goes into the cart, "buy all" sends RestPurchaseCustomization.
 /// </summary>
 public class ClosetJobTests : IClassFixture<ClosetPlayer>
@@ -82,7 +82,7 @@ public class ClosetJobTests : IClassFixture<ClosetPlayer>
 	}
 }
 
-/// <summary>J11 for a new player: the closet from the avatar menu, without its cart.</summary>
+/// <summary>For a new player: the closet from the avatar menu, without its cart.</summary>
 public class NewPlayerClosetTests : IClassFixture<NewPlayer>
 {
 	const string Menu = "UiRoot(Clone)/Menus/CustomizationMenu(Clone)";

@@ -15,7 +15,7 @@ using Xunit;
 public class EngineTests
 {
 	/// <summary>
-	/// J25: AssetManager.LoadAsset starts AssetProcess's coroutine on the AssetManagerUnity object; it
+	/// AssetManager.LoadAsset starts AssetProcess's coroutine on the AssetManagerUnity object; it
 	/// yields the WWW until done. A 200 reaches the success callback with a bundle and keeps the asset
 	/// in memory; a 404 and a refused connection reach the failure callback with DOWNLOAD_ERROR.
 	/// </summary>

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Hunt &amp; peck's cooldown (J8) across two runs of the game on the same device.
+/// Hunt &amp; peck's cooldown across two runs of the game on the same device.
 /// </summary>
 public class HuntPeckSaveTests
 {

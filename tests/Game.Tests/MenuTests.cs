@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The menu stack and the back key (J24) in a returning player's game, played on the phone: the
+/// The menu stack and the back key in a returning player's game, played on the phone: the
 /// shipped prefabs, the example's levels.
 /// </summary>
 public class MenuTests : IClassFixture<MainScene>

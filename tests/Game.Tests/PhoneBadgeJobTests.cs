@@ -21,7 +21,7 @@ public class PhoneBadgeJobTests : IClassFixture<ClaimablePhone>
 	const string ChartsBadge = "badge " + PhonePlayer.Phone + "/root/appLeaderboards/notificationIcons4";
 
 	/// <summary>
-	/// J15 badges: a claimed news item badges the phone HUD; opening the phone clears the HUD's badge and
+	/// Badges: a claimed news item badges the phone HUD; opening the phone clears the HUD's badge and
 	/// shows the charts app's; opening the charts clears that.
 	/// </summary>
 	[Fact]

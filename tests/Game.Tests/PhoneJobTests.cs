@@ -146,7 +146,7 @@ public class PhoneJobTests : IClassFixture<QuietPhone>
 	}
 
 	/// <summary>
-	/// J15 hub: the phone button opens PhoneMenu; each app button opens its menu in the phone
+	/// Hub: the phone button opens PhoneMenu; each app button opens its menu in the phone
 	/// and the back key returns to the hub, then closes the phone.
 	/// </summary>
 	[Fact]
@@ -169,7 +169,7 @@ public class PhoneJobTests : IClassFixture<QuietPhone>
 	}
 
 	/// <summary>
-	/// J15 contacts: the contacts app lists the NPC contacts the server answers; a contact opens
+	/// Contacts: the contacts app lists the NPC contacts the server answers; a contact opens
 	/// its info page.
 	/// </summary>
 	[Fact]
@@ -192,7 +192,7 @@ public class PhoneJobTests : IClassFixture<QuietPhone>
 	}
 
 	/// <summary>
-	/// J5 quests: the quest HUD opens the phone on the quests app, which lists the active quest and its
+	/// Quests: the quest HUD opens the phone on the quests app, which lists the active quest and its
 	/// goal; the goal's travel button takes the player to the goal's location, paid on the server.
 	/// </summary>
 	[Fact]
@@ -210,7 +210,7 @@ public class PhoneJobTests : IClassFixture<QuietPhone>
 	}
 
 	/// <summary>
-	/// J10 travel: the travel app lists the travel roots; one the server refuses (the player can't pay)
+	/// Travel: the travel app lists the travel roots; one the server refuses (the player can't pay)
 	/// leaves the player where they are; one they can pay loads its scene and its cost is taken.
 	/// </summary>
 	[Fact]
@@ -234,7 +234,7 @@ public class PhoneJobTests : IClassFixture<QuietPhone>
 	}
 
 	/// <summary>
-	/// J17 charts: the top-charts HUD opens the leaderboards in the phone; the fame tab lists the server's
+	/// Charts: the top-charts HUD opens the leaderboards in the phone; the fame tab lists the server's
 	/// players by fame, and another player's entry opens their info page from the server's answer (with their level).
 	/// </summary>
 	[Fact]
@@ -256,7 +256,7 @@ public class PhoneJobTests : IClassFixture<QuietPhone>
 	}
 
 	/// <summary>
-	/// J19 chat: a message typed in the chat app goes through the relay to the global room and comes back
+	/// Chat: a message typed in the chat app goes through the relay to the global room and comes back
 	/// censored; another member's message shows; muting that member hides their messages.
 	/// </summary>
 	[Fact]

@@ -34,7 +34,7 @@ public sealed class NamedPlayer : System.IDisposable
 }
 
 /// <summary>
-/// The add-task pickers (J8) played on the phone.
+/// The add-task pickers played on the phone.
 /// </summary>
 public class PickerJobTests : IClassFixture<NamedPlayer>
 {
@@ -121,7 +121,7 @@ public sealed class CastingPlayer : PhonePlayer
 }
 
 /// <summary>
-/// The friend add-task (J8) played on the phone.
+/// The friend add-task played on the phone.
 /// </summary>
 public class FriendPickerJobTests : IClassFixture<CastingPlayer>
 {
@@ -169,7 +169,7 @@ public sealed class HuntPlayer : PhonePlayer
 }
 
 /// <summary>
-/// Hunt & peck (J8) played on the phone.
+/// Hunt & peck played on the phone.
 /// </summary>
 public class HuntPeckJobTests : IClassFixture<HuntPlayer>
 {
@@ -221,7 +221,7 @@ public sealed class RandomQuestPlayer : PhonePlayer
 }
 
 /// <summary>
-/// The random-quest query (J6) played on the phone.
+/// The random-quest query played on the phone.
 /// </summary>
 public class RandomQuestQueryJobTests : IClassFixture<RandomQuestPlayer>
 {
@@ -276,7 +276,7 @@ public class RandomQuestQueryJobTests : IClassFixture<RandomQuestPlayer>
 }
 
 /// <summary>
-/// The inspiration HUD (J27) played on the phone.
+/// The inspiration HUD played on the phone.
 /// </summary>
 public class InspirationJobTests : IClassFixture<NamedPlayer>
 {

@@ -10,7 +10,7 @@ public sealed class ProjectPlayer : PhonePlayer
 }
 
 /// <summary>
-/// J9 projects played by taps: a dialogue option starts the project, its menus pick what it is, the working scene's
+/// Projects played by taps: a dialogue option starts the project, its menus pick what it is, the working scene's
 /// tasks fill it, RestSendCompleteProject is answered and ProjectCompleteBox and the feed show.
 /// </summary>
 public class ProjectJobTests : IClassFixture<ProjectPlayer>
@@ -70,7 +70,7 @@ public class ProjectJobTests : IClassFixture<ProjectPlayer>
 }
 
 /// <summary>
-/// J9 music video: Simone's option starts it at her office; SongSelectionMenu lists the player's songs from the
+/// Music video: Simone's option starts it at her office; SongSelectionMenu lists the player's songs from the
 /// server, ThemeMenu picks the shoot, the manager's audition dialogue there starts the working stage.
 /// </summary>
 public class VideoJobTests : IClassFixture<ProjectPlayer>
@@ -113,7 +113,7 @@ public class VideoJobTests : IClassFixture<ProjectPlayer>
 }
 
 /// <summary>
-/// J9 concert: the venue manager's option starts it at the coffee shop, ThemeMenu picks the show, and the audition
+/// Concert: the venue manager's option starts it at the coffee shop, ThemeMenu picks the show, and the audition
 /// dialogue at the venue starts it or (cancel) goes back to the themes.
 /// </summary>
 public class ConcertJobTests : IClassFixture<ProjectPlayer>
@@ -174,7 +174,7 @@ public sealed class RestoredProject : PhonePlayer
 	}
 }
 
-/// <summary>J9 session restore: ProjectManager rebuilds the working project from the login's current project.</summary>
+/// <summary>Session restore: ProjectManager rebuilds the working project from the login's current project.</summary>
 public class RestoredProjectTests : IClassFixture<RestoredProject>
 {
 	readonly RestoredProject game;

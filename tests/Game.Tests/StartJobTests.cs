@@ -35,7 +35,7 @@ public sealed class NewPlayer : IDisposable
 }
 
 /// <summary>
-/// A new player's start (J3/J4), played on the phone.
+/// A new player's start, played on the phone.
 /// </summary>
 public class StartJobTests : IClassFixture<NewPlayer>
 {
@@ -57,7 +57,7 @@ public class StartJobTests : IClassFixture<NewPlayer>
 
 	/// <summary>
 	/// A name too short by GameConstants is refused on the phone, one with a filtered word by the
-	/// server: each shows its message, the boxes one after another (J24), and the menu stays. The
+	/// server: each shows its message, the boxes one after another, and the menu stays. The
 	/// female toggle and a random look load; a good name then goes to the server (stored, finalized,
 	/// wearing the female outfit) and the player's first location loads with its HUDs and global chat started.
 	/// </summary>
@@ -108,7 +108,7 @@ public class StartJobTests : IClassFixture<NewPlayer>
 }
 
 /// <summary>
-/// A returning player's game (the MainScene fixture): the HUDs, the options menu (J22).
+/// A returning player's game (the MainScene fixture): the HUDs, the options menu.
 /// </summary>
 public class ReturningPlayerTests : IClassFixture<MainScene>
 {
@@ -208,7 +208,7 @@ public class ReturningPlayerTests : IClassFixture<MainScene>
 }
 
 /// <summary>
-/// The returning player's game leaving and coming back (J23) and its main loop (J27).
+/// The returning player's game leaving and coming back and its main loop.
 /// </summary>
 public class MainLoopTests : IClassFixture<MainScene>
 {

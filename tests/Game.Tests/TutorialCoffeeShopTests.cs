@@ -22,7 +22,7 @@ public sealed class TutorialBackAtRuby : PhonePlayer
 
 /// <summary>
 /// Back from the closet, Ruby's talk pans to the star and back, her sing option starts "Baby Got Backup", whose
-/// task is explained and done, and the coffee shop's exit leads to the street, where Mom's garage is pointed out (J21).
+/// task is explained and done, and the coffee shop's exit leads to the street, where Mom's garage is pointed out.
 /// </summary>
 public class TutorialCoffeeShopTests : IClassFixture<TutorialBackAtRuby>
 {

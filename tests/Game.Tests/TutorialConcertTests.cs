@@ -16,7 +16,7 @@ public sealed class TutorialAtReturnToNormal : PhonePlayer
 }
 
 /// <summary>
-/// A run resumed back to normal travels home and plays the tutorial's first concert to its end (J21).
+/// A run resumed back to normal travels home and plays the tutorial's first concert to its end.
 /// </summary>
 public class TutorialConcertTests : IClassFixture<TutorialAtReturnToNormal>
 {

@@ -16,7 +16,7 @@ public sealed class TutorialAtMomsGarage : PhonePlayer
 }
 
 /// <summary>
-/// A run resumed at the prompt to Mom's garage records the first song there and leaves for the call (J21).
+/// A run resumed at the prompt to Mom's garage records the first song there and leaves for the call.
 /// </summary>
 public class TutorialGarageTests : IClassFixture<TutorialAtMomsGarage>
 {

@@ -5,7 +5,7 @@ using Xunit;
 using Step = WELBEREXTutorialManager.TutorialTask;
 
 /// <summary>
-/// A new player's tutorial (J21) played on the phone: each step's prompt and arrow, and its progress on the server.
+/// A new player's tutorial played on the phone: each step's prompt and arrow, and its progress on the server.
 /// </summary>
 public class TutorialJobTests : IClassFixture<NewPlayer>
 {
@@ -95,7 +95,7 @@ public sealed class TutorialAtTheSwipe : PhonePlayer
 }
 
 /// <summary>
-/// A second run goes on from the saved step, along the street into the coffee shop, through the phone to Ruby (J21).
+/// A second run goes on from the saved step, along the street into the coffee shop, through the phone to Ruby.
 /// </summary>
 public class TutorialResumeJobTests : IClassFixture<TutorialAtTheSwipe>
 {
@@ -169,7 +169,7 @@ public sealed class TutorialAtQuestCompletion : PhonePlayer
 }
 
 /// <summary>
-/// A run resumed at the quest completion prompt goes through the phone's closet app into the closet and back to Ruby (J21).
+/// A run resumed at the quest completion prompt goes through the phone's closet app into the closet and back to Ruby.
 /// </summary>
 public class TutorialClosetJobTests : IClassFixture<TutorialAtQuestCompletion>
 {

@@ -20,7 +20,7 @@ public sealed class TutorialAtTheCall : PhonePlayer
 
 /// <summary>
 /// A run resumed at the manager's call goes by the travel app to West Hollywood, through the management office and the
-/// vision and back to normal (J21).
+/// vision and back to normal.
 /// </summary>
 public class TutorialWeHoTests : IClassFixture<TutorialAtTheCall>
 {

@@ -11,7 +11,7 @@ using Zenmetor.ZenmetorAnalytic;
 public class ZenmetorTests
 {
 	/// <summary>
-	/// J27: a static-data analytics row that WELBEREXAnalyticsManager matches reaches the analytics
+	/// A static-data analytics row that WELBEREXAnalyticsManager matches reaches the analytics
 	/// client once: a repeatable step once per event even after the static data was loaded again
 	/// (as on a restart), a one-time step once per device.
 	/// </summary>
