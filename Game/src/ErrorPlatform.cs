@@ -116,25 +116,25 @@ public class ErrorPlatform
             return;
         }
 
-        string letterlyJam = "";
+        string reportedMessage = "";
         // Messages of 220 characters or more are cut to the first 220 plus "...". A 300-character
         // message is sent as 223 characters. A null message sends nothing, but an empty one is
         // still sent.
         if (string.IsNullOrEmpty(message) || message.Length < 220)
         {
-            letterlyJam = message;
+            reportedMessage = message;
         }
         else
         {
-            letterlyJam = message.Substring(0, 220) + "...";
+            reportedMessage = message.Substring(0, 220) + "...";
         }
 
-        if (letterlyJam == null)
+        if (reportedMessage == null)
         {
             return;
         }
 
-        Bugsnag.Notify(new Exception(letterlyJam), stack);
+        Bugsnag.Notify(new Exception(reportedMessage), stack);
     }
 
     public void AddBreadCrumb(string message)

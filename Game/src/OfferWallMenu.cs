@@ -517,10 +517,10 @@ public class OfferWallMenu : Menu
 
 	private void Test()
 	{
-		ItemAwarded bleh = new ItemAwarded();
-		bleh.item = new ItemQuantity();
-		bleh.item.quantity = 20;
-		_awardVideoPopup = AwardVideoBox.Create(bleh, CreateDelegate("OnPlayVideosClicked"), CreateDelegate("OnCloseAwardPopup"));
+		ItemAwarded videoAward = new ItemAwarded();
+		videoAward.item = new ItemQuantity();
+		videoAward.item.quantity = 20;
+		_awardVideoPopup = AwardVideoBox.Create(videoAward, CreateDelegate("OnPlayVideosClicked"), CreateDelegate("OnCloseAwardPopup"));
 		gtSingleton<NotificationManager>.Instance.QueueNotification(_awardVideoPopup, true);
 	}
 

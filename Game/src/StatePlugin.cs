@@ -32,7 +32,7 @@ public class StatePlugin : State
     /// <summary>
     /// Always set to the game's debug project in Enter, whatever the platform.
     /// </summary>
-    private static ErrorPlatform.BugSnagProjects _crittercismProjType = ErrorPlatform.BugSnagProjects.None;
+    private static ErrorPlatform.BugSnagProjects _bugSnagProjType = ErrorPlatform.BugSnagProjects.None;
     
     public StatePlugin()
     {
@@ -54,10 +54,10 @@ public class StatePlugin : State
         gtScriptableObject<gtStringManager>.Create();
         StoreMenu.PreInitializeIAPManager();
 
-        _crittercismProjType = ErrorPlatform.BugSnagProjects.PrivomexPerryPopDebug;
+        _bugSnagProjType = ErrorPlatform.BugSnagProjects.PrivomexPerryPopDebug;
         gtLogger.DisableWarningLogs();
 
-        ErrorPlatform.SharedInstance.InitializeBugSnag(_crittercismProjType);
+        ErrorPlatform.SharedInstance.InitializeBugSnag(_bugSnagProjType);
         // Tags crash reports with a fixed build identifier.
         ErrorPlatform.SharedInstance.AddCustomData("changelist", "1107684");
 

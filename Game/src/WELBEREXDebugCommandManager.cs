@@ -165,14 +165,14 @@ public class WELBEREXDebugCommandManager
 		string min_recip_ver = "0.0.0";
 
 		// Dictionary to MiniJSON
-		Dictionary<string, object> junk = new Dictionary<string, object>();				
-		junk["msg_data"] = msg_data;
-		junk["recip_uuid"] = recip_uuid;
-		junk["from_uuid"] = from_uuid;
-		junk["msg_type"] = msg_type;
-		junk["min_recip_ver"] = min_recip_ver;
+		Dictionary<string, object> messageBody = new Dictionary<string, object>();				
+		messageBody["msg_data"] = msg_data;
+		messageBody["recip_uuid"] = recip_uuid;
+		messageBody["from_uuid"] = from_uuid;
+		messageBody["msg_type"] = msg_type;
+		messageBody["min_recip_ver"] = min_recip_ver;
 		// Nested msg_data is serialized as a JSON object inside the outer body.
-		string strJson = Json.Serialize(junk, true);
+		string strJson = Json.Serialize(messageBody, true);
 		
 		testWWWPOSTRequest.Init(5.0f, true, true);
 		testWWWPOSTRequest.CallOnComplete += debug_CompleteCallBack;

@@ -426,29 +426,29 @@ namespace pellaNo.Rendering
 
             if (this.UICanvas && this.uiRenderer) {
                 // Need to flip the verts order from the mesh because the UI doesn't render them apparently.
-                UIVertex[] veret = new UIVertex[mesh.vertices.Length];
-                for (int i = 0; i < veret.Length; i += 4) {
-                    veret[i] = UIVertex.simpleVert;
-                    veret[i].position = mesh.vertices[i + 2];
-                    veret[i].uv0 = mesh.uv[i + 2];
-                    veret[i].color = mesh.colors[i + 2];
+                UIVertex[] uiVerts = new UIVertex[mesh.vertices.Length];
+                for (int i = 0; i < uiVerts.Length; i += 4) {
+                    uiVerts[i] = UIVertex.simpleVert;
+                    uiVerts[i].position = mesh.vertices[i + 2];
+                    uiVerts[i].uv0 = mesh.uv[i + 2];
+                    uiVerts[i].color = mesh.colors[i + 2];
 
-                    veret[i + 1] = UIVertex.simpleVert;
-                    veret[i + 1].position = mesh.vertices[i];
-                    veret[i + 1].uv0 = mesh.uv[i];
-                    veret[i + 1].color = mesh.colors[i];
+                    uiVerts[i + 1] = UIVertex.simpleVert;
+                    uiVerts[i + 1].position = mesh.vertices[i];
+                    uiVerts[i + 1].uv0 = mesh.uv[i];
+                    uiVerts[i + 1].color = mesh.colors[i];
 
-                    veret[i + 2] = UIVertex.simpleVert;
-                    veret[i + 2].position = mesh.vertices[i + 1];
-                    veret[i + 2].uv0 = mesh.uv[i + 1];
-                    veret[i + 2].color = mesh.colors[i + 1];
+                    uiVerts[i + 2] = UIVertex.simpleVert;
+                    uiVerts[i + 2].position = mesh.vertices[i + 1];
+                    uiVerts[i + 2].uv0 = mesh.uv[i + 1];
+                    uiVerts[i + 2].color = mesh.colors[i + 1];
 
-                    veret[i + 3] = UIVertex.simpleVert;
-                    veret[i + 3].position = mesh.vertices[i + 3];
-                    veret[i + 3].uv0 = mesh.uv[i + 3];
-                    veret[i + 3].color = mesh.colors[i + 3];
+                    uiVerts[i + 3] = UIVertex.simpleVert;
+                    uiVerts[i + 3].position = mesh.vertices[i + 3];
+                    uiVerts[i + 3].uv0 = mesh.uv[i + 3];
+                    uiVerts[i + 3].color = mesh.colors[i + 3];
                 }
-                this.uiRenderer.Vertices = veret;
+                this.uiRenderer.Vertices = uiVerts;
                 this.uiRenderer.SetVerticesDirty();
             }
 		}
@@ -648,27 +648,27 @@ namespace pellaNo.Rendering
 
             if (this.UICanvas && this.uiRenderer) {
                 // Need to flip the verts order from the mesh because the UI doesn't render them apparently.
-                UIVertex[] veret = this.uiRenderer.Vertices;
+                UIVertex[] uiVerts = this.uiRenderer.Vertices;
                 // This reorder must match the 2, 0, 1, 3 order set up in Initialize, or UI quads
                 // are drawn with crossed corners.
-                for (int i = 0; i < veret.Length; i += 4) {
-                    veret[i].position = verts[i + 2];
-                    veret[i].uv0 = uvs[i + 2];
-                    veret[i].color = colors[i + 2];
+                for (int i = 0; i < uiVerts.Length; i += 4) {
+                    uiVerts[i].position = verts[i + 2];
+                    uiVerts[i].uv0 = uvs[i + 2];
+                    uiVerts[i].color = colors[i + 2];
 
-                    veret[i + 1].position = verts[i];
-                    veret[i + 1].uv0 = uvs[i];
-                    veret[i + 1].color = colors[i];
+                    uiVerts[i + 1].position = verts[i];
+                    uiVerts[i + 1].uv0 = uvs[i];
+                    uiVerts[i + 1].color = colors[i];
 
-                    veret[i + 2].position = verts[i + 1];
-                    veret[i + 2].uv0 = uvs[i + 1];
-                    veret[i + 2].color = colors[i + 1];
+                    uiVerts[i + 2].position = verts[i + 1];
+                    uiVerts[i + 2].uv0 = uvs[i + 1];
+                    uiVerts[i + 2].color = colors[i + 1];
 
-                    veret[i + 3].position = verts[i + 3];
-                    veret[i + 3].uv0 = uvs[i + 3];
-                    veret[i + 3].color = colors[i + 3];
+                    uiVerts[i + 3].position = verts[i + 3];
+                    uiVerts[i + 3].uv0 = uvs[i + 3];
+                    uiVerts[i + 3].color = colors[i + 3];
                 }
-                this.uiRenderer.Vertices = veret;
+                this.uiRenderer.Vertices = uiVerts;
                 this.uiRenderer.SetVerticesDirty();
             } else {
                 if (Application.isPlaying) {

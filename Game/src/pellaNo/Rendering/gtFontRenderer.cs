@@ -50,13 +50,13 @@ namespace pellaNo.Rendering
 		}
 
 		public static float GetWordLength(RenderableText rendText) {
-			List<SCharacterInfo> sWl = new List<SCharacterInfo>();
+			List<SCharacterInfo> characters = new List<SCharacterInfo>();
 
 			for (int i = 0; i < rendText.Characters.Count; i++) {
-				sWl.Add(rendText.Characters[i]);
+				characters.Add(rendText.Characters[i]);
 			}
 
-			return GetWordLength(sWl.ToArray());
+			return GetWordLength(characters.ToArray());
 		}
 		public static float GetWordLength(SCharacterInfo[] word) {
 			float len = 0f;
