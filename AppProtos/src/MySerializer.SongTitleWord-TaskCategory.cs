@@ -37,8 +37,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                     }
                     // Field 1 is a varint; if it appears twice, the second value overwrites the
                     // first.
-                    uint termp = source.ReadUInt32();
-                    value.id = termp;
+                    uint fieldValue = source.ReadUInt32();
+                    value.id = fieldValue;
                     break;
                 }
                 case (int)2: {
@@ -47,9 +47,9 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
+                    string fieldValue = source.ReadString();
                     // A null result leaves the current word untouched rather than clearing it.
-                    if((object)termp != null) value.word = termp;
+                    if((object)fieldValue != null) value.word = fieldValue;
                     break;
                 }
                 case (int)3: {
@@ -58,8 +58,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    uint termp = source.ReadUInt32();
-                    value.titlePosition = termp;
+                    uint fieldValue = source.ReadUInt32();
+                    value.titlePosition = fieldValue;
                     break;
                 }
                 // Any field number other than 1 to 3 falls here, including fields added to the
@@ -191,10 +191,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
                     AppProtos.SongTitleWord newVal = ReadSongTitleWord(oldVal, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    AppProtos.SongTitleWord termp = newVal;
+                    AppProtos.SongTitleWord fieldValue = newVal;
                     // ReadSongTitleWord never returns null, so this assignment always happens; the
                     // guard only protects against null.
-                    if((object)termp != null) value.songTitleWord = termp;
+                    if((object)fieldValue != null) value.songTitleWord = fieldValue;
                     break;
                 }
                 default: {
@@ -275,24 +275,24 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
     private static void WriteSound(AppProtos.Sound message, ProtoBuf.ProtoWriter dest) {
         if(message.GetType() != typeof(AppProtos.Sound)) ThrowUnexpectedSubtype(typeof(AppProtos.Sound), message.GetType());
         {
-            uint termp = message.id;
+            uint fieldValue = message.id;
             // Zero is the proto default and is not written. A reader therefore cannot tell an id
             // of 0 from a missing id and keeps whatever its target held; an id of 5 is written as
             // 0x08 0x05.
-            if(termp != default(uint)) {
+            if(fieldValue != default(uint)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-                ProtoBuf.ProtoWriter.WriteUInt32(termp, dest);
+                ProtoBuf.ProtoWriter.WriteUInt32(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            string termp = message.name;
+            string fieldValue = message.name;
             // Both null and empty names are skipped, so an empty string does not survive a write
             // and read into a fresh object; it reads back as the type's initial value.
-            if(((object)termp != null) && (termp != "")) {
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
             AppProtos.Asset tmp = message.asset;
             if((object)tmp != null) {
@@ -323,8 +323,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         value = tmp;
                     }
                     // A varint larger than uint can hold makes the reader fail rather than wrap.
-                    uint termp = source.ReadUInt32();
-                    value.id = termp;
+                    uint fieldValue = source.ReadUInt32();
+                    value.id = fieldValue;
                     break;
                 }
                 case (int)2: {
@@ -333,8 +333,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
-                    if((object)termp != null) value.name = termp;
+                    string fieldValue = source.ReadString();
+                    if((object)fieldValue != null) value.name = fieldValue;
                     break;
                 }
                 case (int)3: {
@@ -349,9 +349,9 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
                     AppProtos.Asset newVal = ReadAsset(oldVal, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    AppProtos.Asset termp = newVal;
+                    AppProtos.Asset fieldValue = newVal;
                     // ReadAsset's result replaces the field only when it is non-null.
-                    if((object)termp != null) value.asset = termp;
+                    if((object)fieldValue != null) value.asset = fieldValue;
                     break;
                 }
                 default: {
@@ -384,28 +384,28 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
     private static void WriteStringChange(AppProtos.StringChange message, ProtoBuf.ProtoWriter dest) {
         if(message.GetType() != typeof(AppProtos.StringChange)) ThrowUnexpectedSubtype(typeof(AppProtos.StringChange), message.GetType());
         {
-            uint termp = message.id;
-            if(termp != default(uint)) {
+            uint fieldValue = message.id;
+            if(fieldValue != default(uint)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-                ProtoBuf.ProtoWriter.WriteUInt32(termp, dest);
+                ProtoBuf.ProtoWriter.WriteUInt32(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            string termp = message.name;
+            string fieldValue = message.name;
             // A name of "" is treated the same as a missing name and produces no bytes.
-            if(((object)termp != null) && (termp != "")) {
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
             // The field named value is written under number 3, header byte 0x1A.
-            string termp = message.value;
-            if(((object)termp != null) && (termp != "")) {
+            string fieldValue = message.value;
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         // Any fields read earlier but not known to this code are appended after field 3.
         ProtoBuf.ProtoWriter.AppendExtensionData(message, dest);
     }
@@ -424,8 +424,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    uint termp = source.ReadUInt32();
-                    value.id = termp;
+                    uint fieldValue = source.ReadUInt32();
+                    value.id = fieldValue;
                     break;
                 }
                 case (int)2: {
@@ -434,8 +434,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
-                    if((object)termp != null) value.name = termp;
+                    string fieldValue = source.ReadString();
+                    if((object)fieldValue != null) value.name = fieldValue;
                     break;
                 }
                 case (int)3: {
@@ -444,10 +444,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
+                    string fieldValue = source.ReadString();
                     // Assigns the decoded text to the member named value on the object, which is
                     // distinct from the method's value parameter.
-                    if((object)termp != null) value.value = termp;
+                    if((object)fieldValue != null) value.value = fieldValue;
                     break;
                 }
                 default: {
@@ -480,28 +480,28 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
     private static void WriteSupportedLanguage(AppProtos.SupportedLanguage message, ProtoBuf.ProtoWriter dest) {
         if(message.GetType() != typeof(AppProtos.SupportedLanguage)) ThrowUnexpectedSubtype(typeof(AppProtos.SupportedLanguage), message.GetType());
         {
-            string termp = message.abbrieviation;
+            string fieldValue = message.abbrieviation;
             // The member name abbrieviation is used as it stands; the wire only carries field
             // number 1.
-            if(((object)termp != null) && (termp != "")) {
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            string termp = message.internalName;
-            if(((object)termp != null) && (termp != "")) {
+            string fieldValue = message.internalName;
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            string termp = message.locKey;
-            if(((object)termp != null) && (termp != "")) {
+            string fieldValue = message.locKey;
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         // Retained unknown fields follow the three strings.
         ProtoBuf.ProtoWriter.AppendExtensionData(message, dest);
     }
@@ -520,9 +520,9 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
+                    string fieldValue = source.ReadString();
                     // A null read result leaves the prior abbrieviation in place.
-                    if((object)termp != null) value.abbrieviation = termp;
+                    if((object)fieldValue != null) value.abbrieviation = fieldValue;
                     break;
                 }
                 case (int)2: {
@@ -531,8 +531,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
-                    if((object)termp != null) value.internalName = termp;
+                    string fieldValue = source.ReadString();
+                    if((object)fieldValue != null) value.internalName = fieldValue;
                     break;
                 }
                 case (int)3: {
@@ -541,8 +541,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
-                    if((object)termp != null) value.locKey = termp;
+                    string fieldValue = source.ReadString();
+                    if((object)fieldValue != null) value.locKey = fieldValue;
                     break;
                 }
                 default: {
@@ -575,68 +575,68 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
     private static void WriteTask(AppProtos.Task message, ProtoBuf.ProtoWriter dest) {
         if(message.GetType() != typeof(AppProtos.Task)) ThrowUnexpectedSubtype(typeof(AppProtos.Task), message.GetType());
         {
-            uint termp = message.id;
-            if(termp != default(uint)) {
+            uint fieldValue = message.id;
+            if(fieldValue != default(uint)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-                ProtoBuf.ProtoWriter.WriteUInt32(termp, dest);
+                ProtoBuf.ProtoWriter.WriteUInt32(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            string termp = message.uniqueId;
-            if(((object)termp != null) && (termp != "")) {
+            string fieldValue = message.uniqueId;
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            string termp = message.sceneName;
-            if(((object)termp != null) && (termp != "")) {
+            string fieldValue = message.sceneName;
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
             // A null list writes nothing, and an empty list also writes nothing, so the reader
             // cannot tell the two apart.
-            System.Collections.Generic.List<AppProtos.TaskCategory> termp = message.categories;
-            if((object)termp != null) {
+            System.Collections.Generic.List<AppProtos.TaskCategory> fieldValue = message.categories;
+            if((object)fieldValue != null) {
                 // Each category is written with its own field 4 header and length prefix rather
                 // than packed together; three categories produce three separate 0x22-headed
                 // entries.
-                foreach(AppProtos.TaskCategory item in termp) {
+                foreach(AppProtos.TaskCategory item in fieldValue) {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, dest);
                     WriteTaskCategory(item, dest);
                     ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            string termp = message.previousTaskId;
-            if(((object)termp != null) && (termp != "")) {
+            string fieldValue = message.previousTaskId;
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            string termp = message.text;
-            if(((object)termp != null) && (termp != "")) {
+            string fieldValue = message.text;
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
             // A cooldown of zero is omitted like every other zero uint.
-            uint termp = message.cooldown;
-            if(termp != default(uint)) {
+            uint fieldValue = message.cooldown;
+            if(fieldValue != default(uint)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
-                ProtoBuf.ProtoWriter.WriteUInt32(termp, dest);
+                ProtoBuf.ProtoWriter.WriteUInt32(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            System.Collections.Generic.List<AppProtos.VarRequirements> termp = message.varReqs;
-            if((object)termp != null) {
-                foreach(AppProtos.VarRequirements item in termp) {
+            System.Collections.Generic.List<AppProtos.VarRequirements> fieldValue = message.varReqs;
+            if((object)fieldValue != null) {
+                foreach(AppProtos.VarRequirements item in fieldValue) {
                     // Requirements go out as repeated field 8, each entry delimited by its own
                     // sub-item calls around WriteVarRequirements.
                     ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
@@ -645,20 +645,20 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                     ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
-        } /* termp */
+        } /* fieldValue */
         {
             // First-time costs and per-click costs share WriteCost and differ on the wire only by
             // their field number, 9 or 11.
-            System.Collections.Generic.List<AppProtos.Cost> termp = message.firstTimeCosts;
-            if((object)termp != null) {
-                foreach(AppProtos.Cost item in termp) {
+            System.Collections.Generic.List<AppProtos.Cost> fieldValue = message.firstTimeCosts;
+            if((object)fieldValue != null) {
+                foreach(AppProtos.Cost item in fieldValue) {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, dest);
                     WriteCost(item, dest);
                     ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
-        } /* termp */
+        } /* fieldValue */
         {
             AppProtos.Outcome tmp = message.outcome;
             if((object)tmp != null) {
@@ -671,9 +671,9 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
             }
         } /* tmp */
         {
-            System.Collections.Generic.List<AppProtos.Cost> termp = message.perClickCosts;
-            if((object)termp != null) {
-                foreach(AppProtos.Cost item in termp) {
+            System.Collections.Generic.List<AppProtos.Cost> fieldValue = message.perClickCosts;
+            if((object)fieldValue != null) {
+                foreach(AppProtos.Cost item in fieldValue) {
                     // Per-click costs use field 11 and are written after the outcome, keeping the
                     // overall field order ascending.
                     ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.String, dest);
@@ -682,50 +682,50 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                     ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            uint termp = message.clicks;
-            if(termp != default(uint)) {
+            uint fieldValue = message.clicks;
+            if(fieldValue != default(uint)) {
                 // Field 12 as a varint has the header (12 << 3) | 0 = 96, which still fits in a
                 // single byte.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
-                ProtoBuf.ProtoWriter.WriteUInt32(termp, dest);
+                ProtoBuf.ProtoWriter.WriteUInt32(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            string termp = message.addType;
-            if(((object)termp != null) && (termp != "")) {
+            string fieldValue = message.addType;
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(13, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
             // addParam and addParam2 are independent fields 14 and 15; either can be present
             // without the other.
-            string termp = message.addParam;
-            if(((object)termp != null) && (termp != "")) {
+            string fieldValue = message.addParam;
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(14, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            string termp = message.addParam2;
-            if(((object)termp != null) && (termp != "")) {
+            string fieldValue = message.addParam2;
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(15, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
             // skillId is signed, so a negative value is written as a plain varint sign-extended to
             // 64 bits and takes ten bytes; -1 becomes nine 0xFF bytes followed by 0x01.
-            System.Int32 termp = message.skillId;
-            if(termp != default(System.Int32)) {
+            System.Int32 fieldValue = message.skillId;
+            if(fieldValue != default(System.Int32)) {
                 // Field 16's header (16 << 3) | 0 = 128 no longer fits in seven bits and is
                 // written as the two bytes 0x80 0x01.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(16, WireType.Variant, dest);
-                ProtoBuf.ProtoWriter.WriteInt32(termp, dest);
+                ProtoBuf.ProtoWriter.WriteInt32(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         // Extension data follows field 16, the highest known field.
         ProtoBuf.ProtoWriter.AppendExtensionData(message, dest);
     }
@@ -745,8 +745,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    uint termp = source.ReadUInt32();
-                    value.id = termp;
+                    uint fieldValue = source.ReadUInt32();
+                    value.id = fieldValue;
                     break;
                 }
                 case (int)2: {
@@ -755,8 +755,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
-                    if((object)termp != null) value.uniqueId = termp;
+                    string fieldValue = source.ReadString();
+                    if((object)fieldValue != null) value.uniqueId = fieldValue;
                     break;
                 }
                 case (int)3: {
@@ -765,8 +765,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
-                    if((object)termp != null) value.sceneName = termp;
+                    string fieldValue = source.ReadString();
+                    if((object)fieldValue != null) value.sceneName = fieldValue;
                     break;
                 }
                 case (int)4: {
@@ -801,8 +801,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
-                    if((object)termp != null) value.previousTaskId = termp;
+                    string fieldValue = source.ReadString();
+                    if((object)fieldValue != null) value.previousTaskId = fieldValue;
                     break;
                 }
                 case (int)6: {
@@ -811,8 +811,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
-                    if((object)termp != null) value.text = termp;
+                    string fieldValue = source.ReadString();
+                    if((object)fieldValue != null) value.text = fieldValue;
                     break;
                 }
                 case (int)7: {
@@ -821,9 +821,9 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    uint termp = source.ReadUInt32();
+                    uint fieldValue = source.ReadUInt32();
                     // A cooldown missing from the input keeps the value already on the object.
-                    value.cooldown = termp;
+                    value.cooldown = fieldValue;
                     break;
                 }
                 case (int)8: {
@@ -881,8 +881,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
                     AppProtos.Outcome newVal = ReadOutcome(oldVal, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    AppProtos.Outcome termp = newVal;
-                    if((object)termp != null) value.outcome = termp;
+                    AppProtos.Outcome fieldValue = newVal;
+                    if((object)fieldValue != null) value.outcome = fieldValue;
                     break;
                 }
                 case (int)11: {
@@ -914,8 +914,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         value = tmp;
                     }
                     // Clicks is read as an unsigned varint, matching the writer's WriteUInt32.
-                    uint termp = source.ReadUInt32();
-                    value.clicks = termp;
+                    uint fieldValue = source.ReadUInt32();
+                    value.clicks = fieldValue;
                     break;
                 }
                 case (int)13: {
@@ -924,8 +924,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
-                    if((object)termp != null) value.addType = termp;
+                    string fieldValue = source.ReadString();
+                    if((object)fieldValue != null) value.addType = fieldValue;
                     break;
                 }
                 case (int)14: {
@@ -934,8 +934,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
-                    if((object)termp != null) value.addParam = termp;
+                    string fieldValue = source.ReadString();
+                    if((object)fieldValue != null) value.addParam = fieldValue;
                     break;
                 }
                 case (int)15: {
@@ -944,8 +944,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                         ProtoBuf.ProtoReader.NoteObject(tmp, source);
                         value = tmp;
                     }
-                    string termp = source.ReadString();
-                    if((object)termp != null) value.addParam2 = termp;
+                    string fieldValue = source.ReadString();
+                    if((object)fieldValue != null) value.addParam2 = fieldValue;
                     break;
                 }
                 case (int)16: {
@@ -956,8 +956,8 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
                     }
                     // ReadInt32 mirrors the writer's sign extension, so the ten-byte form of -1
                     // reads back as -1.
-                    System.Int32 termp = source.ReadInt32();
-                    value.skillId = termp;
+                    System.Int32 fieldValue = source.ReadInt32();
+                    value.skillId = fieldValue;
                     break;
                 }
                 default: {
@@ -991,22 +991,22 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
         // Derived category types are rejected before anything is written for this entry.
         if(message.GetType() != typeof(AppProtos.TaskCategory)) ThrowUnexpectedSubtype(typeof(AppProtos.TaskCategory), message.GetType());
         {
-            uint termp = message.id;
+            uint fieldValue = message.id;
             // A category id of 0 produces no bytes, so a reader leaves that category's id at its
             // initial value.
-            if(termp != default(uint)) {
+            if(fieldValue != default(uint)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-                ProtoBuf.ProtoWriter.WriteUInt32(termp, dest);
+                ProtoBuf.ProtoWriter.WriteUInt32(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         {
-            string termp = message.categoryName;
+            string fieldValue = message.categoryName;
             // Null and empty names are both omitted, and read back alike.
-            if(((object)termp != null) && (termp != "")) {
+            if(((object)fieldValue != null) && (fieldValue != "")) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(termp, dest);
+                ProtoBuf.ProtoWriter.WriteString(fieldValue, dest);
             }
-        } /* termp */
+        } /* fieldValue */
         // Unknown fields that were kept from an earlier read of this category are written after
         // field 2.
         ProtoBuf.ProtoWriter.AppendExtensionData(message, dest);
