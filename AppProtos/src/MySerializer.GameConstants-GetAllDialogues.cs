@@ -18,13 +18,13 @@ public sealed partial class MySerializer : TypeModel
     /// Writes every GameConstants field with its fixed field number (1 to 32), in ascending order,
     /// and skips default values, so an all-default object produces only its stored unknown fields.
     /// </summary>
-    private static void WriteGameConstants(global::AppProtos.GameConstants r_, ProtoWriter w_)
+    private static void WriteGameConstants(global::AppProtos.GameConstants obj, ProtoWriter writer)
     {
         // Only the exact GameConstants type is accepted; a subclass instance goes to
         // ThrowUnexpectedSubtype instead of being written with this field layout.
-        if ((object)((object)r_).GetType() != (object)typeof(global::AppProtos.GameConstants)) ThrowUnexpectedSubtype(typeof(global::AppProtos.GameConstants), ((object)r_).GetType());
+        if (obj.GetType() != typeof(global::AppProtos.GameConstants)) ThrowUnexpectedSubtype(typeof(global::AppProtos.GameConstants), obj.GetType());
         {
-            string val = r_.staticDataVersion;
+            string val = obj.staticDataVersion;
             // Null and empty strings are both left out, so a reader cannot tell them apart and
             // keeps whatever the target object already holds for this field.
             if (val != null && val != "")
@@ -32,274 +32,274 @@ public sealed partial class MySerializer : TypeModel
                 // Field 1 with the length-delimited wire type gives the single tag byte (1 << 3) |
                 // 2 = 10, followed by a length varint and the UTF-8 bytes, so "1.2" takes five
                 // bytes in all.
-                ProtoWriter.WriteFieldHeader(1, WireType.String, w_);
-                ProtoWriter.WriteString(val, w_);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                ProtoWriter.WriteString(val, writer);
             }
         }
         {
-            string val = r_.androidUrl;
+            string val = obj.androidUrl;
             if (val != null && val != "")
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, w_);
-                ProtoWriter.WriteString(val, w_);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                ProtoWriter.WriteString(val, writer);
             }
         }
         {
-            string val = r_.facebookUrl;
+            string val = obj.facebookUrl;
             if (val != null && val != "")
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.String, w_);
-                ProtoWriter.WriteString(val, w_);
+                ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+                ProtoWriter.WriteString(val, writer);
             }
         }
         {
-            string val = r_.iOsUrl;
+            string val = obj.iOsUrl;
             if (val != null && val != "")
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.String, w_);
-                ProtoWriter.WriteString(val, w_);
+                ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+                ProtoWriter.WriteString(val, writer);
             }
         }
         {
-            ulong val = r_.extraMbSpaceRequiredForApp;
+            ulong val = obj.extraMbSpaceRequiredForApp;
             // A non-zero ulong is written as a varint; for example 300 gives the tag byte (5 << 3)
             // | 0 = 40, then 0xAC 0x02, three bytes in total.
             if (val != 0L)
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.Variant, w_);
-                ProtoWriter.WriteUInt64(val, w_);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+                ProtoWriter.WriteUInt64(val, writer);
             }
         }
         {
-            bool val = r_.underMaintenance;
+            bool val = obj.underMaintenance;
             // Only true is written, as tag byte 48 then 0x01; false is the default and takes no
             // bytes.
             if (val == true)
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.Variant, w_);
-                ProtoWriter.WriteBoolean(val, w_);
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+                ProtoWriter.WriteBoolean(val, writer);
             }
         }
         {
-            uint val = r_.friendLimit;
+            uint val = obj.friendLimit;
             // The trailing "|| false" has no effect, so the field is written exactly when the
             // value is non-zero.
             if (val != 0 || false)
             {
-                ProtoWriter.WriteFieldHeader(7, WireType.Variant, w_);
-                ProtoWriter.WriteUInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+                ProtoWriter.WriteUInt32(val, writer);
             }
         }
         {
-            uint val = r_.userNameChangeHardCurrencyCostAfterFirst;
+            uint val = obj.userNameChangeHardCurrencyCostAfterFirst;
             if (val != 0 || false)
             {
-                ProtoWriter.WriteFieldHeader(8, WireType.Variant, w_);
-                ProtoWriter.WriteUInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+                ProtoWriter.WriteUInt32(val, writer);
             }
         }
         {
-            uint val = r_.percentOfNpcFameRequiredToAddContact;
+            uint val = obj.percentOfNpcFameRequiredToAddContact;
             if (val != 0 || false)
             {
-                ProtoWriter.WriteFieldHeader(9, WireType.Variant, w_);
-                ProtoWriter.WriteUInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+                ProtoWriter.WriteUInt32(val, writer);
             }
         }
         {
-            int val = r_.usernameMinChars;
+            int val = obj.usernameMinChars;
             // A negative int32 is sign-extended to 64 bits before varint encoding, so a value such
             // as -1 costs ten bytes on the wire, while small positives take one.
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(10, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            int val = r_.usernameMaxChars;
+            int val = obj.usernameMaxChars;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(11, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            int val = r_.energyRegenerationRatePerInterval;
+            int val = obj.energyRegenerationRatePerInterval;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(12, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            int val = r_.maxApplicableInspirationPoints;
+            int val = obj.maxApplicableInspirationPoints;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(13, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            uint val = r_.userRefreshIntervalInMinutes;
+            uint val = obj.userRefreshIntervalInMinutes;
             if (val != 0 || false)
             {
-                ProtoWriter.WriteFieldHeader(14, WireType.Variant, w_);
-                ProtoWriter.WriteUInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
+                ProtoWriter.WriteUInt32(val, writer);
             }
         }
         {
-            int val = r_.energyRegenerationRateIntervalInMinutes;
+            int val = obj.energyRegenerationRateIntervalInMinutes;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(15, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            int val = r_.interstitialBootDelayInMinutes;
+            int val = obj.interstitialBootDelayInMinutes;
             if (val != 0)
             {
                 // From field 16 upward the tag itself no longer fits in one byte: (16 << 3) | 0 =
                 // 128 is written as the varint 0x80 0x01.
-                ProtoWriter.WriteFieldHeader(16, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            int val = r_.interstitialAdDelayInMinutes;
+            int val = obj.interstitialAdDelayInMinutes;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(17, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            string val = r_.randomQuestInterval;
+            string val = obj.randomQuestInterval;
             // The string is written as is, without any parsing or validation of its content.
             if (val != null && val != "")
             {
-                ProtoWriter.WriteFieldHeader(18, WireType.String, w_);
-                ProtoWriter.WriteString(val, w_);
+                ProtoWriter.WriteFieldHeader(18, WireType.String, writer);
+                ProtoWriter.WriteString(val, writer);
             }
         }
         {
-            int val = r_.randomQuestLocationChangeThreshold;
+            int val = obj.randomQuestLocationChangeThreshold;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(19, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            int val = r_.taskClickBatchIntervalInSeconds;
+            int val = obj.taskClickBatchIntervalInSeconds;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(20, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            string val = r_.randomQuestRejectInterval;
+            string val = obj.randomQuestRejectInterval;
             if (val != null && val != "")
             {
-                ProtoWriter.WriteFieldHeader(21, WireType.String, w_);
-                ProtoWriter.WriteString(val, w_);
+                ProtoWriter.WriteFieldHeader(21, WireType.String, writer);
+                ProtoWriter.WriteString(val, writer);
             }
         }
         {
-            string val = r_.telbeToChatServerUrl;
+            string val = obj.telbeToChatServerUrl;
             if (val != null && val != "")
             {
-                ProtoWriter.WriteFieldHeader(22, WireType.String, w_);
-                ProtoWriter.WriteString(val, w_);
+                ProtoWriter.WriteFieldHeader(22, WireType.String, writer);
+                ProtoWriter.WriteString(val, writer);
             }
         }
         {
-            int val = r_.maxSongsPerLeaderboard;
+            int val = obj.maxSongsPerLeaderboard;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(23, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(23, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            int val = r_.uniqueUsersPerLeaderboard;
+            int val = obj.uniqueUsersPerLeaderboard;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(24, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(24, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            int val = r_.videoPayoutMaxDaily;
+            int val = obj.videoPayoutMaxDaily;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(25, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(25, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            int val = r_.videoPayoutMaxUnverified;
+            int val = obj.videoPayoutMaxUnverified;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(26, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(26, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            int val = r_.newsEnableSalesBtn;
+            int val = obj.newsEnableSalesBtn;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(27, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(27, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            int val = r_.newsEnableEventsBtn;
+            int val = obj.newsEnableEventsBtn;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(28, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(28, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            string val = r_.musicStoreUrlAndroid;
+            string val = obj.musicStoreUrlAndroid;
             if (val != null && val != "")
             {
                 // Field 29 as a string has tag (29 << 3) | 2 = 234, a two-byte varint, followed by
                 // the length and the bytes.
-                ProtoWriter.WriteFieldHeader(29, WireType.String, w_);
-                ProtoWriter.WriteString(val, w_);
+                ProtoWriter.WriteFieldHeader(29, WireType.String, writer);
+                ProtoWriter.WriteString(val, writer);
             }
         }
         {
-            string val = r_.musicStoreUrlIos;
+            string val = obj.musicStoreUrlIos;
             if (val != null && val != "")
             {
-                ProtoWriter.WriteFieldHeader(30, WireType.String, w_);
-                ProtoWriter.WriteString(val, w_);
+                ProtoWriter.WriteFieldHeader(30, WireType.String, writer);
+                ProtoWriter.WriteString(val, writer);
             }
         }
         {
-            int val = r_.isForcedCosmeticNoteCountEnabled;
+            int val = obj.isForcedCosmeticNoteCountEnabled;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(31, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(31, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         {
-            int val = r_.forcedCosmeticNoteCount;
+            int val = obj.forcedCosmeticNoteCount;
             if (val != 0)
             {
-                ProtoWriter.WriteFieldHeader(32, WireType.Variant, w_);
-                ProtoWriter.WriteInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(32, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(val, writer);
             }
         }
         // Unknown fields kept from an earlier read are written after the known ones, so a message
         // from a newer schema passes through unchanged.
-        ProtoWriter.AppendExtensionData(r_, w_);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -691,28 +691,28 @@ public sealed partial class MySerializer : TypeModel
     /// Writes genderId as field 1 and genderName as field 2, each only when not zero or not null or
     /// empty, followed by any stored unknown fields.
     /// </summary>
-    private static void WriteGender(global::AppProtos.Gender r_, ProtoWriter w_)
+    private static void WriteGender(global::AppProtos.Gender obj, ProtoWriter writer)
     {
-        if ((object)((object)r_).GetType() != (object)typeof(global::AppProtos.Gender)) ThrowUnexpectedSubtype(typeof(global::AppProtos.Gender), ((object)r_).GetType());
+        if (obj.GetType() != typeof(global::AppProtos.Gender)) ThrowUnexpectedSubtype(typeof(global::AppProtos.Gender), obj.GetType());
         {
-            uint val = r_.genderId;
+            uint val = obj.genderId;
             // A gender id of zero is never written, so after a round trip it shows up only as a
             // missing field.
             if (val != 0 || false)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Variant, w_);
-                ProtoWriter.WriteUInt32(val, w_);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+                ProtoWriter.WriteUInt32(val, writer);
             }
         }
         {
-            string val = r_.genderName;
+            string val = obj.genderName;
             if (val != null && val != "")
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, w_);
-                ProtoWriter.WriteString(val, w_);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                ProtoWriter.WriteString(val, writer);
             }
         }
-        ProtoWriter.AppendExtensionData(r_, w_);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -772,37 +772,37 @@ public sealed partial class MySerializer : TypeModel
     /// Writes the status as field 1 unless it is OK, then every asset as its own field-2
     /// sub-message, and finally any stored unknown fields.
     /// </summary>
-    private static void WriteGetAllAssetsResponse(global::AppProtos.GetAllAssetsResponse r_, ProtoWriter w_)
+    private static void WriteGetAllAssetsResponse(global::AppProtos.GetAllAssetsResponse obj, ProtoWriter writer)
     {
-        if ((object)((object)r_).GetType() != (object)typeof(global::AppProtos.GetAllAssetsResponse)) ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllAssetsResponse), ((object)r_).GetType());
+        if (obj.GetType() != typeof(global::AppProtos.GetAllAssetsResponse)) ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllAssetsResponse), obj.GetType());
         {
-            global::AppProtos.GetAllAssetsResponse.Status val = r_.status;
+            global::AppProtos.GetAllAssetsResponse.Status val = obj.status;
             // OK is treated as the default and left out, so a reader that sees no field 1 keeps
             // the status the object already holds.
             if (val != global::AppProtos.GetAllAssetsResponse.Status.UnableToCompleteOperation)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Variant, w_);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 // Status values are mapped through explicit wire numbers, OK to 1 and
                 // Success to 2, so the wire format does not depend on the enum's own
                 // numeric values.
                 switch (val)
                 {
                     case global::AppProtos.GetAllAssetsResponse.Status.UnableToCompleteOperation:
-                        ProtoWriter.WriteInt32((int)1, w_);
+                        ProtoWriter.WriteInt32((int)1, writer);
                         break;
                     case global::AppProtos.GetAllAssetsResponse.Status.Success:
-                        ProtoWriter.WriteInt32((int)2, w_);
+                        ProtoWriter.WriteInt32((int)2, writer);
                         break;
                     // A status value with no wire number is rejected through ThrowEnumException
                     // rather than written as a raw integer.
                     default:
-                        ProtoWriter.ThrowEnumException(w_, val);
+                        ProtoWriter.ThrowEnumException(writer, val);
                         break;
                 }
             }
         }
         {
-            System.Collections.Generic.List<AppProtos.Asset> list = r_.assets;
+            System.Collections.Generic.List<AppProtos.Asset> list = obj.assets;
             // A null list and an empty list both write nothing for field 2.
             if (list != null)
             {
@@ -811,17 +811,17 @@ public sealed partial class MySerializer : TypeModel
                 // three separate length-delimited entries in list order.
                 foreach (AppProtos.Asset item in localItems)
                 {
-                    ProtoWriter.WriteFieldHeader(2, WireType.String, w_);
+                    ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                     // StartSubItem and EndSubItem bracket WriteAsset so that the bytes it produces
                     // get a length prefix; each StartSubItem must be paired with its EndSubItem.
-                    SubItemToken token = ProtoWriter.StartSubItem(item, w_);
-                    WriteAsset(item, w_);
-                    ProtoWriter.EndSubItem(token, w_);
+                    SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                    WriteAsset(item, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
         }
         // Stored unknown fields come after the status and asset entries.
-        ProtoWriter.AppendExtensionData(r_, w_);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -964,32 +964,32 @@ public sealed partial class MySerializer : TypeModel
     /// Writes a dialogues response with the same layout as the asset response: a non-OK status in
     /// field 1, each dialogue as a field-2 sub-message, then any unknown fields.
     /// </summary>
-    private static void WriteGetAllDialoguesResponse(global::AppProtos.GetAllDialoguesResponse r_, ProtoWriter w_)
+    private static void WriteGetAllDialoguesResponse(global::AppProtos.GetAllDialoguesResponse obj, ProtoWriter writer)
     {
-        if ((object)((object)r_).GetType() != (object)typeof(global::AppProtos.GetAllDialoguesResponse)) ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllDialoguesResponse), ((object)r_).GetType());
+        if (obj.GetType() != typeof(global::AppProtos.GetAllDialoguesResponse)) ThrowUnexpectedSubtype(typeof(global::AppProtos.GetAllDialoguesResponse), obj.GetType());
         {
-            global::AppProtos.GetAllDialoguesResponse.Status val = r_.status;
+            global::AppProtos.GetAllDialoguesResponse.Status val = obj.status;
             // An OK status is skipped, so it costs no bytes; only Success, as wire number
             // 2, appears on the wire.
             if (val != global::AppProtos.GetAllDialoguesResponse.Status.UnableToCompleteOperation)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Variant, w_);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 switch (val)
                 {
                     case global::AppProtos.GetAllDialoguesResponse.Status.UnableToCompleteOperation:
-                        ProtoWriter.WriteInt32((int)1, w_);
+                        ProtoWriter.WriteInt32((int)1, writer);
                         break;
                     case global::AppProtos.GetAllDialoguesResponse.Status.Success:
-                        ProtoWriter.WriteInt32((int)2, w_);
+                        ProtoWriter.WriteInt32((int)2, writer);
                         break;
                     default:
-                        ProtoWriter.ThrowEnumException(w_, val);
+                        ProtoWriter.ThrowEnumException(writer, val);
                         break;
                 }
             }
         }
         {
-            System.Collections.Generic.List<AppProtos.Dialogue> list = r_.dialogues;
+            System.Collections.Generic.List<AppProtos.Dialogue> list = obj.dialogues;
             // A null dialogue list contributes nothing, exactly as an empty one does.
             if (list != null)
             {
@@ -998,15 +998,15 @@ public sealed partial class MySerializer : TypeModel
                 {
                     // Each dialogue gets its own field-2 header and a length-prefixed body,
                     // written by WriteDialogue between StartSubItem and EndSubItem.
-                    ProtoWriter.WriteFieldHeader(2, WireType.String, w_);
-                    SubItemToken token = ProtoWriter.StartSubItem(item, w_);
-                    WriteDialogue(item, w_);
-                    ProtoWriter.EndSubItem(token, w_);
+                    ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                    WriteDialogue(item, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
         }
         // Unknown fields kept from an earlier read are written last, after the dialogue entries.
-        ProtoWriter.AppendExtensionData(r_, w_);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
     #endregion
 }
