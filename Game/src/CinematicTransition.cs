@@ -33,7 +33,7 @@ public class CinematicTransition : MonoBehaviour
             WWW _www = this._currentAP._wwwCall;
             if (_www != null)
             {
-                this.progressBar.fillAmount = _www.progress * 0.78f;
+                this.progressBar.fillAmount = _www.progress * maxProgress;
             }
         }
         if (this.lblText != null)
@@ -90,7 +90,7 @@ public class CinematicTransition : MonoBehaviour
         this._isInitialized = true;
         base.gameObject.SetActive(true);
         // The screen stays up for at least five seconds, even if loading finishes earlier.
-        this.timer = gtHelpers.GetUTCTime().AddSeconds(5.0);
+        this.timer = gtHelpers.GetUTCTime().AddSeconds(minDisplayTime);
         if (this.lblText != null)
         {
             this.lblText.alpha = 0f;
@@ -124,6 +124,6 @@ public class CinematicTransition : MonoBehaviour
 
     public void SetLoadingProgress(float argPercent)
     {
-        this.progressBar.fillAmount = argPercent * 0.78f;
+        this.progressBar.fillAmount = argPercent * maxProgress;
     }
 }
