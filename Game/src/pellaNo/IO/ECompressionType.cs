@@ -13,6 +13,6 @@ namespace pellaNo.IO {
 	/// </summary>
 	public enum ECompressionType {
 		ZLib = 0,
-		GLib = 1
+		GZip = 1
 	}
 }

@@ -6,7 +6,7 @@ using pellaNo;
 namespace pellaNo.IO
 {
 	/// <summary>
-	/// Packs and unpacks file and save data: ZLib is the zlib stream format, GLib the gzip one.
+	/// Packs and unpacks file and save data: ZLib is the zlib stream format, GZip the gzip one.
 	/// </summary>
 	public static class blCompression
 	{
@@ -65,7 +65,7 @@ namespace pellaNo.IO
 
 		private static Stream OpenStream(Stream stream, ECompressionType type, CompressionMode mode)
 		{
-			if (type == ECompressionType.GLib)
+			if (type == ECompressionType.GZip)
 			{
 				return new GZipStream(stream, mode);
 			}
