@@ -291,58 +291,58 @@ namespace pellaNo.Serialization
 
             try
             {
-            // Get a binary reader to easily read the file
-            BinaryReader reader             = new BinaryReader(fileStream);
+                // Get a binary reader to easily read the file
+                BinaryReader reader             = new BinaryReader(fileStream);
 
-            // Read the fileHeader
-            SFileHeader fileHeader          = new SFileHeader();
-            fileHeader.Read(reader);
+                // Read the fileHeader
+                SFileHeader fileHeader          = new SFileHeader();
+                fileHeader.Read(reader);
 
-            // Sanity Checks.
-            if(fileHeader.headerTag != gtFileManager.kBlUnityFileHeaderTag && fileHeader.headerTag != gtFileManager.kBlFileHeaderTag)
-            {
+                // Sanity Checks.
+                if(fileHeader.headerTag != gtFileManager.kBlUnityFileHeaderTag && fileHeader.headerTag != gtFileManager.kBlFileHeaderTag)
+                {
+                    fileStream.Close();
+                    return gtLogger.LogError("serialization", BlErrorCode.kBadDataCode);
+                }
+
+                if (fileHeader.dataCode != dataCode)
+                {
+                    gtLogger.LogError("serialization", "Bad Data Code");
+                    fileStream.Close();
+                    return gtLogger.LogError("serialization", BlErrorCode.kBadDataCode);
+                }
+
+                if(fileHeader.version != version)
+                {
+                    gtLogger.LogError("serialization", "Bad Version");
+                    fileStream.Close();
+
+                    return gtLogger.LogError("serialization", BlErrorCode.kBadVersion);
+                }
+
+                if (timestamp > 0 && fileHeader.timestamp != timestamp)
+                {
+                    gtLogger.LogError("serialization", "Bad Timestamp");
+                    fileStream.Close();
+                    return gtLogger.LogError("serialization", BlErrorCode.kBadTimestamp);
+                }
+
+                if (gtHelpers.GetBitState(fileHeader.fileFlag, 1))
+                {
+                    int uncompressedSize        = reader.ReadInt32();
+                    byte[] saveData             = reader.ReadBytes(fileHeader.fileSize);
+
+                    buffer.AppendData(blCompression.Uncompress(saveData, fileHeader.fileSize, uncompressedSize, ECompressionType.ZLib));
+                }
+                else
+                {
+                    buffer.EnsureCapacity(fileHeader.fileSize);
+                    byte[] saveData             = reader.ReadBytes(fileHeader.fileSize);
+                    buffer.AppendData(saveData, 0, fileHeader.fileSize);
+                }
+
                 fileStream.Close();
-                return gtLogger.LogError("serialization", BlErrorCode.kBadDataCode);
-            }
-
-            if (fileHeader.dataCode != dataCode)
-            {
-                gtLogger.LogError("serialization", "Bad Data Code");
-                fileStream.Close();
-                return gtLogger.LogError("serialization", BlErrorCode.kBadDataCode);
-            }
-
-            if(fileHeader.version != version)
-            {
-                gtLogger.LogError("serialization", "Bad Version");
-                fileStream.Close();
-
-                return gtLogger.LogError("serialization", BlErrorCode.kBadVersion);
-            }
-
-            if (timestamp > 0 && fileHeader.timestamp != timestamp)
-            {
-                gtLogger.LogError("serialization", "Bad Timestamp");
-                fileStream.Close();
-                return gtLogger.LogError("serialization", BlErrorCode.kBadTimestamp);
-            }
-
-            if (gtHelpers.GetBitState(fileHeader.fileFlag, 1))
-            {
-                int uncompressedSize        = reader.ReadInt32();
-                byte[] saveData             = reader.ReadBytes(fileHeader.fileSize);
-
-                buffer.AppendData(blCompression.Uncompress(saveData, fileHeader.fileSize, uncompressedSize, ECompressionType.ZLib));
-            }
-            else
-            {
-                buffer.EnsureCapacity(fileHeader.fileSize);
-                byte[] saveData             = reader.ReadBytes(fileHeader.fileSize);
-                buffer.AppendData(saveData, 0, fileHeader.fileSize);
-            }
-
-            fileStream.Close();
-            return BlErrorCode.kSuccess;
+                return BlErrorCode.kSuccess;
             }
             finally
             {
@@ -410,39 +410,39 @@ namespace pellaNo.Serialization
 
             try
             {
-            // Go ahead a get a BinaryWriter to easily write binary data
-            BinaryWriter writer             = new BinaryWriter(fileStream);
+                // Go ahead a get a BinaryWriter to easily write binary data
+                BinaryWriter writer             = new BinaryWriter(fileStream);
 
-            // Fill out the save file header.
-            SFileHeader fileHeader          = new SFileHeader();
-            fileHeader.headerTag            = gtFileManager.kBlUnityFileHeaderTag;
-            fileHeader.dataCode             = dataCode;
-            fileHeader.version              = version;
-            fileHeader.timestamp            = 0;
-            fileHeader.fileFlag             = 0;
-            fileHeader.fileSize             = buffer.Size;
+                // Fill out the save file header.
+                SFileHeader fileHeader          = new SFileHeader();
+                fileHeader.headerTag            = gtFileManager.kBlUnityFileHeaderTag;
+                fileHeader.dataCode             = dataCode;
+                fileHeader.version              = version;
+                fileHeader.timestamp            = 0;
+                fileHeader.fileFlag             = 0;
+                fileHeader.fileSize             = buffer.Size;
 
-            // Compress data;
-            if (compress)
-            {
-                byte[] outBytes             = blCompression.Compress(buffer, ECompressionType.ZLib);
+                // Compress data;
+                if (compress)
+                {
+                    byte[] outBytes             = blCompression.Compress(buffer, ECompressionType.ZLib);
 
-                fileHeader.fileFlag         = 1;
-                fileHeader.fileSize         = outBytes.Length;
+                    fileHeader.fileFlag         = 1;
+                    fileHeader.fileSize         = outBytes.Length;
 
-                fileHeader.Write(writer);
+                    fileHeader.Write(writer);
 
-                writer.Write(buffer.Size);
-                writer.Write(outBytes, 0, outBytes.Length);
-            }
-            else
-            {
-                fileHeader.Write(writer);
-                writer.Write(buffer.Data, 0, buffer.Size);
-            }
+                    writer.Write(buffer.Size);
+                    writer.Write(outBytes, 0, outBytes.Length);
+                }
+                else
+                {
+                    fileHeader.Write(writer);
+                    writer.Write(buffer.Data, 0, buffer.Size);
+                }
 
-            fileStream.Close();
-            return BlErrorCode.kSuccess;
+                fileStream.Close();
+                return BlErrorCode.kSuccess;
             }
             finally
             {

@@ -328,28 +328,28 @@ namespace pellaNo.Web
 		
 		IEnumerator WaitForRequest(WWW requestInProgress) {
 			while (requestInProgress != null && !requestInProgress.isDone) {
-            // Runs every frame while the request is in progress, reporting new bytes as they arrive.
-            if (requestInProgress.bytesDownloaded > lastBytesDownloaded)
-            {
-                lastBytesDownloaded = requestInProgress.bytesDownloaded;
-                if (CallOnProgress != null)
+                // Runs every frame while the request is in progress, reporting new bytes as they arrive.
+                if (requestInProgress.bytesDownloaded > lastBytesDownloaded)
                 {
-                    CallOnProgress(this);
+                    lastBytesDownloaded = requestInProgress.bytesDownloaded;
+                    if (CallOnProgress != null)
+                    {
+                        CallOnProgress(this);
+                    }
                 }
-            }
 
-			// Evaluated every frame, so a request that stalls later still times out.
-			if (Time.unscaledTime - launchTime > timeOut) {
-				string status = "HTTP/1.1 408 BAD";
-                gtLogger.LogWarning("web", "Warning: gtRequest timed out");
-				Dictionary<string, string> statusDic = new Dictionary<string, string>();
-				statusDic.Add("STATUS", status);
-				requestInProgress.Dispose();
-				gtResponse response = new gtResponse(WWWRequest, statusDic, status, Time.unscaledTime - launchTime);
-				CallOnComplete(response);
-				Destroy(this);
-				yield break;
-			}
+				// Evaluated every frame, so a request that stalls later still times out.
+				if (Time.unscaledTime - launchTime > timeOut) {
+					string status = "HTTP/1.1 408 BAD";
+                    gtLogger.LogWarning("web", "Warning: gtRequest timed out");
+					Dictionary<string, string> statusDic = new Dictionary<string, string>();
+					statusDic.Add("STATUS", status);
+					requestInProgress.Dispose();
+					gtResponse response = new gtResponse(WWWRequest, statusDic, status, Time.unscaledTime - launchTime);
+					CallOnComplete(response);
+					Destroy(this);
+					yield break;
+				}
 
 				yield return null;
 			}
