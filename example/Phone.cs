@@ -258,8 +258,8 @@ namespace Example
 		/// <summary>
 		/// Runs frames at a fixed step (a thirtieth of a second of game time each, so timed waits take no real time)
 		/// until the game has been idle for a second of game time, or MaxFrames ran. Idle: no REST call queued or
-		/// running, no level load pending, no scene transition or game-manager loading running, no coroutine waiting
-		/// on a WWW or on WaitForSeconds and no Invoke pending. Returns whether it became idle.
+		/// running, no level load pending, no scene transition or game-manager loading running, no WWW request running,
+		/// no coroutine waiting on WaitForSeconds and no Invoke pending. Returns whether it became idle.
 		/// </summary>
 		public static bool RunUntilIdle()
 		{
