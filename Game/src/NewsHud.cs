@@ -70,6 +70,10 @@ public class NewsHud : Hud
 		newsService.newsPageRoot = StaticDataManager.Instance.NewsBaseUrl;
 		newsService.Start();
 
+		// The page's exit message or a deep link destroys the browser in NewsManager; the next page
+		// shown then creates a new one.
+		NewsManager.OnBrowserShouldClose += BrowserClosedCb;
+
 		newsHeight = NGUIMath.CalculateRelativeWidgetBounds(headlinesBtn.transform).size.y;
 		
 		// Ratio of UI units to screen pixels; borders in UI units are divided by it to get pixels
@@ -204,6 +208,16 @@ public class NewsHud : Hud
 	{
 		Disable();
 		HidePage();
+	}
+
+	void BrowserClosedCb(UniWebView webView)
+	{
+		browserShowing = false;
+	}
+
+	void OnDestroy()
+	{
+		NewsManager.OnBrowserShouldClose -= BrowserClosedCb;
 	}
 
 	/// <summary>
