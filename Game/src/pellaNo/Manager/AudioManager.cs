@@ -205,9 +205,10 @@ namespace pellaNo.Manager
 				AudioResource audRes = auldRess[i];
 				if(audRes != null && audRes.AudioSrc != null)
 				{
-					// Any resource that is not playing raises AudioComplete every frame. This
-					// includes paused and still-loading ones, so one-shot callbacks matter.
-					if(!audRes.AudioSrc.isPlaying)
+					// Any loaded resource that is not playing raises AudioComplete every frame. This
+					// includes paused ones, so one-shot callbacks matter; a source still loading
+					// has not played yet and waits.
+					if(!audRes.IsLoading && !audRes.AudioSrc.isPlaying)
 					{
 						audRes.RaiseEvent(EAudioEvent_Type.AudioComplete);
 					}
@@ -253,8 +254,8 @@ namespace pellaNo.Manager
 			Play(sound, position, mType, false);
 			AudioResource audRes;
 			// Resuming is tied to the interrupting sound's completion. If it never got registered,
-			// resuming happens immediately.
-			if(audioSources.TryGetValue(sound, out audRes))
+			// or has no asset to load and so never plays, resuming happens immediately.
+			if(sound.asset != null && audioSources.TryGetValue(sound, out audRes))
 			{
 				audRes.AddCallback(EAudioEvent_Type.AudioComplete, UnpausePrev, null, true);
 			}
