@@ -9,8 +9,7 @@ namespace zenmetor.Telbeto
 		public OnResponse onResponse;
 
 		/// <summary>
-		/// This overload passes no extraInfo, so it passes validation only if the request
-		/// constructor sets one.
+		/// This overload passes no extraInfo; it is optional.
 		/// </summary>
 		public SendJoinGroupInviteMessage( string groupName,string groupType,string playerId )
 			: this( new SendJoinGroupInviteRequest(groupName, groupType, playerId) )
@@ -59,9 +58,6 @@ namespace zenmetor.Telbeto
 			if( request.groupName == null ) return false;
 			if( request.groupType == null ) return false;
 			if( request.playerId == null ) return false;
-			// extraInfo is required alongside the three identifiers; a null value fails
-			// validation.
-			if( request.extraInfo == null ) return false;
 			return true;
 		}
 

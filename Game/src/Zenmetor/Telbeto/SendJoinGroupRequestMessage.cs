@@ -10,8 +10,7 @@ namespace zenmetor.Telbeto
 		public OnResponse onResponse;
 
 		/// <summary>
-		/// No extraInfo is passed here, so it passes validation only if the request constructor
-		/// sets one.
+		/// No extraInfo is passed here; it is optional.
 		/// </summary>
 		public SendJoinGroupRequestMessage( string groupName,string groupType,int maxGroupSize )
 			: this( new SendJoinGroupRequestRequest(groupName, groupType, maxGroupSize) )
@@ -59,8 +58,7 @@ namespace zenmetor.Telbeto
 		{
 			if( request.groupName == null ) return false;
 			if( request.groupType == null ) return false;
-			// maxGroupSize and expiry are not checked; extraInfo must be non-null.
-			if( request.extraInfo == null ) return false;
+			// maxGroupSize, expiry and the optional extraInfo are not checked.
 			return true;
 		}
 
