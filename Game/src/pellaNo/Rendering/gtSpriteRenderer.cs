@@ -514,11 +514,11 @@ public class gtSpriteRenderer : UnityEngine.MonoBehaviour {
                 case Objects.SceneCamera.Alignments.MIDDLE_LEFT:
                 case Objects.SceneCamera.Alignments.MIDDLE_RIGHT:
                     sprite.Bounds = new UnityEngine.Rect(x[(int)xPointEnum.kXPoint_Left], upLeft.y - dimsRounded.y,
-                        x[(int)xPointEnum.kXPoint_Right], upLeft.y - dimsRounded.y);
+                        sprite.Dimensions.x, sprite.Dimensions.y);
                 break;
                 case Objects.SceneCamera.Alignments.MIDDLE_CENTER:
                         sprite.Bounds = new UnityEngine.Rect(x[(int)xPointEnum.kXPoint_Left], upLeft.y - dimsRounded.y,
-                            x[(int)xPointEnum.kXPoint_Right], upLeft.y - dimsRounded.y);
+                            sprite.Dimensions.x, sprite.Dimensions.y);
                 break;
                 case Objects.SceneCamera.Alignments.LOWER_LEFT:
                 case Objects.SceneCamera.Alignments.LOWER_RIGHT:
