@@ -108,12 +108,12 @@ public class RestLogin : NetworkRestCall
 			MemoryStream stream = new MemoryStream(_wwwRequest.bytes);
 			_payloadReply = (UserLoginResponse)StaticDataManager.Instance.MySerializer.Deserialize(stream, null, typeof(UserLoginResponse));
 		
-			// Update player authentication payload
-			NetworkPayloadUtils.UpdatePayload (_payloadReply.payloadSecurity);
 			if (VerifyHash(ref stream))
 			{
-                // Locale fields are taken only from a verified reply; localeValidThrough holds
-                // milliseconds and is converted to a DateTime.
+				// Update player authentication payload
+				NetworkPayloadUtils.UpdatePayload (_payloadReply.payloadSecurity);
+                // The session token and locale fields are taken only from a verified reply;
+                // localeValidThrough holds milliseconds and is converted to a DateTime.
                 StaticDataManager.Instance.LocaleVersion = _payloadReply.localeVersion;
                 StaticDataManager.Instance.LocaleFileURL = _payloadReply.localeFile;
                 StaticDataManager.Instance.LocaleValidThrough = _payloadReply.localeValidThrough.MillisecondsToDateTime();

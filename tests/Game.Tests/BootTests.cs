@@ -163,4 +163,24 @@ public class BootTests
 			Assert.All(SongRequests(server), r => Assert.Equal(Sign(TestEngine.Key, r.Body), r.Hash));
 		}
 	}
+
+	[Fact]
+	public void LoginReplyWithABadHashLeavesNoSessionForLaterCalls()
+	{
+		TestEngine.Prepare();
+		using (LocalServer server = new LocalServer(request =>
+		{
+			UserLoginResponse response = new UserLoginResponse();
+			response.payloadSecurity = new PayloadSecurity { userId = "someone", sessionKey = "unsigned-session" };
+			return Signed(response, TestEngine.Key + "x");
+		}))
+		{
+			NetworkRestCenter.Instance.RemoveAllRequests();
+			Network.WELBEREXNetworkManager.Instance.host = TestEngine.Host;
+			NetworkRestCenter.Instance.Execute(new RestLogin("someone", null, null, UserLoginRequest.UserSyncType.LinkIfNoOtherUserIsLinked, null, null));
+
+			Assert.True(EnginePlayer.RunUntil(() => server.Requests.Count == 1 && NetworkRestCenter.Instance.FindActiveRequest(typeof(RestLogin)) == null, Frames));
+			Assert.NotEqual("unsigned-session", NetworkRestCenter.Instance.CreateNewPayloadSecurity().sessionKey);
+		}
+	}
 }
