@@ -9,6 +9,7 @@ using AppProtos;
 public class SDLStateLoad : State
 {
     private StaticDataManager.DownloadDelegate _success;
+    private bool _failed = false;
 
     /// <summary>
     /// The callback may be null; Enter then skips it.
@@ -74,9 +75,9 @@ public class SDLStateLoad : State
     {
         LoadStaticData();
 
-        // This runs right after LoadStaticData returns, even when that call asked for the error
-        // state. RequestSwitch does not stop the caller, so the callback also runs on failure.
-        if (_success != null)
+        // This runs right after LoadStaticData returns, and only when that call asked for no error
+        // state (no absent file, no failed one); RequestSwitch does not stop the caller.
+        if (_success != null && !_failed && StaticDataManager.Instance.missingFiles.Count == 0)
             _success();
     }
 
@@ -170,6 +171,7 @@ public class SDLStateLoad : State
             // files.
             if (System.IO.File.Exists(filename))
             {
+                _failed = true;
                 manager.RequestSwitch((int)StaticDataManager.StateTransition.GO_ERROR);
             }
             else
@@ -199,6 +201,7 @@ public class SDLStateLoad : State
         {
             if (System.IO.File.Exists(filename))
             {
+                _failed = true;
                 manager.RequestSwitch((int)StaticDataManager.StateTransition.GO_ERROR);
             }
             else

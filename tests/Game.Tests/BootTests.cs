@@ -128,6 +128,19 @@ public class BootTests
 	}
 
 	[Fact]
+	public void StaticDataWithAbsentFilesIsReportedAsFailureOnly()
+	{
+		TestEngine.Prepare();
+		int succeeded = 0;
+		int failed = 0;
+		// The stored version is asked for, so the machine loads the static-data folder, which holds no file.
+		StaticDataManager.Instance.DownloadStaticData("http://" + TestEngine.Host + "/never-fetched.zip", StaticDataManager.Instance.GetVersion(), () => succeeded++, () => failed++);
+
+		Assert.Equal(1, failed);
+		Assert.Equal(0, succeeded);
+	}
+
+	[Fact]
 	public void RestCallsRunOneAtATimeAndOnlySignedRepliesAreAccepted()
 	{
 		TestEngine.Prepare();
