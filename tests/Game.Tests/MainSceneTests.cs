@@ -139,4 +139,25 @@ public class MainSceneTests
 		// The finish reply's level award reaches the player through the level-up box.
 		Assert.True(EnginePlayer.RunUntil(() => pellaNo.gtVariableTable.GetValue("player_level") == 2, 3000), "no level-up from the finish reply");
 	}
+
+	/// <summary>
+	/// A framework request (as the update check makes it) to a server that does not answer in time
+	/// ends with the timeout's status line, which comes under "STATUS" as on platforms other than Android.
+	/// </summary>
+	[Fact]
+	public void RequestUnansweredInTimeReportsTheTimeoutStatus()
+	{
+		System.Net.Sockets.TcpListener silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		silent.Start();
+		pellaNo.Web.gtRequest request = pellaNo.Web.gtRequest.GetRequestGameObject("silent_request");
+		request.Init(timeOut: 1f, useDefaultUrl: false);
+		request.SetUrl("http://127.0.0.1:" + ((System.Net.IPEndPoint)silent.LocalEndpoint).Port + "/update");
+		pellaNo.Web.gtResponse response = null;
+		request.CallOnComplete = r => response = r;
+		request.Send();
+
+		Assert.True(EnginePlayer.RunUntil(() => response != null, 3000));
+		silent.Stop();
+		Assert.Equal(408, response.StatusCode);
+	}
 }

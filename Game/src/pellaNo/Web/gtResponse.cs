@@ -11,7 +11,7 @@ namespace pellaNo.Web
 	public class gtResponse {
 		/// <summary>
 		/// Wraps a finished WWW and its status. StatusCode stays 0 unless headers carry the status
-		/// line under the key "NULL".
+		/// line under the key "NULL" or "STATUS".
 		/// </summary>
 		private Dictionary<string, string> 	responseHeaders;
 		private Dictionary<int, string> 	statusMessage;
@@ -81,16 +81,16 @@ namespace pellaNo.Web
 			this.requestTime = requestTime;
 			this.completeRequest = completeRequest;
 			this.responseHeaders = newHeaders;
-			// The status string passed in is not parsed. Without a "NULL" header, StatusCode stays
-			// 0 even for successful requests.
+			// The status string passed in is not parsed. Without a "NULL" or "STATUS" header,
+			// StatusCode stays 0 even for successful requests.
 			string status_string = new_status;
 
 			buildStatusDic();
 			
-			// android sends the status code in the headers. 
+			// android sends the status code in the headers under "NULL", other platforms under "STATUS".
 			// The status string we get is from the www function.
-			if (responseHeaders != null && responseHeaders.ContainsKey("NULL")) {
-				status_string = (string)responseHeaders["NULL"];
+			if (responseHeaders != null && (responseHeaders.ContainsKey("NULL") || responseHeaders.ContainsKey("STATUS"))) {
+				status_string = responseHeaders.ContainsKey("NULL") ? (string)responseHeaders["NULL"] : (string)responseHeaders["STATUS"];
 				gtLogger.Log("web", "Android Status Code is: {0}", status_string);
 				// For example, "HTTP/1.1 200 OK" splits to a second token "200", giving StatusCode
 				// 200. A line with one token throws IndexOutOfRangeException, which is not caught.
