@@ -55,6 +55,32 @@ public class FrameworkTests
 	}
 
 	[Fact]
+	public void SaveInPlayerPrefsReadsBackAsTheSameDataAsASaveFile()
+	{
+		TestEngine.Prepare();
+		gtBufferManager.Create();
+		string saveFile = "framework-" + Guid.NewGuid().ToString("N") + ".sav";
+		gtBinarySerializationManager manager = gtBinarySerializationManager.CreateSerializationManager();
+		manager.Init(saveFile, 10, 0, ESaveMethod.kLocalFile);
+		gtVariableTable.SSaveData variables;
+		manager.RegisterSerializedData(gtVariableTable.kVariableTableTypeId, gtVariableTable.kVariableTableName, gtVariableTable.kVariableTableVersion, out variables);
+		variables.Values["coins".Hash()] = 250;
+		Assert.Equal(BlErrorCode.kSuccess, manager.Save());
+		manager.ChangeSaveMethod(ESaveMethod.kPlayerPref);
+		Assert.Equal(BlErrorCode.kSuccess, manager.Save());
+
+		gtBuffer fromFile = gtBufferManager.GetBufferFromPool();
+		gtBuffer fromPrefs = gtBufferManager.GetBufferFromPool();
+		Assert.Equal(BlErrorCode.kSuccess, gtBinarySerializationManager.ReadLocalSaveFile(Path.Combine(Application.persistentDataPath, saveFile), gtBinarySerializationManager.BlSerializeFileDataCode, gtBinarySerializationManager.BlSerializeFileVersion, fromFile));
+		Assert.Equal(BlErrorCode.kSuccess, gtBinarySerializationManager.ReadPlayerPrefSave(0, gtBinarySerializationManager.BlSerializeFileDataCode, gtBinarySerializationManager.BlSerializeFileVersion, fromPrefs));
+		int fileSize = fromFile.Size, prefsSize = fromPrefs.Size;
+		gtBufferManager.FreeBuffer(fromFile);
+		gtBufferManager.FreeBuffer(fromPrefs);
+		UnityEngine.Object.DestroyImmediate(manager.gameObject);
+		Assert.Equal(fileSize, prefsSize);
+	}
+
+	[Fact]
 	public void DebugCommandRunsThroughTheConsoleInput()
 	{
 		TestEngine.Prepare();

@@ -113,9 +113,6 @@ namespace pellaNo.Serialization
                     byte[] saveData         = preaderBuffer.ReadBytes(fileHeader.fileSize);
                     buffer.AppendData(saveData, 0, fileHeader.fileSize);
                 }   
-
-                // Stick the original data read from pref at the end of the buffer.
-                buffer.AppendData(data);
             }
             catch (Exception ex)
             {
