@@ -128,6 +128,19 @@ public class BootTests
 	}
 
 	[Fact]
+	public void StaticDataWithAbsentFilesIsReportedAsFailureOnly()
+	{
+		TestEngine.Prepare();
+		int succeeded = 0;
+		int failed = 0;
+		// The stored version is asked for, so the machine loads the static-data folder, which holds no file.
+		StaticDataManager.Instance.DownloadStaticData("http://" + TestEngine.Host + "/never-fetched.zip", StaticDataManager.Instance.GetVersion(), () => succeeded++, () => failed++);
+
+		Assert.Equal(1, failed);
+		Assert.Equal(0, succeeded);
+	}
+
+	[Fact]
 	public void RestCallsRunOneAtATimeAndOnlySignedRepliesAreAccepted()
 	{
 		TestEngine.Prepare();
@@ -161,6 +174,26 @@ public class BootTests
 			Assert.True(EnginePlayer.RunUntil(() => accepted.Count == 2, Frames));
 			Assert.Equal(new[] { "song1", "song3" }, accepted);
 			Assert.All(SongRequests(server), r => Assert.Equal(Sign(TestEngine.Key, r.Body), r.Hash));
+		}
+	}
+
+	[Fact]
+	public void LoginReplyWithABadHashLeavesNoSessionForLaterCalls()
+	{
+		TestEngine.Prepare();
+		using (LocalServer server = new LocalServer(request =>
+		{
+			UserLoginResponse response = new UserLoginResponse();
+			response.payloadSecurity = new PayloadSecurity { userId = "someone", sessionKey = "unsigned-session" };
+			return Signed(response, TestEngine.Key + "x");
+		}))
+		{
+			NetworkRestCenter.Instance.RemoveAllRequests();
+			Network.WELBEREXNetworkManager.Instance.host = TestEngine.Host;
+			NetworkRestCenter.Instance.Execute(new RestLogin("someone", null, null, UserLoginRequest.UserSyncType.LinkIfNoOtherUserIsLinked, null, null));
+
+			Assert.True(EnginePlayer.RunUntil(() => server.Requests.Count == 1 && NetworkRestCenter.Instance.FindActiveRequest(typeof(RestLogin)) == null, Frames));
+			Assert.NotEqual("unsigned-session", NetworkRestCenter.Instance.CreateNewPayloadSecurity().sessionKey);
 		}
 	}
 }
