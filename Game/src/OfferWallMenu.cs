@@ -240,11 +240,11 @@ public class OfferWallMenu : Menu
 			}
 			else if(currCost == Cost.Type.HardCurrency)
 			{
-				reqContentType = OrderPackageContent.Type.SoftCurrency;
+				reqContentType = OrderPackageContent.Type.HardCurrency;
 			}
 			else if(currCost == Cost.Type.SoftCurrency)
 			{
-				reqContentType = OrderPackageContent.Type.HardCurrency;
+				reqContentType = OrderPackageContent.Type.SoftCurrency;
 			}
 			menu = StoreMenu.Create(reqContentType);
 		}

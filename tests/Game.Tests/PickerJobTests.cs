@@ -78,8 +78,8 @@ public class PickerJobTests : IClassFixture<NamedPlayer>
 		screen = TapAndShow(Picker + "/btnChooseItem");
 		Assert.Contains("OfferWallMenu(Clone)", screen);
 		Assert.DoesNotContain(game.ServerUser().inventory, c => c.itemRefIds.Contains(234));
-		// "Currency" opens the store, once the box has closed, on the page the code gives a coin shortfall.
-		Assert.Contains("\"Store Gems\"", TapAndShow("UiRoot(Clone)/Windows/TwoDecisionBox(Clone)/btnChoice2"));
+		// "Currency" opens the store, once the box has closed, on the coins page of the coin shortfall.
+		Assert.Contains("\"Store Coins\"", TapAndShow("UiRoot(Clone)/Windows/TwoDecisionBox(Clone)/btnChoice2"));
 
 		Phone.Back();
 		Phone.RunUntilIdle();
