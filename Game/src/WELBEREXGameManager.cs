@@ -921,11 +921,15 @@ public class WELBEREXGameManager : gtGameManager
                     WELBEREXGameManager.Instance.LogTCAquisition("fame", fameToAdd, "fame", "game", "feed message");
                 }
 
-                // Save leaderboard rank BEFORE award, since fan count/fame is sent back
-                WELBEREXGameManager.Instance.Player.SetArtistLeaderboardRank(restNewsfeedClaim.leaderboardPosition.rank);
+                // A reply without a leaderboard position leaves rank, fans and fame as they are.
+                if (restNewsfeedClaim.leaderboardPosition != null)
+                {
+                    // Save leaderboard rank BEFORE award, since fan count/fame is sent back
+                    WELBEREXGameManager.Instance.Player.SetArtistLeaderboardRank(restNewsfeedClaim.leaderboardPosition.rank);
 
-                WELBEREXGameManager.Instance.Player.IncNumFans(feedMessage.numFansGained);
-                WELBEREXGameManager.Instance.Player.SetFame(feedMessage.fame);
+                    WELBEREXGameManager.Instance.Player.IncNumFans(feedMessage.numFansGained);
+                    WELBEREXGameManager.Instance.Player.SetFame(feedMessage.fame);
+                }
                 EventDelegate.Add(feed.onCloseComplete, feed.Destroy);
 
                 PhoneNotificationManager.Instance.AddNotification(PhoneNotificationManager.AppType.Charts, 1);
