@@ -381,6 +381,8 @@ public class WELBEREXMusicVideoPC : WELBEREXProjectController
 		else 
 		{
 			gtLogger.LogError("There was a response status of \"" + response.status + "\" when getting the user's list of songs.");
+			NetworkErrorHandler.Instance.showErrorConfirmAndRestart(
+				response.GetType().Name, response.status.ToString(), "There was a problem getting the user's list of songs. Error: " + response.status);
 		}
 	}
 	
