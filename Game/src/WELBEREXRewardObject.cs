@@ -64,8 +64,8 @@ public class WELBEREXRewardObject : RewardObject
                 break;
             case AwardableEnum.ProjectPoints:
                 labelColor = _colorProject;
-                // Unlike the other cases, project points are set to Value rather than added to the
-                // current amount.
+                // Unlike the other cases, Value is passed on alone: SetProjectPoints adds it to the
+                // active project's rating.
                 WELBEREXGameManager.Instance.Player.SetProjectPoints(Value);
                 WELBEREXGameManager.Instance.LogTCAquisition(RewardType.ToString(), Value, RewardType.ToString(), sourceType, source);
                 break;
