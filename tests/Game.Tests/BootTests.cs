@@ -133,7 +133,9 @@ public class BootTests
 		TestEngine.Prepare();
 		int succeeded = 0;
 		int failed = 0;
-		// The stored version is asked for, so the machine loads the static-data folder, which holds no file.
+		// The stored version is asked for, so the machine loads the static-data folder, emptied first, as a
+		// whole boot in this process (ServerBootTests) may have filled it.
+		LocalStorageUtil.RemoveDir("staticData");
 		StaticDataManager.Instance.DownloadStaticData("http://" + TestEngine.Host + "/never-fetched.zip", StaticDataManager.Instance.GetVersion(), () => succeeded++, () => failed++);
 
 		Assert.Equal(1, failed);
