@@ -45,10 +45,9 @@ namespace zenmetor.Telbeto
 
 		protected override bool ValidateRequest()
 		{
-			// lastSearchedGroupKey is required as well, so even a first page needs a non-null key.
+			// lastSearchedGroupKey is not validated: a first page has no previous group key yet.
 			if( request.searchString == null ) return false;
 			if( request.groupType == null ) return false;
-			if( request.lastSearchedGroupKey == null ) return false;
 			return true;
 		}
 
