@@ -272,8 +272,8 @@ public class SceneCamera : MonoBehaviour
 		sceneCamera.orthographicSize = cameraMovementBounds.extents.y - zoomValue;
 		sceneCamera.orthographicSize = Mathf.RoundToInt(sceneCamera.orthographicSize);
 		
-		// Don't allow dragging if the camera is zoomed
-		if (zoomValue != 0 || isHudCamera)
+		// Don't allow dragging if the camera is zoomed; a pan still runs to its end
+		if ((zoomValue != 0 && !isPanning) || isHudCamera)
 		{
 			return;
 		}

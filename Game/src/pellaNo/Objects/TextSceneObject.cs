@@ -32,7 +32,8 @@ namespace pellaNo.Objects
 			RenderableText renderableText = gtFontRenderer.CreateNewRenderText( 
 				  text
 				, pos
-				, SceneCamera.Alignments.MIDDLE_CENTER
+				// TextAnchor counts row by row (UpperLeft 0 to LowerRight 8), Alignments column by column.
+				, (SceneCamera.Alignments)( (int)anchor % 3 * 3 + (int)anchor / 3 )
 				, textColor
 				, gtFontRenderer.GetFontByName( fontName )
 				, gtFontRenderer.TextAlign.kTextAlign_Center
@@ -49,6 +50,7 @@ namespace pellaNo.Objects
 			T textObj = renderableText.gameObject.AddComponent<T>();
 			// SetText depends on this link, so only objects made here can update their text.
 			textObj.textObject = renderableText;
+			textObj.SetVisible( startVisible );
 
 			return textObj;
 		}

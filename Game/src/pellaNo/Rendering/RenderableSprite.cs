@@ -274,8 +274,7 @@ namespace pellaNo.Rendering
 					gtSpriteRenderer.AddSpriteToRenderer(storedSprite.sprites[0], this);
             	} else if (this.spriteType == SpriteTypes.THREE_PATCH) {
             		ThreePatch patch = new ThreePatch();
-            		// The looked-up infos are logged when missing but are not placed into the
-            		// patch.
+            		// Each looked-up info goes into its patch slot; a missing one is logged.
             		for (int i = 0; i < 3; i++) {
             			SSpriteInfo info = null;
 	            		if (!gtHelpers.GetIs2xDevice() || (gtHelpers.GetIs2xDevice() && this.currentAtlas.Is2xMode)) {
@@ -293,6 +292,7 @@ namespace pellaNo.Rendering
 						if (info == null) {
 							gtLogger.LogError("rendering", "Sprite " + spriteNames[i] + " couldn't be found!");
 						}
+						patch.sprites[i] = info;
 				    }
 				    StoredSprite storedSprite = this.currentAtlas.StoreNewSprite(new StoredSprite(patch), null);
 				    this.storedSpriteRef = storedSprite;
@@ -317,6 +317,7 @@ namespace pellaNo.Rendering
 						if (info == null) {
 							gtLogger.LogError("rendering", "Sprite " + spriteNames[i] + " couldn't be found!");
 						}
+						patch.sprites[i] = info;
 				    }
 				    StoredSprite storedSprite = this.currentAtlas.StoreNewSprite(new StoredSprite(patch), null);
 				    this.storedSpriteRef = storedSprite;

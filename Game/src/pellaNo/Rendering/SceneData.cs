@@ -530,14 +530,14 @@ namespace pellaNo.Rendering
 			}
 			
 			//check whether this .stex has unscaled sprites and check whether this platform is running at 2x scale
-			if ( HasUnscaledSprites( ) && !gtHelpers.GetIs2xDevice( ) ) 
+			if ( HasUnscaledSprites( ) && gtHelpers.GetIs2xDevice( ) ) 
 			{
-				//default to unscaled sheaders if .stex is unscaled and this platform is running at 1x scale
+				//default to unscaled sheaders if .stex is unscaled and this platform is running at 2x scale, where the transforms are doubled and the customizations take their unscaled sizes too
 				defaultSprites = unscaledSprites;
 			} 
 			else 
 			{
-				//default to 1x scaled sheaders if .stex is unscaled and this platform is running at 2x scale
+				//default to 1x scaled sheaders otherwise
 				defaultSprites = scaledSprites;
 			}
 			

@@ -508,7 +508,7 @@ public class gtSpriteRenderer : UnityEngine.MonoBehaviour {
                         sprite.Dimensions.x, sprite.Dimensions.y);
                 break;
                 case Objects.SceneCamera.Alignments.UPPER_CENTER:
-                        sprite.Bounds = new UnityEngine.Rect(x[(int)xPointEnum.kXPoint_Left]*.5f, -sprite.Dimensions.y,
+                        sprite.Bounds = new UnityEngine.Rect(x[(int)xPointEnum.kXPoint_Left], -sprite.Dimensions.y,
                             sprite.Dimensions.x, sprite.Dimensions.y);
                 break;
                 case Objects.SceneCamera.Alignments.MIDDLE_LEFT:
@@ -522,11 +522,11 @@ public class gtSpriteRenderer : UnityEngine.MonoBehaviour {
                 break;
                 case Objects.SceneCamera.Alignments.LOWER_LEFT:
                 case Objects.SceneCamera.Alignments.LOWER_RIGHT:
-                        sprite.Bounds = new UnityEngine.Rect(x[(int)xPointEnum.kXPoint_Left], -sprite.Dimensions.y,
+                        sprite.Bounds = new UnityEngine.Rect(x[(int)xPointEnum.kXPoint_Left], upLeft.y - dimsRounded.y,
                             sprite.Dimensions.x, sprite.Dimensions.y);
                 break;
                 case Objects.SceneCamera.Alignments.LOWER_CENTER:
-                        sprite.Bounds = new UnityEngine.Rect(x[(int)xPointEnum.kXPoint_Left]*.5f, -sprite.Dimensions.y,
+                        sprite.Bounds = new UnityEngine.Rect(x[(int)xPointEnum.kXPoint_Left], upLeft.y - dimsRounded.y,
                             sprite.Dimensions.x, sprite.Dimensions.y);
                 break;
             default:
