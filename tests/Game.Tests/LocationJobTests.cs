@@ -1,6 +1,7 @@
 using System.Linq;
 using AppProtos;
 using Example;
+using pellaNo.Manager;
 using Xunit;
 
 /// <summary>
@@ -102,6 +103,18 @@ public class LocationJobTests : IClassFixture<MainScene>
 		Assert.Equal(cash - 10, game.ServerUser().softCurrency);
 		Assert.Equal(gems, game.ServerUser().hardCurrency);
 		Assert.DoesNotContain("DefaultDialogueBox", Phone.Screen());
+	}
+
+	/// <summary>
+	/// A location's music whose sound has no clip in the data is not left waiting for a load, which
+	/// would make the audio manager ignore every later play of that sound.
+	/// </summary>
+	[Fact]
+	public void ALocationsMusicWithNoClipIsNotLeftLoading()
+	{
+		game.Travel(TestEngine.ApartmentScene);
+		AudioManager audio = pellaNo.Objects.gtStaticComponent<AudioManager>.Instance;
+		Assert.Null(audio.GetAudioResource(audio.GetSoundFromName("SampleSound")));
 	}
 
 	/// <summary>

@@ -65,9 +65,12 @@ public class RewardJobTests : IClassFixture<MainScene>
 			Phone.RunUntilIdle();
 		}
 		long coins = WELBEREXGameManager.Instance.Player.CurSoftCurrency;
+		int sources = GameObject.Find("AudioListener").GetComponents<AudioSource>().Length;
 		Assert.True(Phone.Tap(Coin), Phone.Screen());
 		Phone.RunUntilIdle();
 		Assert.Equal(coins + 1, WELBEREXGameManager.Instance.Player.CurSoftCurrency);
+		// The coin's sound leaves no source on the listener once it has played.
+		Assert.Equal(sources, GameObject.Find("AudioListener").GetComponents<AudioSource>().Length);
 	}
 
 	/// <summary>

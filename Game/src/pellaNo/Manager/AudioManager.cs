@@ -17,6 +17,7 @@ public class AudioResource : gtEventHandler
 	private bool _destroyAfterPlaying = false;
 	private MusicType _mType = MusicType.None;
 	public Sound SoundInfo = null;
+	public bool IsPaused = false;
 	
 	public AudioSource AudioSrc
 	{
@@ -205,10 +206,10 @@ namespace pellaNo.Manager
 				AudioResource audRes = auldRess[i];
 				if(audRes != null && audRes.AudioSrc != null)
 				{
-					// Any loaded resource that is not playing raises AudioComplete every frame. This
-					// includes paused ones, so one-shot callbacks matter; a source still loading
-					// has not played yet and waits.
-					if(!audRes.IsLoading && !audRes.AudioSrc.isPlaying)
+					// Any loaded resource that is not playing raises AudioComplete every frame. A
+					// source still loading has not played yet and a paused one has not ended, so
+					// both wait.
+					if(!audRes.IsLoading && !audRes.IsPaused && !audRes.AudioSrc.isPlaying)
 					{
 						audRes.RaiseEvent(EAudioEvent_Type.AudioComplete);
 					}
@@ -306,8 +307,8 @@ namespace pellaNo.Manager
 			AudioResource audioResource = new AudioResource(_audioListener, soundInfo, mType, loop);
 			audioResource.IsLoading = true;
 			audioResource.DestroyAfterPlaying = true;
-			// Registered before the asynchronous load so repeat Play calls see IsLoading. A failed
-			// load leaves this entry loading for good.
+			// Registered before the asynchronous load so repeat Play calls see IsLoading. With no
+			// asset, or a failed load that no retry follows, the entry is removed again.
 			audioSources.Add(soundInfo, audioResource);
 			
 			if (soundInfo.asset != null) {
@@ -316,6 +317,7 @@ namespace pellaNo.Manager
 			else
 			{
 				gtLogger.LogWarning("No asset found for Sound [" + soundInfo.name + "]");
+				Destroy(soundInfo);
 			}
 		}
 	
@@ -324,7 +326,7 @@ namespace pellaNo.Manager
 			CIEDebug.Assert( audioClip != null, "AudioClip is null" );
 
 			// Raw clips are played only for the UI type. Other types return without playing. These
-			// sources are never tracked or destroyed here.
+			// sources are not tracked; each is destroyed when its clip ends.
 			if (mType != AudioResource.MusicType.UI)
 			{
 				return;
@@ -335,6 +337,7 @@ namespace pellaNo.Manager
 			var audResource = new AudioResource( _audioListener, null, mType, false );
 			audResource.AudioSrc.clip = audioClip;
 			audResource.AudioSrc.Play();
+			UnityEngine.Object.Destroy(audResource.AudioSrc, audioClip.length);
 		}
 		
 		private void AudioClipLoadedSuccessCallback(AssetProcess ap)
@@ -345,6 +348,8 @@ namespace pellaNo.Manager
 				AudioClip audioClip = (AudioClip)ap.Asset();
 				CIEDebug.Assert( audioClip != null, "AudioClip returned by Asset manager is null" );
 				audResource.IsLoading = false;
+				// UpdateMusicType below starts the clip, so a pause asked for while it loaded is over.
+				audResource.IsPaused = false;
 				audResource.AudioSrc.clip = audioClip;
 				
 				// If a clip is set to loop, it will never raise an "AudioComplete" event to delete itself.
@@ -393,6 +398,9 @@ namespace pellaNo.Manager
 			var m_source = _audioListener.GetComponents<AudioSource>();
 			for (var i = 1; i < m_source.Length; i++)
 			{
+				// A source whose clip is still loading has none yet; it is kept for its load.
+				if (m_source[i].clip == null)
+					continue;
 				if (!m_source[i].isPlaying)
 				{
 					m_source[i].Stop();
@@ -416,6 +424,9 @@ namespace pellaNo.Manager
 		private void AudioClipLoadedFailedCallback(AssetProcess ap)
 		{
 			gtLogger.LogWarning("Unable to Load AudioClipLoadedFailedCallback. ap url: " + ap.Url());			
+			// A download error's box retries this same load; after any other failure none follows.
+			if (AssetManager.Instance.ErrorCode != AssetManager.ErrorCodeType.DOWNLOAD_ERROR)
+				Destroy(((AudioResource)ap.Data).SoundInfo);
 			AssetErrorHandler.HandleError(ap, AssetManager.Instance.ErrorCode);
 		}
 		
@@ -496,6 +507,7 @@ namespace pellaNo.Manager
 			}
 			
 			value.AudioSrc.Pause();
+			value.IsPaused = true;
 
 		}
 		
@@ -513,12 +525,13 @@ namespace pellaNo.Manager
 				return;
 			}
 			
+			value.IsPaused = false;
 			value.AudioSrc.Play();
 		}
 		
 		public void PauseAll()
 		{
-			foreach(Sound i in audioSources.Keys)
+			foreach(Sound i in new List<Sound>(audioSources.Keys))
 			{
 				Pause(i);
 			}
@@ -526,11 +539,9 @@ namespace pellaNo.Manager
 		
 		public void UnpauseAll(gtEvent pEvent = null)
 		{
-			foreach(Sound i in audioSources.Keys)
+			foreach(Sound i in new List<Sound>(audioSources.Keys))
 			{
-				// Each iteration unpauses the same current ambient sound, not the key being
-				// visited.
-				Unpause(GetSoundFromName(_currAmbientPlaying));
+				Unpause(i);
 			}
 		}
 		
@@ -541,8 +552,8 @@ namespace pellaNo.Manager
 		
 		private void UnpausePrev(gtEvent pEvent = null)
 		{
-			// The previous ambient loop needs to loop again.
-			Play (GetSoundFromName(_currAmbientPlaying), Vector3.zero, AudioResource.MusicType.UI, true);
+			// The paused ambient loop goes on from where it was paused.
+			Unpause(GetSoundFromName(_currAmbientPlaying));
 		}
 		
 		
@@ -562,6 +573,7 @@ namespace pellaNo.Manager
 			}
 			
 			value.AudioSrc.Stop();
+			value.IsPaused = false;
 			// Stop then Play restarts the clip from the beginning.
 			if (stopResume)
 				value.AudioSrc.Play();
@@ -570,7 +582,7 @@ namespace pellaNo.Manager
 		
 		public void StopAll()
 		{
-			foreach(Sound soundInfo in audioSources.Keys)
+			foreach(Sound soundInfo in new List<Sound>(audioSources.Keys))
 			{
 				Stop(soundInfo);
 			}
