@@ -685,7 +685,8 @@ public class CharacterSkinApplier : MonoBehaviour
 			if(bodyItemId > 0)
 			{
 				BodyItem bodyItem = StaticDataManager.Instance.BodyItem[bodyItemId];
-				// The instrument stays in customSkinValues, so later reapplies request it again.
+				// The instrument stays in customSkinValues until RemoveInstrumentFromSlot, so
+				// reapplies meanwhile request it again.
 				// Only singing also records it as equipped on the player.
 				customSkinValues.Add(bodyItem);
 				if (skillId == (Int32) AddTaskBubble.SkillTypes.Vocals &&
@@ -720,6 +721,7 @@ public class CharacterSkinApplier : MonoBehaviour
 				RemoveBodyItem(true);
 				// Removes only the instrument, leaving anything else still queued.
 				_itemsToRemove.Remove(bodyItem);
+				customSkinValues.Remove(bodyItem);
 			}
 		}
 	}
@@ -754,7 +756,7 @@ public class CharacterSkinApplier : MonoBehaviour
 				}
 				
 				// Throws KeyNotFoundException, caught below, when the slot has no entry in the
-				// rotation table, and then the batch count is not decremented.
+				// rotation table; the catch counts the texture off the batch.
 				region.Rotation = slotRotations[data.slot];			
 				// Scale is forced to 1 so the sprite is drawn at its native size relative to the
 				// slot.
@@ -788,8 +790,8 @@ public class CharacterSkinApplier : MonoBehaviour
 				attachList.Add(region);
 				// downloadCount counts textures still pending for the current batch. Example: two
 				// items with three and two textures add 5; the fifth successful ImageDone brings
-				// it to 0 and schedules LoadDone. A failed download or an exception before this
-				// line never decrements it, so LoadDone waits for the retry.
+				// it to 0 and schedules LoadDone. A failed download never decrements it, so
+				// LoadDone waits for the retry; an exception is counted off in the catch.
 				downloadCount--;
 				// Uses <= 0 rather than == 0 because tattoo downloads are counted separately and
 				// the count can already sit below zero.
@@ -802,6 +804,11 @@ public class CharacterSkinApplier : MonoBehaviour
 			{
 				gtLogger.LogError("Failed to attach sprite named: " + imgData.cacheID + " | " + mySprite.name + ", into slot " + data.slot);
 				gtLogger.LogException(e, e.Message);
+				downloadCount--;
+				if(downloadCount <= 0)
+				{
+					doApplyCustomization = true;
+				}
 			}
 		}
 		else
@@ -870,9 +877,11 @@ public class CharacterSkinApplier : MonoBehaviour
 	/// </summary>
 	public void ColorAvatar()
 	{
-		ColorAvatarSkin((int)CustomizationMenu.SubCategories.BodyColor, _colorSkin);
-		// A transparent black colour means "not set". Unset lips follow the skin colour, or the
-		// default skin colour when the skin is unset or white, and those fallbacks are not saved.
+		// A transparent black colour means "not set": an unset skin keeps the slots' own colour.
+		if(_colorSkin != _colorNone)
+			ColorAvatarSkin((int)CustomizationMenu.SubCategories.BodyColor, _colorSkin);
+		// Unset lips follow the skin colour, or the default skin colour when the skin is unset or
+		// white, and those fallbacks are not saved.
 		if(_colorLips != _colorNone)
 			ColorAvatarSkin((int)CustomizationMenu.SubCategories.LipColor, _colorLips);
 		else if(_colorSkin == _colorNone || _colorSkin == Color.white)
@@ -885,7 +894,7 @@ public class CharacterSkinApplier : MonoBehaviour
 		
 		if(_colorEyeShadow != _colorNone)
 			ColorAvatarSkin((int)CustomizationMenu.SubCategories.EyeShadowColor, _colorEyeShadow);
-		else if(_colorSkin == Color.white)
+		else if(_colorSkin == _colorNone || _colorSkin == Color.white)
 			ColorAvatarSkin((int)CustomizationMenu.SubCategories.EyeShadowColor, WELBEREXUtilities.defaultSkinColor, false);
         else
             ColorAvatarSkin((int)CustomizationMenu.SubCategories.EyeShadowColor, _colorSkin, false);

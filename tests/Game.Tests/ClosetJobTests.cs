@@ -113,4 +113,17 @@ public class NewPlayerClosetTests : IClassFixture<NewPlayer>
 		Assert.Contains("\"Tap the bubble to start your first action.\"", Example.Phone.Screen());
 		Assert.Equal((int)WELBEREXTutorialManager.TutorialTask.RequestBubbleTap, game.Server.Users.Change(users => users.Single().User.tutorialProgress));
 	}
+
+	/// <summary>
+	/// The new player's character, dressed in the default outfit, whose skin colour is not chosen yet (0, not set),
+	/// shows its body: the skin and eye shadow slots are not made transparent.
+	/// </summary>
+	[Fact]
+	public void ACharacterWithNoSkinColourShowsItsBody()
+	{
+		Assert.Equal(0, WELBEREXGameManager.Instance.Player.SkinColor);
+		Spine.Skeleton skeleton = WELBEREXGameManager.Instance.Player.PlayerCharacter.GetComponent<SkeletonRenderer>().skeleton;
+		foreach (string slot in new[] { "Skin", "EyeShadow" })
+			Assert.Equal(1f, skeleton.slots.Single(s => s.Data.Name == slot).A);
+	}
 }
