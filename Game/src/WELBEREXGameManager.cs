@@ -962,7 +962,8 @@ public class WELBEREXGameManager : gtGameManager
             if (restNewsfeedClaim.status == NewsfeedClaimResponse.Status.SuccessTimeLeft)
             {
                 gtLogger.LogWarning("News feed was scheduled to be claimed now, but the server sent back that there are still " + restNewsfeedClaim.timeLeftInSeconds + " seconds left. Data has been updated, will try again later.");
-                // A not-ready reply returns before showingFeedMessage is reset.
+                // A not-ready reply frees the poll to claim again later.
+                showingFeedMessage = null;
                 return;
             }
             gtLogger.LogWarning("News feed tried to be shown. Server returned the error: " + restNewsfeedClaim.status.ToString());

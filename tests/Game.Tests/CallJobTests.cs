@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Threading;
 using AppProtos;
 using pellaNo.Objects;
 using UnityEngine;
@@ -57,7 +59,8 @@ public class CallJobTests : IClassFixture<RingingPhone>
 }
 
 /// <summary>
-/// The phone player with the welcome feed due (its variable) and a news item ready to claim.
+/// The phone player with the welcome feed due (its variable), a news item ready to claim and one due
+/// in ten minutes.
 /// </summary>
 public sealed class NewsPhone : PhonePlayer
 {
@@ -65,6 +68,7 @@ public sealed class NewsPhone : PhonePlayer
 	{
 		user.userVariables.Add(new UserVariable { key = "feed_welcome", integerValue = 1 });
 		user.newsfeedData.Add(new UserNewsfeedData { newsOutletId = 1, projectId = 1, message = "A new voice on the charts!", fame = 5, type = NewsOutletMessage.Type.ProjectGood });
+		user.newsfeedData.Add(new UserNewsfeedData { newsOutletId = 1, projectId = 2, message = "Still climbing!", dateClaimable = (ulong)DateTimeOffset.UtcNow.AddMinutes(10).ToUnixTimeMilliseconds(), type = NewsOutletMessage.Type.ProjectGood });
 	})
 	{
 	}
@@ -104,5 +108,26 @@ public class NewsJobTests : IClassFixture<NewsPhone>
 		PhonePlayer.Tap(PhonePlayer.PhoneButton);
 		PhonePlayer.Tap(PhonePlayer.Phone + "/root/appNewsFeed/button");
 		Assert.Contains("\"A new voice on the charts!\"", Example.Phone.Screen());
+	}
+
+	/// <summary>
+	/// With the phone's clock ahead of the server's, the poll claims the later news item early; the server
+	/// answers that time is left, and the poll claims it again once the server gives it.
+	/// </summary>
+	[Fact]
+	public void ANewsItemClaimedTooEarlyIsClaimedAgainLater()
+	{
+		Assert.True(EnginePlayer.RunUntil(() => { Thread.Sleep(1); return !WELBEREXGameManager.Instance.pendingFeedMessages.Any(n => n.projectId == 1); }, 20000), "the first item not claimed");
+		gtHelpers.SetTimeOffset(20 * 60);
+		try
+		{
+			Example.Phone.RunUntilIdle();
+			game.Server.Users.Change(users => users.Single(u => u.User.id == PhonePlayer.Id).User.newsfeedData.Single(n => n.projectId == 2).dateClaimable = 0);
+			Assert.True(EnginePlayer.RunUntil(() => { Thread.Sleep(1); return game.ServerUser().newsfeedData.Single(n => n.projectId == 2).isClaimed; }, 20000), "not claimed again");
+		}
+		finally
+		{
+			gtHelpers.SetTimeOffset(0);
+		}
 	}
 }
