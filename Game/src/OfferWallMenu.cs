@@ -396,6 +396,7 @@ public class OfferWallMenu : Menu
 		if (argError != null)
 		{
 			gtLogger.LogError("Failed to give player video award : " + argError.message);
+			NetworkErrorHandler.Instance.HandleError(argError);
 		}
 	}
 
