@@ -1120,6 +1120,7 @@ namespace pellaNo.Manager
         private void SendTravelToLocationFailure(AppProtos.Error restTravelToLocationResponse)
         {
             gtLogger.LogError("Travel To Location Rest call request failed with error message: " + restTravelToLocationResponse.message);
+            NetworkErrorHandler.Instance.HandleError(restTravelToLocationResponse);
         }
 
         private void SendTravelToLocationSuccess(RestTravelToLocation restTravelToLocation)
@@ -2546,7 +2547,7 @@ namespace pellaNo.Manager
             {
                 string str = response.ResponseString;
                 // The list is separated by ';'. Only names ending in .unity3d or .unitylevel are
-                // fetched. If none match, the stage stays at WaitingForWebBuild.
+                // fetched. If none match, loading goes on.
                 string[] array = str.Split(new char[] { ';' });
                 string url = MakeBaseWebBuildURL();
                 for(int i = 0; i < array.Length; ++i)
@@ -2559,6 +2560,10 @@ namespace pellaNo.Manager
                         numDownloadingBundles++;
                         StartCoroutine(DownloadWebBuildBundle(url + array[i]));
                     }
+                }
+                if (numDownloadingBundles <= 0)
+                {
+                    currentLoadingStage = (int)EBaseGameManagerLoad_Stage.CheckGameManagerUpdate;
                 }
             }
         }
