@@ -258,8 +258,8 @@ namespace pellaNo.Web
 				return BlErrorCode.kBadOperation;
 			}
 
-            // headers.Add throws on a repeated name, so calling Send twice, or adding any of these
-            // names with AddHeader, raises an exception.
+            // A repeated name replaces the earlier value, so these defaults replace a header of the
+            // same name added with AddHeader.
             if (UseDefaultHeaders)
             {
                 SendHeader("Host", GetHostHeader());
@@ -418,7 +418,7 @@ namespace pellaNo.Web
                 {
                     return BlErrorCode.kBadOperation;
                 }
-                headers.Add(name, value);
+                headers[name] = value;
 			}
 			else
 			{
