@@ -14,7 +14,7 @@ namespace pellaNo.Web
     {
         public delegate void MessageCheckCb(gtMessengerClient client, List<gtMessage> messages);
         /// <summary>
-        /// Returning Keep adds the message to the result list; any other result drops it. Either
+        /// Returning Handle adds the message to the result list; any other result drops it. Either
         /// way its id is acknowledged.
         /// </summary>
         public delegate TriageResult MessageTriageCb(gtMessengerClient client, gtMessage message);
@@ -272,7 +272,7 @@ namespace pellaNo.Web
             }
 
             // If nothing was kept, the deletions are not sent either, so messages triaged as
-            // Delete come back on the next check.
+            // Discard come back on the next check.
             if (pendingMsgs.Count == 0) {
 
                 if (checkCb != null) {
