@@ -4,9 +4,15 @@ using AppProtos;
 using UnityEngine;
 using Xunit;
 
-/// <summary>A player past the tutorial (the phone's way), who goes to the garage where Mom starts the song.</summary>
+/// <summary>
+/// A player past the tutorial (the phone's way), who goes to the garage where Mom starts the song. Mom's text, due
+/// once she is talked to, is read already: its ring, polled in real time, would come between the taps on a slow machine.
+/// </summary>
 public sealed class ProjectPlayer : PhonePlayer
 {
+	public ProjectPlayer() : base(user => user.userVariables.Add(new UserVariable { key = "mom_text_read", integerValue = 1 }))
+	{
+	}
 }
 
 /// <summary>

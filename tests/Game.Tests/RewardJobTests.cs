@@ -39,6 +39,12 @@ public class RewardJobTests : IClassFixture<MainScene>
 				Phone.Tap(Windows + "QuestCompletedNotify(Clone)/confirmBtn");
 				Phone.RunUntilIdle();
 			}
+			// The welcome post, due from the quest's goal, comes on its real-time poll: on a slow machine ahead of the box.
+			if (Phone.Screen().Contains(Windows + "FeedMessage(Clone)/confirmBtn"))
+			{
+				Phone.Tap(Windows + "FeedMessage(Clone)/confirmBtn");
+				Phone.RunUntilIdle();
+			}
 		}
 		string screen = Phone.Screen();
 		Assert.Contains(Windows + "LevelUpBox(Clone)/confirmBtn", screen);

@@ -2,7 +2,10 @@ using Example;
 using Xunit;
 using Step = WELBEREXTutorialManager.TutorialTask;
 
-/// <summary>A player whose tutorial the server holds at the prompt to Mom's garage, on the Santa Barbara street.</summary>
+/// <summary>
+/// A player whose tutorial the server holds at the prompt to Mom's garage, on the Santa Barbara street, Mom's text
+/// read already (as ProjectPlayer).
+/// </summary>
 public sealed class TutorialAtMomsGarage : PhonePlayer
 {
 	public TutorialAtMomsGarage() : base(user =>
@@ -10,6 +13,7 @@ public sealed class TutorialAtMomsGarage : PhonePlayer
 		user.tutorialComplete = false;
 		user.tutorialProgress = (int)Step.PointOutMomsGarage;
 		user.locationId = 2;
+		user.userVariables.Add(new AppProtos.UserVariable { key = "mom_text_read", integerValue = 1 });
 	}, TutorialAtTheSwipe.Street)
 	{
 	}

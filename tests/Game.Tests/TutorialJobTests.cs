@@ -69,11 +69,18 @@ public class TutorialJobTests : IClassFixture<NewPlayer>
 		PhonePlayer.Tap("Level/3 - Markers/riseAndGrindEntrance/EntranceButton(Clone)");
 		Assert.Contains("\"Your phone holds your quests, contacts, closet and travel apps.\"", Phone.Screen());
 		Assert.Equal((int)Step.ExplainPhone, Saved());
-		// The manager's call, due since the quest's goal, may ring first (its poll keeps real time); the phone's tap
-		// puts it aside, and the box comes next.
-		if (Phone.Screen().Contains("UiRoot(Clone)/Windows/TextMessage(Clone)"))
+		// The manager's call and the welcome post, due since the quest's goal, may come first, in either order (their
+		// polls keep real time); the phone's tap puts the call aside, the post's confirm closes it, and the box comes next.
+		for (int i = 0; i < 2; i++)
 		{
-			PhonePlayer.Tap("UiRoot(Clone)/Hud/PhoneHud(Clone)/smartPhoneBtn");
+			if (Phone.Screen().Contains("UiRoot(Clone)/Windows/FeedMessage(Clone)"))
+			{
+				PhonePlayer.Tap("UiRoot(Clone)/Windows/FeedMessage(Clone)/confirmBtn");
+			}
+			if (Phone.Screen().Contains("UiRoot(Clone)/Windows/TextMessage(Clone)"))
+			{
+				PhonePlayer.Tap("UiRoot(Clone)/Hud/PhoneHud(Clone)/smartPhoneBtn");
+			}
 		}
 		Assert.Contains("UiRoot(Clone)/Windows/QuestCompletedNotify(Clone)", Phone.Screen());
 	}
